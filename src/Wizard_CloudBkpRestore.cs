@@ -1,0 +1,273 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using Aspose.Email.Clients;
+using Aspose.Email.Clients.Exchange;
+using Aspose.Email.Clients.Exchange.WebService;
+using Microsoft.Identity.Client;
+using App.Resources;
+namespace QuadeRio
+{
+    public partial class Wizard : Form
+    {
+        private void ConnectAndLocateFolder(int step, string impersonatedUser, ref ExchangeFolderInfo folderInfo, string folderPath, string sourcePath, string targetPath, bool isCalendar, bool isContacts, ref IEWSClient client, ref ExchangeMailboxInfo mailbox)
+        {
+            try
+            {
+                try
+                {
+                    client.Dispose();
+                }
+                catch { }
+
+                string[] scopes = { StringTable.GetString(45738) };
+                var accounts = clientApplication.GetAccountsAsync().Result;
+
+                var result = clientApplication.AcquireTokenSilent(scopes, accounts.FirstOrDefault())
+                    .WithForceRefresh(true)
+                    .ExecuteAsync().Result;
+
+                string momo = result.AccessToken;
+
+                oauthCredential = new OAuthNetworkCredential(momo);
+
+                if (oauthCredential != null)
+                {
+                    client = EWSClient.GetEWSClient(ewsUrl, oauthCredential);
+                }
+                else
+                    client = EWSClient.GetEWSClient(ewsUrl, emailTextBox2.Text, passwordTextBox2.Text);
+
+                client.UseSlashAsFolderSeparator = true;
+
+                mailbox = client.GetMailboxInfo(emailTextBox2.Text);
+
+                if (impersonateCheckBox.Checked == true)
+                {
+                    if (impersonateCheckBox.Visible == true)
+                    {
+                        if (step == 11 || step == 23)
+                        {
+                            if (impersonatedUser != StringTable.GetString(11368))
+                            {
+                                try
+                                {
+                                    try
+                                    {
+                                        client.ImpersonateUser(ItemChoice.SmtpAddress, impersonatedUser);
+                                    }
+                                    catch (Exception) { };
+
+                                    mailbox = client.GetMailboxInfo(impersonatedUser);
+
+                                }
+                                catch { }
+                            }
+
+                        }
+                    };
+                }
+
+                if (createFoldersCheckBox.Checked == true)
+                {
+
+                    if (step == 11 || step == 23)
+                    {
+                        try
+                        {
+                            folderPath = sourcePath.Replace(StringTable.GetString(35230), StringTable.GetString(10249));
+                            sourcePath = folderPath;
+
+                            var fold1 = StringTable.GetString(42535);
+                            var fold2 = StringTable.GetString(42562);
+                            var fold3 = StringTable.GetString(42573);
+                            var fold4 = StringTable.GetString(42586);
+                            var fold5 = StringTable.GetString(42599);
+                            var fold6 = folderPath;
+
+                            var fold7 = StringTable.GetString(238); var fold8 = StringTable.GetString(391);
+
+                            if (enableDateCheck.Checked == true)
+                                LoadLocalizedStrings(ref fold1, ref fold2, ref fold3, ref fold4, ref fold5, ref fold7, ref fold8);
+
+                            try
+                            {
+                                var kk = fold6;
+
+                                if (kk.ToLower().EndsWith(StringTable.GetString(1106)))
+                                    folderInfo = client.GetFolderInfo(mailbox.NotesUri);
+                                else if (kk.ToLower().EndsWith(StringTable.GetString(4311)))
+                                    folderInfo = client.GetFolderInfo(mailbox.TasksUri);
+                                else if (kk.ToLower().EndsWith(StringTable.GetString(42562)))
+                                    folderInfo = client.GetFolderInfo(mailbox.InboxUri);
+                                else if (kk.ToLower().EndsWith(StringTable.GetString(42535)) || kk.ToLower().EndsWith(StringTable.GetString(63374)))
+                                    folderInfo = client.GetFolderInfo(mailbox.DeletedItemsUri);
+                                else if (kk.ToLower().EndsWith(StringTable.GetString(42586)))
+                                    folderInfo = client.GetFolderInfo(mailbox.DraftsUri);
+                                else if (kk.ToLower().EndsWith(StringTable.GetString(42599)) || kk.ToLower().EndsWith(StringTable.GetString(42648)))
+                                    folderInfo = client.GetFolderInfo(mailbox.SentItemsUri);
+                                else if (kk.ToLower().EndsWith(StringTable.GetString(42573)))
+                                    folderInfo = client.GetFolderInfo(mailbox.OutboxUri);
+                                else if (kk.ToLower().EndsWith(StringTable.GetString(54339)))
+                                    folderInfo = client.GetFolderInfo(mailbox.JournalUri);
+                                else if (sourcePath.IndexOf(StringTable.GetString(54373), StringComparison.OrdinalIgnoreCase) != -1)
+                                {
+                                    sourcePath = sourcePath.Replace(StringTable.GetString(54386), "");
+
+                                    targetPath = sourcePath.Replace(StringTable.GetString(10249), StringTable.GetString(35230));
+
+                                    client.FolderExists(mailbox.NotesUri, targetPath, out folderInfo);
+
+                                    if (folderInfo == null)
+                                        folderInfo = client.CreateFolder(mailbox.NotesUri, targetPath);
+                                }
+                                else if (sourcePath.IndexOf(StringTable.GetString(54399), StringComparison.OrdinalIgnoreCase) != -1)
+                                {
+                                    sourcePath = sourcePath.Replace(StringTable.GetString(54412), "");
+
+                                    targetPath = sourcePath.Replace(StringTable.GetString(10249), StringTable.GetString(35230));
+
+                                    var result90 = client.FolderExists(mailbox.TasksUri, targetPath, out folderInfo);
+
+                                    if (folderInfo == null)
+                                        folderInfo = client.CreateFolder(mailbox.TasksUri, targetPath);
+                                }
+                                else if (sourcePath.IndexOf(StringTable.GetString(54425), StringComparison.OrdinalIgnoreCase) != -1 || sourcePath.IndexOf(fold2 + StringTable.GetString(10249), StringComparison.OrdinalIgnoreCase) != -1)
+                                {
+                                    if (sourcePath.IndexOf(fold2 + StringTable.GetString(10249), StringComparison.OrdinalIgnoreCase) != -1)
+                                        sourcePath = sourcePath.Replace(fold2 + StringTable.GetString(10249), "");
+
+                                    sourcePath = sourcePath.Replace(StringTable.GetString(54438), "");
+
+                                    targetPath = sourcePath.Replace(StringTable.GetString(10249), StringTable.GetString(35230));
+
+                                    var result90 = client.FolderExists(mailbox.InboxUri, targetPath, out folderInfo);
+
+                                    if (folderInfo == null)
+                                        folderInfo = client.CreateFolder(mailbox.InboxUri, targetPath);
+                                }
+                                else if (sourcePath.IndexOf(StringTable.GetString(54451), StringComparison.OrdinalIgnoreCase) != -1 || sourcePath.IndexOf(fold1 + StringTable.GetString(10249), StringComparison.OrdinalIgnoreCase) != -1)
+                                {
+                                    if (sourcePath.IndexOf(fold1 + StringTable.GetString(10249), StringComparison.OrdinalIgnoreCase) != -1)
+                                        sourcePath = sourcePath.Replace(fold1 + StringTable.GetString(10249), "");
+
+                                    sourcePath = sourcePath.Replace(StringTable.GetString(54480), "");
+
+                                    targetPath = sourcePath.Replace(StringTable.GetString(10249), StringTable.GetString(35230));
+
+                                    var result90 = client.FolderExists(mailbox.DeletedItemsUri, targetPath, out folderInfo);
+
+                                    if (folderInfo == null)
+                                        folderInfo = client.CreateFolder(mailbox.DeletedItemsUri, targetPath);
+                                }
+                                else if (sourcePath.IndexOf(StringTable.GetString(54509), StringComparison.OrdinalIgnoreCase) != -1 || sourcePath.IndexOf(fold4 + StringTable.GetString(10249), StringComparison.OrdinalIgnoreCase) != -1)
+                                {
+                                    if (sourcePath.IndexOf(fold4 + StringTable.GetString(10249), StringComparison.OrdinalIgnoreCase) != -1)
+                                        sourcePath = sourcePath.Replace(fold4 + StringTable.GetString(10249), "");
+
+                                    sourcePath = sourcePath.Replace(StringTable.GetString(54524), "");
+
+                                    targetPath = sourcePath.Replace(StringTable.GetString(10249), StringTable.GetString(35230));
+
+                                    client.FolderExists(mailbox.DraftsUri, targetPath, out folderInfo);
+
+                                    if (folderInfo == null)
+                                        folderInfo = client.CreateFolder(mailbox.DraftsUri, targetPath);
+                                }
+                                else if (sourcePath.IndexOf(StringTable.GetString(54539), StringComparison.OrdinalIgnoreCase) != -1 || sourcePath.IndexOf(StringTable.GetString(54562), StringComparison.OrdinalIgnoreCase) != -1 || sourcePath.IndexOf(fold5 + StringTable.GetString(10249), StringComparison.OrdinalIgnoreCase) != -1)
+                                {
+                                    if (sourcePath.IndexOf(fold5 + StringTable.GetString(10249), StringComparison.OrdinalIgnoreCase) != -1)
+                                        sourcePath = sourcePath.Replace(fold5 + StringTable.GetString(10249), "");
+
+                                    sourcePath = sourcePath.Replace(StringTable.GetString(54573), "");
+
+                                    targetPath = sourcePath.Replace(StringTable.GetString(10249), StringTable.GetString(35230));
+
+                                    client.FolderExists(mailbox.SentItemsUri, targetPath, out folderInfo);
+
+                                    if (folderInfo == null)
+                                        folderInfo = client.CreateFolder(mailbox.SentItemsUri, targetPath);
+                                }
+                                else if (sourcePath.IndexOf(StringTable.GetString(54596), StringComparison.OrdinalIgnoreCase) != -1)
+                                {
+                                    sourcePath = sourcePath.Replace(StringTable.GetString(54611), "");
+
+                                    targetPath = sourcePath.Replace(StringTable.GetString(10249), StringTable.GetString(35230));
+
+                                    client.FolderExists(mailbox.OutboxUri, targetPath, out folderInfo);
+
+                                    if (folderInfo == null)
+                                        folderInfo = client.CreateFolder(mailbox.OutboxUri, targetPath);
+                                }
+                                else if (sourcePath.IndexOf(StringTable.GetString(54626), StringComparison.OrdinalIgnoreCase) != -1)
+                                {
+                                    sourcePath = sourcePath.Replace(StringTable.GetString(54643), "");
+
+                                    targetPath = sourcePath.Replace(StringTable.GetString(10249), StringTable.GetString(35230));
+
+                                    client.FolderExists(mailbox.JournalUri, targetPath, out folderInfo);
+
+                                    if (folderInfo == null)
+                                        folderInfo = client.CreateFolder(mailbox.JournalUri, targetPath);
+                                }
+                                else
+                                {
+                                    targetPath = sourcePath.Replace(StringTable.GetString(10249), StringTable.GetString(35230));
+
+                                    try
+                                    {
+                                        client.FolderExists(mailbox.RootUri, targetPath, out folderInfo);
+
+                                        if (folderInfo == null)
+                                            folderInfo = client.CreateFolder(mailbox.RootUri, targetPath);
+                                    }
+                                    catch (Exception)
+                                    {
+                                        client.FolderExists(mailbox.RootUri, fallbackFolderName, out folderInfo);
+
+                                        if (folderInfo == null)
+                                            folderInfo = client.CreateFolder(mailbox.RootUri, fallbackFolderName);
+                                    }
+                                }
+                            }
+                            catch { }
+                        }
+                        catch { }
+                        return;
+                    }
+                }
+
+                if (isContacts)
+                {
+                    targetPath = sourcePath.Replace(StringTable.GetString(10249), StringTable.GetString(35230));
+                    folderPath = folderPathPrefix + StringTable.GetString(35230) + targetPath;
+                    client.UseSlashAsFolderSeparator = false;
+                    var folderFound = client.FolderExists(mailbox.ContactsUri, folderPath, out folderInfo);
+                    client.UseSlashAsFolderSeparator = true;
+                }
+                else if (isCalendar)
+                {
+                    targetPath = sourcePath.Replace(StringTable.GetString(10249), StringTable.GetString(35230));
+                    folderPath = folderPathPrefix + StringTable.GetString(35230) + targetPath;
+                    client.UseSlashAsFolderSeparator = false;
+                    var folderFound = client.FolderExists(mailbox.CalendarUri, folderPath, out folderInfo);
+                    client.UseSlashAsFolderSeparator = true;
+                }
+                else
+                {
+                    var fff = string.Empty;
+
+                    if (advancedDebugCheckBox.Visible == false)
+                        fff = mailbox.RootUri;
+                    else if (advancedDebugCheckBox.Checked == true)
+                        fff = mailbox.RootUri;
+                    else
+                        fff = StringTable.GetString(40526);
+
+                    var folderFound = client.FolderExists(fff, folderPath, out folderInfo);
+                }
+            }
+            catch (Exception) { };
+        }
+    }
+}

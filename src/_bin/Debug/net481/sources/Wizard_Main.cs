@@ -1,0 +1,391 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using System.IO;
+using System.Media;
+using System.Data.SQLite;
+using System.Threading;
+using System.Drawing.Imaging;
+using System.Drawing.Drawing2D;
+using System.Web;
+using System.Security.Cryptography;
+using App.Resources;
+
+namespace QuadeRio
+{
+    public partial class Wizard : Form
+    {
+        private void OnFinishClicked(object sender, EventArgs e)
+        {
+            try
+            {
+                if (gmailCancelButton.Text == StringTable.Decrypt(11628))
+                {
+                    calendarThread?.Suspend();
+                    if (MessageBox.Show(StringTable.Decrypt(67360), messageCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                        UserConfirmed = true;
+                    else
+                        UserConfirmed = false;
+
+                    calendarThread?.Resume();
+                    return;
+                }
+
+                if (advancedReadOnlyCheckBox.Checked)
+                {
+                    if (advancedRecurseCheckBox.Checked && string.IsNullOrEmpty(advancedFilterTextBox.Text))
+                    {
+                        MessageBox.Show(StringTable.Decrypt(78646), messageCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                        return;
+                    }
+
+                    if (advancedCompressCheckBox.Checked && string.IsNullOrEmpty(advancedTempTextBox.Text))
+                    {
+                        MessageBox.Show(StringTable.Decrypt(78723), messageCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                        return;
+                    }
+
+                    if (advancedHiddenCheckBox.Checked && string.IsNullOrEmpty(advancedNoteTextBox.Text))
+                    {
+                        MessageBox.Show(StringTable.Decrypt(78794), messageCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                        return;
+                    }
+
+                    if (advancedDedupCheckBox.Checked && string.IsNullOrEmpty(advancedSuffixTextBox.Text))
+                    {
+                        MessageBox.Show(StringTable.Decrypt(78861), messageCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                        return;
+                    }
+
+                    if (advancedMarkCheckBox.Checked && string.IsNullOrEmpty(advancedPrefixTextBox.Text))
+                    {
+                        MessageBox.Show(StringTable.Decrypt(78954), messageCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                        return;
+                    }
+                }
+
+                if (advancedQuoteCheckBox.Checked)
+                {
+                    if (string.IsNullOrEmpty(advancedSeparatorTextBox.Text))
+                    {
+                        MessageBox.Show(StringTable.Decrypt(79037), messageCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                        return;
+                    }
+                }
+
+                var ListSelectedTags = new List<string>();
+                var ListSelectedPath = GetNodes(FolderTree.Nodes, ref ListSelectedTags);
+
+                if (ListSelectedPath.Count == 0)
+                {
+                    string msg = StringTable.Decrypt(79158);
+                    if (providerIndex == 24)
+                        msg = StringTable.Decrypt(79300);
+
+                    MessageBox.Show(msg, messageCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    return;
+                }
+
+                srcMboxFiles.Clear();
+                this.ListSelectedTags = ListSelectedTags;
+                this.ListSelectedPath = ListSelectedPath;
+
+                for (int i = 0; i < ListSelectedPath.Count; i++)
+                    srcMboxFiles.Add(ListSelectedPath[i].ToString());
+
+                exportFileName = strSourceDirectory;
+                gmailProgressBar.Maximum = srcMboxFiles.Count;
+
+                if (srcMboxFiles.Count == 0)
+                {
+                    MessageBox.Show(StringTable.Decrypt(79462), messageCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    return;
+                }
+
+                if (providerIndex == 24)
+                    if (MessageBox.Show(StringTable.Decrypt(79493), messageCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+                        return;
+
+                if (providerIndex != 34)
+                    RemoveFromTempFile(-1);
+
+                try
+                {
+                    if (File.Exists($"{imageFolderPath}{StringTable.Decrypt(35090)}"))
+                    {
+                        AppendLogLineToFolder("");
+                        AppendLogLineToFolder("");
+                    }
+
+                    var strStart = DateTime.Now.ToString(StringTable.Decrypt(10252));
+                    destinationUserName = strStart;
+
+                    string strStartMsg = StringTable.Decrypt(50812) + strStart;
+                    AppendLogLineToFolder(StringTable.Decrypt(50853));
+                    AppendLogLineToFolder(strStartMsg);
+                    AppendLogLineToFolder(StringTable.Decrypt(50853));
+
+                    if (providerIndex == 0) AppendLogLineToFolder(StringTable.Decrypt(51011));
+                    else if (providerIndex == 1) AppendLogLineToFolder(StringTable.Decrypt(51046));
+                    else if (providerIndex == 2) AppendLogLineToFolder(StringTable.Decrypt(51081));
+                    else if (providerIndex == 3) AppendLogLineToFolder(StringTable.Decrypt(51116));
+                    else if (providerIndex == 4) AppendLogLineToFolder(StringTable.Decrypt(51153));
+                    else if (providerIndex == 5) AppendLogLineToFolder(StringTable.Decrypt(51190));
+                    else if (providerIndex == 6) AppendLogLineToFolder(StringTable.Decrypt(51225));
+                    else if (providerIndex == 7) AppendLogLineToFolder(StringTable.Decrypt(51262));
+                    else if (providerIndex == 8) AppendLogLineToFolder(StringTable.Decrypt(51297));
+                    else if (providerIndex == 9) AppendLogLineToFolder(StringTable.Decrypt(51332));
+                    else if (providerIndex == 10) AppendLogLineToFolder(StringTable.Decrypt(51367));
+                    else if (providerIndex == 11) AppendLogLineToFolder(StringTable.Decrypt(51402));
+                    else if (providerIndex == 12) AppendLogLineToFolder(StringTable.Decrypt(51465));
+                    else if (providerIndex == 13) AppendLogLineToFolder(StringTable.Decrypt(51500));
+                    else if (providerIndex == 14) AppendLogLineToFolder(StringTable.Decrypt(51551));
+                    else if (providerIndex == 15) AppendLogLineToFolder(StringTable.Decrypt(51592));
+                    else if (providerIndex == 16) AppendLogLineToFolder(StringTable.Decrypt(51643));
+                    else if (providerIndex == 17) AppendLogLineToFolder(StringTable.Decrypt(51678));
+                    else if (providerIndex == 18) AppendLogLineToFolder(StringTable.Decrypt(51713));
+                    else if (providerIndex == 19) AppendLogLineToFolder(StringTable.Decrypt(51752));
+                    else if (providerIndex == 20) AppendLogLineToFolder(StringTable.Decrypt(51803));
+                    else if (providerIndex == 21) AppendLogLineToFolder(StringTable.Decrypt(51842));
+                    else if (providerIndex == 22) AppendLogLineToFolder(StringTable.Decrypt(51891));
+                    else if (providerIndex == 23) AppendLogLineToFolder(StringTable.Decrypt(51962));
+                    else if (providerIndex == 24) AppendLogLineToFolder(StringTable.Decrypt(52041));
+                    else if (providerIndex == 25) AppendLogLineToFolder(StringTable.Decrypt(52118));
+                    else if (providerIndex == 26) AppendLogLineToFolder(StringTable.Decrypt(52167));
+                    else if (providerIndex == 27) AppendLogLineToFolder(StringTable.Decrypt(52226));
+                    else if (providerIndex == 28) AppendLogLineToFolder(StringTable.Decrypt(52299));
+                    else if (providerIndex == 29) AppendLogLineToFolder(StringTable.Decrypt(52350));
+                    else if (providerIndex == 30) AppendLogLineToFolder(StringTable.Decrypt(52411));
+                    else if (providerIndex == 31) AppendLogLineToFolder(StringTable.Decrypt(52458));
+                    else if (providerIndex == 32) AppendLogLineToFolder(StringTable.Decrypt(52517));
+                    else if (providerIndex == 33) AppendLogLineToFolder(StringTable.Decrypt(52560));
+                    else if (providerIndex == 34) AppendLogLineToFolder(StringTable.Decrypt(52603));
+                }
+                catch { }
+
+                if ((ServerType == 0 || ServerType == 1) && exchangeSubfolderCheckBox.Checked)
+                {
+                    mainTabControl.TabPages.Remove(contactsTabPage);
+                    mainTabControl.TabPages.Insert(2, contactsTabPage);
+                    contactsListView.ClearObjects();
+                    contactsListView.Objects = null;
+
+                    if (!advancedTabCheck.Checked)
+                        mainTabControl.SelectedIndex = 2;
+                }
+
+                if (providerIndex == 18 || providerIndex == 19 || providerIndex == 20 || providerIndex == 21 || providerIndex == 25 || providerIndex == 26 || providerIndex == 27 || providerIndex == 29 || providerIndex == 30 || providerIndex == 31 || providerIndex == 32 || providerIndex == 28 || providerIndex == 34)
+                {
+                    string strBegin = string.Empty;
+                    if (providerIndex == 21)
+                        strBegin = DateTime.Now.ToString(StringTable.Decrypt(79697));
+                    else
+                        strBegin = DateTime.Now.ToString(StringTable.Decrypt(10252));
+
+                    folderPathBox.Text = strBegin;
+                    if (providerIndex != 34)
+                    {
+                        gmailCancelButton.Text = StringTable.Decrypt(11628);
+                        emailTextBox2.Enabled = false;
+                        passwordTextBox2.Enabled = false;
+                    }
+
+                    emailTextBox.Enabled = false;
+                    hostTextBox.Enabled = false;
+                    gmailFolderComboBox.Enabled = false;
+                    advancedReadOnlyCheckBox.Enabled = false;
+                    advancedOverwriteCheckBox.Enabled = false;
+                    advancedSkipErrorsCheckBox.Enabled = false;
+                    advancedVerboseCheckBox.Enabled = false;
+                    exchangeIncludeCheckBox.Enabled = false;
+                    authGroupBox.Enabled = false;
+                    connectionGroupBox.Enabled = false;
+                    cancelButton.Enabled = false;
+                    cancelButton2.Enabled = false;
+
+                    FrmUpDown(true, StringTable.Decrypt(79708));
+                    mainBackgroundWorker.RunWorkerAsync();
+                }
+                else
+                {
+                    if (!string.IsNullOrEmpty(folderPathBox.Text.Trim()) || (string.IsNullOrEmpty(folderPathBox.Text.Trim()) && !advancedStartupCheckBox.Checked && providerIndex == 24))
+                    {
+                        if (defaultFileName == StringTable.Decrypt(70890))
+                        {
+                            if (!Directory.Exists(folderPathBox.Text) && providerIndex != 15)
+                                if ((ServerType != 0 && ServerType != 1) || !exchangeSubfolderCheckBox.Checked)
+                                {
+                                    if (providerIndex == 24)
+                                    {
+                                        if (advancedStartupCheckBox.Checked)
+                                            Directory.CreateDirectory(folderPathBox.Text);
+                                    }
+                                    else
+                                        Directory.CreateDirectory(folderPathBox.Text);
+                                }
+
+                            if (providerIndex == 2 || providerIndex == 3)
+                                calendarThread = new Thread(RunJob2);
+                            else if (providerIndex == 1)
+                                calendarThread = new Thread(RunJob1);
+                            else if (providerIndex == 4)
+                                calendarThread = new Thread(RunJob4);
+                            else if (providerIndex == 5)
+                                calendarThread = new Thread(RunJob5);
+                            else if (providerIndex == 6 || providerIndex == 7)
+                                calendarThread = new Thread(RunJob6);
+                            else if (providerIndex == 8)
+                                calendarThread = new Thread(RunJob8);
+                            else if (providerIndex == 9)
+                                calendarThread = new Thread(RunJob9);
+                            else if (providerIndex == 10)
+                                calendarThread = new Thread(RunJob10);
+                            else if (providerIndex == 11)
+                                calendarThread = new Thread(RunJob2);
+                            else if (providerIndex == 12)
+                                calendarThread = new Thread(RunJob12);
+                            else if (providerIndex == 14)
+                            {
+                                string strConvertBegin = DateTime.Now.ToString(StringTable.Decrypt(79769));
+                                mboxFolderPath = folderPathBox.Text;
+                                targetPstPath = folderPathBox.Text;
+
+                                if ((ServerType != 0 && ServerType != 1) || !exchangeSubfolderCheckBox.Checked)
+                                {
+                                    targetPstPath += $"{StringTable.Decrypt(10249)}{strConvertBegin}{StringTable.Decrypt(35221)}";
+                                    folderPathBox.Text += StringTable.Decrypt(61084);
+                                }
+
+                                Directory.CreateDirectory(folderPathBox.Text);
+                                calendarThread = new Thread(RunJob14);
+                            }
+                            else if (providerIndex == 15)
+                            {
+                                gmailFilterComboBox.Enabled = false;
+                                folderLabel.Enabled = false;
+
+                                string strIncomingUser = destinationUserName;
+                                logFilePath = $"{sourcePstPath}{StringTable.Decrypt(10249)}{StringTable.Decrypt(79790)}{strIncomingUser}";
+
+                                System.IO.FileStream ioStrFile = System.IO.File.Create(logFilePath);
+
+                                logFilePath = $"{sourcePstPath}{StringTable.Decrypt(10249)}{StringTable.Decrypt(79790)}{strIncomingUser}{StringTable.Decrypt(54660)}";
+                                Directory.CreateDirectory(logFilePath);
+
+                                folderPathBox.Text = logFilePath;
+                                calendarThread = new Thread(RunJob15);
+                            }
+                            else if (providerIndex == 16)
+                            {
+                                string strConvertBegin = DateTime.Now.ToString(StringTable.Decrypt(79769));
+                                mboxFolderPath = folderPathBox.Text;
+                                exportRootPath = folderPathBox.Text;
+
+                                if ((ServerType != 0 && ServerType != 1) || !exchangeSubfolderCheckBox.Checked)
+                                {
+                                    exportRootPath += $"{StringTable.Decrypt(10249)}{strConvertBegin}{StringTable.Decrypt(34219)}";
+                                    folderPathBox.Text += StringTable.Decrypt(79809);
+                                }
+
+                                Directory.CreateDirectory(folderPathBox.Text);
+
+                                calendarThread = new Thread(RunJob16);
+                            }
+                            else if (providerIndex == 17)
+                                calendarThread = new Thread(RunJob17);
+                            else if (providerIndex == 22)
+                                calendarThread = new Thread(RunJob22);
+                            else if (providerIndex == 23)
+                                calendarThread = new Thread(RunJob23);
+                            else if (providerIndex == 24)
+                                calendarThread = new Thread(RunJob24);
+                            else if (providerIndex == 33)
+                                calendarThread = new Thread(RunJob33);
+
+                            if (calendarThread != null)
+                            {
+                                gmailCancelButton.Text = StringTable.Decrypt(11628);
+                                browseButton.Enabled = false;
+                                gmailFilterComboBox.Enabled = false;
+                                folderLabel.Enabled = false;
+                                gmailFolderComboBox.Enabled = false;
+                                advancedReadOnlyCheckBox.Enabled = false;
+                                advancedOverwriteCheckBox.Enabled = false;
+                                advancedSkipErrorsCheckBox.Enabled = false;
+                                advancedVerboseCheckBox.Enabled = false;
+                                advancedDeleteCheckBox.Enabled = false;
+                                advancedCompressCheckBox.Enabled = false;
+                                advancedRecurseCheckBox.Enabled = false;
+                                advancedMarkCheckBox.Enabled = false;
+                                advancedHeaderCheckBox.Enabled = false;
+                                advancedHiddenCheckBox.Enabled = false;
+                                advancedEndDatePicker.Enabled = false;
+                                advancedStartDatePicker.Enabled = false;
+                                advancedTempTextBox.Enabled = false;
+                                advancedFilterTextBox.Enabled = false;
+                                advancedPrefixTextBox.Enabled = false;
+                                advancedNoteTextBox.Enabled = false;
+                                gmailFolderComboBox.Enabled = false;
+                                exchangeIncludeCheckBox.Enabled = false;
+                                authGroupBox.Enabled = false;
+                                connectionGroupBox.Enabled = false;
+                                cancelButton.Enabled = false;
+                                cancelButton2.Enabled = false;
+                            }
+
+                            calendarThread.Start();
+                        }
+                        else if (defaultFileName == StringTable.Decrypt(71231))
+                        {
+                            if (providerIndex == 0)
+                                calendarThread = new Thread(ExportToPst);
+                            else if (providerIndex == 13)
+                                calendarThread = new Thread(RunJob13);
+
+                            if (calendarThread != null)
+                            {
+                                gmailCancelButton.Text = StringTable.Decrypt(11628);
+                                gmailFilterComboBox.Enabled = false;
+                                folderLabel.Enabled = false;
+                                gmailFolderComboBox.Enabled = false;
+                                advancedReadOnlyCheckBox.Enabled = false;
+                                advancedOverwriteCheckBox.Enabled = false;
+                                advancedSkipErrorsCheckBox.Enabled = false;
+                                advancedVerboseCheckBox.Enabled = false;
+                                advancedDeleteCheckBox.Enabled = false;
+                                advancedCompressCheckBox.Enabled = false;
+                                advancedRecurseCheckBox.Enabled = false;
+                                advancedMarkCheckBox.Enabled = false;
+                                advancedHeaderCheckBox.Enabled = false;
+                                advancedHiddenCheckBox.Enabled = false;
+                                advancedEndDatePicker.Enabled = false;
+                                advancedStartDatePicker.Enabled = false;
+                                advancedTempTextBox.Enabled = false;
+                                advancedFilterTextBox.Enabled = false;
+                                advancedPrefixTextBox.Enabled = false;
+                                advancedNoteTextBox.Enabled = false;
+                                gmailFolderComboBox.Enabled = false;
+                                exchangeIncludeCheckBox.Enabled = false;
+                                authGroupBox.Enabled = false;
+                                connectionGroupBox.Enabled = false;
+                                cancelButton.Enabled = false;
+                                cancelButton2.Enabled = false;
+                            }
+
+                            calendarThread.Start();
+                        }
+                    }
+                    else
+                    {
+                        MessageBox.Show(StringTable.Decrypt(79818), messageCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                        ResetUi();
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                DialogResult result = MessageBox.Show(ex.ToString());
+            }
+        }
+    }
+}

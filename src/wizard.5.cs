@@ -1,0 +1,320 @@
+using System;
+using System.Diagnostics;
+using System.Windows.Forms;
+
+namespace QuadeRio
+{
+public partial class Wizard : Form
+    {
+        public void GmailOption_PST()
+        {
+            FolderDelimiter = "";
+            if (Requestservice())
+            {
+                processedMessages = 1;
+                StartWorkerThreadSafe();
+                return;
+
+            }
+            processedMessages = 0;
+
+            Aspose.Email.Clients.Imap.ImapClient imapClient = null;
+            try
+            {
+                string MessageString_1;
+                if (accountTextBox.Text.Trim() == string.Empty || passwordTextBox.Text.Trim() == string.Empty)
+                {
+                    MessageString_1 = string.Empty;
+                    if (providerIndex == 18)
+                        MessageString_1 = "You have not specified the migration logins";
+                    else if (providerIndex == 29)
+                        MessageString_1 = "You have not specified the migration logins";
+                    else if (providerIndex == 20)
+                        MessageString_1 = "You have not specified the migration logins";
+                    else if (providerIndex == 21)
+                        MessageString_1 = "You have not specified the server logins";
+                    else if (providerIndex == 30)
+                        MessageString_1 = "You have not specified the migration logins";
+                    else if (providerIndex == 31)
+                        MessageString_1 = "You have not specified the migration logins";
+                    else if (providerIndex == 32)
+                        MessageString_1 = "You have not specified the migration logins";
+                    else if (providerIndex == 28)
+                        MessageString_1 = "You have not specified the migration logins";
+                    MessageBoxButtons MessageBoxButtons_1 = MessageBoxButtons.OK;
+                    DialogResult result1 = MessageBox.Show(MessageString_1, messageCaption, MessageBoxButtons_1, MessageBoxIcon.Exclamation);
+                    exittooptions();
+                    return;
+                }
+                string archivefolder = folderNameTextBox.Text;
+                if (providerIndex == 21)
+                {
+                    archivefolder = folderNameTextBox.Text;
+                    archivefolder = archivefolder.Replace("/", ".");
+                    archivefolder = archivefolder.Replace(@"\", ".");
+                }
+                try
+                {
+                    UpdateProgress(-1);
+                    string gmailAddendum = string.Empty;
+                    if (providerIndex == 18 || providerIndex == 29)
+                    {
+                        gmailAddendum = "@gmail.com";
+                        serverHost = "imap.gmail.com";
+                        serverPort = 993;
+                    }
+                    else if (providerIndex == 20)
+                    {
+                        gmailAddendum = "@live.fr";
+                        serverHost = "imap.live.com";
+                        serverPort = 993;
+                    }
+                    else if (providerIndex == 21)
+                    {
+                        gmailAddendum = "@connectionmail.com";
+                        serverHost = "mail.connectionmail.com";
+                        serverPort = 993;
+                    }
+                    else if (providerIndex == 30)
+                    {
+                        gmailAddendum = "";
+                        serverHost = "imap.mail.me.com";
+                        serverPort = 993;
+                    }
+                    else if (providerIndex == 31)
+                    {
+                        gmailAddendum = "";
+                        serverHost = "imap.lycos.co.uk";
+                        serverPort = 993;
+                    }
+                    else if (providerIndex == 32)
+                    {
+                        gmailAddendum = "";
+                        int idxfind = emailTextBox2.Text.IndexOf('@');
+                        if (idxfind != -1)
+                            serverHost = emailTextBox2.Text.Substring(idxfind + 1);
+                        serverPort = 993;
+                    }
+                    else if (providerIndex == 28)
+                    {
+                        if (serverTextBox.Text.Trim() == string.Empty || portTextBox.Text.Trim() == string.Empty)
+                        {
+                            string usermessage_importother = string.Empty;
+                            if (serverTextBox.Text.Trim() == string.Empty)
+                                usermessage_importother = "You have not specified the imap provider";
+                            else usermessage_importother = "You have not specified the imap port";
+                            MessageBoxButtons MessageBoxButtons_1 = MessageBoxButtons.OK;
+                            MessageBox.Show(usermessage_importother, messageCaption, MessageBoxButtons_1, MessageBoxIcon.Exclamation);
+                            advancedTabCheck.Checked = false;
+                            ResetUi();
+                            return;
+                        }
+                        gmailAddendum = "";
+                        serverHost = serverTextBox.Text;
+                        int.TryParse(portTextBox.Text, out serverPort);
+                    }
+                    this.loginUser = accountTextBox.Text;
+                    this.loginPassword = passwordTextBox.Text;
+                    string originalemailname1 = loginUser;
+                    if (this.loginUser.ToLower().Trim().Contains(gmailAddendum))
+                    {
+                        imapClient = new Aspose.Email.Clients.Imap.ImapClient(serverHost, serverPort, originalemailname1, loginPassword);
+                    }
+                    else
+                    {
+                        imapClient = new Aspose.Email.Clients.Imap.ImapClient(serverHost, serverPort, originalemailname1 + gmailAddendum, loginPassword);
+                        originalemailname1 = originalemailname1 + gmailAddendum;
+                    }
+                    imapClient.Timeout = 40000;
+                    imapClient.GetFolderInfo("Inbox");
+                    if (providerIndex != 21)
+                        if (!imapClient.ExistFolder(archivefolder))
+                        {
+                            try { imapClient.CreateFolder(archivefolder); }
+                            catch { archivefolder = "Zzz " + archivefolder; imapClient.CreateFolder(archivefolder); appendusertoarchives(archivefolder); mailboxCreated = true; }
+                        }
+                    imapClient.Dispose();
+                    loginUser = originalemailname1;
+                }
+                catch
+                {
+                    if (providerIndex == 30)
+                    {
+                        serverHost = "imap.mail.me.com";
+                        serverPort = 993;
+                    }
+                    else if (providerIndex == 31)
+                    {
+                        serverHost = "imap.lycos.co.uk";
+                        serverPort = 993;
+                    }
+                    try
+                    {
+                        imapClient.Dispose();
+                        imapClient = new Aspose.Email.Clients.Imap.ImapClient(serverHost, serverPort, loginUser, loginPassword);
+                        imapClient.Timeout = 30000;
+                        Aspose.Email.Clients.Imap.ImapFolderInfo x = imapClient.GetFolderInfo("Inbox");
+                        if (providerIndex != 21)
+                            if (!imapClient.ExistFolder(archivefolder))
+                            {
+                                try { imapClient.CreateFolder(archivefolder); }
+                                catch { archivefolder = "Zzz " + archivefolder; imapClient.CreateFolder(archivefolder); appendusertoarchives(archivefolder); mailboxCreated = true; }
+
+                            }
+                        imapClient.Dispose();
+                    }
+                    catch
+                    {
+                        if (providerIndex != 30)
+                        {
+                            MessageBoxButtons MessageBoxButtons_3 = MessageBoxButtons.OK;
+                            if (providerIndex == 18 || providerIndex == 29)
+                            {
+                                DialogResult result3 = MessageBox.Show("Oops, either you have specified the wrong gmail user/password provided, or you need to enable imap settings in  your gmail account on the web (http://www.vendor.example/myaccount/wiz29.png) ", messageCaption, MessageBoxButtons_3, MessageBoxIcon.Exclamation);
+                                Process Process_0 = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("https://accounts.google.com/DisplayUnlockCaptcha"));
+                            }
+                            else if (providerIndex == 20)
+                            {
+                                DialogResult result4 = MessageBox.Show("Oops, the specified logins are incorrectly provided, please re-enter your logins", messageCaption, MessageBoxButtons_3, MessageBoxIcon.Exclamation);
+                                Process Process_0 = System.Diagnostics.Process.Start("https://account.live.com/DisplayUnlockCaptcha");
+                            }
+                            else if (providerIndex == 21 || providerIndex == 30 || providerIndex == 31 || providerIndex == 32 || providerIndex == 28)
+                                MessageBox.Show("Oops, the specified logins are incorrectly provided, please re-enter your logins", messageCaption, MessageBoxButtons_3, MessageBoxIcon.Exclamation);
+                            exittooptions();
+                            return;
+                        }
+                        serverHost = "FALLBACK_IMAP_HOST";
+                        serverPort = 993;
+                        try
+                        {
+                            imapClient.Dispose();
+                            imapClient = new Aspose.Email.Clients.Imap.ImapClient(serverHost, serverPort, loginUser, loginPassword);
+                            imapClient.Timeout = 15000;
+                            Aspose.Email.Clients.Imap.ImapFolderInfo y = imapClient.GetFolderInfo("Inbox");
+                            if (providerIndex != 21)
+                                if (!imapClient.ExistFolder(archivefolder))
+                                {
+                                    try { imapClient.CreateFolder(archivefolder); }
+                                    catch { archivefolder = "Zzz " + archivefolder; imapClient.CreateFolder(archivefolder); appendusertoarchives(archivefolder); mailboxCreated = true; }
+                                }
+                            imapClient.Dispose();
+                        }
+                        catch
+                        {
+                            MessageBoxButtons MessageBoxButtons_4 = MessageBoxButtons.OK;
+                            if (providerIndex == 18 || providerIndex == 29)
+                            {
+                                DialogResult result5 = MessageBox.Show("Oops, either you have specified the wrong gmail user/password provided, or you need to enable imap settings in  your gmail account on the web (http://www.vendor.example/myaccount/wiz29.png) ", messageCaption, MessageBoxButtons_4, MessageBoxIcon.Exclamation);
+                                Process Process_1 = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("https://accounts.google.com/DisplayUnlockCaptcha"));
+                            }
+                            else if (providerIndex == 20)
+                            {
+                                MessageBox.Show("Oops, the specified logins are incorrectly provided, please re-enter your logins", messageCaption, MessageBoxButtons_4, MessageBoxIcon.Exclamation);
+                                Process Process_1 = System.Diagnostics.Process.Start("https://account.live.com/DisplayUnlockCaptcha");
+                            }
+                            else if (providerIndex == 21 || providerIndex == 30 || providerIndex == 31 || providerIndex == 32 || providerIndex == 28)
+                                MessageBox.Show("Oops, the specified logins are incorrectly provided, please re-enter your logins", messageCaption, MessageBoxButtons_4, MessageBoxIcon.Exclamation);
+                            exittooptions();
+                            return;
+                        }
+                    }
+                }
+
+                StartWorkerThreadSafe();
+            }
+            catch (System.Exception)
+            {
+                string MessageString_4 = "Oops, please ensure you have a stable internet connection! and try again.  ";
+                MessageBoxButtons MessageBoxButtons_5 = MessageBoxButtons.OK;
+                DialogResult result6 = MessageBox.Show(MessageString_4, messageCaption, MessageBoxButtons_5, MessageBoxIcon.Exclamation);
+                exittooptions();
+            }
+        }
+        private void StartWorkerThread()
+        {
+            try
+            {
+                if (!this.calendarTabPage.InvokeRequired)
+                {
+                    actionButton.Enabled = true;
+                    workerThread = new System.Threading.Thread(new System.Threading.ThreadStart(processImportGmailOption));
+                    if (!(workerThread == null))
+                    {
+                        actionButton.Text = "Cancel";
+                        browseButton2.Enabled = false;
+                        accountTextBox.Enabled = false;
+                        passwordTextBox.Enabled = false;
+                        calendarLocationTextBox.Enabled = false;
+                        calendarNameTextBox.Enabled = false;
+                    }
+                    workerThread.Start();
+                }
+                else
+                {
+                    StartWorkerThreadCallback del = new StartWorkerThreadCallback(this.StartWorkerThread);
+                    object tmpobj;
+                    tmpobj = this.Invoke(del, new object[] { });
+                }
+            }
+            catch
+            {
+                exittooptions();
+            }
+        }
+
+        private void StartWorkerThreadSafe()
+        {
+            try
+            {
+                if (!this.calendarTabPage.InvokeRequired)
+                {
+                    actionButton.Enabled = true;
+                    workerThread = new System.Threading.Thread(new System.Threading.ThreadStart(processImportGmailOption));
+                    if (!(workerThread == null))
+                    {
+                        actionButton.Text = "Cancel";
+                        browseButton2.Enabled = false;
+                        accountTextBox.Enabled = false;
+                        passwordTextBox.Enabled = false;
+                        calendarLocationTextBox.Enabled = false;
+                        calendarNameTextBox.Enabled = false;
+                    }
+                    workerThread.Start();
+                }
+                else
+                {
+                    StartWorkerThreadSafeCallback del = new StartWorkerThreadSafeCallback(this.StartWorkerThreadSafe);
+                    object tmpobj;
+                    tmpobj = this.Invoke(del, new object[] { });
+                }
+            }
+            catch
+            {
+                exittooptions();
+            }
+        }
+
+        private string SanitizeFileName(ref string fileName)
+        {
+            try
+            {
+                fileName = fileName.Trim();
+                fileName = fileName.Replace(':', '_');
+                fileName = fileName.Replace('*', '_');
+                fileName = fileName.Replace('?', '_');
+                fileName = fileName.Replace('>', '_');
+                fileName = fileName.Replace('<', '_');
+                fileName = fileName.Replace('|', '_');
+                fileName = fileName.Replace('"', '_');
+                fileName = fileName.Replace('\\', '_');
+                fileName = fileName.Replace('/', '_');
+                fileName = fileName.Replace('\t', '_');
+                fileName = fileName.Replace('\n', '_');
+            }
+            catch
+            {
+            }
+            return fileName;
+        }
+    }
+}
