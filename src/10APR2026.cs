@@ -19,7 +19,6 @@ using Google.Apis.Requests;
 using Google.Apis.Services;
 using Google.Apis.Util.Store;
 using Microsoft.Identity.Client;
-using NReco.PdfGenerator;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json.Serialization;
@@ -56,7 +55,6 @@ namespace QuadeRio
 		private NetworkCredential oauthCredential;
 		private NetworkCredential fallbackCredential;
 		private bool isCleaning;
-		private SACInitializeParameters sacInitParams;
 		private bool mailboxCreated;
 		private bool mailboxesLoaded;
 		private bool isTransferring;
@@ -118,7 +116,6 @@ namespace QuadeRio
 		public List<string> ListSelectedPath;
 		public List<string> ListSelectedTags;
 		private int FilenameOrder;
-		private int providerIndex;
 		public string strSourceDirectory;
 		private bool UserConfirmed;
 		private Thread calendarThread;

@@ -14,7 +14,6 @@ using Google.Apis.PeopleService.v1;
 using static Google.Apis.Requests.BatchRequest;
 
 using Google.Apis.PeopleService.v1.Data;
-using NReco.PdfGenerator;
 using Google.Apis.Admin.Directory.directory_v1;
 using Google.Apis.Admin.Directory.directory_v1.Data;
 using Google.Apis.Auth;
@@ -27,41 +26,6 @@ namespace QuadeRio
 {
     public partial class Wizard : System.Windows.Forms.Form
     {
-        private int processedMessages;
-        private bool mailboxCreated;
-        private int providerIndex;
-        private System.Threading.Thread calendarThread;
-        private System.Windows.Forms.Button cancelButton;
-        private System.Windows.Forms.TextBox portTextBox;
-        private System.Windows.Forms.TextBox serverTextBox;
-        private System.Windows.Forms.TextBox passwordTextBox2;
-        private System.Windows.Forms.TextBox emailTextBox2;
-        private System.Windows.Forms.Button browseButton;
-        private System.Windows.Forms.TextBox folderPathBox;
-        private System.Windows.Forms.Button gmailCancelButton;
-        private System.Windows.Forms.CheckBox exchangeIncludeCheckBox;
-        private System.Windows.Forms.CheckBox advancedCompressCheckBox;
-        private System.Windows.Forms.TextBox advancedTempTextBox;
-        private System.Windows.Forms.CheckBox advancedDeleteCheckBox;
-        private System.Windows.Forms.TextBox advancedNoteTextBox;
-        private System.Windows.Forms.DateTimePicker advancedStartDatePicker;
-        private System.Windows.Forms.TextBox advancedFilterTextBox;
-        private System.Windows.Forms.DateTimePicker advancedEndDatePicker;
-        private System.Windows.Forms.CheckBox advancedRecurseCheckBox;
-        private System.Windows.Forms.CheckBox advancedHiddenCheckBox;
-        private System.Windows.Forms.CheckBox advancedReadOnlyCheckBox;
-        private System.Windows.Forms.CheckBox advancedVerboseCheckBox;
-        private System.Windows.Forms.CheckBox advancedSkipErrorsCheckBox;
-        private System.Windows.Forms.CheckBox advancedOverwriteCheckBox;
-        private System.Windows.Forms.CheckBox advancedTabCheck;
-        private System.Windows.Forms.TextBox advancedPrefixTextBox;
-        private System.Windows.Forms.CheckBox advancedMarkCheckBox;
-        private System.Windows.Forms.CheckBox advancedHeaderCheckBox;
-        private string serverHost;
-        private int serverPort;
-        private string loginUser;
-        private string loginPassword;
-        private string messageCaption;
         #region globalIMAP
         public void IMAPOption()
         {

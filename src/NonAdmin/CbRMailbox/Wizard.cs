@@ -13,34 +13,10 @@ namespace QuadeRio
 {
     public partial class Wizard : Form
     {
-        private bool mailboxCreated;
-        private bool mailboxesLoaded;
-        private Aspose.Email.PersonalInfo.Contact[] contacts;
-        private ExchangeMailboxInfo primaryMailbox;
-        private ExchangeMailboxInfo mailboxInfo;
 
         private int providerIndex = -1;
-        private Thread workerThread;
 
-        private TextBox portTextBox;
-        private TextBox serverTextBox;
-        private TextBox passwordTextBox2;
-        private TextBox emailTextBox2;
 
-        private CheckBox advancedTabCheck;
-        private TabPage calendarTabPage;
-        private Button actionButton;
-        private CheckBox calendarReminderCheckBox;
-        private TextBox calendarLocationTextBox;
-        private TextBox accountTextBox;
-        private TextBox passwordTextBox;
-        private Button browseButton2;
-        private TextBox folderNameTextBox;
-        private string serverHost;
-        private int serverPort;
-        private string loginUser;
-        private string loginPassword;
-        private string messageCaption;
         public IEWSClient Client { get; set; }
 
 

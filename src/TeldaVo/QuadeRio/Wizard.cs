@@ -1,13 +1,10 @@
 using System;
 using System.Text;
 using System.Runtime;
-using CloudBkpRestore;
 using System.Data.SQLite;
 using System.Net.Mail;
 using Aspose.Email.Mapi;
 using System.Windows.Forms;
-using ComBase;
-using ExtendedDataGrid;
 using System.Data;
 using App.Resources;
 
