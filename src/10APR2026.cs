@@ -10,8 +10,6 @@ using BrightIdeasSoftware;
 using Chilkat;
 using Domino;
 using Google;
-using Google.Apis.Admin.Directory.directory_v1;
-using Google.Apis.Admin.Directory.directory_v1.Data;
 using Google.Apis.Auth.OAuth2;
 using Google.Apis.Gmail.v1;
 using Google.Apis.PeopleService.v1;

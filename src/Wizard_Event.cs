@@ -89,11 +89,11 @@ namespace QuadeRio
                 string path = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
                 path = path + "\\" + "CloudBkpRestore" + " " + dateTime;
                 folderNameTextBox.Text = path;
-                defaultFileName = "";
+                defaultFileName = App.Resources.StringTable.Get(71231);
             }
             else
             {
-                defaultFileName = "";
+                defaultFileName = App.Resources.StringTable.Get(71231);
                 DateTime now = DateTime.Now;
                 string dateTime = now.ToString("dd-MM-yyyy hh-mm tt");
                 string filename = "CloudBkpRestore" + " " + dateTime;
@@ -101,6 +101,29 @@ namespace QuadeRio
                 folderNameTextBox.Text = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
                 folderNameTextBox.Text = folderNameTextBox.Text + "\\" + filename + ".eml";
             }
+        }
+
+        // Output browse of page S (browseButton) and page T (browseButton2): a file in single-file mode, else a folder.
+        private void BrowseOutputPath(object sender, EventArgs e)
+        {
+            folderPathBox.Text = BrowseOutput(folderPathBox.Text);
+        }
+
+        private void BrowseOutputPath2(object sender, EventArgs e)
+        {
+            folderNameTextBox.Text = BrowseOutput(folderNameTextBox.Text);
+        }
+
+        private string BrowseOutput(string current)
+        {
+            if (defaultFileName == App.Resources.StringTable.Get(71231))
+            {
+                if (saveDialog.ShowDialog() == DialogResult.OK)
+                    return saveDialog.FileName;
+            }
+            else if (exportFolderDialog.ShowDialog() == DialogResult.OK)
+                return exportFolderDialog.SelectedPath;
+            return current;
         }
 
         private void OnDialogLoad(object sender, EventArgs e)

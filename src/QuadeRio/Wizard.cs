@@ -20,7 +20,6 @@ using Google.Apis.Auth;
 using Google.Apis.Services;
 using Google.Apis.Requests;
 using Google.Apis.Gmail.v1;
-using Google.Apis.Gmail.v1.Data;
 using MailBee.Mime;
 
 using Microsoft.Identity.Client;

@@ -1,4 +1,4 @@
-// Stand-in for Google.Apis.Gmail.v1 (not served): the scope name this program reads; its Data namespace is imported only.
+// Stand-in for Google.Apis.Gmail.v1 (not served): the scope name this program reads.
 namespace Google.Apis.Gmail.v1
 {
     public class GmailService
@@ -7,12 +7,5 @@ namespace Google.Apis.Gmail.v1
         {
             public const string GmailReadonly = "https://www.googleapis.com/auth/gmail.readonly";
         }
-    }
-}
-
-namespace Google.Apis.Gmail.v1.Data
-{
-    public class Message
-    {
     }
 }

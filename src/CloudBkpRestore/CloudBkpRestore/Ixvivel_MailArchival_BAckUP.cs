@@ -9,12 +9,9 @@ using App.Resources;
 
 using Google.Apis.Auth.OAuth2;
 using Google.Apis.Gmail.v1;
-using Google.Apis.Gmail.v1.Data;
 using Google.Apis.Json;
 using Google.Apis.Services;
 using Google.Apis.Util.Store;
-using Google.Apis.Admin.Directory.directory_v1;
-using Google.Apis.Admin.Directory.directory_v1.Data;
 
 using Google.Apis.PeopleService.v1;
 using Google.Apis.PeopleService.v1.Data;
@@ -257,43 +254,43 @@ namespace QuadeRio
 							}
 							if (providerIndex == 2 || providerIndex == 3)
 							{
-								workerThread = new Thread(BackupProvider2Filtered);
+								workerThread = new Thread(RunJob2);
 							}
 							else if (providerIndex == 1)
 							{
-								workerThread = new Thread(BackupProvider1Filtered);
+								workerThread = new Thread(RunJob1);
 							}
 							else if (providerIndex == 4)
 							{
-								workerThread = new Thread(BackupProvider4Filtered);
+								workerThread = new Thread(RunJob4);
 							}
 							else if (providerIndex == 5)
 							{
-								workerThread = new Thread(BackupProvider5Filtered);
+								workerThread = new Thread(RunJob5);
 							}
 							else if (providerIndex == 6 || providerIndex == 7)
 							{
-								workerThread = new Thread(BackupProvider6Filtered);
+								workerThread = new Thread(RunJob6);
 							}
 							else if (providerIndex == 8)
 							{
-								workerThread = new Thread(BackupProvider8Filtered);
+								workerThread = new Thread(RunJob8);
 							}
 							else if (providerIndex == 9)
 							{
-								workerThread = new Thread(BackupProvider9Filtered);
+								workerThread = new Thread(RunJob9);
 							}
 							else if (providerIndex == 10)
 							{
-								workerThread = new Thread(BackupProvider10Filtered);
+								workerThread = new Thread(RunJob10);
 							}
 							else if (providerIndex == 11)
 							{
-								workerThread = new Thread(BackupProvider2Filtered);
+								workerThread = new Thread(RunJob2);
 							}
 							else if (providerIndex == 12)
 							{
-								workerThread = new Thread(BackupProvider12Filtered);
+								workerThread = new Thread(RunJob12);
 							}
 							else if (providerIndex == 14)
 							{
@@ -303,7 +300,7 @@ namespace QuadeRio
 								targetPstPath = targetPstPath + StringTable.GetString(10249) + text5 + StringTable.GetString(35221);
 								folderNameTextBox.Text = folderNameTextBox.Text + StringTable.GetString(61084);
 								DirectoryInfo directoryInfo2 = Directory.CreateDirectory(folderNameTextBox.Text);
-								workerThread = new Thread(BackupProvider14Filtered);
+								workerThread = new Thread(RunJob14);
 							}
 							else if (providerIndex == 15)
 							{
@@ -314,23 +311,23 @@ namespace QuadeRio
 								logFilePath = sourcePstPath + StringTable.GetString(10249) + StringTable.GetString(79790) + text5 + StringTable.GetString(54660);
 								DirectoryInfo directoryInfo3 = Directory.CreateDirectory(logFilePath);
 								folderNameTextBox.Text = logFilePath;
-								workerThread = new Thread(BackupProvider15Filtered);
+								workerThread = new Thread(RunJob15);
 							}
 							else if (providerIndex == 17)
 							{
-								workerThread = new Thread(BackupProvider17Filtered);
+								workerThread = new Thread(RunJob17);
 							}
 							else if (providerIndex == 22)
 							{
-								workerThread = new Thread(BackupProvider22Filtered);
+								workerThread = new Thread(RunJob22);
 							}
 							else if (providerIndex == 23)
 							{
-								workerThread = new Thread(BackupProvider23Filtered);
+								workerThread = new Thread(RunJob23);
 							}
 							else if (providerIndex != 24 && providerIndex == 33)
 							{
-								workerThread = new Thread(BackupProvider33Filtered);
+								workerThread = new Thread(RunJob33);
 							}
 							if (workerThread != null)
 							{
@@ -345,11 +342,11 @@ namespace QuadeRio
 						{
 							if (providerIndex == 0)
 							{
-								workerThread = new Thread(RestoreProvider0Filtered);
+								workerThread = new Thread(ExportToPst);
 							}
 							else if (providerIndex == 13)
 							{
-								workerThread = new Thread(RestoreProvider13Filtered);
+								workerThread = new Thread(RunJob13);
 							}
 							if (workerThread != null)
 							{
@@ -407,43 +404,43 @@ namespace QuadeRio
 						}
 						if (providerIndex == 2 || providerIndex == 3)
 						{
-							workerThread = new Thread(BackupProvider2);
+							workerThread = new Thread(RunJob2);
 						}
 						else if (providerIndex == 1)
 						{
-							workerThread = new Thread(BackupProvider1);
+							workerThread = new Thread(RunJob1);
 						}
 						else if (providerIndex == 4)
 						{
-							workerThread = new Thread(BackupProvider4);
+							workerThread = new Thread(RunJob4);
 						}
 						else if (providerIndex == 5)
 						{
-							workerThread = new Thread(BackupProvider5);
+							workerThread = new Thread(RunJob5);
 						}
 						else if (providerIndex == 6 || providerIndex == 7)
 						{
-							workerThread = new Thread(BackupProvider6);
+							workerThread = new Thread(RunJob6);
 						}
 						else if (providerIndex == 8)
 						{
-							workerThread = new Thread(BackupProvider8);
+							workerThread = new Thread(RunJob8);
 						}
 						else if (providerIndex == 9)
 						{
-							workerThread = new Thread(BackupProvider9);
+							workerThread = new Thread(RunJob9);
 						}
 						else if (providerIndex == 10)
 						{
-							workerThread = new Thread(BackupProvider10);
+							workerThread = new Thread(RunJob10);
 						}
 						else if (providerIndex == 11)
 						{
-							workerThread = new Thread(BackupProvider2);
+							workerThread = new Thread(RunJob2);
 						}
 						else if (providerIndex == 12)
 						{
-							workerThread = new Thread(BackupProvider12);
+							workerThread = new Thread(RunJob12);
 						}
 						else if (providerIndex == 14)
 						{
@@ -453,7 +450,7 @@ namespace QuadeRio
 							targetPstPath = targetPstPath + StringTable.GetString(10249) + text7 + StringTable.GetString(35221);
 							folderNameTextBox.Text = folderNameTextBox.Text + StringTable.GetString(61084);
 							Directory.CreateDirectory(folderNameTextBox.Text);
-							workerThread = new Thread(BackupProvider14);
+							workerThread = new Thread(RunJob14);
 						}
 						else if (providerIndex == 15)
 						{
@@ -464,23 +461,23 @@ namespace QuadeRio
 							logFilePath = sourcePstPath + StringTable.GetString(10249) + StringTable.GetString(79790) + text5 + StringTable.GetString(54660);
 							DirectoryInfo directoryInfo5 = Directory.CreateDirectory(logFilePath);
 							folderNameTextBox.Text = logFilePath;
-							workerThread = new Thread(BackupProvider15);
+							workerThread = new Thread(RunJob15);
 						}
 						else if (providerIndex == 17)
 						{
-							workerThread = new Thread(BackupProvider17);
+							workerThread = new Thread(RunJob17);
 						}
 						else if (providerIndex == 22)
 						{
-							workerThread = new Thread(BackupProvider22);
+							workerThread = new Thread(RunJob22);
 						}
 						else if (providerIndex == 23)
 						{
-							workerThread = new Thread(BackupProvider23);
+							workerThread = new Thread(RunJob23);
 						}
 						else if (providerIndex == 33)
 						{
-							workerThread = new Thread(BackupProvider33);
+							workerThread = new Thread(RunJob33);
 						}
 						if (workerThread != null)
 						{
@@ -495,11 +492,11 @@ namespace QuadeRio
 					{
 						if (providerIndex == 0)
 						{
-							workerThread = new Thread(RestoreProvider0);
+							workerThread = new Thread(ExportToPst);
 						}
 						else if (providerIndex == 13)
 						{
-							workerThread = new Thread(RestoreProvider13);
+							workerThread = new Thread(RunJob13);
 						}
 						if (workerThread != null)
 						{

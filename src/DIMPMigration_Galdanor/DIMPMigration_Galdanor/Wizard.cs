@@ -9,13 +9,10 @@ using System.Security.Cryptography.X509Certificates;
 
 using Google.Apis.Auth.OAuth2;
 using Google.Apis.Gmail.v1;
-using Google.Apis.Gmail.v1.Data;
 using Google.Apis.PeopleService.v1;
 using static Google.Apis.Requests.BatchRequest;
 
 using Google.Apis.PeopleService.v1.Data;
-using Google.Apis.Admin.Directory.directory_v1;
-using Google.Apis.Admin.Directory.directory_v1.Data;
 using Google.Apis.Auth;
 
 using Google.Apis.Services;

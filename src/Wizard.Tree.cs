@@ -1,0 +1,78 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Windows.Forms;
+
+namespace QuadeRio
+{
+    public partial class Wizard
+    {
+        // Adds a folder node (a root node when parent is null); its key is its text.
+        private void Add1(TreeNode parent, string text, int imageIndex, int selectedImageIndex)
+        {
+            if (parent == null)
+                LastAddedNode = FolderTree.Nodes.Add(text, text, imageIndex, selectedImageIndex);
+            else
+                LastAddedNode = parent.Nodes.Add(text, text, imageIndex, selectedImageIndex);
+        }
+
+        private void RenameTreeNode1(TreeNode node, string text, string tag)
+        {
+            node.Text = text;
+            node.Name = text;
+            node.Tag = tag;
+        }
+
+        // The checked folders: their paths, and their tags in the same order.
+        private List<string> GetNodes(TreeNodeCollection nodes, ref List<string> tags)
+        {
+            List<string> paths = new List<string>();
+            foreach (TreeNode node in nodes)
+            {
+                if (node.Checked)
+                {
+                    paths.Add(node.FullPath);
+                    tags.Add(node.Tag == null ? string.Empty : node.Tag.ToString());
+                }
+                paths.AddRange(GetNodes(node.Nodes, ref tags));
+            }
+            return paths;
+        }
+
+        private List<string> GetSelectedCheckBoxes(TreeNodeCollection nodes, ref List<string> tags)
+        {
+            return GetNodes(nodes, ref tags);
+        }
+
+        // Makes a header value usable as a folder name.
+        private void SanitizeText(ref string text)
+        {
+            foreach (char c in Path.GetInvalidFileNameChars())
+                text = text.Replace(c.ToString(), "");
+            text = text.Trim();
+        }
+
+        private void ReleaseScanResources()
+        {
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+        }
+
+        // -1: the file can't be read, 1: it is an mbox file, 0: it is not.
+        private int CheckMboxFile(string fileName)
+        {
+            try
+            {
+                using (StreamReader reader = new StreamReader(fileName))
+                {
+                    string line = reader.ReadLine();
+                    return line != null && line.StartsWith("From ") ? 1 : 0;
+                }
+            }
+            catch
+            {
+                return -1;
+            }
+        }
+    }
+}
