@@ -123,5 +123,2218 @@ namespace QuadeRio
                 if (exchangeSubfolderCheckBox.Checked)
                     emptylogfile(false, "");
         }
+
+        private System.Windows.Forms.TextBox txtuserName;
+        private System.Windows.Forms.TextBox tbBLAStore;
+        private System.Windows.Forms.TextBox tbUserDetails;
+
+        private void InitializeComponent()
+        {
+            this.componentContainer = new System.ComponentModel.Container();
+            this.gmailIconList = new System.Windows.Forms.ImageList(this.componentContainer);
+            this.exchangeIconList = new System.Windows.Forms.ImageList(this.componentContainer);
+            this.sendIconList = new System.Windows.Forms.ImageList(this.componentContainer);
+            this.treeStateIconList = new System.Windows.Forms.ImageList(this.componentContainer);
+            this.accountNameColumn = new BrightIdeasSoftware.OLVColumn();
+            this.accountTypeColumn = new BrightIdeasSoftware.OLVColumn();
+            this.gmailNameColumn = new BrightIdeasSoftware.OLVColumn();
+            this.gmailSizeColumn = new BrightIdeasSoftware.OLVColumn();
+            this.exchangeNameColumn = new BrightIdeasSoftware.OLVColumn();
+            this.exchangeSizeColumn = new BrightIdeasSoftware.OLVColumn();
+            this.contactsNameColumn = new BrightIdeasSoftware.OLVColumn();
+            this.reportNameColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.reportValueColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.reportActionColumn = new System.Windows.Forms.DataGridViewButtonColumn();
+            this.treeExpandMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.contactsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.listCopyMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.listContextMenu = new System.Windows.Forms.ContextMenuStrip(this.componentContainer);
+            this.treeClearSelectionMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.gridMenu = new System.Windows.Forms.ContextMenuStrip(this.componentContainer);
+            this.mainBackgroundWorker = new System.ComponentModel.BackgroundWorker();
+            this.sendBackgroundWorker = new System.ComponentModel.BackgroundWorker();
+            this.calendarBackgroundWorker = new System.ComponentModel.BackgroundWorker();
+            this.contactBackgroundWorker = new System.ComponentModel.BackgroundWorker();
+            this.gmailBackgroundWorker = new System.ComponentModel.BackgroundWorker();
+            this.exportFolderDialog = new System.Windows.Forms.FolderBrowserDialog();
+            this.importFileDialog = new System.Windows.Forms.OpenFileDialog();
+            this.saveDialog = new System.Windows.Forms.SaveFileDialog();
+            this.domainLabel2 = new System.Windows.Forms.Label();
+            this.docsLinkLabel = new System.Windows.Forms.LinkLabel();
+            this.signupLinkLabel = new System.Windows.Forms.LinkLabel();
+            this.forgotPasswordLinkLabel = new System.Windows.Forms.LinkLabel();
+            this.helpLinkLabel = new System.Windows.Forms.LinkLabel();
+            this.accountListView = new BrightIdeasSoftware.ObjectListView();
+            this.FolderTree = new System.Windows.Forms.TreeView();
+            this.optionsLogoPictureBox = new System.Windows.Forms.PictureBox();
+            this.mainTabControl = new System.Windows.Forms.TabControl();
+            this.accountTabPage = new System.Windows.Forms.TabPage();
+            this.gmailTabPage = new System.Windows.Forms.TabPage();
+            this.advancedTabPage = new System.Windows.Forms.TabPage();
+            this.sendTabPage = new System.Windows.Forms.TabPage();
+            this.calendarTabPage = new System.Windows.Forms.TabPage();
+            this.contactsTabPage = new System.Windows.Forms.TabPage();
+            this.advancedTab = new System.Windows.Forms.TabPage();
+            this.logTabPage = new System.Windows.Forms.TabPage();
+            this.optionsTabPage = new System.Windows.Forms.TabPage();
+            this.credentialsLabel = new System.Windows.Forms.Label();
+            this.advancedSizeLabel = new System.Windows.Forms.Label();
+            this.connectionGroupBox = new System.Windows.Forms.GroupBox();
+            this.authGroupBox = new System.Windows.Forms.GroupBox();
+            this.exchangeSubfolderCheckBox = new System.Windows.Forms.CheckBox();
+            this.exchangeUrlLabel = new System.Windows.Forms.Label();
+            this.exchangeVersionLabel = new System.Windows.Forms.Label();
+            this.KeepTreeCheckBox = new System.Windows.Forms.CheckBox();
+            this.reportTitleLabel = new System.Windows.Forms.Label();
+            this.UseProxyCheckBox = new System.Windows.Forms.CheckBox();
+            this.optionsRetryLabel = new System.Windows.Forms.Label();
+            this.progressLabel = new System.Windows.Forms.Label();
+            this.cancelButton = new System.Windows.Forms.Button();
+            this.cancelButton2 = new System.Windows.Forms.Button();
+            this.nameLabel = new System.Windows.Forms.Label();
+            this.emailTextBox = new System.Windows.Forms.TextBox();
+            this.emailLabel = new System.Windows.Forms.Label();
+            this.hostTextBox = new System.Windows.Forms.TextBox();
+            this.clientIdLabel = new System.Windows.Forms.Label();
+            this.clientIdTextBox = new System.Windows.Forms.TextBox();
+            this.tenantLabel = new System.Windows.Forms.Label();
+            this.tenantTextBox = new System.Windows.Forms.TextBox();
+            this.formatLabel = new System.Windows.Forms.Label();
+            this.gmailFolderComboBox = new System.Windows.Forms.ComboBox();
+            this.gmailAccountGroupBox = new System.Windows.Forms.GroupBox();
+            this.gmailListView = new BrightIdeasSoftware.ObjectListView();
+            this.gmailFolderLabel = new System.Windows.Forms.Label();
+            this.folderPathBox = new System.Windows.Forms.TextBox();
+            this.browseButton = new System.Windows.Forms.Button();
+            this.gmailSecurityLabel = new System.Windows.Forms.Label();
+            this.emailTextBox2 = new System.Windows.Forms.TextBox();
+            this.gmailPortLabel = new System.Windows.Forms.Label();
+            this.passwordTextBox2 = new System.Windows.Forms.TextBox();
+            this.gmailHostLabel = new System.Windows.Forms.Label();
+            this.serverTextBox = new System.Windows.Forms.TextBox();
+            this.domainLabel = new System.Windows.Forms.Label();
+            this.portTextBox = new System.Windows.Forms.TextBox();
+            this.gmailErrorLabel = new System.Windows.Forms.Label();
+            this.advancedSuffixLabel = new System.Windows.Forms.Label();
+            this.advancedPrefixLabel = new System.Windows.Forms.Label();
+            this.folderLabel = new System.Windows.Forms.Label();
+            this.gmailFilterComboBox = new System.Windows.Forms.ComboBox();
+            this.enableDateCheck = new System.Windows.Forms.CheckBox();
+            this.dateCombo = new System.Windows.Forms.ComboBox();
+            this.advancedFlattenCheckBox = new System.Windows.Forms.CheckBox();
+            this.advancedEncodingComboBox = new System.Windows.Forms.ComboBox();
+            this.exchangeIncludeCheckBox = new System.Windows.Forms.CheckBox();
+            this.createFoldersCheckBox = new System.Windows.Forms.CheckBox();
+            this.exchangeDomainLabel = new System.Windows.Forms.Label();
+            this.impersonateCheckBox = new System.Windows.Forms.CheckBox();
+            this.advancedDebugCheckBox = new System.Windows.Forms.CheckBox();
+            this.advancedPreviewCheckBox = new System.Windows.Forms.CheckBox();
+            this.advancedSortCheckBox = new System.Windows.Forms.CheckBox();
+            this.advancedSeparatorLabel = new System.Windows.Forms.Label();
+            this.advancedTabCheck = new System.Windows.Forms.CheckBox();
+            this.advancedTimeoutLabel = new System.Windows.Forms.Label();
+            this.gmailProgressBar = new System.Windows.Forms.ProgressBar();
+            this.gmailSearchLabel = new System.Windows.Forms.Label();
+            this.folderLabel2 = new System.Windows.Forms.Label();
+            this.gmailSizeLabel = new System.Windows.Forms.Label();
+            this.gmailCancelButton = new System.Windows.Forms.Button();
+            this.gmailRefreshButton = new System.Windows.Forms.Button();
+            this.advancedReadOnlyCheckBox = new System.Windows.Forms.CheckBox();
+            this.advancedRecurseCheckBox = new System.Windows.Forms.CheckBox();
+            this.advancedFilterTextBox = new System.Windows.Forms.TextBox();
+            this.advancedCompressCheckBox = new System.Windows.Forms.CheckBox();
+            this.advancedTempTextBox = new System.Windows.Forms.TextBox();
+            this.advancedHiddenCheckBox = new System.Windows.Forms.CheckBox();
+            this.advancedNoteTextBox = new System.Windows.Forms.TextBox();
+            this.advancedDedupCheckBox = new System.Windows.Forms.CheckBox();
+            this.advancedSuffixTextBox = new System.Windows.Forms.TextBox();
+            this.advancedMarkCheckBox = new System.Windows.Forms.CheckBox();
+            this.advancedPrefixTextBox = new System.Windows.Forms.TextBox();
+            this.advancedDeleteCheckBox = new System.Windows.Forms.CheckBox();
+            this.advancedEndDatePicker = new System.Windows.Forms.DateTimePicker();
+            this.advancedStartDatePicker = new System.Windows.Forms.DateTimePicker();
+            this.advancedOverwriteCheckBox = new System.Windows.Forms.CheckBox();
+            this.advancedSkipErrorsCheckBox = new System.Windows.Forms.CheckBox();
+            this.advancedVerboseCheckBox = new System.Windows.Forms.CheckBox();
+            this.advancedHeaderCheckBox = new System.Windows.Forms.CheckBox();
+            this.advancedPanel = new System.Windows.Forms.Panel();
+            this.advancedNotifyCheckBox = new System.Windows.Forms.CheckBox();
+            this.advancedCompareCheckBox = new System.Windows.Forms.CheckBox();
+            this.advancedMaxSizeTextBox = new System.Windows.Forms.TextBox();
+            this.advancedCompareLabel = new System.Windows.Forms.Label();
+            this.advancedStartupCheckBox = new System.Windows.Forms.CheckBox();
+            this.advancedUseSslCheckBox = new System.Windows.Forms.CheckBox();
+            this.advancedUseTlsCheckBox = new System.Windows.Forms.CheckBox();
+            this.advancedIgnoreCertCheckBox = new System.Windows.Forms.CheckBox();
+            this.advancedKeepAliveCheckBox = new System.Windows.Forms.CheckBox();
+            this.advancedCacheCheckBox = new System.Windows.Forms.CheckBox();
+            this.advancedLogCheckBox = new System.Windows.Forms.CheckBox();
+            this.advancedHeaderLabel = new System.Windows.Forms.Label();
+            this.advancedHeaderTextBox = new System.Windows.Forms.TextBox();
+            this.advancedResetButton = new System.Windows.Forms.Button();
+            this.advancedTemplateGroupBox = new System.Windows.Forms.GroupBox();
+            this.advancedQuoteCheckBox = new System.Windows.Forms.CheckBox();
+            this.advancedSeparatorTextBox = new System.Windows.Forms.TextBox();
+            this.sendSubjectLabel = new System.Windows.Forms.Label();
+            this.sendPlainRadioButton = new System.Windows.Forms.RadioButton();
+            this.sendRecipientLabel = new System.Windows.Forms.Label();
+            this.sendHtmlRadioButton = new System.Windows.Forms.RadioButton();
+            this.sendSubjectTextBox = new System.Windows.Forms.TextBox();
+            this.sendButton = new System.Windows.Forms.Button();
+            this.sendCancelButton = new System.Windows.Forms.Button();
+            this.sendHtmlCheckBox = new System.Windows.Forms.CheckBox();
+            this.hideSystemFoldersCheckBox = new System.Windows.Forms.CheckBox();
+            this.calendarSyncCheckBox = new System.Windows.Forms.CheckBox();
+            this.sendBrowseButton = new System.Windows.Forms.Button();
+            this.calendarOrganizerComboBox = new System.Windows.Forms.ComboBox();
+            this.calendarGroupBox = new System.Windows.Forms.GroupBox();
+            this.exchangeListView = new BrightIdeasSoftware.ObjectListView();
+            this.calendarPathLabel = new System.Windows.Forms.Label();
+            this.folderNameTextBox = new System.Windows.Forms.TextBox();
+            this.browseButton2 = new System.Windows.Forms.Button();
+            this.autoNameCheckBox = new System.Windows.Forms.CheckBox();
+            this.calendarEndLabel = new System.Windows.Forms.Label();
+            this.accountTextBox = new System.Windows.Forms.TextBox();
+            this.calendarBodyLabel = new System.Windows.Forms.Label();
+            this.passwordTextBox = new System.Windows.Forms.TextBox();
+            this.calendarLocationLabel = new System.Windows.Forms.Label();
+            this.calendarLocationTextBox = new System.Windows.Forms.TextBox();
+            this.calendarNameLabel = new System.Windows.Forms.Label();
+            this.calendarNameTextBox = new System.Windows.Forms.TextBox();
+            this.txtuserName = new System.Windows.Forms.TextBox();
+            this.tbBLAStore = new System.Windows.Forms.TextBox();
+            this.tbUserDetails = new System.Windows.Forms.TextBox();
+            this.exchangeMailboxLabel = new System.Windows.Forms.Label();
+            this.exchangeServerLabel = new System.Windows.Forms.Label();
+            this.calendarTimeZoneLabel = new System.Windows.Forms.Label();
+            this.calendarHelpLinkLabel = new System.Windows.Forms.LinkLabel();
+            this.calendarStartLabel = new System.Windows.Forms.Label();
+            this.calendarStatusComboBox = new System.Windows.Forms.ComboBox();
+            this.calendarPrivateCheckBox = new System.Windows.Forms.CheckBox();
+            this.calendarTimeZoneComboBox = new System.Windows.Forms.ComboBox();
+            this.calendarFormatLabel = new System.Windows.Forms.Label();
+            this.calendarFormatComboBox = new System.Windows.Forms.ComboBox();
+            this.calendarRecurringCheckBox = new System.Windows.Forms.CheckBox();
+            this.calendarAllDayCheckBox = new System.Windows.Forms.CheckBox();
+            this.calendarReminderCheckBox = new System.Windows.Forms.CheckBox();
+            this.calendarSyncProgressBar = new System.Windows.Forms.ProgressBar();
+            this.calendarAttendeeLabel = new System.Windows.Forms.Label();
+            this.calendarRangeLabel = new System.Windows.Forms.Label();
+            this.busyLabel = new System.Windows.Forms.Label();
+            this.actionButton = new System.Windows.Forms.Button();
+            this.calendarStatusLabel = new System.Windows.Forms.Label();
+            this.calendarBrowseButton = new System.Windows.Forms.Button();
+            this.contactsListView = new BrightIdeasSoftware.ObjectListView();
+            this.contactsButtonPanel = new System.Windows.Forms.Panel();
+            this.contactsExportButton = new System.Windows.Forms.Button();
+            this.contactsImportButton = new System.Windows.Forms.Button();
+            this.reportGroupBox = new System.Windows.Forms.GroupBox();
+            this.reportGrid = new System.Windows.Forms.DataGridView();
+            this.mainTabControl.SuspendLayout();
+            this.accountTabPage.SuspendLayout();
+            this.gmailTabPage.SuspendLayout();
+            this.advancedTabPage.SuspendLayout();
+            this.sendTabPage.SuspendLayout();
+            this.calendarTabPage.SuspendLayout();
+            this.contactsTabPage.SuspendLayout();
+            this.advancedTab.SuspendLayout();
+            this.logTabPage.SuspendLayout();
+            this.optionsTabPage.SuspendLayout();
+            this.connectionGroupBox.SuspendLayout();
+            this.authGroupBox.SuspendLayout();
+            this.gmailAccountGroupBox.SuspendLayout();
+            this.advancedPanel.SuspendLayout();
+            this.advancedTemplateGroupBox.SuspendLayout();
+            this.calendarGroupBox.SuspendLayout();
+            this.contactsButtonPanel.SuspendLayout();
+            this.reportGroupBox.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.reportGrid)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // gmailIconList
+            // 
+            this.gmailIconList.ColorDepth = System.Windows.Forms.ColorDepth.Depth32Bit;
+            this.gmailIconList.ImageSize = new System.Drawing.Size(16, 16);
+            this.gmailIconList.TransparentColor = System.Drawing.Color.Transparent;
+            // 
+            // exchangeIconList
+            // 
+            this.exchangeIconList.ColorDepth = System.Windows.Forms.ColorDepth.Depth32Bit;
+            this.exchangeIconList.ImageSize = new System.Drawing.Size(16, 16);
+            this.exchangeIconList.TransparentColor = System.Drawing.Color.Transparent;
+            // 
+            // sendIconList
+            // 
+            this.sendIconList.ColorDepth = System.Windows.Forms.ColorDepth.Depth32Bit;
+            this.sendIconList.ImageSize = new System.Drawing.Size(16, 16);
+            this.sendIconList.TransparentColor = System.Drawing.Color.Transparent;
+            // 
+            // treeStateIconList
+            // 
+            this.treeStateIconList.ColorDepth = System.Windows.Forms.ColorDepth.Depth32Bit;
+            this.treeStateIconList.ImageSize = new System.Drawing.Size(16, 16);
+            this.treeStateIconList.TransparentColor = System.Drawing.Color.Transparent;
+            // 
+            // accountNameColumn
+            // 
+            this.accountNameColumn.AspectName = "Name";
+            this.accountNameColumn.Width = 300;
+            this.accountNameColumn.Name = "accountNameColumn";
+            this.accountNameColumn.Text = "Source";
+            // 
+            // accountTypeColumn
+            // 
+            this.accountTypeColumn.AspectName = "Group";
+            this.accountTypeColumn.Width = 80;
+            this.accountTypeColumn.Name = "accountTypeColumn";
+            this.accountTypeColumn.Text = "Group";
+            // 
+            // gmailNameColumn
+            // 
+            this.gmailNameColumn.AspectName = "Name";
+            this.gmailNameColumn.Width = 560;
+            this.gmailNameColumn.Name = "gmailNameColumn";
+            this.gmailNameColumn.Text = "Saving Option";
+            // 
+            // gmailSizeColumn
+            // 
+            this.gmailSizeColumn.AspectName = "Group";
+            this.gmailSizeColumn.Width = 200;
+            this.gmailSizeColumn.Name = "gmailSizeColumn";
+            this.gmailSizeColumn.Text = "Group";
+            // 
+            // exchangeNameColumn
+            // 
+            this.exchangeNameColumn.AspectName = "Name";
+            this.exchangeNameColumn.Width = 560;
+            this.exchangeNameColumn.Name = "exchangeNameColumn";
+            this.exchangeNameColumn.Text = "Saving Option";
+            // 
+            // exchangeSizeColumn
+            // 
+            this.exchangeSizeColumn.AspectName = "Group";
+            this.exchangeSizeColumn.Width = 200;
+            this.exchangeSizeColumn.Name = "exchangeSizeColumn";
+            this.exchangeSizeColumn.Text = "Group";
+            // 
+            // contactsNameColumn
+            // 
+            this.contactsNameColumn.AspectName = "Status";
+            this.contactsNameColumn.Width = 800;
+            this.contactsNameColumn.Name = "contactsNameColumn";
+            this.contactsNameColumn.Text = "Job Status";
+            // 
+            // reportNameColumn
+            // 
+            this.reportNameColumn.ReadOnly = true;
+            this.reportNameColumn.Width = 250;
+            this.reportNameColumn.Name = "reportNameColumn";
+            this.reportNameColumn.HeaderText = "Name";
+            // 
+            // reportValueColumn
+            // 
+            this.reportValueColumn.Width = 350;
+            this.reportValueColumn.Name = "reportValueColumn";
+            this.reportValueColumn.HeaderText = "Value";
+            // 
+            // reportActionColumn
+            // 
+            this.reportActionColumn.Width = 120;
+            this.reportActionColumn.Name = "reportActionColumn";
+            this.reportActionColumn.HeaderText = "Action";
+            // 
+            // treeExpandMenuItem
+            // 
+            this.treeExpandMenuItem.Size = new System.Drawing.Size(160, 22);
+            this.treeExpandMenuItem.Name = "treeExpandMenuItem";
+            this.treeExpandMenuItem.Text = "Stop";
+            this.treeExpandMenuItem.Click += new System.EventHandler(this.ToggleSelectedThread);
+            // 
+            // contactsMenuItem
+            // 
+            this.contactsMenuItem.Size = new System.Drawing.Size(160, 22);
+            this.contactsMenuItem.Name = "contactsMenuItem";
+            this.contactsMenuItem.Text = "Pause";
+            this.contactsMenuItem.Click += new System.EventHandler(this.PauseOrResumeSelected);
+            // 
+            // listCopyMenuItem
+            // 
+            this.listCopyMenuItem.Size = new System.Drawing.Size(160, 22);
+            this.listCopyMenuItem.Name = "listCopyMenuItem";
+            this.listCopyMenuItem.Text = "Cancel Job";
+            this.listCopyMenuItem.Click += new System.EventHandler(this.ConfirmSuspendThread);
+            // 
+            // listContextMenu
+            // 
+            this.listContextMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.treeExpandMenuItem,
+            this.contactsMenuItem,
+            this.listCopyMenuItem});
+            this.listContextMenu.Size = new System.Drawing.Size(161, 70);
+            this.listContextMenu.Name = "listContextMenu";
+            // 
+            // treeClearSelectionMenuItem
+            // 
+            this.treeClearSelectionMenuItem.Text = StringTable.Get(70907);
+            this.treeClearSelectionMenuItem.Size = new System.Drawing.Size(160, 22);
+            this.treeClearSelectionMenuItem.Name = "treeClearSelectionMenuItem";
+            this.treeClearSelectionMenuItem.Click += new System.EventHandler(this.OnGridMenuItemClick);
+            // 
+            // gridMenu
+            // 
+            this.gridMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.treeClearSelectionMenuItem});
+            this.gridMenu.Size = new System.Drawing.Size(161, 26);
+            this.gridMenu.Name = "gridMenu";
+            // 
+            // mainBackgroundWorker
+            // 
+            this.mainBackgroundWorker.DoWork += new System.ComponentModel.DoWorkEventHandler(this.OnBackgroundWork);
+            this.mainBackgroundWorker.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.OnWorkerCompleted);
+            // 
+            // sendBackgroundWorker
+            // 
+            this.sendBackgroundWorker.DoWork += new System.ComponentModel.DoWorkEventHandler(this.BuildTreeWorkerDoWork);
+            // 
+            // calendarBackgroundWorker
+            // 
+            this.calendarBackgroundWorker.DoWork += new System.ComponentModel.DoWorkEventHandler(this.ScanFolders);
+            this.calendarBackgroundWorker.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.OnProcessingCompleted);
+            // 
+            // contactBackgroundWorker
+            // 
+            // 
+            // gmailBackgroundWorker
+            // 
+            // 
+            // exportFolderDialog
+            // 
+            // 
+            // importFileDialog
+            // 
+            this.importFileDialog.Multiselect = true;
+            // 
+            // saveDialog
+            // 
+            // 
+            // domainLabel2
+            // 
+            this.domainLabel2.Font = new System.Drawing.Font("Microsoft Sans Serif", 15.75F, System.Drawing.FontStyle.Bold);
+            this.domainLabel2.Location = new System.Drawing.Point(12, 12);
+            this.domainLabel2.Name = "domainLabel2";
+            this.domainLabel2.Size = new System.Drawing.Size(760, 40);
+            this.domainLabel2.Text = "Back up, convert and migrate your mail";
+            // 
+            // docsLinkLabel
+            // 
+            this.docsLinkLabel.AutoSize = true;
+            this.docsLinkLabel.Location = new System.Drawing.Point(14, 62);
+            this.docsLinkLabel.Name = "docsLinkLabel";
+            this.docsLinkLabel.Text = "Visit our website";
+            this.docsLinkLabel.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.OpenHelpLinkTwo);
+            // 
+            // signupLinkLabel
+            // 
+            this.signupLinkLabel.AutoSize = true;
+            this.signupLinkLabel.Location = new System.Drawing.Point(14, 84);
+            this.signupLinkLabel.Name = "signupLinkLabel";
+            this.signupLinkLabel.Text = "Sign up";
+            this.signupLinkLabel.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.OpenHelpLinkTwo);
+            // 
+            // forgotPasswordLinkLabel
+            // 
+            this.forgotPasswordLinkLabel.AutoSize = true;
+            this.forgotPasswordLinkLabel.Location = new System.Drawing.Point(300, 62);
+            this.forgotPasswordLinkLabel.Name = "forgotPasswordLinkLabel";
+            this.forgotPasswordLinkLabel.Text = "Download";
+            this.forgotPasswordLinkLabel.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.OpenDownloadLink);
+            // 
+            // helpLinkLabel
+            // 
+            this.helpLinkLabel.AutoSize = true;
+            this.helpLinkLabel.Location = new System.Drawing.Point(1200, 24);
+            this.helpLinkLabel.Name = "helpLinkLabel";
+            this.helpLinkLabel.Text = "Help";
+            this.helpLinkLabel.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.OpenHelpLinkOne);
+            // 
+            // accountListView
+            // 
+            this.accountListView.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
+            this.accountNameColumn,
+            this.accountTypeColumn});
+            this.accountListView.FullRowSelect = true;
+            this.accountListView.HideSelection = false;
+            this.accountListView.MultiSelect = false;
+            this.accountListView.UseCompatibleStateImageBehavior = false;
+            this.accountListView.View = System.Windows.Forms.View.Details;
+            this.accountListView.SmallImageList = this.gmailIconList;
+            this.accountListView.Location = new System.Drawing.Point(866, 132);
+            this.accountListView.Name = "accountListView";
+            this.accountListView.Size = new System.Drawing.Size(404, 510);
+            this.accountListView.SelectedIndexChanged += new System.EventHandler(this.OnSelectionChanged);
+            // 
+            // FolderTree
+            // 
+            this.FolderTree.CheckBoxes = true;
+            this.FolderTree.HideSelection = false;
+            this.FolderTree.ImageList = this.sendIconList;
+            this.FolderTree.Location = new System.Drawing.Point(866, 132);
+            this.FolderTree.Name = "FolderTree";
+            this.FolderTree.Size = new System.Drawing.Size(404, 510);
+            this.FolderTree.MouseDown += new System.Windows.Forms.MouseEventHandler(this.HandleTreeMouseNoop);
+            // 
+            // optionsLogoPictureBox
+            // 
+            this.optionsLogoPictureBox.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
+            this.optionsLogoPictureBox.TabStop = false;
+            this.optionsLogoPictureBox.Visible = false;
+            this.optionsLogoPictureBox.Location = new System.Drawing.Point(866, 132);
+            this.optionsLogoPictureBox.Name = "optionsLogoPictureBox";
+            this.optionsLogoPictureBox.Size = new System.Drawing.Size(404, 510);
+            // 
+            // mainTabControl
+            // 
+            this.mainTabControl.Controls.Add(this.accountTabPage);
+            this.mainTabControl.Controls.Add(this.gmailTabPage);
+            this.mainTabControl.Controls.Add(this.advancedTabPage);
+            this.mainTabControl.Controls.Add(this.sendTabPage);
+            this.mainTabControl.Controls.Add(this.calendarTabPage);
+            this.mainTabControl.Controls.Add(this.contactsTabPage);
+            this.mainTabControl.Controls.Add(this.advancedTab);
+            this.mainTabControl.Controls.Add(this.logTabPage);
+            this.mainTabControl.Controls.Add(this.optionsTabPage);
+            this.mainTabControl.Location = new System.Drawing.Point(0, 110);
+            this.mainTabControl.Name = "mainTabControl";
+            this.mainTabControl.Size = new System.Drawing.Size(860, 535);
+            // 
+            // accountTabPage
+            // 
+            this.accountTabPage.Controls.Add(this.credentialsLabel);
+            this.accountTabPage.Controls.Add(this.advancedSizeLabel);
+            this.accountTabPage.Controls.Add(this.connectionGroupBox);
+            this.accountTabPage.Controls.Add(this.authGroupBox);
+            this.accountTabPage.Controls.Add(this.exchangeSubfolderCheckBox);
+            this.accountTabPage.Controls.Add(this.exchangeUrlLabel);
+            this.accountTabPage.Controls.Add(this.exchangeVersionLabel);
+            this.accountTabPage.Controls.Add(this.KeepTreeCheckBox);
+            this.accountTabPage.Controls.Add(this.reportTitleLabel);
+            this.accountTabPage.Controls.Add(this.UseProxyCheckBox);
+            this.accountTabPage.Controls.Add(this.optionsRetryLabel);
+            this.accountTabPage.Controls.Add(this.progressLabel);
+            this.accountTabPage.Controls.Add(this.cancelButton);
+            this.accountTabPage.Controls.Add(this.cancelButton2);
+            this.accountTabPage.Padding = new System.Windows.Forms.Padding(3);
+            this.accountTabPage.Location = new System.Drawing.Point(4, 22);
+            this.accountTabPage.Name = "accountTabPage";
+            this.accountTabPage.Size = new System.Drawing.Size(852, 509);
+            this.accountTabPage.TabIndex = 0;
+            this.accountTabPage.Text = "Login";
+            this.accountTabPage.UseVisualStyleBackColor = true;
+            // 
+            // gmailTabPage
+            // 
+            this.gmailTabPage.Controls.Add(this.formatLabel);
+            this.gmailTabPage.Controls.Add(this.gmailFolderComboBox);
+            this.gmailTabPage.Controls.Add(this.gmailAccountGroupBox);
+            this.gmailTabPage.Controls.Add(this.gmailListView);
+            this.gmailTabPage.Controls.Add(this.gmailFolderLabel);
+            this.gmailTabPage.Controls.Add(this.folderPathBox);
+            this.gmailTabPage.Controls.Add(this.browseButton);
+            this.gmailTabPage.Controls.Add(this.gmailSecurityLabel);
+            this.gmailTabPage.Controls.Add(this.emailTextBox2);
+            this.gmailTabPage.Controls.Add(this.gmailPortLabel);
+            this.gmailTabPage.Controls.Add(this.passwordTextBox2);
+            this.gmailTabPage.Controls.Add(this.gmailHostLabel);
+            this.gmailTabPage.Controls.Add(this.serverTextBox);
+            this.gmailTabPage.Controls.Add(this.domainLabel);
+            this.gmailTabPage.Controls.Add(this.portTextBox);
+            this.gmailTabPage.Controls.Add(this.gmailErrorLabel);
+            this.gmailTabPage.Controls.Add(this.advancedSuffixLabel);
+            this.gmailTabPage.Controls.Add(this.advancedPrefixLabel);
+            this.gmailTabPage.Controls.Add(this.folderLabel);
+            this.gmailTabPage.Controls.Add(this.gmailFilterComboBox);
+            this.gmailTabPage.Controls.Add(this.enableDateCheck);
+            this.gmailTabPage.Controls.Add(this.dateCombo);
+            this.gmailTabPage.Controls.Add(this.advancedFlattenCheckBox);
+            this.gmailTabPage.Controls.Add(this.advancedEncodingComboBox);
+            this.gmailTabPage.Controls.Add(this.exchangeIncludeCheckBox);
+            this.gmailTabPage.Controls.Add(this.createFoldersCheckBox);
+            this.gmailTabPage.Controls.Add(this.exchangeDomainLabel);
+            this.gmailTabPage.Controls.Add(this.impersonateCheckBox);
+            this.gmailTabPage.Controls.Add(this.advancedDebugCheckBox);
+            this.gmailTabPage.Controls.Add(this.advancedPreviewCheckBox);
+            this.gmailTabPage.Controls.Add(this.advancedSortCheckBox);
+            this.gmailTabPage.Controls.Add(this.advancedSeparatorLabel);
+            this.gmailTabPage.Controls.Add(this.advancedTabCheck);
+            this.gmailTabPage.Controls.Add(this.advancedTimeoutLabel);
+            this.gmailTabPage.Controls.Add(this.gmailProgressBar);
+            this.gmailTabPage.Controls.Add(this.gmailSearchLabel);
+            this.gmailTabPage.Controls.Add(this.folderLabel2);
+            this.gmailTabPage.Controls.Add(this.gmailSizeLabel);
+            this.gmailTabPage.Controls.Add(this.gmailCancelButton);
+            this.gmailTabPage.Padding = new System.Windows.Forms.Padding(3);
+            this.gmailTabPage.Location = new System.Drawing.Point(4, 22);
+            this.gmailTabPage.Name = "gmailTabPage";
+            this.gmailTabPage.Size = new System.Drawing.Size(852, 509);
+            this.gmailTabPage.TabIndex = 1;
+            this.gmailTabPage.Text = "Saving Options";
+            this.gmailTabPage.UseVisualStyleBackColor = true;
+            // 
+            // advancedTabPage
+            // 
+            this.advancedTabPage.Controls.Add(this.advancedReadOnlyCheckBox);
+            this.advancedTabPage.Controls.Add(this.advancedRecurseCheckBox);
+            this.advancedTabPage.Controls.Add(this.advancedFilterTextBox);
+            this.advancedTabPage.Controls.Add(this.advancedCompressCheckBox);
+            this.advancedTabPage.Controls.Add(this.advancedTempTextBox);
+            this.advancedTabPage.Controls.Add(this.advancedHiddenCheckBox);
+            this.advancedTabPage.Controls.Add(this.advancedNoteTextBox);
+            this.advancedTabPage.Controls.Add(this.advancedDedupCheckBox);
+            this.advancedTabPage.Controls.Add(this.advancedSuffixTextBox);
+            this.advancedTabPage.Controls.Add(this.advancedMarkCheckBox);
+            this.advancedTabPage.Controls.Add(this.advancedPrefixTextBox);
+            this.advancedTabPage.Controls.Add(this.advancedDeleteCheckBox);
+            this.advancedTabPage.Controls.Add(this.advancedEndDatePicker);
+            this.advancedTabPage.Controls.Add(this.advancedStartDatePicker);
+            this.advancedTabPage.Controls.Add(this.advancedOverwriteCheckBox);
+            this.advancedTabPage.Controls.Add(this.advancedSkipErrorsCheckBox);
+            this.advancedTabPage.Controls.Add(this.advancedVerboseCheckBox);
+            this.advancedTabPage.Controls.Add(this.advancedHeaderCheckBox);
+            this.advancedTabPage.Controls.Add(this.advancedPanel);
+            this.advancedTabPage.Controls.Add(this.advancedNotifyCheckBox);
+            this.advancedTabPage.Controls.Add(this.advancedCompareCheckBox);
+            this.advancedTabPage.Controls.Add(this.advancedMaxSizeTextBox);
+            this.advancedTabPage.Controls.Add(this.advancedCompareLabel);
+            this.advancedTabPage.Controls.Add(this.advancedStartupCheckBox);
+            this.advancedTabPage.Controls.Add(this.advancedUseSslCheckBox);
+            this.advancedTabPage.Controls.Add(this.advancedUseTlsCheckBox);
+            this.advancedTabPage.Controls.Add(this.advancedIgnoreCertCheckBox);
+            this.advancedTabPage.Controls.Add(this.advancedKeepAliveCheckBox);
+            this.advancedTabPage.Controls.Add(this.advancedCacheCheckBox);
+            this.advancedTabPage.Controls.Add(this.advancedLogCheckBox);
+            this.advancedTabPage.Controls.Add(this.advancedHeaderLabel);
+            this.advancedTabPage.Controls.Add(this.advancedHeaderTextBox);
+            this.advancedTabPage.Controls.Add(this.advancedResetButton);
+            this.advancedTabPage.Controls.Add(this.advancedTemplateGroupBox);
+            this.advancedTabPage.Padding = new System.Windows.Forms.Padding(3);
+            this.advancedTabPage.Location = new System.Drawing.Point(4, 22);
+            this.advancedTabPage.Name = "advancedTabPage";
+            this.advancedTabPage.Size = new System.Drawing.Size(852, 509);
+            this.advancedTabPage.TabIndex = 2;
+            this.advancedTabPage.Text = "Filters";
+            this.advancedTabPage.UseVisualStyleBackColor = true;
+            // 
+            // sendTabPage
+            // 
+            this.sendTabPage.Controls.Add(this.sendSubjectLabel);
+            this.sendTabPage.Controls.Add(this.sendPlainRadioButton);
+            this.sendTabPage.Controls.Add(this.sendRecipientLabel);
+            this.sendTabPage.Controls.Add(this.sendHtmlRadioButton);
+            this.sendTabPage.Controls.Add(this.sendSubjectTextBox);
+            this.sendTabPage.Controls.Add(this.sendButton);
+            this.sendTabPage.Controls.Add(this.sendCancelButton);
+            this.sendTabPage.Controls.Add(this.sendHtmlCheckBox);
+            this.sendTabPage.Controls.Add(this.hideSystemFoldersCheckBox);
+            this.sendTabPage.Controls.Add(this.calendarSyncCheckBox);
+            this.sendTabPage.Controls.Add(this.sendBrowseButton);
+            this.sendTabPage.Padding = new System.Windows.Forms.Padding(3);
+            this.sendTabPage.Location = new System.Drawing.Point(4, 22);
+            this.sendTabPage.Name = "sendTabPage";
+            this.sendTabPage.Size = new System.Drawing.Size(852, 509);
+            this.sendTabPage.TabIndex = 3;
+            this.sendTabPage.Text = "Source Files";
+            this.sendTabPage.UseVisualStyleBackColor = true;
+            // 
+            // calendarTabPage
+            // 
+            this.calendarTabPage.Controls.Add(this.calendarOrganizerComboBox);
+            this.calendarTabPage.Controls.Add(this.calendarGroupBox);
+            this.calendarTabPage.Controls.Add(this.exchangeListView);
+            this.calendarTabPage.Controls.Add(this.calendarPathLabel);
+            this.calendarTabPage.Controls.Add(this.folderNameTextBox);
+            this.calendarTabPage.Controls.Add(this.browseButton2);
+            this.calendarTabPage.Controls.Add(this.autoNameCheckBox);
+            this.calendarTabPage.Controls.Add(this.calendarEndLabel);
+            this.calendarTabPage.Controls.Add(this.accountTextBox);
+            this.calendarTabPage.Controls.Add(this.calendarBodyLabel);
+            this.calendarTabPage.Controls.Add(this.passwordTextBox);
+            this.calendarTabPage.Controls.Add(this.calendarLocationLabel);
+            this.calendarTabPage.Controls.Add(this.calendarLocationTextBox);
+            this.calendarTabPage.Controls.Add(this.calendarNameLabel);
+            this.calendarTabPage.Controls.Add(this.calendarNameTextBox);
+            this.calendarTabPage.Controls.Add(this.txtuserName);
+            this.calendarTabPage.Controls.Add(this.tbBLAStore);
+            this.calendarTabPage.Controls.Add(this.tbUserDetails);
+            this.calendarTabPage.Controls.Add(this.exchangeMailboxLabel);
+            this.calendarTabPage.Controls.Add(this.exchangeServerLabel);
+            this.calendarTabPage.Controls.Add(this.calendarTimeZoneLabel);
+            this.calendarTabPage.Controls.Add(this.calendarHelpLinkLabel);
+            this.calendarTabPage.Controls.Add(this.calendarStartLabel);
+            this.calendarTabPage.Controls.Add(this.calendarStatusComboBox);
+            this.calendarTabPage.Controls.Add(this.calendarPrivateCheckBox);
+            this.calendarTabPage.Controls.Add(this.calendarTimeZoneComboBox);
+            this.calendarTabPage.Controls.Add(this.calendarFormatLabel);
+            this.calendarTabPage.Controls.Add(this.calendarFormatComboBox);
+            this.calendarTabPage.Controls.Add(this.calendarRecurringCheckBox);
+            this.calendarTabPage.Controls.Add(this.calendarAllDayCheckBox);
+            this.calendarTabPage.Controls.Add(this.calendarReminderCheckBox);
+            this.calendarTabPage.Controls.Add(this.calendarSyncProgressBar);
+            this.calendarTabPage.Controls.Add(this.calendarAttendeeLabel);
+            this.calendarTabPage.Controls.Add(this.calendarRangeLabel);
+            this.calendarTabPage.Controls.Add(this.busyLabel);
+            this.calendarTabPage.Controls.Add(this.actionButton);
+            this.calendarTabPage.Padding = new System.Windows.Forms.Padding(3);
+            this.calendarTabPage.Location = new System.Drawing.Point(4, 22);
+            this.calendarTabPage.Name = "calendarTabPage";
+            this.calendarTabPage.Size = new System.Drawing.Size(852, 509);
+            this.calendarTabPage.TabIndex = 4;
+            this.calendarTabPage.Text = "Saving Options";
+            this.calendarTabPage.UseVisualStyleBackColor = true;
+            // 
+            // contactsTabPage
+            // 
+            this.contactsTabPage.Controls.Add(this.contactsListView);
+            this.contactsTabPage.Controls.Add(this.contactsButtonPanel);
+            this.contactsTabPage.Padding = new System.Windows.Forms.Padding(3);
+            this.contactsTabPage.Location = new System.Drawing.Point(4, 22);
+            this.contactsTabPage.Name = "contactsTabPage";
+            this.contactsTabPage.Size = new System.Drawing.Size(852, 509);
+            this.contactsTabPage.TabIndex = 5;
+            this.contactsTabPage.Text = "Jobs";
+            this.contactsTabPage.UseVisualStyleBackColor = true;
+            // 
+            // advancedTab
+            // 
+            this.advancedTab.Controls.Add(this.reportGroupBox);
+            this.advancedTab.Padding = new System.Windows.Forms.Padding(3);
+            this.advancedTab.Location = new System.Drawing.Point(4, 22);
+            this.advancedTab.Name = "advancedTab";
+            this.advancedTab.Size = new System.Drawing.Size(852, 509);
+            this.advancedTab.TabIndex = 6;
+            this.advancedTab.Text = "Report";
+            this.advancedTab.UseVisualStyleBackColor = true;
+            // 
+            // logTabPage
+            // 
+            this.logTabPage.Padding = new System.Windows.Forms.Padding(3);
+            this.logTabPage.Location = new System.Drawing.Point(4, 22);
+            this.logTabPage.Name = "logTabPage";
+            this.logTabPage.Size = new System.Drawing.Size(852, 509);
+            this.logTabPage.TabIndex = 7;
+            this.logTabPage.Text = "Log";
+            this.logTabPage.UseVisualStyleBackColor = true;
+            // 
+            // optionsTabPage
+            // 
+            this.optionsTabPage.Padding = new System.Windows.Forms.Padding(3);
+            this.optionsTabPage.Location = new System.Drawing.Point(4, 22);
+            this.optionsTabPage.Name = "optionsTabPage";
+            this.optionsTabPage.Size = new System.Drawing.Size(852, 509);
+            this.optionsTabPage.TabIndex = 8;
+            this.optionsTabPage.Text = "Options";
+            this.optionsTabPage.UseVisualStyleBackColor = true;
+            // 
+            // credentialsLabel
+            // 
+            this.credentialsLabel.Location = new System.Drawing.Point(16, 12);
+            this.credentialsLabel.Name = "credentialsLabel";
+            this.credentialsLabel.Size = new System.Drawing.Size(820, 40);
+            this.credentialsLabel.TabIndex = 0;
+            this.credentialsLabel.Text = "Select a source in the list on the right, then enter its login details.";
+            // 
+            // advancedSizeLabel
+            // 
+            this.advancedSizeLabel.Visible = false;
+            this.advancedSizeLabel.Location = new System.Drawing.Point(16, 56);
+            this.advancedSizeLabel.Name = "advancedSizeLabel";
+            this.advancedSizeLabel.Size = new System.Drawing.Size(820, 30);
+            this.advancedSizeLabel.TabIndex = 1;
+            this.advancedSizeLabel.Text = "Use an app password if two-step verification is on.";
+            // 
+            // connectionGroupBox
+            // 
+            this.connectionGroupBox.Controls.Add(this.nameLabel);
+            this.connectionGroupBox.Controls.Add(this.emailTextBox);
+            this.connectionGroupBox.Controls.Add(this.emailLabel);
+            this.connectionGroupBox.Controls.Add(this.hostTextBox);
+            this.connectionGroupBox.Visible = false;
+            this.connectionGroupBox.Location = new System.Drawing.Point(16, 92);
+            this.connectionGroupBox.Name = "connectionGroupBox";
+            this.connectionGroupBox.Size = new System.Drawing.Size(820, 60);
+            this.connectionGroupBox.TabIndex = 2;
+            this.connectionGroupBox.Text = "Server";
+            // 
+            // authGroupBox
+            // 
+            this.authGroupBox.Controls.Add(this.clientIdLabel);
+            this.authGroupBox.Controls.Add(this.clientIdTextBox);
+            this.authGroupBox.Controls.Add(this.tenantLabel);
+            this.authGroupBox.Controls.Add(this.tenantTextBox);
+            this.authGroupBox.Location = new System.Drawing.Point(16, 160);
+            this.authGroupBox.Name = "authGroupBox";
+            this.authGroupBox.Size = new System.Drawing.Size(820, 90);
+            this.authGroupBox.TabIndex = 3;
+            this.authGroupBox.Text = "Account";
+            // 
+            // exchangeSubfolderCheckBox
+            // 
+            this.exchangeSubfolderCheckBox.Visible = false;
+            this.exchangeSubfolderCheckBox.Location = new System.Drawing.Point(16, 260);
+            this.exchangeSubfolderCheckBox.Name = "exchangeSubfolderCheckBox";
+            this.exchangeSubfolderCheckBox.Size = new System.Drawing.Size(600, 24);
+            this.exchangeSubfolderCheckBox.TabIndex = 4;
+            this.exchangeSubfolderCheckBox.Text = "List all mailboxes (admin account)";
+            this.exchangeSubfolderCheckBox.UseVisualStyleBackColor = true;
+            // 
+            // exchangeUrlLabel
+            // 
+            this.exchangeUrlLabel.Visible = false;
+            this.exchangeUrlLabel.Location = new System.Drawing.Point(34, 286);
+            this.exchangeUrlLabel.Name = "exchangeUrlLabel";
+            this.exchangeUrlLabel.Size = new System.Drawing.Size(800, 20);
+            this.exchangeUrlLabel.TabIndex = 5;
+            this.exchangeUrlLabel.Text = "Exchange server address";
+            // 
+            // exchangeVersionLabel
+            // 
+            this.exchangeVersionLabel.Visible = false;
+            this.exchangeVersionLabel.Location = new System.Drawing.Point(34, 308);
+            this.exchangeVersionLabel.Name = "exchangeVersionLabel";
+            this.exchangeVersionLabel.Size = new System.Drawing.Size(800, 20);
+            this.exchangeVersionLabel.TabIndex = 6;
+            this.exchangeVersionLabel.Text = "Exchange version";
+            // 
+            // KeepTreeCheckBox
+            // 
+            this.KeepTreeCheckBox.Location = new System.Drawing.Point(16, 334);
+            this.KeepTreeCheckBox.Name = "KeepTreeCheckBox";
+            this.KeepTreeCheckBox.Size = new System.Drawing.Size(600, 24);
+            this.KeepTreeCheckBox.TabIndex = 7;
+            this.KeepTreeCheckBox.Text = "Log in as domain administrator";
+            this.KeepTreeCheckBox.UseVisualStyleBackColor = true;
+            // 
+            // reportTitleLabel
+            // 
+            this.reportTitleLabel.Location = new System.Drawing.Point(34, 360);
+            this.reportTitleLabel.Name = "reportTitleLabel";
+            this.reportTitleLabel.Size = new System.Drawing.Size(800, 20);
+            this.reportTitleLabel.TabIndex = 8;
+            this.reportTitleLabel.Text = "All mailboxes of the domain are listed.";
+            // 
+            // UseProxyCheckBox
+            // 
+            this.UseProxyCheckBox.Location = new System.Drawing.Point(16, 386);
+            this.UseProxyCheckBox.Name = "UseProxyCheckBox";
+            this.UseProxyCheckBox.Size = new System.Drawing.Size(600, 24);
+            this.UseProxyCheckBox.TabIndex = 9;
+            this.UseProxyCheckBox.Text = "Connect through a proxy server";
+            this.UseProxyCheckBox.UseVisualStyleBackColor = true;
+            // 
+            // optionsRetryLabel
+            // 
+            this.optionsRetryLabel.Location = new System.Drawing.Point(34, 412);
+            this.optionsRetryLabel.Name = "optionsRetryLabel";
+            this.optionsRetryLabel.Size = new System.Drawing.Size(800, 20);
+            this.optionsRetryLabel.TabIndex = 10;
+            this.optionsRetryLabel.Text = "The proxy settings of the system are used.";
+            // 
+            // progressLabel
+            // 
+            this.progressLabel.Visible = false;
+            this.progressLabel.Location = new System.Drawing.Point(16, 476);
+            this.progressLabel.Name = "progressLabel";
+            this.progressLabel.Size = new System.Drawing.Size(500, 20);
+            this.progressLabel.TabIndex = 11;
+            this.progressLabel.Text = "Connecting...";
+            // 
+            // cancelButton
+            // 
+            this.cancelButton.Location = new System.Drawing.Point(640, 470);
+            this.cancelButton.Name = "cancelButton";
+            this.cancelButton.Size = new System.Drawing.Size(96, 30);
+            this.cancelButton.TabIndex = 12;
+            this.cancelButton.Text = "Login";
+            this.cancelButton.UseVisualStyleBackColor = true;
+            // 
+            // cancelButton2
+            // 
+            this.cancelButton2.Enabled = false;
+            this.cancelButton2.Location = new System.Drawing.Point(742, 470);
+            this.cancelButton2.Name = "cancelButton2";
+            this.cancelButton2.Size = new System.Drawing.Size(96, 30);
+            this.cancelButton2.TabIndex = 13;
+            this.cancelButton2.Text = "Stop";
+            this.cancelButton2.UseVisualStyleBackColor = true;
+            // 
+            // nameLabel
+            // 
+            this.nameLabel.Location = new System.Drawing.Point(12, 27);
+            this.nameLabel.Name = "nameLabel";
+            this.nameLabel.Size = new System.Drawing.Size(120, 20);
+            this.nameLabel.TabIndex = 0;
+            this.nameLabel.Text = "IMAP Server:";
+            // 
+            // emailTextBox
+            // 
+            this.emailTextBox.Location = new System.Drawing.Point(140, 24);
+            this.emailTextBox.Name = "emailTextBox";
+            this.emailTextBox.Size = new System.Drawing.Size(360, 20);
+            this.emailTextBox.TabIndex = 1;
+            // 
+            // emailLabel
+            // 
+            this.emailLabel.Location = new System.Drawing.Point(520, 27);
+            this.emailLabel.Name = "emailLabel";
+            this.emailLabel.Size = new System.Drawing.Size(50, 20);
+            this.emailLabel.TabIndex = 2;
+            this.emailLabel.Text = "Port:";
+            // 
+            // hostTextBox
+            // 
+            this.hostTextBox.Location = new System.Drawing.Point(576, 24);
+            this.hostTextBox.Name = "hostTextBox";
+            this.hostTextBox.Size = new System.Drawing.Size(80, 20);
+            this.hostTextBox.TabIndex = 3;
+            this.hostTextBox.Text = "993";
+            // 
+            // clientIdLabel
+            // 
+            this.clientIdLabel.Location = new System.Drawing.Point(12, 27);
+            this.clientIdLabel.Name = "clientIdLabel";
+            this.clientIdLabel.Size = new System.Drawing.Size(120, 20);
+            this.clientIdLabel.TabIndex = 0;
+            this.clientIdLabel.Text = "Email Address:";
+            // 
+            // clientIdTextBox
+            // 
+            this.clientIdTextBox.Location = new System.Drawing.Point(140, 24);
+            this.clientIdTextBox.Name = "clientIdTextBox";
+            this.clientIdTextBox.Size = new System.Drawing.Size(360, 20);
+            this.clientIdTextBox.TabIndex = 1;
+            // 
+            // tenantLabel
+            // 
+            this.tenantLabel.Location = new System.Drawing.Point(12, 57);
+            this.tenantLabel.Name = "tenantLabel";
+            this.tenantLabel.Size = new System.Drawing.Size(120, 20);
+            this.tenantLabel.TabIndex = 2;
+            this.tenantLabel.Text = "Password:";
+            // 
+            // tenantTextBox
+            // 
+            this.tenantTextBox.UseSystemPasswordChar = true;
+            this.tenantTextBox.Location = new System.Drawing.Point(140, 54);
+            this.tenantTextBox.Name = "tenantTextBox";
+            this.tenantTextBox.Size = new System.Drawing.Size(360, 20);
+            this.tenantTextBox.TabIndex = 3;
+            // 
+            // formatLabel
+            // 
+            this.formatLabel.Location = new System.Drawing.Point(16, 14);
+            this.formatLabel.Name = "formatLabel";
+            this.formatLabel.Size = new System.Drawing.Size(150, 20);
+            this.formatLabel.TabIndex = 0;
+            this.formatLabel.Text = "Select Saving Option:";
+            // 
+            // gmailFolderComboBox
+            // 
+            this.gmailFolderComboBox.Items.AddRange(new object[] {
+            "Select Saving Option"});
+            this.gmailFolderComboBox.Location = new System.Drawing.Point(180, 10);
+            this.gmailFolderComboBox.Name = "gmailFolderComboBox";
+            this.gmailFolderComboBox.Size = new System.Drawing.Size(400, 21);
+            this.gmailFolderComboBox.TabIndex = 1;
+            // 
+            // gmailAccountGroupBox
+            // 
+            this.gmailAccountGroupBox.Controls.Add(this.gmailRefreshButton);
+            this.gmailAccountGroupBox.Visible = false;
+            this.gmailAccountGroupBox.Location = new System.Drawing.Point(596, 0);
+            this.gmailAccountGroupBox.Name = "gmailAccountGroupBox";
+            this.gmailAccountGroupBox.Size = new System.Drawing.Size(240, 38);
+            this.gmailAccountGroupBox.TabIndex = 2;
+            this.gmailAccountGroupBox.Text = "Mailboxes";
+            // 
+            // gmailListView
+            // 
+            this.gmailListView.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
+            this.gmailNameColumn,
+            this.gmailSizeColumn});
+            this.gmailListView.FullRowSelect = true;
+            this.gmailListView.HideSelection = false;
+            this.gmailListView.MultiSelect = false;
+            this.gmailListView.UseCompatibleStateImageBehavior = false;
+            this.gmailListView.View = System.Windows.Forms.View.Details;
+            this.gmailListView.SmallImageList = this.exchangeIconList;
+            this.gmailListView.Location = new System.Drawing.Point(16, 40);
+            this.gmailListView.Name = "gmailListView";
+            this.gmailListView.Size = new System.Drawing.Size(820, 400);
+            this.gmailListView.TabIndex = 3;
+            this.gmailListView.SelectedIndexChanged += new System.EventHandler(this.HandleListSelectionChanged);
+            // 
+            // gmailFolderLabel
+            // 
+            this.gmailFolderLabel.Location = new System.Drawing.Point(16, 48);
+            this.gmailFolderLabel.Name = "gmailFolderLabel";
+            this.gmailFolderLabel.Size = new System.Drawing.Size(150, 20);
+            this.gmailFolderLabel.TabIndex = 4;
+            this.gmailFolderLabel.Text = "Destination Path:";
+            // 
+            // folderPathBox
+            // 
+            this.folderPathBox.Location = new System.Drawing.Point(180, 45);
+            this.folderPathBox.Name = "folderPathBox";
+            this.folderPathBox.Size = new System.Drawing.Size(520, 20);
+            this.folderPathBox.TabIndex = 5;
+            // 
+            // browseButton
+            // 
+            this.browseButton.Location = new System.Drawing.Point(710, 42);
+            this.browseButton.Name = "browseButton";
+            this.browseButton.Size = new System.Drawing.Size(110, 26);
+            this.browseButton.TabIndex = 6;
+            this.browseButton.Text = "Browse...";
+            this.browseButton.UseVisualStyleBackColor = true;
+            this.browseButton.Click += new System.EventHandler(this.BrowseOutputPath);
+            // 
+            // gmailSecurityLabel
+            // 
+            this.gmailSecurityLabel.Visible = false;
+            this.gmailSecurityLabel.Location = new System.Drawing.Point(16, 78);
+            this.gmailSecurityLabel.Name = "gmailSecurityLabel";
+            this.gmailSecurityLabel.Size = new System.Drawing.Size(150, 20);
+            this.gmailSecurityLabel.TabIndex = 7;
+            this.gmailSecurityLabel.Text = "Email Address:";
+            // 
+            // emailTextBox2
+            // 
+            this.emailTextBox2.Visible = false;
+            this.emailTextBox2.Location = new System.Drawing.Point(180, 75);
+            this.emailTextBox2.Name = "emailTextBox2";
+            this.emailTextBox2.Size = new System.Drawing.Size(360, 20);
+            this.emailTextBox2.TabIndex = 8;
+            // 
+            // gmailPortLabel
+            // 
+            this.gmailPortLabel.Visible = false;
+            this.gmailPortLabel.Location = new System.Drawing.Point(16, 106);
+            this.gmailPortLabel.Name = "gmailPortLabel";
+            this.gmailPortLabel.Size = new System.Drawing.Size(150, 20);
+            this.gmailPortLabel.TabIndex = 9;
+            this.gmailPortLabel.Text = "Password:";
+            // 
+            // passwordTextBox2
+            // 
+            this.passwordTextBox2.UseSystemPasswordChar = true;
+            this.passwordTextBox2.Visible = false;
+            this.passwordTextBox2.Location = new System.Drawing.Point(180, 103);
+            this.passwordTextBox2.Name = "passwordTextBox2";
+            this.passwordTextBox2.Size = new System.Drawing.Size(360, 20);
+            this.passwordTextBox2.TabIndex = 10;
+            // 
+            // gmailHostLabel
+            // 
+            this.gmailHostLabel.Visible = false;
+            this.gmailHostLabel.Location = new System.Drawing.Point(16, 134);
+            this.gmailHostLabel.Name = "gmailHostLabel";
+            this.gmailHostLabel.Size = new System.Drawing.Size(150, 20);
+            this.gmailHostLabel.TabIndex = 11;
+            this.gmailHostLabel.Text = "IMAP Host:";
+            // 
+            // serverTextBox
+            // 
+            this.serverTextBox.Visible = false;
+            this.serverTextBox.Location = new System.Drawing.Point(180, 131);
+            this.serverTextBox.Name = "serverTextBox";
+            this.serverTextBox.Size = new System.Drawing.Size(360, 20);
+            this.serverTextBox.TabIndex = 12;
+            // 
+            // domainLabel
+            // 
+            this.domainLabel.Visible = false;
+            this.domainLabel.Location = new System.Drawing.Point(560, 134);
+            this.domainLabel.Name = "domainLabel";
+            this.domainLabel.Size = new System.Drawing.Size(50, 20);
+            this.domainLabel.TabIndex = 13;
+            this.domainLabel.Text = "Port:";
+            // 
+            // portTextBox
+            // 
+            this.portTextBox.Visible = false;
+            this.portTextBox.Location = new System.Drawing.Point(616, 131);
+            this.portTextBox.Name = "portTextBox";
+            this.portTextBox.Size = new System.Drawing.Size(80, 20);
+            this.portTextBox.TabIndex = 14;
+            this.portTextBox.Text = "993";
+            // 
+            // gmailErrorLabel
+            // 
+            this.gmailErrorLabel.Visible = false;
+            this.gmailErrorLabel.Location = new System.Drawing.Point(16, 158);
+            this.gmailErrorLabel.Name = "gmailErrorLabel";
+            this.gmailErrorLabel.Size = new System.Drawing.Size(820, 20);
+            this.gmailErrorLabel.TabIndex = 15;
+            this.gmailErrorLabel.Text = "Enter the IMAP host and port of the target server.";
+            // 
+            // advancedSuffixLabel
+            // 
+            this.advancedSuffixLabel.Visible = false;
+            this.advancedSuffixLabel.Location = new System.Drawing.Point(16, 180);
+            this.advancedSuffixLabel.Name = "advancedSuffixLabel";
+            this.advancedSuffixLabel.Size = new System.Drawing.Size(820, 34);
+            this.advancedSuffixLabel.TabIndex = 16;
+            this.advancedSuffixLabel.Text = "Sign-in help";
+            // 
+            // advancedPrefixLabel
+            // 
+            this.advancedPrefixLabel.Visible = false;
+            this.advancedPrefixLabel.Location = new System.Drawing.Point(16, 216);
+            this.advancedPrefixLabel.Name = "advancedPrefixLabel";
+            this.advancedPrefixLabel.Size = new System.Drawing.Size(820, 34);
+            this.advancedPrefixLabel.TabIndex = 17;
+            this.advancedPrefixLabel.Text = "App access help";
+            // 
+            // folderLabel
+            // 
+            this.folderLabel.Location = new System.Drawing.Point(16, 256);
+            this.folderLabel.Name = "folderLabel";
+            this.folderLabel.Size = new System.Drawing.Size(150, 20);
+            this.folderLabel.TabIndex = 18;
+            this.folderLabel.Text = "File Naming Option:";
+            // 
+            // gmailFilterComboBox
+            // 
+            this.gmailFilterComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.gmailFilterComboBox.Items.AddRange(new object[] {
+            "Subject_DD-MM-YYYY",
+            "From_Subject_YYYY-MM-DD",
+            "From_Subject_DD-MM-YYYY",
+            "DD-MM-YYYY_From_Subject",
+            "YYYY-MM-DD HH-MM-SS_From_Subject",
+            "YYYY-MM-DD-HHMM",
+            "From_YYYY-MM-DD-HHMM",
+            "MM-DD-YYYY_Subject_From",
+            "YYYY-MM-DD_From_Subject",
+            "YYYYMMDD_Subject_From",
+            "Auto Increment"});
+            this.gmailFilterComboBox.Location = new System.Drawing.Point(180, 253);
+            this.gmailFilterComboBox.Name = "gmailFilterComboBox";
+            this.gmailFilterComboBox.Size = new System.Drawing.Size(300, 21);
+            this.gmailFilterComboBox.TabIndex = 19;
+            // 
+            // enableDateCheck
+            // 
+            this.enableDateCheck.Location = new System.Drawing.Point(16, 282);
+            this.enableDateCheck.Name = "enableDateCheck";
+            this.enableDateCheck.Size = new System.Drawing.Size(160, 24);
+            this.enableDateCheck.TabIndex = 20;
+            this.enableDateCheck.Text = "Split resultant file";
+            this.enableDateCheck.UseVisualStyleBackColor = true;
+            // 
+            // dateCombo
+            // 
+            this.dateCombo.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.dateCombo.Items.AddRange(new object[] {
+            "2 GB",
+            "5 GB",
+            "10 GB",
+            "20 GB",
+            "25 GB",
+            "30 GB"});
+            this.dateCombo.Enabled = false;
+            this.dateCombo.Location = new System.Drawing.Point(180, 283);
+            this.dateCombo.Name = "dateCombo";
+            this.dateCombo.Size = new System.Drawing.Size(120, 21);
+            this.dateCombo.TabIndex = 21;
+            // 
+            // advancedFlattenCheckBox
+            // 
+            this.advancedFlattenCheckBox.Location = new System.Drawing.Point(16, 310);
+            this.advancedFlattenCheckBox.Name = "advancedFlattenCheckBox";
+            this.advancedFlattenCheckBox.Size = new System.Drawing.Size(160, 24);
+            this.advancedFlattenCheckBox.TabIndex = 22;
+            this.advancedFlattenCheckBox.Text = "Save contacts as CSV";
+            this.advancedFlattenCheckBox.UseVisualStyleBackColor = true;
+            // 
+            // advancedEncodingComboBox
+            // 
+            this.advancedEncodingComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.advancedEncodingComboBox.Items.AddRange(new object[] {
+            "UTF-8",
+            "Unicode",
+            "ASCII"});
+            this.advancedEncodingComboBox.Location = new System.Drawing.Point(180, 311);
+            this.advancedEncodingComboBox.Name = "advancedEncodingComboBox";
+            this.advancedEncodingComboBox.Size = new System.Drawing.Size(120, 21);
+            this.advancedEncodingComboBox.TabIndex = 23;
+            // 
+            // exchangeIncludeCheckBox
+            // 
+            this.exchangeIncludeCheckBox.Visible = false;
+            this.exchangeIncludeCheckBox.Location = new System.Drawing.Point(16, 338);
+            this.exchangeIncludeCheckBox.Name = "exchangeIncludeCheckBox";
+            this.exchangeIncludeCheckBox.Size = new System.Drawing.Size(380, 24);
+            this.exchangeIncludeCheckBox.TabIndex = 24;
+            this.exchangeIncludeCheckBox.Text = "Include all folders";
+            this.exchangeIncludeCheckBox.UseVisualStyleBackColor = true;
+            // 
+            // createFoldersCheckBox
+            // 
+            this.createFoldersCheckBox.Visible = false;
+            this.createFoldersCheckBox.Location = new System.Drawing.Point(16, 364);
+            this.createFoldersCheckBox.Name = "createFoldersCheckBox";
+            this.createFoldersCheckBox.Size = new System.Drawing.Size(380, 24);
+            this.createFoldersCheckBox.TabIndex = 25;
+            this.createFoldersCheckBox.Text = "Create the folders in the target";
+            this.createFoldersCheckBox.UseVisualStyleBackColor = true;
+            // 
+            // exchangeDomainLabel
+            // 
+            this.exchangeDomainLabel.Visible = false;
+            this.exchangeDomainLabel.Location = new System.Drawing.Point(34, 390);
+            this.exchangeDomainLabel.Name = "exchangeDomainLabel";
+            this.exchangeDomainLabel.Size = new System.Drawing.Size(360, 20);
+            this.exchangeDomainLabel.TabIndex = 26;
+            this.exchangeDomainLabel.Text = "Folders are created under a new root folder.";
+            // 
+            // impersonateCheckBox
+            // 
+            this.impersonateCheckBox.Visible = false;
+            this.impersonateCheckBox.Location = new System.Drawing.Point(16, 412);
+            this.impersonateCheckBox.Name = "impersonateCheckBox";
+            this.impersonateCheckBox.Size = new System.Drawing.Size(380, 24);
+            this.impersonateCheckBox.TabIndex = 27;
+            this.impersonateCheckBox.Text = "Use impersonation";
+            this.impersonateCheckBox.UseVisualStyleBackColor = true;
+            // 
+            // advancedDebugCheckBox
+            // 
+            this.advancedDebugCheckBox.Visible = false;
+            this.advancedDebugCheckBox.Location = new System.Drawing.Point(420, 338);
+            this.advancedDebugCheckBox.Name = "advancedDebugCheckBox";
+            this.advancedDebugCheckBox.Size = new System.Drawing.Size(400, 24);
+            this.advancedDebugCheckBox.TabIndex = 28;
+            this.advancedDebugCheckBox.Text = "Map well-known folder names";
+            this.advancedDebugCheckBox.UseVisualStyleBackColor = true;
+            // 
+            // advancedPreviewCheckBox
+            // 
+            this.advancedPreviewCheckBox.Visible = false;
+            this.advancedPreviewCheckBox.Location = new System.Drawing.Point(420, 364);
+            this.advancedPreviewCheckBox.Name = "advancedPreviewCheckBox";
+            this.advancedPreviewCheckBox.Size = new System.Drawing.Size(400, 24);
+            this.advancedPreviewCheckBox.TabIndex = 29;
+            this.advancedPreviewCheckBox.Text = "Keep the folder hierarchy";
+            this.advancedPreviewCheckBox.UseVisualStyleBackColor = true;
+            // 
+            // advancedSortCheckBox
+            // 
+            this.advancedSortCheckBox.Visible = false;
+            this.advancedSortCheckBox.Location = new System.Drawing.Point(420, 282);
+            this.advancedSortCheckBox.Name = "advancedSortCheckBox";
+            this.advancedSortCheckBox.Size = new System.Drawing.Size(400, 24);
+            this.advancedSortCheckBox.TabIndex = 30;
+            this.advancedSortCheckBox.Text = "Sort by date";
+            this.advancedSortCheckBox.UseVisualStyleBackColor = true;
+            // 
+            // advancedSeparatorLabel
+            // 
+            this.advancedSeparatorLabel.Visible = false;
+            this.advancedSeparatorLabel.Location = new System.Drawing.Point(420, 310);
+            this.advancedSeparatorLabel.Name = "advancedSeparatorLabel";
+            this.advancedSeparatorLabel.Size = new System.Drawing.Size(400, 20);
+            this.advancedSeparatorLabel.TabIndex = 31;
+            this.advancedSeparatorLabel.Text = "Separator";
+            // 
+            // advancedTabCheck
+            // 
+            this.advancedTabCheck.Visible = false;
+            this.advancedTabCheck.Location = new System.Drawing.Point(420, 390);
+            this.advancedTabCheck.Name = "advancedTabCheck";
+            this.advancedTabCheck.Size = new System.Drawing.Size(400, 24);
+            this.advancedTabCheck.TabIndex = 32;
+            this.advancedTabCheck.Text = "Run in the background";
+            this.advancedTabCheck.UseVisualStyleBackColor = true;
+            // 
+            // advancedTimeoutLabel
+            // 
+            this.advancedTimeoutLabel.Visible = false;
+            this.advancedTimeoutLabel.Location = new System.Drawing.Point(438, 414);
+            this.advancedTimeoutLabel.Name = "advancedTimeoutLabel";
+            this.advancedTimeoutLabel.Size = new System.Drawing.Size(380, 20);
+            this.advancedTimeoutLabel.TabIndex = 33;
+            this.advancedTimeoutLabel.Text = "The job list is not shown.";
+            // 
+            // gmailProgressBar
+            // 
+            this.gmailProgressBar.Visible = false;
+            this.gmailProgressBar.Location = new System.Drawing.Point(16, 446);
+            this.gmailProgressBar.Name = "gmailProgressBar";
+            this.gmailProgressBar.Size = new System.Drawing.Size(600, 18);
+            this.gmailProgressBar.TabIndex = 34;
+            // 
+            // gmailSearchLabel
+            // 
+            this.gmailSearchLabel.Visible = false;
+            this.gmailSearchLabel.Location = new System.Drawing.Point(16, 466);
+            this.gmailSearchLabel.Name = "gmailSearchLabel";
+            this.gmailSearchLabel.Size = new System.Drawing.Size(600, 18);
+            this.gmailSearchLabel.TabIndex = 35;
+            this.gmailSearchLabel.Text = "Status";
+            // 
+            // folderLabel2
+            // 
+            this.folderLabel2.Visible = false;
+            this.folderLabel2.Location = new System.Drawing.Point(16, 486);
+            this.folderLabel2.Name = "folderLabel2";
+            this.folderLabel2.Size = new System.Drawing.Size(600, 18);
+            this.folderLabel2.TabIndex = 36;
+            this.folderLabel2.Text = "Folder";
+            // 
+            // gmailSizeLabel
+            // 
+            this.gmailSizeLabel.Location = new System.Drawing.Point(620, 446);
+            this.gmailSizeLabel.Name = "gmailSizeLabel";
+            this.gmailSizeLabel.Size = new System.Drawing.Size(90, 18);
+            this.gmailSizeLabel.TabIndex = 37;
+            this.gmailSizeLabel.Text = "";
+            // 
+            // gmailCancelButton
+            // 
+            this.gmailCancelButton.Location = new System.Drawing.Point(720, 466);
+            this.gmailCancelButton.Name = "gmailCancelButton";
+            this.gmailCancelButton.Size = new System.Drawing.Size(116, 34);
+            this.gmailCancelButton.TabIndex = 38;
+            this.gmailCancelButton.Text = "Convert";
+            this.gmailCancelButton.UseVisualStyleBackColor = true;
+            this.gmailCancelButton.Click += new System.EventHandler(this.OnFinishClicked);
+            // 
+            // gmailRefreshButton
+            // 
+            this.gmailRefreshButton.Visible = false;
+            this.gmailRefreshButton.Location = new System.Drawing.Point(150, 10);
+            this.gmailRefreshButton.Name = "gmailRefreshButton";
+            this.gmailRefreshButton.Size = new System.Drawing.Size(84, 24);
+            this.gmailRefreshButton.TabIndex = 0;
+            this.gmailRefreshButton.Text = "Refresh";
+            this.gmailRefreshButton.UseVisualStyleBackColor = true;
+            // 
+            // advancedReadOnlyCheckBox
+            // 
+            this.advancedReadOnlyCheckBox.Location = new System.Drawing.Point(16, 12);
+            this.advancedReadOnlyCheckBox.Name = "advancedReadOnlyCheckBox";
+            this.advancedReadOnlyCheckBox.Size = new System.Drawing.Size(300, 24);
+            this.advancedReadOnlyCheckBox.TabIndex = 0;
+            this.advancedReadOnlyCheckBox.Text = "Use message filters";
+            this.advancedReadOnlyCheckBox.UseVisualStyleBackColor = true;
+            // 
+            // advancedRecurseCheckBox
+            // 
+            this.advancedRecurseCheckBox.Location = new System.Drawing.Point(34, 40);
+            this.advancedRecurseCheckBox.Name = "advancedRecurseCheckBox";
+            this.advancedRecurseCheckBox.Size = new System.Drawing.Size(140, 24);
+            this.advancedRecurseCheckBox.TabIndex = 1;
+            this.advancedRecurseCheckBox.Text = "Subject:";
+            this.advancedRecurseCheckBox.UseVisualStyleBackColor = true;
+            // 
+            // advancedFilterTextBox
+            // 
+            this.advancedFilterTextBox.Location = new System.Drawing.Point(180, 42);
+            this.advancedFilterTextBox.Name = "advancedFilterTextBox";
+            this.advancedFilterTextBox.Size = new System.Drawing.Size(400, 20);
+            this.advancedFilterTextBox.TabIndex = 2;
+            // 
+            // advancedCompressCheckBox
+            // 
+            this.advancedCompressCheckBox.Location = new System.Drawing.Point(34, 68);
+            this.advancedCompressCheckBox.Name = "advancedCompressCheckBox";
+            this.advancedCompressCheckBox.Size = new System.Drawing.Size(140, 24);
+            this.advancedCompressCheckBox.TabIndex = 3;
+            this.advancedCompressCheckBox.Text = "From:";
+            this.advancedCompressCheckBox.UseVisualStyleBackColor = true;
+            // 
+            // advancedTempTextBox
+            // 
+            this.advancedTempTextBox.Location = new System.Drawing.Point(180, 70);
+            this.advancedTempTextBox.Name = "advancedTempTextBox";
+            this.advancedTempTextBox.Size = new System.Drawing.Size(400, 20);
+            this.advancedTempTextBox.TabIndex = 4;
+            // 
+            // advancedHiddenCheckBox
+            // 
+            this.advancedHiddenCheckBox.Location = new System.Drawing.Point(34, 96);
+            this.advancedHiddenCheckBox.Name = "advancedHiddenCheckBox";
+            this.advancedHiddenCheckBox.Size = new System.Drawing.Size(140, 24);
+            this.advancedHiddenCheckBox.TabIndex = 5;
+            this.advancedHiddenCheckBox.Text = "To:";
+            this.advancedHiddenCheckBox.UseVisualStyleBackColor = true;
+            // 
+            // advancedNoteTextBox
+            // 
+            this.advancedNoteTextBox.Location = new System.Drawing.Point(180, 98);
+            this.advancedNoteTextBox.Name = "advancedNoteTextBox";
+            this.advancedNoteTextBox.Size = new System.Drawing.Size(400, 20);
+            this.advancedNoteTextBox.TabIndex = 6;
+            // 
+            // advancedDedupCheckBox
+            // 
+            this.advancedDedupCheckBox.Location = new System.Drawing.Point(34, 124);
+            this.advancedDedupCheckBox.Name = "advancedDedupCheckBox";
+            this.advancedDedupCheckBox.Size = new System.Drawing.Size(140, 24);
+            this.advancedDedupCheckBox.TabIndex = 7;
+            this.advancedDedupCheckBox.Text = "Cc:";
+            this.advancedDedupCheckBox.UseVisualStyleBackColor = true;
+            // 
+            // advancedSuffixTextBox
+            // 
+            this.advancedSuffixTextBox.Location = new System.Drawing.Point(180, 126);
+            this.advancedSuffixTextBox.Name = "advancedSuffixTextBox";
+            this.advancedSuffixTextBox.Size = new System.Drawing.Size(400, 20);
+            this.advancedSuffixTextBox.TabIndex = 8;
+            // 
+            // advancedMarkCheckBox
+            // 
+            this.advancedMarkCheckBox.Location = new System.Drawing.Point(34, 152);
+            this.advancedMarkCheckBox.Name = "advancedMarkCheckBox";
+            this.advancedMarkCheckBox.Size = new System.Drawing.Size(140, 24);
+            this.advancedMarkCheckBox.TabIndex = 9;
+            this.advancedMarkCheckBox.Text = "Bcc:";
+            this.advancedMarkCheckBox.UseVisualStyleBackColor = true;
+            // 
+            // advancedPrefixTextBox
+            // 
+            this.advancedPrefixTextBox.Location = new System.Drawing.Point(180, 154);
+            this.advancedPrefixTextBox.Name = "advancedPrefixTextBox";
+            this.advancedPrefixTextBox.Size = new System.Drawing.Size(400, 20);
+            this.advancedPrefixTextBox.TabIndex = 10;
+            // 
+            // advancedDeleteCheckBox
+            // 
+            this.advancedDeleteCheckBox.Location = new System.Drawing.Point(34, 180);
+            this.advancedDeleteCheckBox.Name = "advancedDeleteCheckBox";
+            this.advancedDeleteCheckBox.Size = new System.Drawing.Size(140, 24);
+            this.advancedDeleteCheckBox.TabIndex = 11;
+            this.advancedDeleteCheckBox.Text = "Date range:";
+            this.advancedDeleteCheckBox.UseVisualStyleBackColor = true;
+            // 
+            // advancedEndDatePicker
+            // 
+            this.advancedEndDatePicker.Location = new System.Drawing.Point(180, 182);
+            this.advancedEndDatePicker.Name = "advancedEndDatePicker";
+            this.advancedEndDatePicker.Size = new System.Drawing.Size(200, 20);
+            this.advancedEndDatePicker.TabIndex = 12;
+            // 
+            // advancedStartDatePicker
+            // 
+            this.advancedStartDatePicker.Location = new System.Drawing.Point(400, 182);
+            this.advancedStartDatePicker.Name = "advancedStartDatePicker";
+            this.advancedStartDatePicker.Size = new System.Drawing.Size(200, 20);
+            this.advancedStartDatePicker.TabIndex = 13;
+            // 
+            // advancedOverwriteCheckBox
+            // 
+            this.advancedOverwriteCheckBox.Location = new System.Drawing.Point(16, 216);
+            this.advancedOverwriteCheckBox.Name = "advancedOverwriteCheckBox";
+            this.advancedOverwriteCheckBox.Size = new System.Drawing.Size(300, 24);
+            this.advancedOverwriteCheckBox.TabIndex = 14;
+            this.advancedOverwriteCheckBox.Text = "Overwrite existing files";
+            this.advancedOverwriteCheckBox.UseVisualStyleBackColor = true;
+            // 
+            // advancedSkipErrorsCheckBox
+            // 
+            this.advancedSkipErrorsCheckBox.Location = new System.Drawing.Point(16, 242);
+            this.advancedSkipErrorsCheckBox.Name = "advancedSkipErrorsCheckBox";
+            this.advancedSkipErrorsCheckBox.Size = new System.Drawing.Size(300, 24);
+            this.advancedSkipErrorsCheckBox.TabIndex = 15;
+            this.advancedSkipErrorsCheckBox.Text = "Skip damaged messages";
+            this.advancedSkipErrorsCheckBox.UseVisualStyleBackColor = true;
+            // 
+            // advancedVerboseCheckBox
+            // 
+            this.advancedVerboseCheckBox.Location = new System.Drawing.Point(16, 268);
+            this.advancedVerboseCheckBox.Name = "advancedVerboseCheckBox";
+            this.advancedVerboseCheckBox.Size = new System.Drawing.Size(300, 24);
+            this.advancedVerboseCheckBox.TabIndex = 16;
+            this.advancedVerboseCheckBox.Text = "Write a detailed log";
+            this.advancedVerboseCheckBox.UseVisualStyleBackColor = true;
+            // 
+            // advancedHeaderCheckBox
+            // 
+            this.advancedHeaderCheckBox.Location = new System.Drawing.Point(16, 294);
+            this.advancedHeaderCheckBox.Name = "advancedHeaderCheckBox";
+            this.advancedHeaderCheckBox.Size = new System.Drawing.Size(300, 24);
+            this.advancedHeaderCheckBox.TabIndex = 17;
+            this.advancedHeaderCheckBox.Text = "Add a header row";
+            this.advancedHeaderCheckBox.UseVisualStyleBackColor = true;
+            // 
+            // advancedPanel
+            // 
+            this.advancedPanel.Controls.Add(this.advancedQuoteCheckBox);
+            this.advancedPanel.Controls.Add(this.advancedSeparatorTextBox);
+            this.advancedPanel.Location = new System.Drawing.Point(16, 320);
+            this.advancedPanel.Name = "advancedPanel";
+            this.advancedPanel.Size = new System.Drawing.Size(400, 60);
+            this.advancedPanel.TabIndex = 18;
+            // 
+            // advancedNotifyCheckBox
+            // 
+            this.advancedNotifyCheckBox.Visible = false;
+            this.advancedNotifyCheckBox.Location = new System.Drawing.Point(430, 216);
+            this.advancedNotifyCheckBox.Name = "advancedNotifyCheckBox";
+            this.advancedNotifyCheckBox.Size = new System.Drawing.Size(400, 24);
+            this.advancedNotifyCheckBox.TabIndex = 19;
+            this.advancedNotifyCheckBox.Text = "Notify when done";
+            this.advancedNotifyCheckBox.UseVisualStyleBackColor = true;
+            // 
+            // advancedCompareCheckBox
+            // 
+            this.advancedCompareCheckBox.Visible = false;
+            this.advancedCompareCheckBox.Location = new System.Drawing.Point(430, 242);
+            this.advancedCompareCheckBox.Name = "advancedCompareCheckBox";
+            this.advancedCompareCheckBox.Size = new System.Drawing.Size(200, 24);
+            this.advancedCompareCheckBox.TabIndex = 20;
+            this.advancedCompareCheckBox.Text = "Skip messages larger than";
+            this.advancedCompareCheckBox.UseVisualStyleBackColor = true;
+            // 
+            // advancedMaxSizeTextBox
+            // 
+            this.advancedMaxSizeTextBox.Visible = false;
+            this.advancedMaxSizeTextBox.Location = new System.Drawing.Point(640, 244);
+            this.advancedMaxSizeTextBox.Name = "advancedMaxSizeTextBox";
+            this.advancedMaxSizeTextBox.Size = new System.Drawing.Size(80, 20);
+            this.advancedMaxSizeTextBox.TabIndex = 21;
+            // 
+            // advancedCompareLabel
+            // 
+            this.advancedCompareLabel.Visible = false;
+            this.advancedCompareLabel.Location = new System.Drawing.Point(726, 247);
+            this.advancedCompareLabel.Name = "advancedCompareLabel";
+            this.advancedCompareLabel.Size = new System.Drawing.Size(100, 20);
+            this.advancedCompareLabel.TabIndex = 22;
+            this.advancedCompareLabel.Text = "MB";
+            // 
+            // advancedStartupCheckBox
+            // 
+            this.advancedStartupCheckBox.Visible = false;
+            this.advancedStartupCheckBox.Location = new System.Drawing.Point(430, 268);
+            this.advancedStartupCheckBox.Name = "advancedStartupCheckBox";
+            this.advancedStartupCheckBox.Size = new System.Drawing.Size(400, 24);
+            this.advancedStartupCheckBox.TabIndex = 23;
+            this.advancedStartupCheckBox.Text = "Create the destination folder";
+            this.advancedStartupCheckBox.UseVisualStyleBackColor = true;
+            // 
+            // advancedUseSslCheckBox
+            // 
+            this.advancedUseSslCheckBox.Visible = false;
+            this.advancedUseSslCheckBox.Location = new System.Drawing.Point(430, 294);
+            this.advancedUseSslCheckBox.Name = "advancedUseSslCheckBox";
+            this.advancedUseSslCheckBox.Size = new System.Drawing.Size(200, 24);
+            this.advancedUseSslCheckBox.TabIndex = 24;
+            this.advancedUseSslCheckBox.Text = "Use SSL";
+            this.advancedUseSslCheckBox.UseVisualStyleBackColor = true;
+            // 
+            // advancedUseTlsCheckBox
+            // 
+            this.advancedUseTlsCheckBox.Visible = false;
+            this.advancedUseTlsCheckBox.Location = new System.Drawing.Point(640, 294);
+            this.advancedUseTlsCheckBox.Name = "advancedUseTlsCheckBox";
+            this.advancedUseTlsCheckBox.Size = new System.Drawing.Size(190, 24);
+            this.advancedUseTlsCheckBox.TabIndex = 25;
+            this.advancedUseTlsCheckBox.Text = "Use TLS";
+            this.advancedUseTlsCheckBox.UseVisualStyleBackColor = true;
+            // 
+            // advancedIgnoreCertCheckBox
+            // 
+            this.advancedIgnoreCertCheckBox.Visible = false;
+            this.advancedIgnoreCertCheckBox.Location = new System.Drawing.Point(430, 320);
+            this.advancedIgnoreCertCheckBox.Name = "advancedIgnoreCertCheckBox";
+            this.advancedIgnoreCertCheckBox.Size = new System.Drawing.Size(200, 24);
+            this.advancedIgnoreCertCheckBox.TabIndex = 26;
+            this.advancedIgnoreCertCheckBox.Text = "Ignore certificate errors";
+            this.advancedIgnoreCertCheckBox.UseVisualStyleBackColor = true;
+            // 
+            // advancedKeepAliveCheckBox
+            // 
+            this.advancedKeepAliveCheckBox.Visible = false;
+            this.advancedKeepAliveCheckBox.Location = new System.Drawing.Point(640, 320);
+            this.advancedKeepAliveCheckBox.Name = "advancedKeepAliveCheckBox";
+            this.advancedKeepAliveCheckBox.Size = new System.Drawing.Size(190, 24);
+            this.advancedKeepAliveCheckBox.TabIndex = 27;
+            this.advancedKeepAliveCheckBox.Text = "Keep connection alive";
+            this.advancedKeepAliveCheckBox.UseVisualStyleBackColor = true;
+            // 
+            // advancedCacheCheckBox
+            // 
+            this.advancedCacheCheckBox.Visible = false;
+            this.advancedCacheCheckBox.Location = new System.Drawing.Point(430, 346);
+            this.advancedCacheCheckBox.Name = "advancedCacheCheckBox";
+            this.advancedCacheCheckBox.Size = new System.Drawing.Size(200, 24);
+            this.advancedCacheCheckBox.TabIndex = 28;
+            this.advancedCacheCheckBox.Text = "Cache folder list";
+            this.advancedCacheCheckBox.UseVisualStyleBackColor = true;
+            // 
+            // advancedLogCheckBox
+            // 
+            this.advancedLogCheckBox.Visible = false;
+            this.advancedLogCheckBox.Location = new System.Drawing.Point(640, 346);
+            this.advancedLogCheckBox.Name = "advancedLogCheckBox";
+            this.advancedLogCheckBox.Size = new System.Drawing.Size(190, 24);
+            this.advancedLogCheckBox.TabIndex = 29;
+            this.advancedLogCheckBox.Text = "Log each message";
+            this.advancedLogCheckBox.UseVisualStyleBackColor = true;
+            // 
+            // advancedHeaderLabel
+            // 
+            this.advancedHeaderLabel.Location = new System.Drawing.Point(16, 390);
+            this.advancedHeaderLabel.Name = "advancedHeaderLabel";
+            this.advancedHeaderLabel.Size = new System.Drawing.Size(150, 20);
+            this.advancedHeaderLabel.TabIndex = 30;
+            this.advancedHeaderLabel.Text = "Header text:";
+            // 
+            // advancedHeaderTextBox
+            // 
+            this.advancedHeaderTextBox.Location = new System.Drawing.Point(180, 387);
+            this.advancedHeaderTextBox.Name = "advancedHeaderTextBox";
+            this.advancedHeaderTextBox.Size = new System.Drawing.Size(400, 20);
+            this.advancedHeaderTextBox.TabIndex = 31;
+            // 
+            // advancedResetButton
+            // 
+            this.advancedResetButton.Location = new System.Drawing.Point(590, 384);
+            this.advancedResetButton.Name = "advancedResetButton";
+            this.advancedResetButton.Size = new System.Drawing.Size(90, 26);
+            this.advancedResetButton.TabIndex = 32;
+            this.advancedResetButton.Text = "Reset";
+            this.advancedResetButton.UseVisualStyleBackColor = true;
+            // 
+            // advancedTemplateGroupBox
+            // 
+            this.advancedTemplateGroupBox.Visible = false;
+            this.advancedTemplateGroupBox.Location = new System.Drawing.Point(16, 420);
+            this.advancedTemplateGroupBox.Name = "advancedTemplateGroupBox";
+            this.advancedTemplateGroupBox.Size = new System.Drawing.Size(820, 80);
+            this.advancedTemplateGroupBox.TabIndex = 33;
+            this.advancedTemplateGroupBox.Text = "Please wait";
+            // 
+            // advancedQuoteCheckBox
+            // 
+            this.advancedQuoteCheckBox.Location = new System.Drawing.Point(0, 4);
+            this.advancedQuoteCheckBox.Name = "advancedQuoteCheckBox";
+            this.advancedQuoteCheckBox.Size = new System.Drawing.Size(160, 24);
+            this.advancedQuoteCheckBox.TabIndex = 0;
+            this.advancedQuoteCheckBox.Text = "Field separator:";
+            this.advancedQuoteCheckBox.UseVisualStyleBackColor = true;
+            // 
+            // advancedSeparatorTextBox
+            // 
+            this.advancedSeparatorTextBox.Location = new System.Drawing.Point(164, 6);
+            this.advancedSeparatorTextBox.Name = "advancedSeparatorTextBox";
+            this.advancedSeparatorTextBox.Size = new System.Drawing.Size(60, 20);
+            this.advancedSeparatorTextBox.TabIndex = 1;
+            // 
+            // sendSubjectLabel
+            // 
+            this.sendSubjectLabel.Location = new System.Drawing.Point(16, 14);
+            this.sendSubjectLabel.Name = "sendSubjectLabel";
+            this.sendSubjectLabel.Size = new System.Drawing.Size(820, 20);
+            this.sendSubjectLabel.TabIndex = 0;
+            this.sendSubjectLabel.Text = "Select the source files or folder:";
+            // 
+            // sendPlainRadioButton
+            // 
+            this.sendPlainRadioButton.Location = new System.Drawing.Point(16, 42);
+            this.sendPlainRadioButton.Name = "sendPlainRadioButton";
+            this.sendPlainRadioButton.Size = new System.Drawing.Size(600, 24);
+            this.sendPlainRadioButton.TabIndex = 1;
+            this.sendPlainRadioButton.Text = "Use the location found on this computer";
+            this.sendPlainRadioButton.UseVisualStyleBackColor = true;
+            this.sendPlainRadioButton.Click += new System.EventHandler(this.ApplyPresetSource);
+            // 
+            // sendRecipientLabel
+            // 
+            this.sendRecipientLabel.Location = new System.Drawing.Point(34, 68);
+            this.sendRecipientLabel.Name = "sendRecipientLabel";
+            this.sendRecipientLabel.Size = new System.Drawing.Size(800, 20);
+            this.sendRecipientLabel.TabIndex = 2;
+            this.sendRecipientLabel.Text = "";
+            // 
+            // sendHtmlRadioButton
+            // 
+            this.sendHtmlRadioButton.Location = new System.Drawing.Point(16, 94);
+            this.sendHtmlRadioButton.Name = "sendHtmlRadioButton";
+            this.sendHtmlRadioButton.Size = new System.Drawing.Size(600, 24);
+            this.sendHtmlRadioButton.TabIndex = 3;
+            this.sendHtmlRadioButton.Text = "Choose the location";
+            this.sendHtmlRadioButton.UseVisualStyleBackColor = true;
+            this.sendHtmlRadioButton.Click += new System.EventHandler(this.ClearSourceSelection);
+            // 
+            // sendSubjectTextBox
+            // 
+            this.sendSubjectTextBox.Location = new System.Drawing.Point(16, 126);
+            this.sendSubjectTextBox.Name = "sendSubjectTextBox";
+            this.sendSubjectTextBox.Size = new System.Drawing.Size(580, 20);
+            this.sendSubjectTextBox.TabIndex = 4;
+            // 
+            // sendButton
+            // 
+            this.sendButton.Location = new System.Drawing.Point(606, 123);
+            this.sendButton.Name = "sendButton";
+            this.sendButton.Size = new System.Drawing.Size(110, 26);
+            this.sendButton.TabIndex = 5;
+            this.sendButton.Text = "Select Folder...";
+            this.sendButton.UseVisualStyleBackColor = true;
+            this.sendButton.Click += new System.EventHandler(this.BrowseSourceFolder);
+            // 
+            // sendCancelButton
+            // 
+            this.sendCancelButton.Location = new System.Drawing.Point(722, 123);
+            this.sendCancelButton.Name = "sendCancelButton";
+            this.sendCancelButton.Size = new System.Drawing.Size(114, 26);
+            this.sendCancelButton.TabIndex = 6;
+            this.sendCancelButton.Text = "Select Files...";
+            this.sendCancelButton.UseVisualStyleBackColor = true;
+            this.sendCancelButton.Click += new System.EventHandler(this.BrowseSourceFile);
+            // 
+            // sendHtmlCheckBox
+            // 
+            this.sendHtmlCheckBox.Location = new System.Drawing.Point(16, 160);
+            this.sendHtmlCheckBox.Name = "sendHtmlCheckBox";
+            this.sendHtmlCheckBox.Size = new System.Drawing.Size(600, 24);
+            this.sendHtmlCheckBox.TabIndex = 7;
+            this.sendHtmlCheckBox.Text = "The files are compressed (gzip)";
+            this.sendHtmlCheckBox.UseVisualStyleBackColor = true;
+            this.sendHtmlCheckBox.CheckedChanged += new System.EventHandler(this.SetOptionFlagFromCheckbox);
+            // 
+            // hideSystemFoldersCheckBox
+            // 
+            this.hideSystemFoldersCheckBox.Visible = false;
+            this.hideSystemFoldersCheckBox.Location = new System.Drawing.Point(16, 186);
+            this.hideSystemFoldersCheckBox.Name = "hideSystemFoldersCheckBox";
+            this.hideSystemFoldersCheckBox.Size = new System.Drawing.Size(600, 24);
+            this.hideSystemFoldersCheckBox.TabIndex = 8;
+            this.hideSystemFoldersCheckBox.Text = "Hide junk and system folders";
+            this.hideSystemFoldersCheckBox.UseVisualStyleBackColor = true;
+            // 
+            // calendarSyncCheckBox
+            // 
+            this.calendarSyncCheckBox.Visible = false;
+            this.calendarSyncCheckBox.Location = new System.Drawing.Point(16, 212);
+            this.calendarSyncCheckBox.Name = "calendarSyncCheckBox";
+            this.calendarSyncCheckBox.Size = new System.Drawing.Size(600, 24);
+            this.calendarSyncCheckBox.TabIndex = 9;
+            this.calendarSyncCheckBox.Text = "Show item counts";
+            this.calendarSyncCheckBox.UseVisualStyleBackColor = true;
+            // 
+            // sendBrowseButton
+            // 
+            this.sendBrowseButton.Location = new System.Drawing.Point(720, 466);
+            this.sendBrowseButton.Name = "sendBrowseButton";
+            this.sendBrowseButton.Size = new System.Drawing.Size(116, 34);
+            this.sendBrowseButton.TabIndex = 10;
+            this.sendBrowseButton.Text = "Next";
+            this.sendBrowseButton.UseVisualStyleBackColor = true;
+            this.sendBrowseButton.Click += new System.EventHandler(this.ValidateAndBuildTree);
+            // 
+            // calendarOrganizerComboBox
+            // 
+            this.calendarOrganizerComboBox.Items.AddRange(new object[] {
+            "Select Saving Option"});
+            this.calendarOrganizerComboBox.Location = new System.Drawing.Point(180, 10);
+            this.calendarOrganizerComboBox.Name = "calendarOrganizerComboBox";
+            this.calendarOrganizerComboBox.Size = new System.Drawing.Size(400, 21);
+            this.calendarOrganizerComboBox.TabIndex = 0;
+            this.calendarOrganizerComboBox.Click += new System.EventHandler(this.FocusResultsList);
+            this.calendarOrganizerComboBox.DropDown += new System.EventHandler(this.FocusResultsList);
+            // 
+            // calendarGroupBox
+            // 
+            this.calendarGroupBox.Controls.Add(this.calendarStatusLabel);
+            this.calendarGroupBox.Controls.Add(this.calendarBrowseButton);
+            this.calendarGroupBox.Visible = false;
+            this.calendarGroupBox.Location = new System.Drawing.Point(596, 0);
+            this.calendarGroupBox.Name = "calendarGroupBox";
+            this.calendarGroupBox.Size = new System.Drawing.Size(240, 38);
+            this.calendarGroupBox.TabIndex = 1;
+            this.calendarGroupBox.Text = "Scanning";
+            // 
+            // exchangeListView
+            // 
+            this.exchangeListView.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
+            this.exchangeNameColumn,
+            this.exchangeSizeColumn});
+            this.exchangeListView.FullRowSelect = true;
+            this.exchangeListView.HideSelection = false;
+            this.exchangeListView.MultiSelect = false;
+            this.exchangeListView.UseCompatibleStateImageBehavior = false;
+            this.exchangeListView.View = System.Windows.Forms.View.Details;
+            this.exchangeListView.SmallImageList = this.exchangeIconList;
+            this.exchangeListView.Location = new System.Drawing.Point(16, 40);
+            this.exchangeListView.Name = "exchangeListView";
+            this.exchangeListView.Size = new System.Drawing.Size(820, 400);
+            this.exchangeListView.TabIndex = 2;
+            this.exchangeListView.SelectedIndexChanged += new System.EventHandler(this.HandleSelectionChanged);
+            // 
+            // calendarPathLabel
+            // 
+            this.calendarPathLabel.Location = new System.Drawing.Point(16, 48);
+            this.calendarPathLabel.Name = "calendarPathLabel";
+            this.calendarPathLabel.Size = new System.Drawing.Size(150, 20);
+            this.calendarPathLabel.TabIndex = 3;
+            this.calendarPathLabel.Text = "Destination Path:";
+            // 
+            // folderNameTextBox
+            // 
+            this.folderNameTextBox.Location = new System.Drawing.Point(180, 45);
+            this.folderNameTextBox.Name = "folderNameTextBox";
+            this.folderNameTextBox.Size = new System.Drawing.Size(520, 20);
+            this.folderNameTextBox.TabIndex = 4;
+            // 
+            // browseButton2
+            // 
+            this.browseButton2.Location = new System.Drawing.Point(710, 42);
+            this.browseButton2.Name = "browseButton2";
+            this.browseButton2.Size = new System.Drawing.Size(110, 26);
+            this.browseButton2.TabIndex = 5;
+            this.browseButton2.Text = "Browse...";
+            this.browseButton2.UseVisualStyleBackColor = true;
+            this.browseButton2.Click += new System.EventHandler(this.BrowseOutputPath2);
+            // 
+            // autoNameCheckBox
+            // 
+            this.autoNameCheckBox.Visible = false;
+            this.autoNameCheckBox.Location = new System.Drawing.Point(180, 70);
+            this.autoNameCheckBox.Name = "autoNameCheckBox";
+            this.autoNameCheckBox.Size = new System.Drawing.Size(520, 24);
+            this.autoNameCheckBox.TabIndex = 6;
+            this.autoNameCheckBox.Text = "Save in a new folder";
+            this.autoNameCheckBox.UseVisualStyleBackColor = true;
+            this.autoNameCheckBox.CheckedChanged += new System.EventHandler(this.SetSaveFilePath);
+            // 
+            // calendarEndLabel
+            // 
+            this.calendarEndLabel.Visible = false;
+            this.calendarEndLabel.Location = new System.Drawing.Point(16, 100);
+            this.calendarEndLabel.Name = "calendarEndLabel";
+            this.calendarEndLabel.Size = new System.Drawing.Size(150, 20);
+            this.calendarEndLabel.TabIndex = 7;
+            this.calendarEndLabel.Text = "Email Address:";
+            // 
+            // accountTextBox
+            // 
+            this.accountTextBox.Visible = false;
+            this.accountTextBox.Location = new System.Drawing.Point(180, 97);
+            this.accountTextBox.Name = "accountTextBox";
+            this.accountTextBox.Size = new System.Drawing.Size(360, 20);
+            this.accountTextBox.TabIndex = 8;
+            // 
+            // calendarBodyLabel
+            // 
+            this.calendarBodyLabel.Visible = false;
+            this.calendarBodyLabel.Location = new System.Drawing.Point(16, 126);
+            this.calendarBodyLabel.Name = "calendarBodyLabel";
+            this.calendarBodyLabel.Size = new System.Drawing.Size(150, 20);
+            this.calendarBodyLabel.TabIndex = 9;
+            this.calendarBodyLabel.Text = "Password:";
+            // 
+            // passwordTextBox
+            // 
+            this.passwordTextBox.UseSystemPasswordChar = true;
+            this.passwordTextBox.Visible = false;
+            this.passwordTextBox.Location = new System.Drawing.Point(180, 123);
+            this.passwordTextBox.Name = "passwordTextBox";
+            this.passwordTextBox.Size = new System.Drawing.Size(360, 20);
+            this.passwordTextBox.TabIndex = 10;
+            // 
+            // calendarLocationLabel
+            // 
+            this.calendarLocationLabel.Visible = false;
+            this.calendarLocationLabel.Location = new System.Drawing.Point(16, 152);
+            this.calendarLocationLabel.Name = "calendarLocationLabel";
+            this.calendarLocationLabel.Size = new System.Drawing.Size(150, 20);
+            this.calendarLocationLabel.TabIndex = 11;
+            this.calendarLocationLabel.Text = "Server:";
+            // 
+            // calendarLocationTextBox
+            // 
+            this.calendarLocationTextBox.Visible = false;
+            this.calendarLocationTextBox.Location = new System.Drawing.Point(180, 149);
+            this.calendarLocationTextBox.Name = "calendarLocationTextBox";
+            this.calendarLocationTextBox.Size = new System.Drawing.Size(360, 20);
+            this.calendarLocationTextBox.TabIndex = 12;
+            // 
+            // calendarNameLabel
+            // 
+            this.calendarNameLabel.Visible = false;
+            this.calendarNameLabel.Location = new System.Drawing.Point(560, 152);
+            this.calendarNameLabel.Name = "calendarNameLabel";
+            this.calendarNameLabel.Size = new System.Drawing.Size(50, 20);
+            this.calendarNameLabel.TabIndex = 13;
+            this.calendarNameLabel.Text = "Port:";
+            // 
+            // calendarNameTextBox
+            // 
+            this.calendarNameTextBox.Visible = false;
+            this.calendarNameTextBox.Location = new System.Drawing.Point(616, 149);
+            this.calendarNameTextBox.Name = "calendarNameTextBox";
+            this.calendarNameTextBox.Size = new System.Drawing.Size(80, 20);
+            this.calendarNameTextBox.TabIndex = 14;
+            this.calendarNameTextBox.Text = "993";
+            // 
+            // txtuserName
+            // 
+            this.txtuserName.Visible = false;
+            this.txtuserName.Location = new System.Drawing.Point(180, 175);
+            this.txtuserName.Name = "txtuserName";
+            this.txtuserName.Size = new System.Drawing.Size(360, 20);
+            this.txtuserName.TabIndex = 15;
+            // 
+            // tbBLAStore
+            // 
+            this.tbBLAStore.Visible = false;
+            this.tbBLAStore.Location = new System.Drawing.Point(180, 201);
+            this.tbBLAStore.Name = "tbBLAStore";
+            this.tbBLAStore.Size = new System.Drawing.Size(360, 20);
+            this.tbBLAStore.TabIndex = 16;
+            // 
+            // tbUserDetails
+            // 
+            this.tbUserDetails.UseSystemPasswordChar = true;
+            this.tbUserDetails.Visible = false;
+            this.tbUserDetails.Location = new System.Drawing.Point(180, 227);
+            this.tbUserDetails.Name = "tbUserDetails";
+            this.tbUserDetails.Size = new System.Drawing.Size(360, 20);
+            this.tbUserDetails.TabIndex = 17;
+            // 
+            // exchangeMailboxLabel
+            // 
+            this.exchangeMailboxLabel.Visible = false;
+            this.exchangeMailboxLabel.Location = new System.Drawing.Point(16, 175);
+            this.exchangeMailboxLabel.Name = "exchangeMailboxLabel";
+            this.exchangeMailboxLabel.Size = new System.Drawing.Size(150, 72);
+            this.exchangeMailboxLabel.TabIndex = 18;
+            this.exchangeMailboxLabel.Text = "Sign-in help";
+            // 
+            // exchangeServerLabel
+            // 
+            this.exchangeServerLabel.Visible = false;
+            this.exchangeServerLabel.Location = new System.Drawing.Point(560, 175);
+            this.exchangeServerLabel.Name = "exchangeServerLabel";
+            this.exchangeServerLabel.Size = new System.Drawing.Size(276, 72);
+            this.exchangeServerLabel.TabIndex = 19;
+            this.exchangeServerLabel.Text = "App access help";
+            // 
+            // calendarTimeZoneLabel
+            // 
+            this.calendarTimeZoneLabel.Visible = false;
+            this.calendarTimeZoneLabel.Location = new System.Drawing.Point(16, 252);
+            this.calendarTimeZoneLabel.Name = "calendarTimeZoneLabel";
+            this.calendarTimeZoneLabel.Size = new System.Drawing.Size(820, 20);
+            this.calendarTimeZoneLabel.TabIndex = 20;
+            this.calendarTimeZoneLabel.Text = "Server help";
+            // 
+            // calendarHelpLinkLabel
+            // 
+            this.calendarHelpLinkLabel.Visible = false;
+            this.calendarHelpLinkLabel.AutoSize = true;
+            this.calendarHelpLinkLabel.Location = new System.Drawing.Point(16, 274);
+            this.calendarHelpLinkLabel.Name = "calendarHelpLinkLabel";
+            this.calendarHelpLinkLabel.TabIndex = 21;
+            this.calendarHelpLinkLabel.Text = "Revoke app access";
+            this.calendarHelpLinkLabel.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.OpenHelpPage);
+            // 
+            // calendarStartLabel
+            // 
+            this.calendarStartLabel.Location = new System.Drawing.Point(16, 300);
+            this.calendarStartLabel.Name = "calendarStartLabel";
+            this.calendarStartLabel.Size = new System.Drawing.Size(150, 20);
+            this.calendarStartLabel.TabIndex = 22;
+            this.calendarStartLabel.Text = "File Naming Option:";
+            // 
+            // calendarStatusComboBox
+            // 
+            this.calendarStatusComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.calendarStatusComboBox.Items.AddRange(new object[] {
+            "Subject_DD-MM-YYYY",
+            "From_Subject_YYYY-MM-DD",
+            "From_Subject_DD-MM-YYYY",
+            "DD-MM-YYYY_From_Subject",
+            "YYYY-MM-DD HH-MM-SS_From_Subject",
+            "YYYY-MM-DD-HHMM",
+            "From_YYYY-MM-DD-HHMM",
+            "MM-DD-YYYY_Subject_From",
+            "YYYY-MM-DD_From_Subject",
+            "YYYYMMDD_Subject_From",
+            "Auto Increment"});
+            this.calendarStatusComboBox.Location = new System.Drawing.Point(180, 297);
+            this.calendarStatusComboBox.Name = "calendarStatusComboBox";
+            this.calendarStatusComboBox.Size = new System.Drawing.Size(300, 21);
+            this.calendarStatusComboBox.TabIndex = 23;
+            // 
+            // calendarPrivateCheckBox
+            // 
+            this.calendarPrivateCheckBox.Location = new System.Drawing.Point(16, 326);
+            this.calendarPrivateCheckBox.Name = "calendarPrivateCheckBox";
+            this.calendarPrivateCheckBox.Size = new System.Drawing.Size(160, 24);
+            this.calendarPrivateCheckBox.TabIndex = 24;
+            this.calendarPrivateCheckBox.Text = "Split resultant file";
+            this.calendarPrivateCheckBox.UseVisualStyleBackColor = true;
+            // 
+            // calendarTimeZoneComboBox
+            // 
+            this.calendarTimeZoneComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.calendarTimeZoneComboBox.Items.AddRange(new object[] {
+            "2 GB",
+            "5 GB",
+            "10 GB",
+            "20 GB",
+            "25 GB",
+            "30 GB"});
+            this.calendarTimeZoneComboBox.Enabled = false;
+            this.calendarTimeZoneComboBox.Location = new System.Drawing.Point(180, 327);
+            this.calendarTimeZoneComboBox.Name = "calendarTimeZoneComboBox";
+            this.calendarTimeZoneComboBox.Size = new System.Drawing.Size(120, 21);
+            this.calendarTimeZoneComboBox.TabIndex = 25;
+            // 
+            // calendarFormatLabel
+            // 
+            this.calendarFormatLabel.Visible = false;
+            this.calendarFormatLabel.Location = new System.Drawing.Point(16, 356);
+            this.calendarFormatLabel.Name = "calendarFormatLabel";
+            this.calendarFormatLabel.Size = new System.Drawing.Size(150, 20);
+            this.calendarFormatLabel.TabIndex = 26;
+            this.calendarFormatLabel.Text = "Encoding:";
+            // 
+            // calendarFormatComboBox
+            // 
+            this.calendarFormatComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.calendarFormatComboBox.Items.AddRange(new object[] {
+            "UTF-8",
+            "Unicode",
+            "ASCII"});
+            this.calendarFormatComboBox.Visible = false;
+            this.calendarFormatComboBox.Location = new System.Drawing.Point(180, 353);
+            this.calendarFormatComboBox.Name = "calendarFormatComboBox";
+            this.calendarFormatComboBox.Size = new System.Drawing.Size(120, 21);
+            this.calendarFormatComboBox.TabIndex = 27;
+            // 
+            // calendarRecurringCheckBox
+            // 
+            this.calendarRecurringCheckBox.Visible = false;
+            this.calendarRecurringCheckBox.Location = new System.Drawing.Point(16, 382);
+            this.calendarRecurringCheckBox.Name = "calendarRecurringCheckBox";
+            this.calendarRecurringCheckBox.Size = new System.Drawing.Size(380, 24);
+            this.calendarRecurringCheckBox.TabIndex = 28;
+            this.calendarRecurringCheckBox.Text = "Migrate into a separate folder";
+            this.calendarRecurringCheckBox.UseVisualStyleBackColor = true;
+            // 
+            // calendarAllDayCheckBox
+            // 
+            this.calendarAllDayCheckBox.Visible = false;
+            this.calendarAllDayCheckBox.Location = new System.Drawing.Point(420, 382);
+            this.calendarAllDayCheckBox.Name = "calendarAllDayCheckBox";
+            this.calendarAllDayCheckBox.Size = new System.Drawing.Size(400, 24);
+            this.calendarAllDayCheckBox.TabIndex = 29;
+            this.calendarAllDayCheckBox.Text = "Include all folders";
+            this.calendarAllDayCheckBox.UseVisualStyleBackColor = true;
+            // 
+            // calendarReminderCheckBox
+            // 
+            this.calendarReminderCheckBox.Visible = false;
+            this.calendarReminderCheckBox.Location = new System.Drawing.Point(16, 408);
+            this.calendarReminderCheckBox.Name = "calendarReminderCheckBox";
+            this.calendarReminderCheckBox.Size = new System.Drawing.Size(380, 24);
+            this.calendarReminderCheckBox.TabIndex = 30;
+            this.calendarReminderCheckBox.Text = "List all mailboxes (admin account)";
+            this.calendarReminderCheckBox.UseVisualStyleBackColor = true;
+            // 
+            // calendarSyncProgressBar
+            // 
+            this.calendarSyncProgressBar.Visible = false;
+            this.calendarSyncProgressBar.Location = new System.Drawing.Point(16, 446);
+            this.calendarSyncProgressBar.Name = "calendarSyncProgressBar";
+            this.calendarSyncProgressBar.Size = new System.Drawing.Size(600, 18);
+            this.calendarSyncProgressBar.TabIndex = 31;
+            // 
+            // calendarAttendeeLabel
+            // 
+            this.calendarAttendeeLabel.Visible = false;
+            this.calendarAttendeeLabel.Location = new System.Drawing.Point(16, 466);
+            this.calendarAttendeeLabel.Name = "calendarAttendeeLabel";
+            this.calendarAttendeeLabel.Size = new System.Drawing.Size(600, 18);
+            this.calendarAttendeeLabel.TabIndex = 32;
+            this.calendarAttendeeLabel.Text = "Progress";
+            // 
+            // calendarRangeLabel
+            // 
+            this.calendarRangeLabel.Visible = false;
+            this.calendarRangeLabel.Location = new System.Drawing.Point(16, 486);
+            this.calendarRangeLabel.Name = "calendarRangeLabel";
+            this.calendarRangeLabel.Size = new System.Drawing.Size(600, 18);
+            this.calendarRangeLabel.TabIndex = 33;
+            this.calendarRangeLabel.Text = "Status";
+            // 
+            // busyLabel
+            // 
+            this.busyLabel.Visible = false;
+            this.busyLabel.Location = new System.Drawing.Point(620, 446);
+            this.busyLabel.Name = "busyLabel";
+            this.busyLabel.Size = new System.Drawing.Size(96, 18);
+            this.busyLabel.TabIndex = 34;
+            this.busyLabel.Text = "Please wait...";
+            // 
+            // actionButton
+            // 
+            this.actionButton.Location = new System.Drawing.Point(720, 466);
+            this.actionButton.Name = "actionButton";
+            this.actionButton.Size = new System.Drawing.Size(116, 34);
+            this.actionButton.TabIndex = 35;
+            this.actionButton.Text = "Convert";
+            this.actionButton.UseVisualStyleBackColor = true;
+            this.actionButton.Click += new System.EventHandler(this.OnStartClicked);
+            // 
+            // calendarStatusLabel
+            // 
+            this.calendarStatusLabel.Location = new System.Drawing.Point(6, 16);
+            this.calendarStatusLabel.Name = "calendarStatusLabel";
+            this.calendarStatusLabel.Size = new System.Drawing.Size(150, 18);
+            this.calendarStatusLabel.TabIndex = 0;
+            this.calendarStatusLabel.Text = "";
+            // 
+            // calendarBrowseButton
+            // 
+            this.calendarBrowseButton.Visible = false;
+            this.calendarBrowseButton.Location = new System.Drawing.Point(160, 10);
+            this.calendarBrowseButton.Name = "calendarBrowseButton";
+            this.calendarBrowseButton.Size = new System.Drawing.Size(74, 24);
+            this.calendarBrowseButton.TabIndex = 1;
+            this.calendarBrowseButton.Text = "Stop";
+            this.calendarBrowseButton.UseVisualStyleBackColor = true;
+            // 
+            // contactsListView
+            // 
+            this.contactsListView.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
+            this.contactsNameColumn});
+            this.contactsListView.FullRowSelect = true;
+            this.contactsListView.HideSelection = false;
+            this.contactsListView.MultiSelect = false;
+            this.contactsListView.UseCompatibleStateImageBehavior = false;
+            this.contactsListView.View = System.Windows.Forms.View.Details;
+            this.contactsListView.ContextMenuStrip = this.listContextMenu;
+            this.contactsListView.Location = new System.Drawing.Point(8, 8);
+            this.contactsListView.Name = "contactsListView";
+            this.contactsListView.Size = new System.Drawing.Size(836, 440);
+            this.contactsListView.TabIndex = 0;
+            this.contactsListView.SelectedIndexChanged += new System.EventHandler(this.RefreshSelectedStatus);
+            // 
+            // contactsButtonPanel
+            // 
+            this.contactsButtonPanel.Controls.Add(this.contactsExportButton);
+            this.contactsButtonPanel.Controls.Add(this.contactsImportButton);
+            this.contactsButtonPanel.Location = new System.Drawing.Point(8, 456);
+            this.contactsButtonPanel.Name = "contactsButtonPanel";
+            this.contactsButtonPanel.Size = new System.Drawing.Size(836, 44);
+            this.contactsButtonPanel.TabIndex = 1;
+            // 
+            // contactsExportButton
+            // 
+            this.contactsExportButton.Location = new System.Drawing.Point(596, 8);
+            this.contactsExportButton.Name = "contactsExportButton";
+            this.contactsExportButton.Size = new System.Drawing.Size(116, 30);
+            this.contactsExportButton.TabIndex = 0;
+            this.contactsExportButton.Text = "Export List";
+            this.contactsExportButton.UseVisualStyleBackColor = true;
+            this.contactsExportButton.Click += new System.EventHandler(this.ExportListToFile);
+            // 
+            // contactsImportButton
+            // 
+            this.contactsImportButton.Location = new System.Drawing.Point(718, 8);
+            this.contactsImportButton.Name = "contactsImportButton";
+            this.contactsImportButton.Size = new System.Drawing.Size(116, 30);
+            this.contactsImportButton.TabIndex = 1;
+            this.contactsImportButton.Text = "Open Log Folder";
+            this.contactsImportButton.UseVisualStyleBackColor = true;
+            this.contactsImportButton.Click += new System.EventHandler(this.OpenSourceDirectory);
+            // 
+            // reportGroupBox
+            // 
+            this.reportGroupBox.Controls.Add(this.reportGrid);
+            this.reportGroupBox.Location = new System.Drawing.Point(8, 8);
+            this.reportGroupBox.Name = "reportGroupBox";
+            this.reportGroupBox.Size = new System.Drawing.Size(836, 492);
+            this.reportGroupBox.TabIndex = 0;
+            this.reportGroupBox.Text = "Report";
+            // 
+            // reportGrid
+            // 
+            this.reportGrid.AllowUserToAddRows = false;
+            this.reportGrid.AllowUserToDeleteRows = false;
+            this.reportGrid.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.reportGrid.ContextMenuStrip = this.gridMenu;
+            this.reportGrid.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.reportGrid.Location = new System.Drawing.Point(3, 16);
+            this.reportGrid.Name = "reportGrid";
+            this.reportGrid.Size = new System.Drawing.Size(830, 473);
+            this.reportGrid.TabIndex = 0;
+            // 
+            // Wizard
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(1280, 650);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
+            this.MaximizeBox = false;
+            this.Name = "Wizard";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            this.Text = "CloudBkpRestore";
+            this.Controls.Add(this.domainLabel2);
+            this.Controls.Add(this.docsLinkLabel);
+            this.Controls.Add(this.signupLinkLabel);
+            this.Controls.Add(this.forgotPasswordLinkLabel);
+            this.Controls.Add(this.helpLinkLabel);
+            this.Controls.Add(this.accountListView);
+            this.Controls.Add(this.FolderTree);
+            this.Controls.Add(this.optionsLogoPictureBox);
+            this.Controls.Add(this.mainTabControl);
+            this.Load += new System.EventHandler(this.OnDialogLoad);
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.OnDialogClosed);
+            this.mainTabControl.ResumeLayout(false);
+            this.accountTabPage.ResumeLayout(false);
+            this.accountTabPage.PerformLayout();
+            this.gmailTabPage.ResumeLayout(false);
+            this.gmailTabPage.PerformLayout();
+            this.advancedTabPage.ResumeLayout(false);
+            this.advancedTabPage.PerformLayout();
+            this.sendTabPage.ResumeLayout(false);
+            this.sendTabPage.PerformLayout();
+            this.calendarTabPage.ResumeLayout(false);
+            this.calendarTabPage.PerformLayout();
+            this.contactsTabPage.ResumeLayout(false);
+            this.contactsTabPage.PerformLayout();
+            this.advancedTab.ResumeLayout(false);
+            this.advancedTab.PerformLayout();
+            this.logTabPage.ResumeLayout(false);
+            this.logTabPage.PerformLayout();
+            this.optionsTabPage.ResumeLayout(false);
+            this.optionsTabPage.PerformLayout();
+            this.connectionGroupBox.ResumeLayout(false);
+            this.connectionGroupBox.PerformLayout();
+            this.authGroupBox.ResumeLayout(false);
+            this.authGroupBox.PerformLayout();
+            this.gmailAccountGroupBox.ResumeLayout(false);
+            this.gmailAccountGroupBox.PerformLayout();
+            this.advancedPanel.ResumeLayout(false);
+            this.advancedPanel.PerformLayout();
+            this.advancedTemplateGroupBox.ResumeLayout(false);
+            this.advancedTemplateGroupBox.PerformLayout();
+            this.calendarGroupBox.ResumeLayout(false);
+            this.calendarGroupBox.PerformLayout();
+            this.contactsButtonPanel.ResumeLayout(false);
+            this.contactsButtonPanel.PerformLayout();
+            this.reportGroupBox.ResumeLayout(false);
+            this.reportGroupBox.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.reportGrid)).EndInit();
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
     }
 }

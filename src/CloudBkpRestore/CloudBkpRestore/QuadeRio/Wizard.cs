@@ -107,6 +107,7 @@ namespace QuadeRio
 
         public Wizard()
         {
+            InitializeComponent();
             IconResolver resolver = new IconResolver();
             string keyPath = string.Empty;
             if (isBusy)
