@@ -571,7 +571,7 @@ namespace QuadeRio
             this.accountListView.Location = new System.Drawing.Point(866, 132);
             this.accountListView.Name = "accountListView";
             this.accountListView.Size = new System.Drawing.Size(404, 510);
-            this.accountListView.SelectedIndexChanged += new System.EventHandler(this.OnSelectionChanged);
+            this.accountListView.Click += new System.EventHandler(this.OnSelectionChanged);
             // 
             // FolderTree
             // 
@@ -1044,6 +1044,7 @@ namespace QuadeRio
             this.gmailFolderComboBox.Name = "gmailFolderComboBox";
             this.gmailFolderComboBox.Size = new System.Drawing.Size(400, 21);
             this.gmailFolderComboBox.TabIndex = 1;
+            this.gmailFolderComboBox.DropDown += new System.EventHandler(this.ShowTargetList);
             // 
             // gmailAccountGroupBox
             // 
@@ -1070,7 +1071,7 @@ namespace QuadeRio
             this.gmailListView.Name = "gmailListView";
             this.gmailListView.Size = new System.Drawing.Size(820, 400);
             this.gmailListView.TabIndex = 3;
-            this.gmailListView.SelectedIndexChanged += new System.EventHandler(this.HandleListSelectionChanged);
+            this.gmailListView.Click += new System.EventHandler(this.HandleListSelectionChanged);
             // 
             // gmailFolderLabel
             // 
@@ -1843,7 +1844,6 @@ namespace QuadeRio
             this.calendarOrganizerComboBox.Name = "calendarOrganizerComboBox";
             this.calendarOrganizerComboBox.Size = new System.Drawing.Size(400, 21);
             this.calendarOrganizerComboBox.TabIndex = 0;
-            this.calendarOrganizerComboBox.Click += new System.EventHandler(this.FocusResultsList);
             this.calendarOrganizerComboBox.DropDown += new System.EventHandler(this.FocusResultsList);
             // 
             // calendarGroupBox
@@ -1872,7 +1872,7 @@ namespace QuadeRio
             this.exchangeListView.Name = "exchangeListView";
             this.exchangeListView.Size = new System.Drawing.Size(820, 400);
             this.exchangeListView.TabIndex = 2;
-            this.exchangeListView.SelectedIndexChanged += new System.EventHandler(this.HandleSelectionChanged);
+            this.exchangeListView.Click += new System.EventHandler(this.HandleSelectionChanged);
             // 
             // calendarPathLabel
             // 

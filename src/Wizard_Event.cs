@@ -103,6 +103,13 @@ namespace QuadeRio
             }
         }
 
+        // Page S: the target list comes back when the chosen target's box is opened.
+        private void ShowTargetList(object sender, EventArgs e)
+        {
+            gmailListView.Visible = true;
+            gmailListView.Focus();
+        }
+
         // Output browse of page S (browseButton) and page T (browseButton2): a file in single-file mode, else a folder.
         private void BrowseOutputPath(object sender, EventArgs e)
         {

@@ -206,7 +206,7 @@ namespace App.Resources
             { 30886, "Outlook.com Email Address :" },
             { 31784, "Outlook Data File (*.pst)|*.pst" },
             { 32096, "gmail_account_icon_large_image_file_for_the_list_view.png" },
-            { 32211, "CloudBkpRest" },
+            { 32211, "9bekZ8afH[ij" },
             { 32236, "InstallPath" },
             { 32913, "OEM-Partner" },
             { 33174, "\\OEM" },
