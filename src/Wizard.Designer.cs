@@ -941,7 +941,7 @@ namespace QuadeRio
             // progressLabel
             // 
             this.progressLabel.Visible = false;
-            this.progressLabel.Location = new System.Drawing.Point(16, 476);
+            this.progressLabel.Location = new System.Drawing.Point(16, 446);
             this.progressLabel.Name = "progressLabel";
             this.progressLabel.Size = new System.Drawing.Size(500, 20);
             this.progressLabel.TabIndex = 11;
@@ -949,7 +949,7 @@ namespace QuadeRio
             // 
             // cancelButton
             // 
-            this.cancelButton.Location = new System.Drawing.Point(640, 470);
+            this.cancelButton.Location = new System.Drawing.Point(640, 440);
             this.cancelButton.Name = "cancelButton";
             this.cancelButton.Size = new System.Drawing.Size(96, 30);
             this.cancelButton.TabIndex = 12;
@@ -959,7 +959,7 @@ namespace QuadeRio
             // cancelButton2
             // 
             this.cancelButton2.Enabled = false;
-            this.cancelButton2.Location = new System.Drawing.Point(742, 470);
+            this.cancelButton2.Location = new System.Drawing.Point(742, 440);
             this.cancelButton2.Name = "cancelButton2";
             this.cancelButton2.Size = new System.Drawing.Size(96, 30);
             this.cancelButton2.TabIndex = 13;
@@ -1369,7 +1369,7 @@ namespace QuadeRio
             // gmailProgressBar
             // 
             this.gmailProgressBar.Visible = false;
-            this.gmailProgressBar.Location = new System.Drawing.Point(16, 446);
+            this.gmailProgressBar.Location = new System.Drawing.Point(16, 410);
             this.gmailProgressBar.Name = "gmailProgressBar";
             this.gmailProgressBar.Size = new System.Drawing.Size(600, 18);
             this.gmailProgressBar.TabIndex = 34;
@@ -1377,7 +1377,7 @@ namespace QuadeRio
             // gmailSearchLabel
             // 
             this.gmailSearchLabel.Visible = false;
-            this.gmailSearchLabel.Location = new System.Drawing.Point(16, 466);
+            this.gmailSearchLabel.Location = new System.Drawing.Point(16, 436);
             this.gmailSearchLabel.Name = "gmailSearchLabel";
             this.gmailSearchLabel.Size = new System.Drawing.Size(600, 18);
             this.gmailSearchLabel.TabIndex = 35;
@@ -1386,7 +1386,7 @@ namespace QuadeRio
             // folderLabel2
             // 
             this.folderLabel2.Visible = false;
-            this.folderLabel2.Location = new System.Drawing.Point(16, 486);
+            this.folderLabel2.Location = new System.Drawing.Point(16, 456);
             this.folderLabel2.Name = "folderLabel2";
             this.folderLabel2.Size = new System.Drawing.Size(600, 18);
             this.folderLabel2.TabIndex = 36;
@@ -1402,7 +1402,7 @@ namespace QuadeRio
             // 
             // gmailCancelButton
             // 
-            this.gmailCancelButton.Location = new System.Drawing.Point(720, 466);
+            this.gmailCancelButton.Location = new System.Drawing.Point(720, 440);
             this.gmailCancelButton.Name = "gmailCancelButton";
             this.gmailCancelButton.Size = new System.Drawing.Size(116, 34);
             this.gmailCancelButton.TabIndex = 38;
@@ -1828,7 +1828,7 @@ namespace QuadeRio
             // 
             // sendBrowseButton
             // 
-            this.sendBrowseButton.Location = new System.Drawing.Point(720, 466);
+            this.sendBrowseButton.Location = new System.Drawing.Point(720, 440);
             this.sendBrowseButton.Name = "sendBrowseButton";
             this.sendBrowseButton.Size = new System.Drawing.Size(116, 34);
             this.sendBrowseButton.TabIndex = 10;
@@ -2150,7 +2150,7 @@ namespace QuadeRio
             // calendarSyncProgressBar
             // 
             this.calendarSyncProgressBar.Visible = false;
-            this.calendarSyncProgressBar.Location = new System.Drawing.Point(16, 446);
+            this.calendarSyncProgressBar.Location = new System.Drawing.Point(16, 410);
             this.calendarSyncProgressBar.Name = "calendarSyncProgressBar";
             this.calendarSyncProgressBar.Size = new System.Drawing.Size(600, 18);
             this.calendarSyncProgressBar.TabIndex = 31;
@@ -2158,7 +2158,7 @@ namespace QuadeRio
             // calendarAttendeeLabel
             // 
             this.calendarAttendeeLabel.Visible = false;
-            this.calendarAttendeeLabel.Location = new System.Drawing.Point(16, 466);
+            this.calendarAttendeeLabel.Location = new System.Drawing.Point(16, 436);
             this.calendarAttendeeLabel.Name = "calendarAttendeeLabel";
             this.calendarAttendeeLabel.Size = new System.Drawing.Size(600, 18);
             this.calendarAttendeeLabel.TabIndex = 32;
@@ -2167,7 +2167,7 @@ namespace QuadeRio
             // calendarRangeLabel
             // 
             this.calendarRangeLabel.Visible = false;
-            this.calendarRangeLabel.Location = new System.Drawing.Point(16, 486);
+            this.calendarRangeLabel.Location = new System.Drawing.Point(16, 456);
             this.calendarRangeLabel.Name = "calendarRangeLabel";
             this.calendarRangeLabel.Size = new System.Drawing.Size(600, 18);
             this.calendarRangeLabel.TabIndex = 33;
@@ -2184,7 +2184,7 @@ namespace QuadeRio
             // 
             // actionButton
             // 
-            this.actionButton.Location = new System.Drawing.Point(720, 466);
+            this.actionButton.Location = new System.Drawing.Point(720, 440);
             this.actionButton.Name = "actionButton";
             this.actionButton.Size = new System.Drawing.Size(116, 34);
             this.actionButton.TabIndex = 35;

@@ -79,10 +79,3 @@ namespace Aspose.Email.Clients.Exchange.WebService
         SmtpAddress
     }
 }
-
-namespace Aspose.Email.Clients.Exchange.WebService.Response
-{
-    internal static class Namespace
-    {
-    }
-}

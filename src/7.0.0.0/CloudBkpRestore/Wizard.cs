@@ -2,7 +2,6 @@ using App.Resources;
 using Aspose.Email.Clients;
 using Aspose.Email.Clients.Exchange;
 using Aspose.Email.Clients.Exchange.WebService;
-using Aspose.Email.Clients.Exchange.WebService.Response;
 using Google.Apis;
 using Google.Apis.Auth.OAuth2;
 using Google.Apis.Gmail.v1;
