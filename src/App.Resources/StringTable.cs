@@ -401,7 +401,7 @@ namespace App.Resources
             { 52603, "Output Type : Office 365 Archive" },
             { 53436, ".PST" },
             { 53802, ".nsf" },
-            { 53876, "Office 365 Mailbox" },
+            { 53876, "Cloud Mailbox" },
             { 54339, "journal" },
             { 54354, " contacts" },
             { 54373, "notes\\" },
