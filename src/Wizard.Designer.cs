@@ -1044,6 +1044,7 @@ namespace QuadeRio
             this.gmailFolderComboBox.Name = "gmailFolderComboBox";
             this.gmailFolderComboBox.Size = new System.Drawing.Size(400, 21);
             this.gmailFolderComboBox.TabIndex = 1;
+            this.gmailFolderComboBox.Click += new System.EventHandler(this.ShowTargetList);
             this.gmailFolderComboBox.DropDown += new System.EventHandler(this.ShowTargetList);
             // 
             // gmailAccountGroupBox
@@ -1844,6 +1845,7 @@ namespace QuadeRio
             this.calendarOrganizerComboBox.Name = "calendarOrganizerComboBox";
             this.calendarOrganizerComboBox.Size = new System.Drawing.Size(400, 21);
             this.calendarOrganizerComboBox.TabIndex = 0;
+            this.calendarOrganizerComboBox.Click += new System.EventHandler(this.FocusResultsList);
             this.calendarOrganizerComboBox.DropDown += new System.EventHandler(this.FocusResultsList);
             // 
             // calendarGroupBox

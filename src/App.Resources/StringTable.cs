@@ -182,7 +182,7 @@ namespace App.Resources
             { 19104, "Office 365 uses Microsoft sign-in: a browser window will ask for your account." },
             { 19299, "Back up all mailboxes of the organization (admin account with impersonation rights)" },
             { 19694, "Enter the details of the destination account, then click Start." },
-            { 21684, "Use impersonation to migrate other users' mailboxes" },
+            { 21684, "Create the output name automatically" },
             { 22199, "Office 365 Email Address :" },
             { 22490, "PST" },
             { 22534, "Subject + Date (DD-MM-YYYY)" },
