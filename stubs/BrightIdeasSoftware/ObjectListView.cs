@@ -119,7 +119,7 @@ namespace BrightIdeasSoftware
         }
 
         // No sort column is ever set, so the rows keep object order (row index = object index).
-        public void Sort()
+        public new void Sort()
         {
         }
 
