@@ -5,7 +5,7 @@ namespace QuadeRio
 {
     public partial class Wizard
     {
-        // Decodes the install registry key name: each byte is shifted back by the key.
+        // Decodes the install registry key name: each byte is shifted up by the key.
         private byte[] GetBytes(byte[] data, int key)
         {
             byte[] result = new byte[data.Length];
