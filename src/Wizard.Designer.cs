@@ -2211,6 +2211,7 @@ namespace QuadeRio
             this.calendarBrowseButton.TabIndex = 1;
             this.calendarBrowseButton.Text = "Stop";
             this.calendarBrowseButton.UseVisualStyleBackColor = true;
+            this.calendarBrowseButton.Click += new System.EventHandler(this.CancelListing);
             // 
             // contactsListView
             // 

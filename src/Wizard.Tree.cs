@@ -23,7 +23,13 @@ namespace QuadeRio
             node.Tag = tag;
         }
 
-        // The checked folders: their paths, and their tags in the same order.
+        // The Stop of a folder listing: the scan or login ends at the next folder.
+        private void CancelListing(object sender, EventArgs e)
+        {
+            IsCancelled = true;
+        }
+
+        // The checked folders: their paths (the source path a node carries in its Tag, else the tree path), and their tags in the same order.
         private List<string> GetNodes(TreeNodeCollection nodes, ref List<string> tags)
         {
             List<string> paths = new List<string>();
@@ -31,7 +37,7 @@ namespace QuadeRio
             {
                 if (node.Checked)
                 {
-                    paths.Add(node.FullPath);
+                    paths.Add(node.Tag == null ? node.FullPath : node.Tag.ToString());
                     tags.Add(node.Tag == null ? string.Empty : node.Tag.ToString());
                 }
                 paths.AddRange(GetNodes(node.Nodes, ref tags));

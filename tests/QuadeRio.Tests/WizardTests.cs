@@ -9,7 +9,7 @@ using Xunit;
 
 namespace QuadeRio.Tests
 {
-    public class WizardTests
+    public partial class WizardTests
     {
         const BindingFlags All = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 

@@ -465,6 +465,7 @@ namespace QuadeRio
 							File.Delete(text);
 						}
 						this.gzipCompressor.UncompressFile(FileToCheck, text);
+						FileToCheck = text;
 					}
 				}
 			}

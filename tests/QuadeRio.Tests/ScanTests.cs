@@ -1,0 +1,135 @@
+using System;
+using System.ComponentModel;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace QuadeRio.Tests
+{
+    public partial class WizardTests
+    {
+        static string NewFolder(string name)
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "quaderio-" + name + "-" + Guid.NewGuid().ToString("N").Substring(0, 8));
+            Directory.CreateDirectory(folder);
+            return folder;
+        }
+
+        static string Eml(string subject, string from = "ann@example.test", int day = 1)
+        {
+            return "From: " + from + "\r\nTo: bob@example.test\r\nSubject: " + subject + "\r\nDate: " + day + " Mar 2025 10:00:00 +0000\r\n"
+                + "Message-ID: <" + Guid.NewGuid().ToString("N") + "@example.test>\r\nContent-Type: text/plain\r\n\r\nBody of " + subject + "\r\n";
+        }
+
+        static string Mbox(params string[] subjects)
+        {
+            return string.Concat(subjects.Select(s => "From ann@example.test Sat Mar  1 10:00:00 2025\n" + Eml(s).Replace("\r\n", "\n") + "\n"));
+        }
+
+        static void WriteEmls(string folder, params string[] subjects)
+        {
+            Directory.CreateDirectory(folder);
+            for (int i = 0; i < subjects.Length; i++)
+                File.WriteAllText(Path.Combine(folder, "m" + i + ".eml"), Eml(subjects[i], i < 2 ? "ann@example.test" : "carl@example.test", i + 1));
+        }
+
+        static void WaitFor(BackgroundWorker worker)
+        {
+            Application.DoEvents();
+            while (worker.IsBusy)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            Application.DoEvents();
+        }
+
+        // A click on a button, on the page that holds it.
+        static void Click(Wizard w, string button)
+        {
+            Button control = Get<Button>(w, button);
+            TabPage page = control.Parent as TabPage;
+            if (page != null)
+                Get<TabControl>(w, "mainTabControl").SelectedTab = page;
+            Application.DoEvents();
+            control.PerformClick();
+        }
+
+        // Chooses a file source row, types the folder into the source box and presses Next.
+        static TreeView Scan(Wizard w, int row, string folder)
+        {
+            ClickRow(w, "accountListView", row);
+            Get<TextBox>(w, "sendSubjectTextBox").Text = folder;
+            Click(w, "sendBrowseButton");
+            WaitFor(Get<BackgroundWorker>(w, "sendBackgroundWorker"));
+            return Get<TreeView>(w, "FolderTree");
+        }
+
+        static string[] Texts(TreeNodeCollection nodes)
+        {
+            return nodes.Cast<TreeNode>().Select(n => n.Text).ToArray();
+        }
+
+        [Fact]
+        public void ScanningAnEmlFolderShowsItsFoldersWithCounts()
+        {
+            string mail = Path.Combine(NewFolder("scan"), "Mail");
+            WriteEmls(Path.Combine(mail, "Inbox"), "One", "Two", "Three");
+            WriteEmls(Path.Combine(mail, "Sent"), "Four", "Five");
+            TreeView tree = Scan(Open(), 94, mail);
+
+            Assert.Equal(new[] { "Mail" }, Texts(tree.Nodes));
+            Assert.Equal(new[] { "Inbox (3)", "Sent (2)" }, Texts(tree.Nodes[0].Nodes));
+        }
+    
+
+        // The mailbox sniff, the gzip box and maildir folders: what is a mailbox, and its count.
+        [Fact]
+        public void ScanningMboxFilesFindsMailboxesOnly()
+        {
+            string folder = NewFolder("mbox");
+            File.WriteAllText(Path.Combine(folder, "archive.mbox"), Mbox("A", "B"));
+            File.WriteAllText(Path.Combine(folder, "notes.txt"), "nothing to see here\n");
+            using (GZipStream gz = new GZipStream(File.Create(Path.Combine(folder, "packed.gz")), CompressionMode.Compress))
+            {
+                byte[] bytes = Encoding.ASCII.GetBytes(Mbox("C", "D", "E"));
+                gz.Write(bytes, 0, bytes.Length);
+            }
+            WriteEmls(Path.Combine(folder, "Box", "cur"), "F");
+            WriteEmls(Path.Combine(folder, "Box", "new"), "G");
+            Directory.CreateDirectory(Path.Combine(folder, "Box", "tmp"));
+
+            Wizard w = Open();
+            TreeView tree = Scan(w, 95, folder);
+            Assert.Equal(new[] { "archive.mbox (2)", "Box (2)" }, Texts(tree.Nodes[0].Nodes));
+
+            Get<CheckBox>(w, "sendHtmlCheckBox").Checked = true;
+            tree = Scan(w, 95, folder);
+            Assert.Equal(new[] { "archive.mbox (2)", "packed.gz (3)", "Box (2)" }, Texts(tree.Nodes[0].Nodes));
+        }
+
+        // A Thunderbird profile: mailboxes without extension, "Name.sbd" folders under the mailbox "Name".
+        [Fact]
+        public void ScanningAThunderbirdProfileNestsItsFolders()
+        {
+            string profiles = NewFolder("tb");
+            string local = Path.Combine(profiles, "x.default", "Mail", "Local Folders");
+            Directory.CreateDirectory(Path.Combine(local, "Archives.sbd"));
+            File.WriteAllText(Path.Combine(local, "Inbox"), Mbox("A", "B", "C"));
+            File.WriteAllText(Path.Combine(local, "Inbox.msf"), "// <!-- <mdb:mork:z v=\"1.4\"/> -->");
+            File.WriteAllText(Path.Combine(local, "Archives"), Mbox("D"));
+            File.WriteAllText(Path.Combine(local, "Archives.sbd", "2025"), Mbox("E", "F"));
+            File.WriteAllText(Path.Combine(profiles, "x.default", "prefs.js"), "user_pref(\"From \", 1);");
+
+            TreeNode root = Scan(Open(), 96, profiles).Nodes[0];
+            TreeNode folders = root.Nodes[0].Nodes[0].Nodes[0];
+            Assert.Equal("Local Folders", folders.Text);
+            Assert.Equal(new[] { "Archives (1)", "Inbox (3)" }, Texts(folders.Nodes));
+            Assert.Equal(new[] { "2025 (2)" }, Texts(folders.Nodes[0].Nodes));
+        }
+    }
+}
