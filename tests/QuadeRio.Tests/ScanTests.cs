@@ -131,5 +131,35 @@ namespace QuadeRio.Tests
             Assert.Equal(new[] { "Archives (1)", "Inbox (3)" }, Texts(folders.Nodes));
             Assert.Equal(new[] { "2025 (2)" }, Texts(folders.Nodes[0].Nodes));
         }
+    
+
+        static Aspose.Email.Mapi.MapiMessage Mapi(string subject)
+        {
+            return Aspose.Email.Mapi.MapiMessage.FromMailMessage(Aspose.Email.MailMessage.Load(new MemoryStream(Encoding.ASCII.GetBytes(Eml(subject)))));
+        }
+
+        // An Outlook data file: its folders with counts, junk hidden on request; a file that isn't one gives the message.
+        [Fact]
+        public void ScanningOutlookFilesReadsTheirFolders()
+        {
+            string folder = NewFolder("pst");
+            using (var pst = Aspose.Email.Storage.Pst.PersonalStorage.Create(Path.Combine(folder, "a.pst"), Aspose.Email.Storage.Pst.FileFormatVersion.Unicode))
+            {
+                var inbox = pst.RootFolder.AddSubFolder("Inbox");
+                inbox.AddMessage(Mapi("A"));
+                inbox.AddMessage(Mapi("B"));
+                pst.RootFolder.AddSubFolder("Junk E-mail").AddMessage(Mapi("C"));
+            }
+            File.WriteAllText(Path.Combine(folder, "b.pst"), "not a data file");
+
+            Wizard w = Open();
+            Get<CheckBox>(w, "hideSystemFoldersCheckBox").Checked = true;
+            Answer(DialogResult.OK);
+            TreeNode file = Scan(w, 97, folder).Nodes[0].Nodes[0];
+            Assert.Equal("a.pst", file.Text);
+            TreeNode top = file.Nodes[0];
+            Assert.Equal(new[] { "Inbox\\2 messages" }, Texts(top.Nodes));
+            Assert.Equal(1, Get<TreeView>(w, "FolderTree").Nodes[0].Nodes.Count);
+        }
     }
 }
