@@ -1,20 +1,148 @@
-// Stand-in for MailBee.ImapMail (paid, not served): the IMAP members this program calls.
+// Stand-in for MailBee.ImapMail (paid, not served): the IMAP members this program calls, over MailKit.
 using System;
 using System.Collections.Generic;
 using MailBee.Proxy;
+using MailKit;
+using MailKit.Net.Proxy;
+using MailKit.Security;
+using MimeKit;
+using ImapClient = MailKit.Net.Imap.ImapClient;
 
 namespace MailBee.ImapMail
 {
     public class Imap
     {
-        public ProxySettings Proxy { get; } = new ProxySettings();
-        public int MessageCount { get; set; }
+        private ImapClient client;
+        private IMailFolder selected;
 
-        public bool Connect(string serverName, int port) { throw new NotImplementedException(); }
-        public bool Login(string accountName, string password) { throw new NotImplementedException(); }
-        public FolderCollection DownloadFolders() { throw new NotImplementedException(); }
-        public bool SelectFolder(string folderName) { throw new NotImplementedException(); }
-        public bool Disconnect() { throw new NotImplementedException(); }
+        public ProxySettings Proxy { get; } = new ProxySettings();
+        public int MessageCount { get; private set; }
+
+        // Port 993 is SSL from the start; other ports use STARTTLS when the server offers it.
+        public bool Connect(string serverName, int port)
+        {
+            try
+            {
+                if (client != null)
+                    client.Dispose();
+                client = new ImapClient();
+                client.ServerCertificateValidationCallback = (s, c, h, e) => true;
+                if (!string.IsNullOrEmpty(Proxy.Name))
+                    client.ProxyClient = new Socks5Client(Proxy.Name, Proxy.Port);
+                client.Connect(serverName, port, port == 993 ? SecureSocketOptions.SslOnConnect : SecureSocketOptions.Auto);
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+
+        public bool Login(string accountName, string password)
+        {
+            try
+            {
+                client.Authenticate(accountName, password);
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+
+        // Every folder of every namespace, nested ones included; null when the list fails.
+        public FolderCollection DownloadFolders()
+        {
+            try
+            {
+                FolderCollection folders = new FolderCollection();
+                List<FolderNamespace> namespaces = new List<FolderNamespace>();
+                namespaces.AddRange(client.PersonalNamespaces);
+                namespaces.AddRange(client.SharedNamespaces);
+                namespaces.AddRange(client.OtherNamespaces);
+                AddFolder(folders, client.Inbox);
+                foreach (FolderNamespace space in namespaces)
+                {
+                    foreach (IMailFolder folder in client.GetFolders(space, StatusItems.None, false))
+                        AddFolder(folders, folder);
+                }
+                return folders;
+            }
+            catch (Exception)
+            {
+                return null;
+            }
+        }
+
+        private static void AddFolder(FolderCollection folders, IMailFolder folder)
+        {
+            if (folder == null || string.IsNullOrEmpty(folder.FullName) || (folder.Attributes & FolderAttributes.NonExistent) != 0)
+                return;
+            foreach (Folder known in folders)
+            {
+                if (known.Name == folder.FullName)
+                    return;
+            }
+            folders.Add(new Folder { Name = folder.FullName, Delimiter = folder.DirectorySeparator.ToString() });
+        }
+
+        // Opens the folder read-only and sets MessageCount.
+        public bool SelectFolder(string folderName)
+        {
+            try
+            {
+                IMailFolder folder = client.GetFolder(folderName);
+                folder.Open(FolderAccess.ReadOnly);
+                selected = folder;
+                MessageCount = folder.Count;
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+
+        // A message of the selected folder by 1-based sequence number or by UID; null when it fails.
+        public MailBee.Mime.MailMessage DownloadEntireMessage(long index, bool indexIsUid)
+        {
+            try
+            {
+                MimeMessage message;
+                if (indexIsUid)
+                    message = selected.GetMessage(new UniqueId((uint)index));
+                else
+                    message = selected.GetMessage((int)(index - 1));
+                return new MailBee.Mime.MailMessage(message);
+            }
+            catch (Exception)
+            {
+                return null;
+            }
+        }
+
+        public bool Disconnect()
+        {
+            try
+            {
+                if (client == null || !client.IsConnected)
+                    return false;
+                client.Disconnect(true);
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+            finally
+            {
+                if (client != null)
+                    client.Dispose();
+                client = null;
+                selected = null;
+            }
+        }
     }
 
     public class Folder

@@ -1,4 +1,4 @@
-// Stand-in for MailBee.Proxy (paid, not served): the proxy settings this program sets.
+// Stand-in for MailBee.Proxy (paid, not served): the proxy settings this program sets; the MailBee IMAP / POP3 clients connect through a SOCKS5 proxy when Name is set.
 namespace MailBee.Proxy
 {
     public enum ProxyProtocol
@@ -10,6 +10,6 @@ namespace MailBee.Proxy
     {
         public string Name { get; set; }
         public int Port { get; set; }
-        public ProxyProtocol Protocol { get; set; }
+        public ProxyProtocol Protocol { get; set; } = ProxyProtocol.Socks5;
     }
 }
