@@ -1,8 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using App.Resources;
+using Aspose.Email;
+using Aspose.Email.Mapi;
 using Aspose.Email.Storage.Mbox;
 using Aspose.Email.Storage.Pst;
 
@@ -154,9 +157,178 @@ namespace QuadeRio
             }
         }
 
+        // A message read from the source: the message, its Outlook item, its file name, and whether it passes the Filters page.
+        private class SourceItem
+        {
+            public MailMessage Mail;
+            public MapiMessage Mapi;
+            public string FileName = string.Empty;
+            public bool Matches = true;
+        }
+
+        // The one reading loop: each checked source folder's messages that pass the filters go to the target of
+        // type 0 (the PST pstRoot, or a new PST per source when null), 11 / 23 (the EWS mailbox) or 1 (the file format
+        // of the chosen target row). itemCount is the number of items written.
         private void ReadFolderStructure(int type, object source, FolderInfo pstRoot, string sourcePath, string targetPath, string folderName, object client, object imap, object filter)
         {
-            throw new NotImplementedException();
+            bool accountSource = currentUserFilter == StringTable.GetString(10205);
+            string output = accountSource ? folderPathBox.Text : folderNameTextBox.Text;
+            ComboBox naming = accountSource ? gmailFilterComboBox : calendarStatusComboBox;
+            FilenameOrder = naming.SelectedIndex - (naming.Items.Count == 11 && !accountSource ? 1 : 0);
+            bool split = accountSource ? enableDateCheck.Checked : calendarPrivateCheckBox.Checked;
+            progressPercent = accountSource ? dateCombo.SelectedIndex : calendarTimeZoneComboBox.SelectedIndex;
+            itemCount = 0;
+            string[][] entries = SourceEntries();
+            for (int i = 0; i < entries.Length && !UserConfirmed; i++)
+            {
+                string name = entries[i][1];
+                currentFolder = name.Length == 0 ? Path.GetFileName(strSourceDirectory) : name;
+                FolderInfo folder = null;
+                object writer = null;
+                int count = 0;
+                try
+                {
+                    List<SourceItem> items = new List<SourceItem>();
+                    foreach (SourceItem item in ReadMessages(entries[i][0]))
+                    {
+                        if (UserConfirmed)
+                            break;
+                        if (!item.Matches || (advancedCompareCheckBox.Checked && (providerIndex == 23 || providerIndex == 24) && MessageSize(item.Mail) > ToMegabytes(advancedMaxSizeTextBox.Text)))
+                            continue;
+                        if (advancedSortCheckBox.Checked && providerIndex == 33)
+                        {
+                            items.Add(item);
+                            continue;
+                        }
+                        WriteItem(type, output, name, item, count, split, ref pstRoot, ref folder, ref writer);
+                        count++;
+                        ShowItemCount(accountSource, count);
+                    }
+                    foreach (SourceItem item in items.OrderBy(m => m.Mail.Date))
+                    {
+                        WriteItem(type, output, name, item, count, split, ref pstRoot, ref folder, ref writer);
+                        count++;
+                    }
+                }
+                catch (Exception ex)
+                {
+                    AppendLogLineToFolder(" |--" + currentFolder + " : " + ex.Message);
+                }
+                EndFolder(output, name, writer);
+                itemCount += count;
+                AppendLogLineToFolder(" |--" + currentFolder + " : " + count + StringTable.Get(88065));
+                if (accountSource)
+                    RemoveFromTempFile(i + 1);
+            }
+            if (type == 1)
+                EndJob(output);
+        }
+
+        private static long MessageSize(MailMessage mail)
+        {
+            MemoryStream stream = new MemoryStream();
+            mail.Save(stream, SaveOptions.DefaultEml);
+            return stream.Length;
+        }
+
+        private static long ToMegabytes(string text)
+        {
+            long size;
+            return long.TryParse(text.Trim(), out size) ? size * 1048576L : long.MaxValue;
+        }
+
+        private void ShowItemCount(bool accountSource, int count)
+        {
+            if (accountSource)
+                UpdateStatus(currentFolder + StringTable.Get(11565) + count + StringTable.Get(88065), false);
+            else
+                UpdateProgress(count);
+        }
+
+        // What the job reads: { source path, folder name under the target } for each checked folder, mbox or Outlook folder.
+        private string[][] SourceEntries()
+        {
+            List<string[]> entries = new List<string[]>();
+            string root = strSourceDirectory.TrimEnd('\\', '/');
+            foreach (string path in srcMboxFiles.Cast<object>().Select(p => p.ToString()).Distinct())
+            {
+                if (IsSource(1192))
+                {
+                    foreach (string folder in ListSelectedPath.Where(p => p.StartsWith(path + StringTable.GetString(10249))))
+                    {
+                        string inner = folder.Substring(path.Length + 1);
+                        entries.Add(new string[] { folder, inner.IndexOf('\\') < 0 ? string.Empty : inner.Substring(inner.IndexOf('\\') + 1) });
+                    }
+                    continue;
+                }
+                string name = path.Length > root.Length ? path.Substring(root.Length + 1) : string.Empty;
+                if (File.Exists(path))
+                    name = name.Length == 0 || !IsSource(67185) ? Path.GetDirectoryName(name.Replace('\\', '/')) ?? string.Empty : Path.GetFileNameWithoutExtension(name.Replace('\\', '/'));
+                entries.Add(new string[] { path, name.Replace('/', '\\').Replace(StringTable.GetString(54660) + StringTable.GetString(10249), StringTable.GetString(10249)) });
+            }
+            return entries.ToArray();
+        }
+
+        // The messages of a source path: a folder of EML / MSG files, a maildir folder, a message file, an mbox file
+        // (gzip-compressed ones unpacked first) or a folder inside an Outlook data file ("file\\folder\\...").
+        private IEnumerable<SourceItem> ReadMessages(string path)
+        {
+            if (Directory.Exists(path))
+            {
+                bool maildir = Directory.Exists(path + StringTable.GetString(67221));
+                IEnumerable<string> files = maildir
+                    ? Directory.GetFiles(path + StringTable.GetString(67221)).Concat(Directory.GetFiles(path + StringTable.GetString(67228)))
+                    : Directory.GetFiles(path).Where(f => f.EndsWith("." + StringTable.GetString(644), StringComparison.OrdinalIgnoreCase) || f.EndsWith("." + StringTable.GetString(1082), StringComparison.OrdinalIgnoreCase));
+                foreach (string file in files.OrderBy(f => f, StringComparer.OrdinalIgnoreCase))
+                    yield return ReadMessageFile(file);
+                yield break;
+            }
+            if (IsSource(1192))
+            {
+                string file = srcMboxFiles.Cast<object>().Select(p => p.ToString()).First(p => path.StartsWith(p + StringTable.GetString(10249)));
+                using (PersonalStorage pst = PersonalStorage.FromFile(file))
+                {
+                    FolderInfo folder = pst.RootFolder;
+                    foreach (string name in path.Substring(file.Length + 1).Split('\\').Skip(1))
+                        folder = folder.GetSubFolder(name);
+                    foreach (MessageInfo info in folder.GetContents())
+                    {
+                        MapiMessage mapi = pst.ExtractMessage(info);
+                        yield return new SourceItem { Mapi = mapi, Mail = mapi.ToMailMessage(new MailConversionOptions()), Matches = !advancedReadOnlyCheckBox.Checked || MatchesMapiFilter(mapi, mapi.SenderEmailAddress, mapi.DeliveryTime) };
+                    }
+                }
+                yield break;
+            }
+            if (path.EndsWith("." + StringTable.GetString(644), StringComparison.OrdinalIgnoreCase) || path.EndsWith("." + StringTable.GetString(1082), StringComparison.OrdinalIgnoreCase))
+            {
+                yield return ReadMessageFile(path);
+                yield break;
+            }
+            if (!ShouldSkipFile(path))
+                yield break;
+            string mbox = isContactSyncing ? outputFolder + StringTable.GetString(85218) : path;
+            using (MboxrdStorageReader reader = new MboxrdStorageReader(new FileStream(mbox, FileMode.Open, FileAccess.Read), false))
+            {
+                for (MailMessage mail = reader.ReadNextMessage(); mail != null; mail = reader.ReadNextMessage())
+                    yield return new SourceItem { Mail = mail, Matches = !advancedReadOnlyCheckBox.Checked || MatchesAsposeFilter(mail) };
+            }
+        }
+
+        private SourceItem ReadMessageFile(string file)
+        {
+            SourceItem item = new SourceItem { FileName = Path.GetFileNameWithoutExtension(file.Replace('\\', '/')) };
+            if (file.EndsWith("." + StringTable.GetString(1082), StringComparison.OrdinalIgnoreCase))
+            {
+                item.Mapi = MapiMessage.Load(file);
+                item.Mail = item.Mapi.ToMailMessage(new MailConversionOptions());
+                item.Matches = !advancedReadOnlyCheckBox.Checked || MatchesMapiFilter(item.Mapi, item.Mapi.SenderEmailAddress, item.Mapi.DeliveryTime);
+            }
+            else
+            {
+                item.Mail = MailMessage.Load(file);
+                item.Matches = !advancedReadOnlyCheckBox.Checked || MatchesAsposeFilter(item.Mail);
+            }
+            return item;
         }
 
         private void ReadFolderStructureNew(int fileIndex, int type, object source, string destinationPath, string sourcePath, string folderName, Aspose.Email.Clients.Imap.ImapClient imapClient, Chilkat.Imap chilkatImapClient, object filter, string mboxFile)
@@ -199,94 +371,95 @@ namespace QuadeRio
             throw new NotImplementedException();
         }
 
+        // The file targets' job threads: the reading loop with the writer of the chosen row.
         private void RunJob1()
         {
-            throw new NotImplementedException();
+            ReadFolderStructure(1, null, null, "", "", "", null, null, null);
         }
 
         private void RunJob2()
         {
-            throw new NotImplementedException();
+            ReadFolderStructure(1, null, null, "", "", "", null, null, null);
         }
 
         private void RunJob4()
         {
-            throw new NotImplementedException();
+            ReadFolderStructure(1, null, null, "", "", "", null, null, null);
         }
 
         private void RunJob5()
         {
-            throw new NotImplementedException();
+            ReadFolderStructure(1, null, null, "", "", "", null, null, null);
         }
 
         private void RunJob6()
         {
-            throw new NotImplementedException();
+            ReadFolderStructure(1, null, null, "", "", "", null, null, null);
         }
 
         private void RunJob8()
         {
-            throw new NotImplementedException();
+            ReadFolderStructure(1, null, null, "", "", "", null, null, null);
         }
 
         private void RunJob9()
         {
-            throw new NotImplementedException();
+            ReadFolderStructure(1, null, null, "", "", "", null, null, null);
         }
 
         private void RunJob10()
         {
-            throw new NotImplementedException();
+            ReadFolderStructure(1, null, null, "", "", "", null, null, null);
         }
 
         private void RunJob12()
         {
-            throw new NotImplementedException();
+            ReadFolderStructure(1, null, null, "", "", "", null, null, null);
         }
 
         private void RunJob13()
         {
-            throw new NotImplementedException();
+            ReadFolderStructure(1, null, null, "", "", "", null, null, null);
         }
 
         private void RunJob14()
         {
-            throw new NotImplementedException();
+            ReadFolderStructure(1, null, null, "", "", "", null, null, null);
         }
 
         private void RunJob15()
         {
-            throw new NotImplementedException();
+            ReadFolderStructure(1, null, null, "", "", "", null, null, null);
         }
 
         private void RunJob16()
         {
-            throw new NotImplementedException();
+            ReadFolderStructure(1, null, null, "", "", "", null, null, null);
         }
 
         private void RunJob17()
         {
-            throw new NotImplementedException();
+            ReadFolderStructure(1, null, null, "", "", "", null, null, null);
         }
 
         private void RunJob22()
         {
-            throw new NotImplementedException();
+            ReadFolderStructure(1, null, null, "", "", "", null, null, null);
         }
 
         private void RunJob23()
         {
-            throw new NotImplementedException();
+            ReadFolderStructure(1, null, null, "", "", "", null, null, null);
         }
 
         private void RunJob24()
         {
-            throw new NotImplementedException();
+            ReadFolderStructure(1, null, null, "", "", "", null, null, null);
         }
 
         private void RunJob33()
         {
-            throw new NotImplementedException();
+            ReadFolderStructure(1, null, null, "", "", "", null, null, null);
         }
     }
 }

@@ -11,6 +11,7 @@ using Aspose.Email.Clients.Exchange.WebService;
 using System.Net.NetworkInformation;
 using System.Net.Configuration;
 using System.Windows.Forms.Design;
+using App.Resources;
 namespace QuadeRio
 {
 	public partial class Wizard : Form
@@ -131,10 +132,10 @@ namespace QuadeRio
 					}
 					TopMostMessageBox.Show(Verification, messageCaption);
 				}
-				String OutputFile = imageFolderPath + ".";
+				String OutputFile = imageFolderPath + StringTable.Get(35090);
 				if ((ServerType == 0 || ServerType == 1) && exchangeSubfolderCheckBox.Checked == true)
 				{
-					OutputFile = imageFolderPath + ".";
+					OutputFile = imageFolderPath + StringTable.Get(35090);
 					if (Directory.Exists(OutputFile))
 					{
 						System.Diagnostics.Process.Start("explorer.exe", OutputFile);
@@ -256,10 +257,10 @@ namespace QuadeRio
 					}
 					DialogResult DR = TopMostMessageBox.Show(Verification, messageCaption);
 				}
-				String OutputFile = imageFolderPath + ".";
+				String OutputFile = imageFolderPath + StringTable.Get(35090);
 				if ((ServerType == 0 || ServerType == 1) && exchangeSubfolderCheckBox.Checked == true)
 				{
-					OutputFile = imageFolderPath + ".";
+					OutputFile = imageFolderPath + StringTable.Get(35090);
 					if (Directory.Exists(OutputFile))
 					{
 						Process ViewOutputFile = System.Diagnostics.Process.Start("explorer.exe", OutputFile);
@@ -382,6 +383,7 @@ namespace QuadeRio
 					LocationEmail = folderPathBox.Text;
 				}
 				ResetUi();
+				ResetControls();
 				if ((ServerType != 0 && ServerType != 1) || exchangeSubfolderCheckBox.Checked == false)
 				{
 					DialogResult DR = TopMostMessageBox.Show(OutputMessage, messageCaption);
@@ -399,10 +401,10 @@ namespace QuadeRio
 					}
 					TopMostMessageBox.Show(Verification, messageCaption);
 				}
-				String OutputFile = imageFolderPath + ".";
+				String OutputFile = imageFolderPath + StringTable.Get(35090);
 				if ((ServerType == 0 || ServerType == 1) && exchangeSubfolderCheckBox.Checked == true)
 				{
-					OutputFile = imageFolderPath + ".";
+					OutputFile = imageFolderPath + StringTable.Get(35090);
 					if (Directory.Exists(OutputFile))
 					{
 						Process ViewOutputFile = System.Diagnostics.Process.Start("explorer.exe", OutputFile);

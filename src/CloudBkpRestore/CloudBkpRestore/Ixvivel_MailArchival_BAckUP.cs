@@ -252,6 +252,7 @@ namespace QuadeRio
 							{
 								DirectoryInfo directoryInfo = Directory.CreateDirectory(folderNameTextBox.Text);
 							}
+							workerThread = null;
 							if (providerIndex == 2 || providerIndex == 3)
 							{
 								workerThread = new Thread(RunJob2);
@@ -308,6 +309,7 @@ namespace QuadeRio
 								text5 = destinationUserName;
 								logFilePath = sourcePstPath + StringTable.GetString(10249) + StringTable.GetString(79790) + text5;
 								FileStream fileStream = File.Create(logFilePath);
+								fileStream.Close();
 								logFilePath = sourcePstPath + StringTable.GetString(10249) + StringTable.GetString(79790) + text5 + StringTable.GetString(54660);
 								DirectoryInfo directoryInfo3 = Directory.CreateDirectory(logFilePath);
 								folderNameTextBox.Text = logFilePath;
@@ -325,6 +327,18 @@ namespace QuadeRio
 							{
 								workerThread = new Thread(RunJob23);
 							}
+							else if (providerIndex == 16)
+							{
+								now = DateTime.Now;
+								exportRootPath = folderNameTextBox.Text + StringTable.GetString(10249) + now.ToString(StringTable.GetString(79769)) + StringTable.GetString(34219);
+								folderNameTextBox.Text = folderNameTextBox.Text + StringTable.GetString(79809);
+								Directory.CreateDirectory(folderNameTextBox.Text);
+								workerThread = new Thread(RunJob16);
+							}
+							else if (providerIndex == 24)
+							{
+								workerThread = new Thread(RunJob24);
+							}
 							else if (providerIndex != 24 && providerIndex == 33)
 							{
 								workerThread = new Thread(RunJob33);
@@ -336,10 +350,12 @@ namespace QuadeRio
 								calendarStatusComboBox.Enabled = false;
 								calendarOrganizerComboBox.Enabled = false;
 							}
-							workerThread.Start();
+							workerThread?.Start();
 						}
 						else if (defaultFileName == StringTable.GetString(71231))
 						{
+							workerThread = null;
+							folderPathBox.Text = folderNameTextBox.Text;
 							if (providerIndex == 0)
 							{
 								workerThread = new Thread(ExportToPst);
@@ -355,7 +371,7 @@ namespace QuadeRio
 								calendarOrganizerComboBox.Enabled = false;
 								calendarFormatComboBox.Enabled = false;
 							}
-							workerThread.Start();
+							workerThread?.Start();
 						}
 						return;
 					}
@@ -402,6 +418,7 @@ namespace QuadeRio
 						{
 							DirectoryInfo directoryInfo4 = Directory.CreateDirectory(folderNameTextBox.Text);
 						}
+						workerThread = null;
 						if (providerIndex == 2 || providerIndex == 3)
 						{
 							workerThread = new Thread(RunJob2);
@@ -458,6 +475,7 @@ namespace QuadeRio
 							string text5 = destinationUserName;
 							logFilePath = sourcePstPath + StringTable.GetString(10249) + StringTable.GetString(79790) + text5;
 							FileStream fileStream2 = File.Create(logFilePath);
+							fileStream2.Close();
 							logFilePath = sourcePstPath + StringTable.GetString(10249) + StringTable.GetString(79790) + text5 + StringTable.GetString(54660);
 							DirectoryInfo directoryInfo5 = Directory.CreateDirectory(logFilePath);
 							folderNameTextBox.Text = logFilePath;
@@ -475,6 +493,18 @@ namespace QuadeRio
 						{
 							workerThread = new Thread(RunJob23);
 						}
+						else if (providerIndex == 16)
+						{
+							now = DateTime.Now;
+							exportRootPath = folderNameTextBox.Text + StringTable.GetString(10249) + now.ToString(StringTable.GetString(79769)) + StringTable.GetString(34219);
+							folderNameTextBox.Text = folderNameTextBox.Text + StringTable.GetString(79809);
+							Directory.CreateDirectory(folderNameTextBox.Text);
+							workerThread = new Thread(RunJob16);
+						}
+						else if (providerIndex == 24)
+						{
+							workerThread = new Thread(RunJob24);
+						}
 						else if (providerIndex == 33)
 						{
 							workerThread = new Thread(RunJob33);
@@ -486,10 +516,12 @@ namespace QuadeRio
 							calendarStatusComboBox.Enabled = false;
 							calendarOrganizerComboBox.Enabled = false;
 						}
-						workerThread.Start();
+						workerThread?.Start();
 					}
 					else if (defaultFileName == StringTable.GetString(71231))
 					{
+						workerThread = null;
+						folderPathBox.Text = folderNameTextBox.Text;
 						if (providerIndex == 0)
 						{
 							workerThread = new Thread(ExportToPst);
@@ -505,7 +537,7 @@ namespace QuadeRio
 							calendarOrganizerComboBox.Enabled = false;
 							calendarFormatComboBox.Enabled = false;
 						}
-						workerThread.Start();
+						workerThread?.Start();
 					}
 				}
 				else

@@ -224,6 +224,7 @@ namespace QuadeRio
                                         Directory.CreateDirectory(folderPathBox.Text);
                                 }
 
+                            calendarThread = null;
                             if (providerIndex == 2 || providerIndex == 3)
                                 calendarThread = new Thread(RunJob2);
                             else if (providerIndex == 1)
@@ -268,6 +269,7 @@ namespace QuadeRio
                                 logFilePath = $"{sourcePstPath}{StringTable.Decrypt(10249)}{StringTable.Decrypt(79790)}{strIncomingUser}";
 
                                 System.IO.FileStream ioStrFile = System.IO.File.Create(logFilePath);
+                                ioStrFile.Close();
 
                                 logFilePath = $"{sourcePstPath}{StringTable.Decrypt(10249)}{StringTable.Decrypt(79790)}{strIncomingUser}{StringTable.Decrypt(54660)}";
                                 Directory.CreateDirectory(logFilePath);
@@ -333,10 +335,11 @@ namespace QuadeRio
                                 cancelButton2.Enabled = false;
                             }
 
-                            calendarThread.Start();
+                            calendarThread?.Start();
                         }
                         else if (defaultFileName == StringTable.Decrypt(71231))
                         {
+                            calendarThread = null;
                             if (providerIndex == 0)
                                 calendarThread = new Thread(ExportToPst);
                             else if (providerIndex == 13)
@@ -372,7 +375,7 @@ namespace QuadeRio
                                 cancelButton2.Enabled = false;
                             }
 
-                            calendarThread.Start();
+                            calendarThread?.Start();
                         }
                     }
                     else
