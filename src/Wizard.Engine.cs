@@ -20,8 +20,7 @@ namespace QuadeRio
             gzipCompressor = new Chilkat.Gzip();
             outputFolder = Path.GetTempPath().TrimEnd('\\', '/');
             isMailSyncing = isCompressionEnabled;
-            if (isCalendarSyncing || string.IsNullOrEmpty(strSourceDirectory))
-                strSourceDirectory = sendSubjectTextBox.Text;
+            strSourceDirectory = sendSubjectTextBox.Text;
             string root = strSourceDirectory.TrimEnd('\\', '/');
             FolderTree.Invoke(new AddNew(AddNew1), new object[] { null, Path.GetFileName(root), 22, 22 });
             TreeNode rootNode = LastAddedNode;

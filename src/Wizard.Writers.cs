@@ -49,7 +49,7 @@ namespace QuadeRio
             string dir = output + (name.Length > 0 ? separator + name : string.Empty);
             if (providerIndex != 4 && providerIndex != 12 && providerIndex != 13 && providerIndex != 15 && providerIndex != 23 && providerIndex != 24)
                 Directory.CreateDirectory(dir);
-            string file = dir + separator + (name.Length > 0 ? Path.GetFileName(name.Replace(separator, "/")) : Path.GetFileName(strSourceDirectory.TrimEnd('\\', '/')));
+            string file = name.Length > 0 ? dir : dir + separator + Path.GetFileName(strSourceDirectory.TrimEnd('\\', '/'));
             switch (providerIndex)
             {
                 case 1:

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using App.Resources;
+using BrightIdeasSoftware;
 using Xunit;
 
 namespace QuadeRio.Tests
@@ -25,7 +26,8 @@ namespace QuadeRio.Tests
         // Picks a target row on page T, sets the output and presses Start; waits for the job and answers its summary.
         static void Convert(Wizard w, int row, string output)
         {
-            ClickRow(w, "exchangeListView", row);
+            if (Get<ObjectListView>(w, "exchangeListView").SelectedIndex != row)
+                ClickRow(w, "exchangeListView", row);
             if (output != null)
                 Get<TextBox>(w, "folderNameTextBox").Text = output;
             Click(w, "actionButton");
@@ -33,14 +35,33 @@ namespace QuadeRio.Tests
             WaitForJob(w, "workerThread");
         }
 
-        // Waits for a job thread, answering its messages (summary, questions) with OK / Yes.
+        // The texts of the messages that the last job showed.
+        static readonly System.Collections.Generic.List<string> Said = new System.Collections.Generic.List<string>();
+
+        // Waits for a job thread, answering its messages (summary, questions) with Yes / OK.
         static void WaitForJob(Wizard w, string thread)
         {
+            Said.Clear();
             Thread job = Get<Thread>(w, thread);
             while (job != null && job.IsAlive)
             {
-                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => !(f is Wizard) && f.Visible && f.Width > 1).ToList())
-                    form.DialogResult = DialogResult.OK;
+                Form[] forms;
+                try
+                {
+                    forms = Application.OpenForms.Cast<Form>().ToArray();
+                }
+                catch (Exception)
+                {
+                    continue;
+                }
+                foreach (Form form in forms.Where(f => f.Visible && f.DialogResult == DialogResult.None))
+                {
+                    var text = form.GetType().GetField("msgbox_text", All);
+                    if (text == null)
+                        continue;
+                    Said.Add((string)text.GetValue(form));
+                    form.DialogResult = DialogResult.Yes;
+                }
                 Application.DoEvents();
                 Thread.Sleep(10);
             }
@@ -70,6 +91,182 @@ namespace QuadeRio.Tests
                 Assert.Equal(new[] { "Inbox", "Sent" }, store.RootFolder.GetSubFolders().Select(f => f.DisplayName));
                 Assert.Equal(new[] { 3, 2 }, store.RootFolder.GetSubFolders().Select(f => f.ContentCount));
             }
+        }
+    
+
+        static string Read(string folder, string pattern)
+        {
+            return string.Concat(Directory.GetFiles(folder, pattern).Select(File.ReadAllText));
+        }
+
+        // Every file target row from the EML folder: each output opens as its format and holds the subjects.
+        [Fact]
+        public void EveryFileTargetWritesItsFormat()
+        {
+            string mail;
+            Wizard w = ScannedMail(out mail);
+            string lunch = "Lunch";
+            Func<int, string> run = row =>
+            {
+                string output = NewFolder("row" + row);
+                Convert(w, row, row == 13 ? output + "/mail.nsf" : output);
+                return output;
+            };
+            string inbox = Path.Combine(run(1), "Inbox");
+            Assert.Contains(lunch, Subjects(inbox, "*.msg"));
+            Assert.Equal("IPM.Note", Aspose.Email.Mapi.MapiMessage.Load(Directory.GetFiles(inbox, "*.msg")[0]).MessageClass);
+            string emlx = File.ReadAllText(Directory.GetFiles(Path.Combine(run(3), "Inbox"), "*.emlx")[0]);
+            Assert.Equal(emlx.IndexOf("<?xml") - emlx.IndexOf('\n') - 1, int.Parse(emlx.Substring(0, emlx.IndexOf('\n'))));
+            using (var reader = new Aspose.Email.Storage.Mbox.MboxrdStorageReader(File.OpenRead(Path.Combine(run(4), "Inbox.mbox")), false))
+                Assert.Equal(3, reader.GetTotalItemsCount());
+            using (var pdf = PdfSharp.Pdf.IO.PdfReader.Open(Directory.GetFiles(Path.Combine(run(5), "Inbox"), "*.pdf")[0]))
+                Assert.Equal(1, pdf.PageCount);
+            Assert.Contains("<title>" + lunch + "</title>", Read(Path.Combine(run(6), "Inbox"), "*.html"));
+            Assert.Contains(lunch, Subjects(Path.Combine(run(7), "Inbox"), "*.mht"));
+            Assert.StartsWith("{\\rtf1", Read(Path.Combine(run(8), "Inbox"), "*.doc"));
+            Assert.Contains("Subject: " + lunch + "\\par", Read(Path.Combine(run(9), "Inbox"), "*.rtf"));
+            Assert.Contains("Subject: " + lunch + Environment.NewLine, Read(Path.Combine(run(10), "Inbox"), "*.txt"));
+            Assert.Contains(lunch, Subjects(Path.Combine(run(11), "Inbox"), "*.eml"));
+            Assert.Equal(3, File.ReadAllLines(Path.Combine(run(12), "Inbox.csv")).Count(l => l.Contains("\"Invoice") || l.Contains("\"Lunch")));
+            Assert.Contains("Subject: " + lunch, File.ReadAllText(Path.Combine(run(13), "mail.nsf")));
+            Assert.Contains(lunch, Subjects(Path.Combine(run(14) + "_Zimbra", "Inbox"), "*.eml"));
+            Assert.Contains(lunch, Subjects(Path.Combine(run(22), "Inbox"), "*.eml"));
+            Assert.Contains(lunch, MiniExcelLibs.MiniExcel.Query(Path.Combine(run(23), "Inbox.xlsx"), true).Select(r => (string)((System.Collections.Generic.IDictionary<string, object>)r)["Subject"]));
+            Assert.Equal("Date,From,To,Cc,Subject,Body", File.ReadAllLines(Path.Combine(run(24), "Inbox.csv"))[0]);
+            Assert.Equal(3, Directory.GetFiles(Path.Combine(run(33), "Inbox", "new")).Length);
+        }
+    
+
+        // Outlook contact and appointment items (MSG files): the VCF target writes the cards into one file, the ICS target an event file.
+        [Fact]
+        public void ContactAndCalendarTargetsWriteTheOutlookItems()
+        {
+            string msg = Path.Combine(NewFolder("items"), "Items");
+            Directory.CreateDirectory(msg);
+            using (var contact = new MsgKit.Contact(new MsgKit.Sender("ann@example.test", "Ann"), "Ann Smith", false, false))
+            {
+                contact.GivenName = "Ann";
+                contact.SurName = "Smith";
+                contact.Email1 = new MsgKit.Address("ann@example.test", "Ann Smith");
+                contact.Save(Path.Combine(msg, "ann.msg"));
+            }
+            using (var meeting = new MsgKit.Appointment(new MsgKit.Sender("ann@example.test", "Ann"), "Planning", false))
+            {
+                meeting.Location = "Room 1";
+                meeting.MeetingStart = new DateTime(2025, 3, 1, 9, 0, 0, DateTimeKind.Utc);
+                meeting.MeetingEnd = new DateTime(2025, 3, 1, 10, 0, 0, DateTimeKind.Utc);
+                meeting.Save(Path.Combine(msg, "planning.msg"));
+            }
+            Wizard w = Open();
+            TreeNode root = Scan(w, 93, msg).Nodes[0];
+            Assert.Equal("Items (2)", root.Text);
+            root.Checked = true;
+
+            string output = NewFolder("vcf");
+            Convert(w, 16, output);
+            string cards = File.ReadAllText(Directory.GetFiles(output, "*.vcf").Single());
+            Assert.Contains("FN:Ann Smith", cards);
+            Assert.Contains("EMAIL;TYPE=INTERNET:ann@example.test", cards);
+
+            output = NewFolder("ics");
+            Convert(w, 17, output);
+            string ics = Read(output, "*.ics");
+            Assert.Contains("SUMMARY:Planning", ics);
+            Assert.Contains("DTSTART:20250301T090000Z", ics);
+        }
+    
+
+        static string Log(Wizard w)
+        {
+            return File.ReadAllText(Get<string>(w, "imageFolderPath") + StringTable.Get(35090));
+        }
+
+        // Thunderbird as the target: the profile's Local Folders gets an mbox file and its .sbd folder, which the Thunderbird source reads back.
+        [Fact]
+        public void ConvertingToThunderbirdWritesIntoTheProfile()
+        {
+            string config = Path.Combine(Path.GetTempPath(), "quaderio-config");
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", config);
+            string profiles = Path.Combine(config, "Thunderbird", "Profiles");
+            if (Directory.Exists(profiles))
+                Directory.Delete(profiles, true);
+            string local = Path.Combine(profiles, "t.default", "Mail", "Local Folders");
+            Directory.CreateDirectory(local);
+            string mail;
+            Convert(ScannedMail(out mail), 15, null);
+
+            string box = Directory.GetFiles(local).Single();
+            Assert.StartsWith(StringTable.Get(79790), Path.GetFileName(box));
+            Assert.Equal(new[] { "Inbox", "Sent" }, Directory.GetFiles(box + ".sbd").Select(Path.GetFileName).OrderBy(n => n));
+            TreeNode folders = Scan(Open(), 96, profiles).Nodes[0].Nodes[0].Nodes[0].Nodes[0].Nodes[0];
+            Assert.Equal(new[] { "Inbox (3)", "Sent (2)" }, Texts(folders.Nodes));
+        }
+
+        // Stop while a job runs: asked, and Yes ends it at the next message with what it has and a log line.
+        [Fact]
+        public void StoppingAJobEndsItEarly()
+        {
+            string folder = NewFolder("stop");
+            File.WriteAllText(Path.Combine(folder, "big.mbox"), Mbox(Enumerable.Range(0, 300).Select(i => "Message " + i).ToArray()));
+            Wizard w = Open();
+            Scan(w, 95, folder).Nodes[0].Nodes[0].Checked = true;
+            string output = NewFolder("stopped");
+            ClickRow(w, "exchangeListView", 2);
+            Get<TextBox>(w, "folderNameTextBox").Text = output;
+            Click(w, "actionButton");
+            WaitFor(Get<System.ComponentModel.BackgroundWorker>(w, "calendarBackgroundWorker"));
+            while (!Directory.Exists(Path.Combine(output, "big")) || Directory.GetFiles(Path.Combine(output, "big")).Length == 0)
+                Thread.Sleep(1);
+            Answer(DialogResult.Yes);
+            Click(w, "actionButton");
+            WaitForJob(w, "workerThread");
+
+            Assert.InRange(Directory.GetFiles(Path.Combine(output, "big")).Length, 1, 299);
+            Assert.Contains(StringTable.Get(34431) + "\n", Said.Single());
+            Assert.EndsWith(StringTable.Get(34291) + Environment.NewLine, Log(w));
+        }
+
+        // The Filters page: a subject filter keeps the matching messages only; a date range outside all messages writes none, and the summary says so.
+        [Fact]
+        public void TheFiltersChooseTheMessages()
+        {
+            string mail;
+            Wizard w = ScannedMail(out mail);
+            Get<CheckBox>(w, "advancedReadOnlyCheckBox").Checked = true;
+            Get<CheckBox>(w, "advancedRecurseCheckBox").Checked = true;
+            Get<TextBox>(w, "advancedFilterTextBox").Text = "invoice";
+            string output = NewFolder("filtered");
+            Convert(w, 2, output);
+            Assert.Equal(new[] { "Invoice April", "Invoice March" }, Subjects(Path.Combine(output, "Inbox"), "*.eml"));
+            Assert.False(Directory.Exists(Path.Combine(output, "Sent")));
+
+            Get<CheckBox>(w, "advancedRecurseCheckBox").Checked = false;
+            Get<CheckBox>(w, "advancedDeleteCheckBox").Checked = true;
+            Get<DateTimePicker>(w, "advancedEndDatePicker").Value = new DateTime(2024, 1, 1);
+            Get<DateTimePicker>(w, "advancedStartDatePicker").Value = new DateTime(2024, 2, 1);
+            output = NewFolder("none");
+            Convert(w, 2, output);
+            Assert.Empty(Directory.GetFileSystemEntries(output));
+            Assert.EndsWith(StringTable.Get(88286), Said.Single());
+        }
+
+        // The naming option: the source file's own name, or a layout of date, sender and subject.
+        [Fact]
+        public void TheNamingOptionNamesTheFiles()
+        {
+            string mail;
+            Wizard w = ScannedMail(out mail);
+            ClickRow(w, "exchangeListView", 2);
+            ComboBox naming = Get<ComboBox>(w, "calendarStatusComboBox");
+            naming.SelectedIndex = 0;
+            string output = NewFolder("named");
+            Convert(w, 2, output);
+            Assert.Equal(new[] { "m0.eml", "m1.eml", "m2.eml" }, Directory.GetFiles(Path.Combine(output, "Inbox")).Select(Path.GetFileName).OrderBy(n => n));
+
+            naming.SelectedIndex = 9;
+            output = NewFolder("named");
+            Convert(w, 2, output);
+            Assert.Contains("2025-03-03_carl@example.test_Lunch.eml", Directory.GetFiles(Path.Combine(output, "Inbox")).Select(Path.GetFileName));
         }
     }
 }

@@ -159,7 +159,7 @@ namespace QuadeRio.Tests
             Assert.Equal("a.pst", file.Text);
             TreeNode top = file.Nodes[0];
             Assert.Equal(new[] { "Inbox\\2 messages" }, Texts(top.Nodes));
-            Assert.Equal(1, Get<TreeView>(w, "FolderTree").Nodes[0].Nodes.Count);
+            Assert.Single(Get<TreeView>(w, "FolderTree").Nodes[0].Nodes);
         }
     }
 }
