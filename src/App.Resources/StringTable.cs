@@ -397,7 +397,7 @@ namespace App.Resources
             { 52411, "Output Type : iCloud.com" },
             { 52458, "Output Type : Hotmail/Outlook" },
             { 52517, "Output Type : Webmail" },
-            { 52560, "Output Type : OneNote" },
+            { 52560, "Output Type : Maildir" },
             { 52603, "Output Type : Office 365 Archive" },
             { 53436, ".PST" },
             { 53802, ".nsf" },
@@ -953,7 +953,7 @@ namespace App.Resources
             { 104851, "Excel Workbook (XLS/XLSX)" },
             { 104902, "Delimited Text (CSV/TSV)" },
             { 104951, "Hotmail/Outlook" },
-            { 104982, "OneNote" }
+            { 104982, "Maildir" }
         };
 
         public static string Get(int id)

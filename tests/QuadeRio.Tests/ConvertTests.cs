@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using App.Resources;
@@ -267,6 +268,42 @@ namespace QuadeRio.Tests
             output = NewFolder("named");
             Convert(w, 2, output);
             Assert.Contains("2025-03-03_carl@example.test_Lunch.eml", Directory.GetFiles(Path.Combine(output, "Inbox")).Select(Path.GetFileName));
+        }
+    
+
+        static void Set(Wizard w, string name, object value)
+        {
+            typeof(Wizard).GetField(name, All).SetValue(w, value);
+        }
+
+        // The PST split: past the chosen size the next file "..._1.pst" starts, with the folder chain of the current folder.
+        [Fact]
+        public void APstPastItsSizeGoesOnInANewFile()
+        {
+            string folder = NewFolder("split");
+            string first = Path.Combine(folder, "out.pst");
+            string big = Path.Combine(folder, "big");
+            using (FileStream file = File.Create(big))
+                file.SetLength((2L << 30) + 1);
+            var pst = Aspose.Email.Storage.Pst.PersonalStorage.Create(first, Aspose.Email.Storage.Pst.FileFormatVersion.Unicode);
+            Wizard w = new Wizard();
+            Set(w, "archiveStorage", pst);
+            Set(w, "imapServerAddress", first);
+            Set(w, "currentPstPath", first);
+            Set(w, "exportFolderPath", "out");
+            object[] args = { pst.RootFolder.AddSubFolder("Inbox"), "", "Inbox (2)\\Old Mail (1)", pst.RootFolder };
+            MethodInfo check = typeof(Wizard).GetMethod("CheckPstSize", All);
+            check.Invoke(w, args);
+            Assert.False(File.Exists(Path.Combine(folder, "out_1.pst")));
+
+            Set(w, "currentPstPath", big);
+            check.Invoke(w, args);
+            ((Aspose.Email.Storage.Pst.FolderInfo)args[0]).AddMessage(Mapi("A"));
+            Get<Aspose.Email.Storage.Pst.PersonalStorage>(w, "archiveStorage").Dispose();
+            using (var second = Aspose.Email.Storage.Pst.PersonalStorage.FromFile(Path.Combine(folder, "out_1.pst")))
+                Assert.Equal(1, second.RootFolder.GetSubFolder("Inbox").GetSubFolder("Old Mail").ContentCount);
+            using (var again = Aspose.Email.Storage.Pst.PersonalStorage.FromFile(first))
+                Assert.Equal(0, again.RootFolder.GetSubFolder("Inbox").ContentCount);
         }
     }
 }
