@@ -140,13 +140,15 @@ namespace QuadeRio
             }
             if (count >= 0)
                 FolderTree.Invoke(new RenameTreeNode(RenameTreeNode1), new object[] { node, Path.GetFileName((string)node.Tag) + " (" + count + ")", node.Tag });
-            ExpandNodeSafely(node.Parent ?? node);
+            for (TreeNode parent = node.Parent; parent != null; parent = parent.Parent)
+                ExpandNodeSafely(parent);
             return node;
         }
 
-        // The nodes added under a file's node get the file's path in front of their own (folder path or name).
+        // The nodes added under a file's node get the file's path in front of their own (folder path or name), and are shown.
         private void TagNodes(TreeNode node, string file)
         {
+            ExpandNodeSafely(node);
             foreach (TreeNode child in node.Nodes)
             {
                 string tag = child.Tag as string;

@@ -272,7 +272,7 @@ namespace QuadeRio
 					string[] fileNames = this.importFileDialog.FileNames;
 					if (fileNames.Length != 0)
 					{
-						int num = fileNames[0].ToString().LastIndexOf('\\');
+						int num = fileNames[0].ToString().LastIndexOfAny(new char[] { '\\', '/' });
 
 						if (num != -1)
 						{
