@@ -187,6 +187,7 @@ namespace QuadeRio
             this.KeepTreeCheckBox = new System.Windows.Forms.CheckBox();
             this.reportTitleLabel = new System.Windows.Forms.Label();
             this.UseProxyCheckBox = new System.Windows.Forms.CheckBox();
+            this.advancedHostTextBox = new System.Windows.Forms.TextBox();
             this.optionsRetryLabel = new System.Windows.Forms.Label();
             this.progressLabel = new System.Windows.Forms.Label();
             this.cancelButton = new System.Windows.Forms.Button();
@@ -619,6 +620,7 @@ namespace QuadeRio
             this.accountTabPage.Controls.Add(this.KeepTreeCheckBox);
             this.accountTabPage.Controls.Add(this.reportTitleLabel);
             this.accountTabPage.Controls.Add(this.UseProxyCheckBox);
+            this.accountTabPage.Controls.Add(this.advancedHostTextBox);
             this.accountTabPage.Controls.Add(this.optionsRetryLabel);
             this.accountTabPage.Controls.Add(this.progressLabel);
             this.accountTabPage.Controls.Add(this.cancelButton);
@@ -925,10 +927,17 @@ namespace QuadeRio
             // 
             this.UseProxyCheckBox.Location = new System.Drawing.Point(16, 386);
             this.UseProxyCheckBox.Name = "UseProxyCheckBox";
-            this.UseProxyCheckBox.Size = new System.Drawing.Size(600, 24);
+            this.UseProxyCheckBox.Size = new System.Drawing.Size(280, 24);
             this.UseProxyCheckBox.TabIndex = 9;
             this.UseProxyCheckBox.Text = "Connect through a proxy server";
             this.UseProxyCheckBox.UseVisualStyleBackColor = true;
+            // 
+            // advancedHostTextBox
+            // 
+            this.advancedHostTextBox.Location = new System.Drawing.Point(300, 388);
+            this.advancedHostTextBox.Name = "advancedHostTextBox";
+            this.advancedHostTextBox.Size = new System.Drawing.Size(240, 20);
+            this.advancedHostTextBox.TabIndex = 10;
             // 
             // optionsRetryLabel
             // 
@@ -936,7 +945,7 @@ namespace QuadeRio
             this.optionsRetryLabel.Name = "optionsRetryLabel";
             this.optionsRetryLabel.Size = new System.Drawing.Size(800, 20);
             this.optionsRetryLabel.TabIndex = 10;
-            this.optionsRetryLabel.Text = "The proxy settings of the system are used.";
+            this.optionsRetryLabel.Text = "The SOCKS5 proxy server and its port (for example proxy.example.com:1080) go in the box beside.";
             // 
             // progressLabel
             // 
@@ -955,6 +964,7 @@ namespace QuadeRio
             this.cancelButton.TabIndex = 12;
             this.cancelButton.Text = "Login";
             this.cancelButton.UseVisualStyleBackColor = true;
+            this.cancelButton.Click += new System.EventHandler(this.OnLoginClicked);
             // 
             // cancelButton2
             // 
@@ -965,6 +975,7 @@ namespace QuadeRio
             this.cancelButton2.TabIndex = 13;
             this.cancelButton2.Text = "Stop";
             this.cancelButton2.UseVisualStyleBackColor = true;
+            this.cancelButton2.Click += new System.EventHandler(this.CancelListing);
             // 
             // nameLabel
             // 

@@ -39,8 +39,7 @@ namespace QuadeRio
             Invoke(new InvokeHandler(delegate
             {
                 calendarGroupBox.Visible = false;
-                foreach (TabPage page in mainTabControl.TabPages)
-                    page.Enabled = true;
+                ShowTreePages();
             }));
         }
 
@@ -250,6 +249,23 @@ namespace QuadeRio
         private string[][] SourceEntries()
         {
             List<string[]> entries = new List<string[]>();
+            if (currentUserFilter == StringTable.GetString(10205))
+            {
+                MailBee.ImapMail.FolderCollection folders = new MailBee.ImapMail.FolderCollection();
+                if (ServerType != 15)
+                {
+                    MailBee.ImapMail.Imap imap = ConnectImap();
+                    folders = imap.DownloadFolders();
+                    imap.Disconnect();
+                }
+                foreach (string tag in srcMboxFiles.Cast<object>().Select(p => p.ToString()).Distinct().Where(t => t.LastIndexOf(" (") > 0))
+                {
+                    string folder = tag.Substring(0, tag.LastIndexOf(" ("));
+                    MailBee.ImapMail.Folder info = folders.FirstOrDefault(f => f.Name == folder);
+                    entries.Add(new string[] { folder, info == null ? folder : folder.Replace(info.Delimiter, StringTable.GetString(10249)) });
+                }
+                return entries.ToArray();
+            }
             string root = strSourceDirectory.TrimEnd('\\', '/');
             foreach (string path in srcMboxFiles.Cast<object>().Select(p => p.ToString()).Distinct())
             {
@@ -274,6 +290,43 @@ namespace QuadeRio
         // (gzip-compressed ones unpacked first) or a folder inside an Outlook data file ("file\\folder\\...").
         private IEnumerable<SourceItem> ReadMessages(string path)
         {
+            if (currentUserFilter == StringTable.GetString(10205) && ServerType == 15)
+            {
+                MailBee.Pop3Mail.Pop3 pop3 = ConnectPop3();
+                try
+                {
+                    for (int i = 1; i <= pop3.InboxMessageCount; i++)
+                    {
+                        MailBee.Mime.MailMessage message = pop3.DownloadEntireMessage(i);
+                        if (message != null)
+                            yield return new SourceItem { Mail = MailMessage.Load(new MemoryStream(message.GetMessageRawData())), Matches = !advancedReadOnlyCheckBox.Checked || MatchesPop3Filter(null, message) };
+                    }
+                }
+                finally
+                {
+                    pop3.Disconnect();
+                }
+                yield break;
+            }
+            if (currentUserFilter == StringTable.GetString(10205))
+            {
+                MailBee.ImapMail.Imap imap = ConnectImap();
+                try
+                {
+                    imap.SelectFolder(path);
+                    for (int i = 1; i <= imap.MessageCount; i++)
+                    {
+                        MailBee.Mime.MailMessage message = imap.DownloadEntireMessage(i, false);
+                        if (message != null)
+                            yield return new SourceItem { Mail = MailMessage.Load(new MemoryStream(message.GetMessageRawData())), Matches = !advancedReadOnlyCheckBox.Checked || MatchesImapFilter(null, message) };
+                    }
+                }
+                finally
+                {
+                    imap.Disconnect();
+                }
+                yield break;
+            }
             if (Directory.Exists(path))
             {
                 bool maildir = Directory.Exists(path + StringTable.GetString(67221));

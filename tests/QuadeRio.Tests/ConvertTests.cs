@@ -39,12 +39,12 @@ namespace QuadeRio.Tests
         // The texts of the messages that the last job showed.
         static readonly System.Collections.Generic.List<string> Said = new System.Collections.Generic.List<string>();
 
-        // Waits for a job thread, answering its messages (summary, questions) with Yes / OK.
+        // Waits for a job thread, answering the messages it shows (summary, questions) with Yes / OK, also inside modal loops.
         static void WaitForJob(Wizard w, string thread)
         {
             Said.Clear();
-            Thread job = Get<Thread>(w, thread);
-            while (job != null && job.IsAlive)
+            var answer = new System.Windows.Forms.Timer { Interval = 50 };
+            answer.Tick += delegate
             {
                 Form[] forms;
                 try
@@ -53,7 +53,7 @@ namespace QuadeRio.Tests
                 }
                 catch (Exception)
                 {
-                    continue;
+                    return;
                 }
                 foreach (Form form in forms.Where(f => f.Visible && f.DialogResult == DialogResult.None))
                 {
@@ -63,9 +63,16 @@ namespace QuadeRio.Tests
                     Said.Add((string)text.GetValue(form));
                     form.DialogResult = DialogResult.Yes;
                 }
+            };
+            answer.Start();
+            Thread job = Get<Thread>(w, thread);
+            while (job != null && job.IsAlive)
+            {
                 Application.DoEvents();
                 Thread.Sleep(10);
             }
+            Application.DoEvents();
+            answer.Stop();
         }
 
         static string[] Subjects(string folder, string pattern)

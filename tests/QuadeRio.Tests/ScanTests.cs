@@ -19,7 +19,7 @@ namespace QuadeRio.Tests
             return folder;
         }
 
-        static string Eml(string subject, string from = "ann@example.test", int day = 1)
+        internal static string Eml(string subject, string from = "ann@example.test", int day = 1)
         {
             return "From: " + from + "\r\nTo: bob@example.test\r\nSubject: " + subject + "\r\nDate: " + day + " Mar 2025 10:00:00 +0000\r\n"
                 + "Message-ID: <" + Guid.NewGuid().ToString("N") + "@example.test>\r\nContent-Type: text/plain\r\n\r\nBody of " + subject + "\r\n";

@@ -9,8 +9,12 @@ using Xunit;
 
 namespace QuadeRio.Tests
 {
-    public partial class WizardTests
+    public partial class WizardTests : IClassFixture<MailServerFixture>
     {
+        public WizardTests(MailServerFixture server)
+        {
+        }
+
         const BindingFlags All = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 
         static T Get<T>(Wizard w, string name)
@@ -28,10 +32,11 @@ namespace QuadeRio.Tests
             return Get<TabControl>(w, "mainTabControl").TabPages.Cast<TabPage>().ToArray();
         }
 
-        // The window as Program shows it.
+        // The window as Program shows it; its install folder (the job log) a temporary one.
         static Wizard Open()
         {
             Wizard w = new Wizard();
+            typeof(Wizard).GetField("imageFolderPath", All).SetValue(w, Path.GetTempPath().TrimEnd('/'));
             w.Show();
             Application.DoEvents();
             return w;

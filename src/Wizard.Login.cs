@@ -1,0 +1,104 @@
+using System;
+using System.Threading;
+using System.Windows.Forms;
+using App.Resources;
+
+namespace QuadeRio
+{
+    public partial class Wizard
+    {
+        // The Exchange / Office 365 source rows: listed through EWS.
+        private bool IsExchangeSource
+        {
+            get { return ServerType == 5 || ServerType == 6 || ServerType == 41 || ServerType == 74 || ServerType == 75 || ServerType == 90 || ServerType == 92; }
+        }
+
+        // The Login button of the account page: the account's fields into the login state, then its folders listed on a worker.
+        private void OnLoginClicked(object sender, EventArgs e)
+        {
+            ServerHost = emailTextBox.Text.Trim();
+            if (connectionGroupBox.Visible && hostTextBox.Visible)
+                int.TryParse(hostTextBox.Text.Trim(), out ServerPort);
+            UserName = clientIdTextBox.Text.Trim();
+            Password = tenantTextBox.Text;
+            if (UserName.Length == 0 || (tenantTextBox.Visible && Password.Length == 0) || (connectionGroupBox.Visible && (ServerHost.Length == 0 || ServerPort <= 0)))
+            {
+                string message = IsExchangeSource ? StringTable.GetString(70922) : connectionGroupBox.Visible ? StringTable.GetString(68552) : StringTable.GetString(18789);
+                MessageBox.Show(message, messageCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                return;
+            }
+            if (serverAddress.Length > 0 && UserName.IndexOf('@') < 0)
+                UserName += serverAddress;
+            string[] proxy = advancedHostTextBox.Text.Trim().Split(':');
+            ProxyHost = proxy[0];
+            ProxyPort = proxy.Length > 1 ? proxy[1] : "1080";
+            FolderTree.Nodes.Clear();
+            IsCancelled = false;
+            cancelButton.Enabled = false;
+            cancelButton2.Enabled = true;
+            progressLabel.Visible = true;
+            isCleaning = true;
+            workerThread2 = new Thread(new ThreadStart(ListAccountFolders));
+            workerThread2.Start();
+        }
+
+        // The folder listing of the login: machine > account > folders (n); on failure the code's message and the page reset.
+        private void ListAccountFolders()
+        {
+            if (ServerType == 15)
+                FillTreeUsingOtherMethodsUsingPOP3();
+            else
+                FillTreeUsingOtherMethods();
+            Invoke(new InvokeHandler(delegate
+            {
+                ResetCleanupState();
+                if (FolderTree.Nodes.Count > 0 && FolderTree.Nodes[0].Nodes.Count > 0)
+                {
+                    ShowTreePages();
+                    FolderTree.ExpandAll();
+                    mainTabControl.SelectedIndex = 1;
+                }
+                else if (!IsCancelled)
+                {
+                    MessageBox.Show(StringTable.GetString(70114), messageCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    ResetUi();
+                }
+            }));
+        }
+
+        // With a folder tree loaded, the Saving Options and Filters pages can be used.
+        private void ShowTreePages()
+        {
+            foreach (TabPage page in mainTabControl.TabPages)
+                page.Enabled = true;
+        }
+
+        private MailBee.ImapMail.Imap ConnectImap()
+        {
+            MailBee.ImapMail.Imap imap = new MailBee.ImapMail.Imap();
+            if (UseProxyCheckBox.Checked)
+            {
+                imap.Proxy.Name = ProxyHost;
+                imap.Proxy.Port = Convert.ToInt32(ProxyPort);
+                imap.Proxy.Protocol = MailBee.Proxy.ProxyProtocol.Socks5;
+            }
+            if (!imap.Connect(ServerHost, ServerPort) || !imap.Login(UserName, Password))
+                throw new InvalidOperationException(StringTable.GetString(70114));
+            return imap;
+        }
+
+        private MailBee.Pop3Mail.Pop3 ConnectPop3()
+        {
+            MailBee.Pop3Mail.Pop3 pop3 = new MailBee.Pop3Mail.Pop3();
+            if (UseProxyCheckBox.Checked)
+            {
+                pop3.Proxy.Name = ProxyHost;
+                pop3.Proxy.Port = Convert.ToInt32(ProxyPort);
+                pop3.Proxy.Protocol = MailBee.Proxy.ProxyProtocol.Socks5;
+            }
+            if (!pop3.Connect(ServerHost, ServerPort) || !pop3.Login(UserName, Password))
+                throw new InvalidOperationException(StringTable.GetString(70114));
+            return pop3;
+        }
+    }
+}
