@@ -500,6 +500,7 @@ namespace QuadeRio
             // calendarBackgroundWorker
             // 
             this.calendarBackgroundWorker.DoWork += new System.ComponentModel.DoWorkEventHandler(this.ScanFolders);
+            this.gmailBackgroundWorker.DoWork += new System.ComponentModel.DoWorkEventHandler(this.OnAccountTargetWork);
             this.calendarBackgroundWorker.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.OnProcessingCompleted);
             // 
             // contactBackgroundWorker

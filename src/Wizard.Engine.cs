@@ -385,14 +385,59 @@ namespace QuadeRio
             return item;
         }
 
+        // The upload of one source (a folder, an mbox file or an account folder: mboxFile) into the IMAP folder destinationPath
+        // ("/" between its parts), created when it isn't there, through whichever client is given; the filters apply.
         private void ReadFolderStructureNew(int fileIndex, int type, object source, string destinationPath, string sourcePath, string folderName, Aspose.Email.Clients.Imap.ImapClient imapClient, Chilkat.Imap chilkatImapClient, object filter, string mboxFile)
         {
-            throw new NotImplementedException();
+            string target = destinationPath.Trim('/');
+            if (imapClient != null)
+            {
+                target = target.Replace(StringTable.Get(35230), imapClient.Delimiter);
+                if (target.Length > 0 && !imapClient.ExistFolder(target))
+                    imapClient.CreateFolder(target);
+            }
+            else if (target.Length > 0)
+                chilkatImapClient.CreateMailbox(target);
+            if (target.Length == 0)
+                target = "INBOX";
+            int count = 0;
+            foreach (SourceItem item in ReadMessages(mboxFile))
+            {
+                if (UserConfirmed)
+                    break;
+                if (!item.Matches)
+                    continue;
+                if (imapClient != null)
+                    imapClient.AppendMessage(target, item.Mail);
+                else
+                {
+                    MemoryStream mime = new MemoryStream();
+                    item.Mail.Save(mime, SaveOptions.DefaultEml);
+                    chilkatImapClient.AppendMime(target, System.Text.Encoding.UTF8.GetString(mime.ToArray()));
+                }
+                count++;
+                itemCount++;
+                ShowItemCount(currentUserFilter == StringTable.GetString(10205), count);
+            }
+            AppendLogLineToFolder(" |--" + currentFolder + " : " + count + StringTable.Get(88065));
         }
 
+        // Page S's account targets (mainBackgroundWorker): the IMAP rows, Exchange Server / Hosted Exchange, Office 365.
         private void Office365Option()
         {
-            throw new NotImplementedException();
+            if (providerIndex == 26 || providerIndex == 27)
+                ExchangeServerOption();
+            else
+                IMAPOption();
+        }
+
+        // Page T's account targets (gmailBackgroundWorker): the IMAP rows, Exchange Server / Hosted Exchange, Office 365.
+        private void OnAccountTargetWork(object sender, System.ComponentModel.DoWorkEventArgs e)
+        {
+            if (providerIndex == 26 || providerIndex == 27)
+                ExchangeServerOptionNew();
+            else
+                GmailOption_PST();
         }
 
         private void Office365WorkerProc()
@@ -407,17 +452,47 @@ namespace QuadeRio
 
         private void StartImapWorker()
         {
-            throw new NotImplementedException();
+            StartWorkerThreadSafe();
         }
 
+        // Page T's upload thread: the checked folders and mbox files into the IMAP target.
         private void processImportGmailOption()
         {
-            throw new NotImplementedException();
+            itemCount = 0;
+            ExportMailboxes();
         }
 
+        // Page S's upload thread: the checked account folders into the target folder that IMAPOption made.
         private void OSMMigrationProcess()
         {
-            throw new NotImplementedException();
+            try
+            {
+                itemCount = 0;
+                Chilkat.Imap imap = new Chilkat.Imap();
+                imap.UnlockComponent(StringTable.Get(88342));
+                imap.Ssl = true;
+                imap.Port = serverPort;
+                if (!imap.Connect(serverHost) || !imap.Login(loginUser, loginPassword))
+                    throw new InvalidOperationException(StringTable.Get(70114));
+                string[][] entries = SourceEntries();
+                for (int i = 0; i < entries.Length && !UserConfirmed; i++)
+                {
+                    currentFolder = entries[i][1];
+                    ReadFolderStructureNew(i, 21, null, folderPathBox.Text + StringTable.Get(35230) + entries[i][1].Replace(StringTable.GetString(10249), StringTable.Get(35230)), entries[i][0], "", null, imap, null, entries[i][0]);
+                    RemoveFromTempFile(i + 1);
+                }
+                imap.Disconnect();
+                string message = (UserConfirmed ? StringTable.Get(34431) : StringTable.Get(34470)) + StringTable.Get(39705) + folderPathBox.Text;
+                AppendLogLineToFolder(StringTable.Get(34252) + folderPathBox.Text);
+                AppendLogLineToFolder(UserConfirmed ? StringTable.Get(34291) : StringTable.Get(34346));
+                ResetUi();
+                TopMostMessageBox.Show(message, messageCaption);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, messageCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                ResetUi();
+            }
         }
 
         private void Application_RunMigration(int step)

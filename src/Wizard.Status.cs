@@ -103,10 +103,19 @@ namespace QuadeRio
             gmailSearchLabel.Text = text;
         }
 
-        // The target folder that was actually created (the fallback name when the wanted one failed).
+        // The target folder that was actually created (the fallback name when the wanted one failed): the upload goes there.
         private void appendusertoarchives(string folder)
         {
+            if (InvokeRequired)
+            {
+                Invoke(new InvokeHandler(delegate { appendusertoarchives(folder); }));
+                return;
+            }
             archiveName = folder;
+            if (currentUserFilter == StringTable.GetString(10205))
+                folderPathBox.Text = folder;
+            else
+                folderNameTextBox.Text = folder;
         }
 
         private void SaveDetails(string folder)

@@ -64,9 +64,11 @@ namespace QuadeRio
             GC.WaitForPendingFinalizers();
         }
 
-        // -1: the file can't be read, 1: it is an mbox file, 0: it is not.
+        // -1: the path can't be read, 1: a mailbox (an mbox file or a folder of messages), 0: another file.
         private int CheckMboxFile(string fileName)
         {
+            if (Directory.Exists(fileName))
+                return 1;
             try
             {
                 using (StreamReader reader = new StreamReader(fileName))

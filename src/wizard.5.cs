@@ -90,17 +90,17 @@ public partial class Wizard : Form
                     else if (providerIndex == 32)
                     {
                         gmailAddendum = "";
-                        int idxfind = emailTextBox2.Text.IndexOf('@');
+                        int idxfind = accountTextBox.Text.IndexOf('@');
                         if (idxfind != -1)
-                            serverHost = emailTextBox2.Text.Substring(idxfind + 1);
+                            serverHost = accountTextBox.Text.Substring(idxfind + 1);
                         serverPort = 993;
                     }
                     else if (providerIndex == 28)
                     {
-                        if (serverTextBox.Text.Trim() == string.Empty || portTextBox.Text.Trim() == string.Empty)
+                        if (calendarLocationTextBox.Text.Trim() == string.Empty || calendarNameTextBox.Text.Trim() == string.Empty)
                         {
                             string usermessage_importother = string.Empty;
-                            if (serverTextBox.Text.Trim() == string.Empty)
+                            if (calendarLocationTextBox.Text.Trim() == string.Empty)
                                 usermessage_importother = "You have not specified the imap provider";
                             else usermessage_importother = "You have not specified the imap port";
                             MessageBoxButtons MessageBoxButtons_1 = MessageBoxButtons.OK;
@@ -110,8 +110,8 @@ public partial class Wizard : Form
                             return;
                         }
                         gmailAddendum = "";
-                        serverHost = serverTextBox.Text;
-                        int.TryParse(portTextBox.Text, out serverPort);
+                        serverHost = calendarLocationTextBox.Text;
+                        int.TryParse(calendarNameTextBox.Text, out serverPort);
                     }
                     this.loginUser = accountTextBox.Text;
                     this.loginPassword = passwordTextBox.Text;
@@ -240,7 +240,7 @@ public partial class Wizard : Form
                     workerThread = new System.Threading.Thread(new System.Threading.ThreadStart(processImportGmailOption));
                     if (!(workerThread == null))
                     {
-                        actionButton.Text = "Cancel";
+                        actionButton.Text = App.Resources.StringTable.Get(11628);
                         browseButton2.Enabled = false;
                         accountTextBox.Enabled = false;
                         passwordTextBox.Enabled = false;
@@ -272,7 +272,7 @@ public partial class Wizard : Form
                     workerThread = new System.Threading.Thread(new System.Threading.ThreadStart(processImportGmailOption));
                     if (!(workerThread == null))
                     {
-                        actionButton.Text = "Cancel";
+                        actionButton.Text = App.Resources.StringTable.Get(11628);
                         browseButton2.Enabled = false;
                         accountTextBox.Enabled = false;
                         passwordTextBox.Enabled = false;

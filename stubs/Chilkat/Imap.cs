@@ -21,7 +21,7 @@ namespace Chilkat
             return false;
         }
 
-        // Ssl set: SSL from the start; otherwise STARTTLS when the server offers it.
+        // Ssl set and port 993: SSL from the start; otherwise STARTTLS when the server offers it.
         public bool Connect(string hostname)
         {
             try
@@ -30,7 +30,7 @@ namespace Chilkat
                     client.Dispose();
                 client = new ImapClient();
                 client.ServerCertificateValidationCallback = (s, c, h, e) => true;
-                client.Connect(hostname, Port, Ssl ? SecureSocketOptions.SslOnConnect : SecureSocketOptions.Auto);
+                client.Connect(hostname, Port, Ssl && Port == 993 ? SecureSocketOptions.SslOnConnect : SecureSocketOptions.Auto);
                 return true;
             }
             catch (Exception)

@@ -32,7 +32,6 @@ namespace QuadeRio.Tests
             if (output != null)
                 Get<TextBox>(w, "folderNameTextBox").Text = output;
             Click(w, "actionButton");
-            WaitFor(Get<System.ComponentModel.BackgroundWorker>(w, "calendarBackgroundWorker"));
             WaitForJob(w, "workerThread");
         }
 
@@ -65,13 +64,13 @@ namespace QuadeRio.Tests
                 }
             };
             answer.Start();
-            Thread job = Get<Thread>(w, thread);
-            while (job != null && job.IsAlive)
+            string[] workers = { "calendarBackgroundWorker", "gmailBackgroundWorker", "mainBackgroundWorker", "sendBackgroundWorker" };
+            Func<bool> busy = () => workers.Any(n => Get<System.ComponentModel.BackgroundWorker>(w, n).IsBusy) || (Get<Thread>(w, thread) != null && Get<Thread>(w, thread).IsAlive);
+            for (int idle = 0; idle < 3; idle = busy() ? 0 : idle + 1)
             {
                 Application.DoEvents();
                 Thread.Sleep(10);
             }
-            Application.DoEvents();
             answer.Stop();
         }
 

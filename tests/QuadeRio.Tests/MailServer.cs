@@ -24,7 +24,7 @@ namespace QuadeRio.Tests
                 return;
             started = true;
             Directory.CreateDirectory(Path.Combine(Root, "mail"));
-            File.WriteAllText(Path.Combine(Root, "users"), "alice@example.test:{PLAIN}secret\nbob@example.test:{PLAIN}secret\n");
+            File.WriteAllText(Path.Combine(Root, "users"), "alice@example.test:{PLAIN}secret\nbob@example.test:{PLAIN}secret\ncarol@example.test:{PLAIN}secret\ndave@example.test:{PLAIN}secret\n");
             File.WriteAllText(Path.Combine(Root, "dovecot.conf"), string.Join("\n",
                 "protocols = imap pop3", "listen = 127.0.0.1", "base_dir = ROOT/run", "state_dir = ROOT/state", "log_path = ROOT/log",
                 "ssl = no", "disable_plaintext_auth = no", "auth_mechanisms = plain login", "mail_location = maildir:ROOT/mail/%u",

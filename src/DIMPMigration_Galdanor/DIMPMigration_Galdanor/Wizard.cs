@@ -313,7 +313,7 @@ namespace QuadeRio
                     calendarThread = new System.Threading.Thread(OSMMigrationProcess);
                     if (calendarThread != null)
                     {
-                        gmailCancelButton.Text = "Start Migration";
+                        gmailCancelButton.Text = StringTable.Get(11628);
                         browseButton.Enabled = false;
                         emailTextBox2.Enabled = false;
                         passwordTextBox2.Enabled = false;

@@ -93,7 +93,7 @@ namespace QuadeRio
                     this.workerThread = new Thread(new ThreadStart(this.Office365WorkerProc));
                     if (this.workerThread != null)
                     {
-                        this.actionButton.Text = "Please Wait...";
+                        this.actionButton.Text = StringTable.Get(11628);
                         this.browseButton2.Enabled = false;
                         this.accountTextBox.Enabled = false;
                         this.passwordTextBox.Enabled = false;
@@ -137,7 +137,7 @@ namespace QuadeRio
 
                     }
 
-                    string serviceUrl = StringTable.Get(71060) + serverTextBox.Text + StringTable.Get(71077);
+                    string serviceUrl = StringTable.Get(71060) + calendarLocationTextBox.Text + StringTable.Get(71077);
                     int separatorIndex = accountTextBox.Text.IndexOf(StringTable.Get(10249));
                     if (separatorIndex == -1)
                         separatorIndex = accountTextBox.Text.IndexOf(StringTable.Get(35230));
@@ -223,7 +223,7 @@ namespace QuadeRio
                     this.workerThread = new Thread(new ThreadStart(this.ExchangeWorkerProc));
                     if (this.workerThread != null)
                     {
-                        this.actionButton.Text = "Please Wait...";
+                        this.actionButton.Text = StringTable.Get(11628);
                         this.browseButton2.Enabled = false;
                         this.accountTextBox.Enabled = false;
                         this.passwordTextBox.Enabled = false;
@@ -342,21 +342,21 @@ namespace QuadeRio
                     }
                     else if (providerIndex == 32)
                     {
-                        int atSymbol = emailTextBox2.Text.IndexOf('@');
+                        int atSymbol = accountTextBox.Text.IndexOf('@');
                         if (atSymbol != -1)
                         {
-                            serverHost = (emailTextBox2.Text.Substring(atSymbol + 1));
+                            serverHost = (accountTextBox.Text.Substring(atSymbol + 1));
                         }
                         serverPort = 993;
                     }
                     else if (providerIndex == 28)
                     {
-                        if (serverTextBox.Text.Trim() == string.Empty ||
-                            portTextBox.Text.Trim() == string.Empty)
+                        if (calendarLocationTextBox.Text.Trim() == string.Empty ||
+                            calendarNameTextBox.Text.Trim() == string.Empty)
                         {
                             string Checker13 = string.Empty;
 
-                            if (serverTextBox.Text.Trim() == string.Empty) Checker13 = "Server Address Cannot Be Empty !!!";
+                            if (calendarLocationTextBox.Text.Trim() == string.Empty) Checker13 = "Server Address Cannot Be Empty !!!";
 
                             else Checker13 = "IMAP Port Cannot Be Empty !!!";
 
@@ -371,9 +371,9 @@ namespace QuadeRio
                             return;
                         }
 
-                        serverHost = serverTextBox.Text;
+                        serverHost = calendarLocationTextBox.Text;
 
-                        bool testResult = int.TryParse(portTextBox.Text, out serverPort);
+                        bool testResult = int.TryParse(calendarNameTextBox.Text, out serverPort);
 
                     }
                     loginUser = accountTextBox.Text;
