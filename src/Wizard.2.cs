@@ -19,6 +19,8 @@ namespace QuadeRio
         {
             try
             {
+                if (oauthCredential != null)
+                {
                 try
                 {
                     Client.Dispose();
@@ -27,7 +29,7 @@ namespace QuadeRio
                 {
                 }
 
-                string[] userScopes = { "https://graph.microsoft.com/.default" };
+                string[] userScopes = { StringTable.cb06887924acfd9684115259de197c517(45738) };
                 var accounts = clientApplication.GetAccountsAsync().Result;
                 var result = clientApplication.AcquireTokenSilent(userScopes, accounts.FirstOrDefault()).WithForceRefresh(true).ExecuteAsync().Result;
                 string access_token = result.AccessToken;
@@ -41,6 +43,7 @@ namespace QuadeRio
                 }
                 Client.UseSlashAsFolderSeparator = true;
                 mailboxInfo = Client.GetMailboxInfo(accountTextBox.Text);
+                }
                 if (this.calendarReminderCheckBox.Checked)
                 {
                     if (MigrationType == 11 || MigrationType == 23)
@@ -71,11 +74,11 @@ namespace QuadeRio
                     string origFolderName;
                     int i = parentFolderPath.LastIndexOf("\\");
                     if (i != -1)
-                        origFolderName = parentFolderPath.Substring(i + 12);
+                        origFolderName = parentFolderPath.Substring(i + 1);
                     else
                         origFolderName = parentFolderPath;
 
-                    if (this.calendarRecurringCheckBox.Checked && (MigrationType == 11 || MigrationType == 24))
+                    if (this.calendarRecurringCheckBox.Checked && (MigrationType == 11 || MigrationType == 23))
                     {
                         string inboxName = "Inbox";
                         string outboxName = "Outbox";
@@ -113,21 +116,21 @@ namespace QuadeRio
                                 currentFolder = Client.GetFolderInfo(mailboxInfo.NotesUri);
                             else if (originalTargetFolder.ToLower().EndsWith(StringTable.cb06887924acfd9684115259de197c517(4311)))
                                 currentFolder = Client.GetFolderInfo(mailboxInfo.TasksUri);
-                            else if (originalTargetFolder.ToLower().EndsWith("Inbox"))
+                            else if (originalTargetFolder.ToLower().EndsWith(StringTable.cb06887924acfd9684115259de197c517(42562)))
                                 currentFolder = Client.GetFolderInfo(mailboxInfo.InboxUri);
-                            else if (originalTargetFolder.ToLower().EndsWith("DeletedItems"))
+                            else if (originalTargetFolder.ToLower().EndsWith(StringTable.cb06887924acfd9684115259de197c517(42535)))
                                 currentFolder = Client.GetFolderInfo(mailboxInfo.DeletedItemsUri);
-                            else if (originalTargetFolder.ToLower().EndsWith("Drafts"))
+                            else if (originalTargetFolder.ToLower().EndsWith(StringTable.cb06887924acfd9684115259de197c517(42586)))
                                 currentFolder = Client.GetFolderInfo(mailboxInfo.DraftsUri);
-                            else if (originalTargetFolder.ToLower().EndsWith("SentItems") || originalTargetFolder.ToLower().EndsWith(StringTable.cb06887924acfd9684115259de197c517(42648)))
+                            else if (originalTargetFolder.ToLower().EndsWith(StringTable.cb06887924acfd9684115259de197c517(42599)) || originalTargetFolder.ToLower().EndsWith(StringTable.cb06887924acfd9684115259de197c517(42648)))
                                 currentFolder = Client.GetFolderInfo(mailboxInfo.SentItemsUri);
-                            else if (originalTargetFolder.ToLower().EndsWith("Outbox"))
+                            else if (originalTargetFolder.ToLower().EndsWith(StringTable.cb06887924acfd9684115259de197c517(42573)))
                                 currentFolder = Client.GetFolderInfo(mailboxInfo.OutboxUri);
                             else if (originalTargetFolder.ToLower().EndsWith(StringTable.cb06887924acfd9684115259de197c517(54339)))
                                 currentFolder = Client.GetFolderInfo(mailboxInfo.JournalUri);
-                            else if (originalTargetFolder.ToLower().EndsWith("Calendar") && !originalTargetFolder.ToLower().EndsWith(StringTable.cb06887924acfd9684115259de197c517(63966)))
+                            else if (originalTargetFolder.ToLower().EndsWith(StringTable.cb06887924acfd9684115259de197c517(238)) && !originalTargetFolder.ToLower().EndsWith(StringTable.cb06887924acfd9684115259de197c517(63966)))
                                 currentFolder = Client.GetFolderInfo(mailboxInfo.CalendarUri);
-                            else if (originalTargetFolder.ToLower().EndsWith("Contacts") && !originalTargetFolder.ToLower().EndsWith(StringTable.cb06887924acfd9684115259de197c517(54354)))
+                            else if (originalTargetFolder.ToLower().EndsWith(StringTable.cb06887924acfd9684115259de197c517(391)) && !originalTargetFolder.ToLower().EndsWith(StringTable.cb06887924acfd9684115259de197c517(54354)))
                                 currentFolder = Client.GetFolderInfo(mailboxInfo.ContactsUri);
                             else
                             {
@@ -244,7 +247,7 @@ namespace QuadeRio
                                     if (currentFolder == null)
                                     {
                                         Client.UseSlashAsFolderSeparator = false;
-                                        currentFolder = Client.CreateFolder(mailboxInfo.CalendarUri, destinationMailFolderName, ExchangeFolderType.CalendarFolder);
+                                        currentFolder = Client.CreateFolder(mailboxInfo.CalendarUri, destinationMailFolderName, ExchangeFolderType.Appointment);
                                         Client.UseSlashAsFolderSeparator = true;
                                     }
                                 }
@@ -266,7 +269,7 @@ namespace QuadeRio
                                     if (currentFolder == null)
                                     {
                                         Client.UseSlashAsFolderSeparator = false;
-                                        currentFolder = Client.CreateFolder(mailboxInfo.ContactsUri, destinationMailFolderName, ExchangeFolderType.ContactsFolder);
+                                        currentFolder = Client.CreateFolder(mailboxInfo.ContactsUri, destinationMailFolderName, ExchangeFolderType.Contact);
                                         Client.UseSlashAsFolderSeparator = true;
                                     }
                                 }
@@ -282,7 +285,7 @@ namespace QuadeRio
                                             if (currentFolder == null)
                                             {
                                                 Client.UseSlashAsFolderSeparator = false;
-                                                currentFolder = Client.CreateFolder(mailboxInfo.RootUri, destinationMailFolderName, ExchangeFolderType.ContactsFolder);
+                                                currentFolder = Client.CreateFolder(mailboxInfo.RootUri, destinationMailFolderName, ExchangeFolderType.Note);
                                                 Client.UseSlashAsFolderSeparator = true;
                                             }
                                         }
@@ -301,7 +304,7 @@ namespace QuadeRio
                                             if (currentFolder == null)
                                             {
                                                 Client.UseSlashAsFolderSeparator = false;
-                                                currentFolder = Client.CreateFolder(mailboxInfo.RootUri, destinationMailFolderName, ExchangeFolderType.CalendarFolder);
+                                                currentFolder = Client.CreateFolder(mailboxInfo.RootUri, destinationMailFolderName, ExchangeFolderType.Appointment);
                                                 Client.UseSlashAsFolderSeparator = true;
                                             }
                                         }
@@ -401,11 +404,11 @@ namespace QuadeRio
                             {
                                 destinationMailFolderName = destinationMailFolderName.Replace("\\", "/");
                                 string temporder = folderPathPrefix + "/" + destinationMailFolderName;
-                                var issue = Client.FolderExists(mailboxInfo.ContactsUri, temporder, out currentFolder);
+                                var issue = Client.FolderExists(mailboxInfo.RootUri, temporder, out currentFolder);
                                 if (currentFolder == null)
                                 {
                                     Client.UseSlashAsFolderSeparator = false;
-                                    currentFolder = Client.CreateFolder(mailboxInfo.ContactsUri, temporder, ExchangeFolderType.ContactsFolder);
+                                    currentFolder = Client.CreateFolder(mailboxInfo.RootUri, temporder, ExchangeFolderType.Note);
                                     Client.UseSlashAsFolderSeparator = true;
                                 }
                             }
@@ -423,7 +426,7 @@ namespace QuadeRio
                                 if (currentFolder == null)
                                 {
                                     Client.UseSlashAsFolderSeparator = false;
-                                    currentFolder = Client.CreateFolder(mailboxInfo.CalendarUri, temporder, ExchangeFolderType.CalendarFolder);
+                                    currentFolder = Client.CreateFolder(mailboxInfo.CalendarUri, temporder, ExchangeFolderType.Appointment);
                                     Client.UseSlashAsFolderSeparator = true;
                                 }
                             }

@@ -124,9 +124,6 @@ namespace QuadeRio
                     emptylogfile(false, "");
         }
 
-        private System.Windows.Forms.TextBox txtuserName;
-        private System.Windows.Forms.TextBox tbBLAStore;
-        private System.Windows.Forms.TextBox tbUserDetails;
 
         private void InitializeComponent()
         {
@@ -302,9 +299,6 @@ namespace QuadeRio
             this.calendarLocationTextBox = new System.Windows.Forms.TextBox();
             this.calendarNameLabel = new System.Windows.Forms.Label();
             this.calendarNameTextBox = new System.Windows.Forms.TextBox();
-            this.txtuserName = new System.Windows.Forms.TextBox();
-            this.tbBLAStore = new System.Windows.Forms.TextBox();
-            this.tbUserDetails = new System.Windows.Forms.TextBox();
             this.exchangeMailboxLabel = new System.Windows.Forms.Label();
             this.exchangeServerLabel = new System.Windows.Forms.Label();
             this.calendarTimeZoneLabel = new System.Windows.Forms.Label();
@@ -765,9 +759,6 @@ namespace QuadeRio
             this.calendarTabPage.Controls.Add(this.calendarLocationTextBox);
             this.calendarTabPage.Controls.Add(this.calendarNameLabel);
             this.calendarTabPage.Controls.Add(this.calendarNameTextBox);
-            this.calendarTabPage.Controls.Add(this.txtuserName);
-            this.calendarTabPage.Controls.Add(this.tbBLAStore);
-            this.calendarTabPage.Controls.Add(this.tbUserDetails);
             this.calendarTabPage.Controls.Add(this.exchangeMailboxLabel);
             this.calendarTabPage.Controls.Add(this.exchangeServerLabel);
             this.calendarTabPage.Controls.Add(this.calendarTimeZoneLabel);
@@ -1993,31 +1984,6 @@ namespace QuadeRio
             this.calendarNameTextBox.Size = new System.Drawing.Size(80, 20);
             this.calendarNameTextBox.TabIndex = 14;
             this.calendarNameTextBox.Text = "993";
-            // 
-            // txtuserName
-            // 
-            this.txtuserName.Visible = false;
-            this.txtuserName.Location = new System.Drawing.Point(180, 175);
-            this.txtuserName.Name = "txtuserName";
-            this.txtuserName.Size = new System.Drawing.Size(360, 20);
-            this.txtuserName.TabIndex = 15;
-            // 
-            // tbBLAStore
-            // 
-            this.tbBLAStore.Visible = false;
-            this.tbBLAStore.Location = new System.Drawing.Point(180, 201);
-            this.tbBLAStore.Name = "tbBLAStore";
-            this.tbBLAStore.Size = new System.Drawing.Size(360, 20);
-            this.tbBLAStore.TabIndex = 16;
-            // 
-            // tbUserDetails
-            // 
-            this.tbUserDetails.UseSystemPasswordChar = true;
-            this.tbUserDetails.Visible = false;
-            this.tbUserDetails.Location = new System.Drawing.Point(180, 227);
-            this.tbUserDetails.Name = "tbUserDetails";
-            this.tbUserDetails.Size = new System.Drawing.Size(360, 20);
-            this.tbUserDetails.TabIndex = 17;
             // 
             // exchangeMailboxLabel
             // 

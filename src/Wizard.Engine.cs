@@ -5,6 +5,8 @@ using System.Linq;
 using System.Windows.Forms;
 using App.Resources;
 using Aspose.Email;
+using Aspose.Email.Clients.Exchange;
+using Aspose.Email.Clients.Exchange.WebService;
 using Aspose.Email.Mapi;
 using Aspose.Email.Storage.Mbox;
 using Aspose.Email.Storage.Pst;
@@ -164,6 +166,7 @@ namespace QuadeRio
             public MapiMessage Mapi;
             public string FileName = string.Empty;
             public bool Matches = true;
+            public FolderInfo Folder;
         }
 
         // The one reading loop: each checked source folder's messages that pass the filters go to the target of
@@ -177,6 +180,7 @@ namespace QuadeRio
             FilenameOrder = naming.SelectedIndex - (naming.Items.Count == 11 && !accountSource ? 1 : 0);
             bool split = accountSource ? enableDateCheck.Checked : calendarPrivateCheckBox.Checked;
             progressPercent = accountSource ? dateCombo.SelectedIndex : calendarTimeZoneComboBox.SelectedIndex;
+            languageIndex = split ? progressPercent : 0;
             itemCount = 0;
             string[][] entries = SourceEntries();
             for (int i = 0; i < entries.Length && !UserConfirmed; i++)
@@ -200,13 +204,13 @@ namespace QuadeRio
                             items.Add(item);
                             continue;
                         }
-                        WriteItem(type, output, name, item, count, split, ref pstRoot, ref folder, ref writer);
+                        WriteItem(type, output, name, targetPath, item, count, split, ref pstRoot, ref folder, ref writer);
                         count++;
                         ShowItemCount(accountSource, count);
                     }
                     foreach (SourceItem item in items.OrderBy(m => m.Mail.Date))
                     {
-                        WriteItem(type, output, name, item, count, split, ref pstRoot, ref folder, ref writer);
+                        WriteItem(type, output, name, targetPath, item, count, split, ref pstRoot, ref folder, ref writer);
                         count++;
                     }
                 }
@@ -251,19 +255,7 @@ namespace QuadeRio
             List<string[]> entries = new List<string[]>();
             if (currentUserFilter == StringTable.GetString(10205))
             {
-                MailBee.ImapMail.FolderCollection folders = new MailBee.ImapMail.FolderCollection();
-                if (ServerType != 15)
-                {
-                    MailBee.ImapMail.Imap imap = ConnectImap();
-                    folders = imap.DownloadFolders();
-                    imap.Disconnect();
-                }
-                foreach (string tag in srcMboxFiles.Cast<object>().Select(p => p.ToString()).Distinct().Where(t => t.LastIndexOf(" (") > 0))
-                {
-                    string folder = tag.Substring(0, tag.LastIndexOf(" ("));
-                    MailBee.ImapMail.Folder info = folders.FirstOrDefault(f => f.Name == folder);
-                    entries.Add(new string[] { folder, info == null ? folder : folder.Replace(info.Delimiter, StringTable.GetString(10249)) });
-                }
+                AccountEntries(FolderTree.Nodes[0].Nodes[0].Nodes, string.Empty, entries);
                 return entries.ToArray();
             }
             string root = strSourceDirectory.TrimEnd('\\', '/');
@@ -286,10 +278,32 @@ namespace QuadeRio
             return entries.ToArray();
         }
 
+        // The checked folders below the account node: { the server's folder (its name, or its URI for EWS), the folder path by names }.
+        private void AccountEntries(TreeNodeCollection nodes, string parent, List<string[]> entries)
+        {
+            foreach (TreeNode node in nodes)
+            {
+                string name = parent + node.Text.Substring(0, node.Text.LastIndexOf(" (") > 0 ? node.Text.LastIndexOf(" (") : node.Text.Length);
+                string tag = node.Tag as string;
+                if (node.Checked && tag != null)
+                    entries.Add(new string[] { IsExchangeSource || tag.LastIndexOf(" (") < 0 ? tag : tag.Substring(0, tag.LastIndexOf(" (")), name });
+                AccountEntries(node.Nodes, name + StringTable.GetString(10249), entries);
+            }
+        }
+
         // The messages of a source path: a folder of EML / MSG files, a maildir folder, a message file, an mbox file
         // (gzip-compressed ones unpacked first) or a folder inside an Outlook data file ("file\\folder\\...").
         private IEnumerable<SourceItem> ReadMessages(string path)
         {
+            if (currentUserFilter == StringTable.GetString(10205) && IsExchangeSource)
+            {
+                foreach (ExchangeMessageInfo info in ewsClient.ListMessages(path))
+                {
+                    MailMessage mail = ewsClient.FetchMessage(info.UniqueUri);
+                    yield return new SourceItem { Mail = mail, Matches = !advancedReadOnlyCheckBox.Checked || MatchesAsposeFilter(mail) };
+                }
+                yield break;
+            }
             if (currentUserFilter == StringTable.GetString(10205) && ServerType == 15)
             {
                 MailBee.Pop3Mail.Pop3 pop3 = ConnectPop3();
@@ -348,7 +362,7 @@ namespace QuadeRio
                     foreach (MessageInfo info in folder.GetContents())
                     {
                         MapiMessage mapi = pst.ExtractMessage(info);
-                        yield return new SourceItem { Mapi = mapi, Mail = mapi.ToMailMessage(new MailConversionOptions()), Matches = !advancedReadOnlyCheckBox.Checked || MatchesMapiFilter(mapi, mapi.SenderEmailAddress, mapi.DeliveryTime) };
+                        yield return new SourceItem { Mapi = mapi, Mail = mapi.ToMailMessage(new MailConversionOptions()), Folder = folder, Matches = !advancedReadOnlyCheckBox.Checked || MatchesMapiFilter(mapi, mapi.SenderEmailAddress, mapi.DeliveryTime) };
                     }
                 }
                 yield break;
@@ -427,8 +441,26 @@ namespace QuadeRio
         {
             if (providerIndex == 26 || providerIndex == 27)
                 ExchangeServerOption();
-            else
+            else if (providerIndex != 25 && providerIndex != 34)
                 IMAPOption();
+            else
+            {
+                try
+                {
+                    oauthCredential = new Aspose.Email.Clients.OAuthNetworkCredential(emailTextBox2.Text.Trim(), SignInOffice365(emailTextBox2.Text.Trim()));
+                    Client = EWSClient.GetEWSClient(ewsUrl, oauthCredential);
+                    Client.UseSlashAsFolderSeparator = true;
+                    mailboxInfo = Client.GetMailboxInfo(emailTextBox2.Text.Trim());
+                }
+                catch (Exception)
+                {
+                    MessageBox.Show(StringTable.Get(71114), messageCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    oauthCredential = null;
+                    ResetUi();
+                    return;
+                }
+                StartExportWorker();
+            }
         }
 
         // Page T's account targets (gmailBackgroundWorker): the IMAP rows, Exchange Server / Hosted Exchange, Office 365.
@@ -436,18 +468,50 @@ namespace QuadeRio
         {
             if (providerIndex == 26 || providerIndex == 27)
                 ExchangeServerOptionNew();
+            else if (providerIndex == 25 || providerIndex == 34)
+                Office365OptionNew();
             else
                 GmailOption_PST();
         }
 
+        // Page T's Office 365 / Exchange threads: the migration of ExportToExchange(Variant), with page T's target
+        // folder, keep-the-tree box and login handed to the controls that code reads; the source's name stands for the user.
         private void Office365WorkerProc()
         {
-            throw new NotImplementedException();
+            HandOverTargetPage();
+            ExportToExchange();
         }
 
         private void ExchangeWorkerProc()
         {
-            throw new NotImplementedException();
+            HandOverTargetPage();
+            ExportToExchangeVariant();
+        }
+
+        private void HandOverTargetPage()
+        {
+            Invoke(new InvokeHandler(delegate
+            {
+                folderPathBox.Text = folderNameTextBox.Text;
+                createFoldersCheckBox.Checked = calendarRecurringCheckBox.Checked;
+                enableDateCheck.Checked = calendarPrivateCheckBox.Checked;
+                emailTextBox2.Text = accountTextBox.Text;
+                UserName = Path.GetFileName(strSourceDirectory.TrimEnd('\\', '/'));
+            }));
+        }
+
+        // The Microsoft sign-in of an Office 365 row: a silent token for the account, else the interactive sign-in.
+        private string SignInOffice365(string user)
+        {
+            string[] scopes = { StringTable.GetString(45738) };
+            try
+            {
+                return clientApplication.AcquireTokenSilent(scopes, clientApplication.GetAccountsAsync().Result.FirstOrDefault()).ExecuteAsync().Result.AccessToken;
+            }
+            catch (AggregateException)
+            {
+                return clientApplication.AcquireTokenInteractive(scopes).WithLoginHint(user).ExecuteAsync().Result.AccessToken;
+            }
         }
 
         private void StartImapWorker()

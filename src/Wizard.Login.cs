@@ -2,6 +2,9 @@ using System;
 using System.Threading;
 using System.Windows.Forms;
 using App.Resources;
+using Aspose.Email.Clients;
+using Aspose.Email.Clients.Exchange;
+using Aspose.Email.Clients.Exchange.WebService;
 
 namespace QuadeRio
 {
@@ -45,7 +48,9 @@ namespace QuadeRio
         // The folder listing of the login: machine > account > folders (n); on failure the code's message and the page reset.
         private void ListAccountFolders()
         {
-            if (ServerType == 15)
+            if (IsExchangeSource)
+                FillTreeUsingExchange();
+            else if (ServerType == 15)
                 FillTreeUsingOtherMethodsUsingPOP3();
             else
                 FillTreeUsingOtherMethods();
@@ -60,10 +65,40 @@ namespace QuadeRio
                 }
                 else if (!IsCancelled)
                 {
-                    MessageBox.Show(StringTable.GetString(70114), messageCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    MessageBox.Show(StringTable.GetString(IsExchangeSource ? 71114 : 70114), messageCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     ResetUi();
                 }
             }));
+        }
+
+        // An Exchange / Office 365 mailbox as the source: domain\\user and password (Office 365: Microsoft's sign-in), then
+        // machine > account > the mailbox's folders (n) through AddFolderNodes.
+        private void FillTreeUsingExchange()
+        {
+            try
+            {
+                string user = UserName;
+                string domain = string.Empty;
+                int separator = user.IndexOf(StringTable.Get(10249));
+                if (separator != -1)
+                {
+                    domain = user.Substring(0, separator);
+                    user = user.Substring(separator + 1);
+                }
+                if (ServerType == 5 || ServerType == 92)
+                    ewsClient = EWSClient.GetEWSClient(ewsUrl, new OAuthNetworkCredential(UserName, SignInOffice365(UserName)));
+                else
+                    ewsClient = EWSClient.GetEWSClient(StringTable.Get(71060) + ServerHost + StringTable.Get(71077), user, Password, domain);
+                ewsClient.UseSlashAsFolderSeparator = true;
+                ExchangeMailboxInfo mailbox = ewsClient.GetMailboxInfo();
+                FolderTree.Invoke(new Add(Add1), new object[] { null, Environment.MachineName, 24, 24 });
+                FolderTree.Invoke(new Add(Add1), new object[] { LastAddedNode, AccountName, 0, 0 });
+                LastAddedNode.Tag = AccountName;
+                AddFolderNodes(string.Empty, LastAddedNode, null, ewsClient, ewsClient.ListSubFolders(ewsClient.GetFolderInfo(mailbox.RootUri)));
+            }
+            catch
+            {
+            }
         }
 
         // With a folder tree loaded, the Saving Options and Filters pages can be used.

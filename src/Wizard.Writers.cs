@@ -5,6 +5,7 @@ using System.Linq;
 using System.Text;
 using App.Resources;
 using Aspose.Email;
+using Aspose.Email.Clients.Exchange;
 using Aspose.Email.Mapi;
 using Aspose.Email.Storage.Mbox;
 using Aspose.Email.Storage.Pst;
@@ -21,10 +22,27 @@ namespace QuadeRio
     // The writers of the targets, one per format, fed message by message by ReadFolderStructure.
     public partial class Wizard
     {
-        private void WriteItem(int type, string output, string name, SourceItem item, int index, bool split, ref FolderInfo root, ref FolderInfo folder, ref object writer)
+        private void WriteItem(int type, string output, string name, string mailbox, SourceItem item, int index, bool split, ref FolderInfo root, ref FolderInfo folder, ref object writer)
         {
             MapiMessage mapi = item.Mapi ?? MapiMessage.FromMailMessage(item.Mail);
             string separator = StringTable.GetString(10249);
+            if (type == 11 || type == 23)
+            {
+                if (writer == null)
+                {
+                    ExchangeFolderInfo target = null;
+                    string path = (name.Length > 0 ? name : Path.GetFileName(strSourceDirectory.TrimEnd('\\', '/'))).Replace(separator, StringTable.Get(35230));
+                    if (item.Folder != null)
+                        ResolveExchangeFolder(type, mailbox, ref target, name, item.Folder, Path.GetFileName(path), false, false, false, true, false, false);
+                    else
+                        ResolveFolder(type, mailbox, ref target, folderPathPrefix + StringTable.Get(35230) + path, path, path, false, false);
+                    if (target == null)
+                        FindOrCreateFolder(createdFolder != null && folderPathPrefix.Length > 0 ? createdFolder.Uri : mailboxInfo.RootUri, path, ref target);
+                    writer = target;
+                }
+                Client.AppendMessage(((ExchangeFolderInfo)writer).Uri, item.Mail);
+                return;
+            }
             if (type == 0)
             {
                 if (root == null)

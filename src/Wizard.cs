@@ -115,6 +115,7 @@ namespace QuadeRio
 					}
 				}
 				ResetUi();
+				ResetControls();
 				if ((ServerType != 0 && ServerType != 1) || exchangeSubfolderCheckBox.Checked == false)
 				{
 					DialogResult DR = TopMostMessageBox.Show(OutputMessage, messageCaption);
@@ -240,6 +241,7 @@ namespace QuadeRio
 					OutputMessage = OutputMessage + " and all your accessible items are successfully exported to a folder(s) on Live.\n\n \t" + Location;
 				}
 				ResetUi();
+				ResetControls();
 				if ((ServerType != 0 && ServerType != 1) || exchangeSubfolderCheckBox.Checked == false)
 				{
 					DialogResult DR = TopMostMessageBox.Show(OutputMessage, messageCaption);
@@ -428,7 +430,26 @@ namespace QuadeRio
 				ResetUi();
 			}
 		}
-		private void LoadLocalizedStrings(ref String Cloud, ref String LoginScope, ref String Reason, ref String Reason2, ref String Suggestion, ref String Suggestion2, ref String Suggestion3)
+		// The well-known folder names in the mailbox language (languageIndex), in the words of ConvertExtension.
+		private void LoadLocalizedStrings(ref String deletedItems, ref String inbox, ref String outbox, ref String drafts, ref String sentItems, ref String calendar, ref String contacts)
+		{
+			String[] names = { deletedItems, inbox, outbox, drafts, sentItems, calendar, contacts };
+			for (int i = 0; i < names.Length; i++)
+			{
+				String english = names[i];
+				String localized = ConvertExtension(ref english);
+				if (localized.Length > 0)
+					names[i] = localized;
+			}
+			deletedItems = names[0];
+			inbox = names[1];
+			outbox = names[2];
+			drafts = names[3];
+			sentItems = names[4];
+			calendar = names[5];
+			contacts = names[6];
+		}
+		private void LoadLoginHelpStrings(ref String Cloud, ref String LoginScope, ref String Reason, ref String Reason2, ref String Suggestion, ref String Suggestion2, ref String Suggestion3)
 		{
 			if (languageIndex == 1)
 			{

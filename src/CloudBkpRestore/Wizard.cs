@@ -17,6 +17,8 @@ namespace QuadeRio
         {
             try
             {
+                if (oauthCredential != null)
+                {
                 try
                 {
                     // Dispose existing connections
@@ -39,6 +41,7 @@ namespace QuadeRio
                     Client = EWSClient.GetEWSClient(ewsUrl, emailTextBox2.Text, passwordTextBox2.Text);
                 Client.UseSlashAsFolderSeparator = true;
                 mailboxInfo = Client.GetMailboxInfo(emailTextBox2.Text);
+                }
 
                 string folderSeparator = StringTable.Get(10249);
                 string pathSeparator = StringTable.Get(35230);

@@ -73,9 +73,7 @@ namespace Aspose.Email.Clients.Exchange
         Note,
         Appointment,
         Contact,
-        Task,
-        CalendarFolder,
-        ContactsFolder
+        Task
     }
 }
 

@@ -20,29 +20,13 @@ namespace QuadeRio
         public IEWSClient Client { get; set; }
 
 
-        public async void Office365OptionNew()
+        public void Office365OptionNew()
         {
             try
             {
-                string username = txtuserName.Text.Trim();
-                string clientId = tbBLAStore.Text.Trim();
-                string clientSecret = tbUserDetails.Text.Trim();
-
-                string[] userScopes = new string[]
-                        { Google.Apis.Gmail.v1.GmailService.Scope.GmailReadonly,
-                            @"https://mail.google.com/",
-                          Google.Apis.PeopleService.v1.PeopleServiceService.Scope.ContactsReadonly,
-                          Google.Apis.PeopleService.v1.PeopleServiceService.Scope.ContactsOtherReadonly,
-                          Google.Apis.PeopleService.v1.PeopleServiceService.Scope.ContactsOther,
-                          Google.Apis.PeopleService.v1.PeopleServiceService.Scope.DirectoryReadonly
-                        };
-
-                Google.Apis.Auth.OAuth2.ClientSecrets secrets = new Google.Apis.Auth.OAuth2.ClientSecrets();
-                secrets.ClientId = $"{clientId}";
-                secrets.ClientSecret = $"{clientSecret}";
-                UserCredential credential = await GoogleWebAuthorizationBroker.AuthorizeAsync(secrets, userScopes, "backup.user@mail.example", new CancellationToken());
-
-                Client = EWSClient.GetEWSClient("https://gmail.googleapis.com/upload/gmail/v1/users/me/messages", new Aspose.Email.Clients.OAuthNetworkCredential(username, credential.Token.AccessToken));
+                string username = accountTextBox.Text.Trim();
+                oauthCredential = new Aspose.Email.Clients.OAuthNetworkCredential(username, SignInOffice365(username));
+                Client = EWSClient.GetEWSClient(ewsUrl, oauthCredential);
 
                 mailboxInfo = Client.GetMailboxInfo();
 
