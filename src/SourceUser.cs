@@ -1,8 +1,10 @@
 namespace QuadeRio
 {
-    // A row of the job list (contactsListView).
+    // A row of the job list (contactsListView): the mailbox a job migrates into, the items copied so far, its status.
     public class SourceUser
     {
+        public string Name { get; set; }
+        public int Items { get; set; }
         public string Status { get; set; }
     }
 

@@ -139,6 +139,8 @@ namespace QuadeRio
             this.exchangeNameColumn = new BrightIdeasSoftware.OLVColumn();
             this.exchangeSizeColumn = new BrightIdeasSoftware.OLVColumn();
             this.contactsNameColumn = new BrightIdeasSoftware.OLVColumn();
+            this.contactsEmailColumn = new BrightIdeasSoftware.OLVColumn();
+            this.contactsIdColumn = new BrightIdeasSoftware.OLVColumn();
             this.reportNameColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.reportValueColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.reportActionColumn = new System.Windows.Forms.DataGridViewButtonColumn();
@@ -415,9 +417,23 @@ namespace QuadeRio
             // contactsNameColumn
             // 
             this.contactsNameColumn.AspectName = "Status";
-            this.contactsNameColumn.Width = 800;
+            this.contactsNameColumn.Width = 300;
             this.contactsNameColumn.Name = "contactsNameColumn";
             this.contactsNameColumn.Text = "Job Status";
+            // 
+            // contactsEmailColumn
+            // 
+            this.contactsEmailColumn.AspectName = "Name";
+            this.contactsEmailColumn.Width = 380;
+            this.contactsEmailColumn.Name = "contactsEmailColumn";
+            this.contactsEmailColumn.Text = "Mailbox";
+            // 
+            // contactsIdColumn
+            // 
+            this.contactsIdColumn.AspectName = "Items";
+            this.contactsIdColumn.Width = 120;
+            this.contactsIdColumn.Name = "contactsIdColumn";
+            this.contactsIdColumn.Text = "Items";
             // 
             // reportNameColumn
             // 
@@ -2194,6 +2210,8 @@ namespace QuadeRio
             // contactsListView
             // 
             this.contactsListView.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
+            this.contactsEmailColumn,
+            this.contactsIdColumn,
             this.contactsNameColumn});
             this.contactsListView.FullRowSelect = true;
             this.contactsListView.HideSelection = false;
@@ -2256,6 +2274,7 @@ namespace QuadeRio
             this.reportGrid.Name = "reportGrid";
             this.reportGrid.Size = new System.Drawing.Size(830, 473);
             this.reportGrid.TabIndex = 0;
+            this.reportGrid.CellMouseDown += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.OnGridCellMouseDown);
             // 
             // Wizard
             // 

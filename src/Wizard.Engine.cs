@@ -183,7 +183,7 @@ namespace QuadeRio
             languageIndex = split ? progressPercent : 0;
             itemCount = 0;
             string[][] entries = SourceEntries();
-            for (int i = 0; i < entries.Length && !UserConfirmed; i++)
+            for (int i = 0; i < entries.Length && !UserConfirmed && !JobFlag(1); i++)
             {
                 string name = entries[i][1];
                 currentFolder = name.Length == 0 ? Path.GetFileName(strSourceDirectory) : name;
@@ -195,8 +195,13 @@ namespace QuadeRio
                     List<SourceItem> items = new List<SourceItem>();
                     foreach (SourceItem item in ReadMessages(entries[i][0]))
                     {
-                        if (UserConfirmed)
+                        if (UserConfirmed || JobFlag(1))
                             break;
+                        if (JobFlag(2))
+                        {
+                            contactIndexes[Array.IndexOf(workerThreads, System.Threading.Thread.CurrentThread)] = 0;
+                            break;
+                        }
                         if (!item.Matches || (advancedCompareCheckBox.Checked && (providerIndex == 23 || providerIndex == 24) && MessageSize(item.Mail) > ToMegabytes(advancedMaxSizeTextBox.Text)))
                             continue;
                         if (advancedSortCheckBox.Checked && providerIndex == 33)
@@ -243,6 +248,12 @@ namespace QuadeRio
 
         private void ShowItemCount(bool accountSource, int count)
         {
+            int slot = Array.IndexOf(workerThreads, System.Threading.Thread.CurrentThread);
+            if (slot >= 0)
+            {
+                sourceUsers[slot].Items++;
+                SetJobStatus(sourceUsers[slot], null);
+            }
             if (accountSource)
                 UpdateStatus(currentFolder + StringTable.Get(11565) + count + StringTable.Get(88065), false);
             else
@@ -417,7 +428,7 @@ namespace QuadeRio
             int count = 0;
             foreach (SourceItem item in ReadMessages(mboxFile))
             {
-                if (UserConfirmed)
+                if (UserConfirmed || JobFlag(1))
                     break;
                 if (!item.Matches)
                     continue;
@@ -557,11 +568,6 @@ namespace QuadeRio
                 MessageBox.Show(ex.Message, messageCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 ResetUi();
             }
-        }
-
-        private void Application_RunMigration(int step)
-        {
-            throw new NotImplementedException();
         }
 
         // The file targets' job threads: the reading loop with the writer of the chosen row.

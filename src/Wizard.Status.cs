@@ -64,12 +64,14 @@ namespace QuadeRio
 
         private void UpdateImpersonationStatus(int state)
         {
-            SetUserStatus(state);
+            SetMailboxMode(state);
         }
 
         private void SetMailboxMode(int state)
         {
             SetUserStatus(state);
+            if (state == 1)
+                ShowMailboxes();
         }
 
         // Page T progress label.
