@@ -234,7 +234,7 @@ namespace QuadeRio
                                     {
                                         if (connections[i].Organizations != null)
                                             if (connections[i].Organizations[0].Department != null)
-                                                Department = connections[i].Organizations[0].Department;
+                                                Dept = connections[i].Organizations[0].Department;
                                     }
                                     catch
                                     {

@@ -1,11 +1,7 @@
-// Stand-in for Google.Apis.Gmail.v1 (not served): the scope name this program reads.
+// Stand-in for Google.Apis.Gmail.v1 (not served): the namespace that the program's files import; nothing in it is called.
 namespace Google.Apis.Gmail.v1
 {
     public class GmailService
     {
-        public static class Scope
-        {
-            public const string GmailReadonly = "https://www.googleapis.com/auth/gmail.readonly";
-        }
     }
 }

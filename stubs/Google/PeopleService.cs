@@ -22,10 +22,6 @@ namespace Google.Apis.PeopleService.v1
         public static class Scope
         {
             public const string Contacts = "https://www.googleapis.com/auth/contacts";
-            public const string ContactsReadonly = "https://www.googleapis.com/auth/contacts.readonly";
-            public const string ContactsOther = "https://www.googleapis.com/auth/contacts.other";
-            public const string ContactsOtherReadonly = "https://www.googleapis.com/auth/contacts.other.readonly";
-            public const string DirectoryReadonly = "https://www.googleapis.com/auth/directory.readonly";
         }
     }
 
