@@ -108,15 +108,22 @@ namespace QuadeRio
                 page.Enabled = true;
         }
 
+        // The proxy of the login, when "Connect through a proxy server" is ticked.
+        private void SetProxy(MailBee.Proxy.ProxySettings proxy)
+        {
+            if (UseProxyCheckBox.Checked)
+            {
+                proxy.Name = ProxyHost;
+                proxy.Port = Convert.ToInt32(ProxyPort);
+                proxy.Protocol = MailBee.Proxy.ProxyProtocol.Socks5;
+            }
+        }
+
+        // The login's account, connected and logged in, for the job that reads it.
         private MailBee.ImapMail.Imap ConnectImap()
         {
             MailBee.ImapMail.Imap imap = new MailBee.ImapMail.Imap();
-            if (UseProxyCheckBox.Checked)
-            {
-                imap.Proxy.Name = ProxyHost;
-                imap.Proxy.Port = Convert.ToInt32(ProxyPort);
-                imap.Proxy.Protocol = MailBee.Proxy.ProxyProtocol.Socks5;
-            }
+            SetProxy(imap.Proxy);
             if (!imap.Connect(ServerHost, ServerPort) || !imap.Login(UserName, Password))
                 throw new InvalidOperationException(StringTable.GetString(70114));
             return imap;
@@ -125,12 +132,7 @@ namespace QuadeRio
         private MailBee.Pop3Mail.Pop3 ConnectPop3()
         {
             MailBee.Pop3Mail.Pop3 pop3 = new MailBee.Pop3Mail.Pop3();
-            if (UseProxyCheckBox.Checked)
-            {
-                pop3.Proxy.Name = ProxyHost;
-                pop3.Proxy.Port = Convert.ToInt32(ProxyPort);
-                pop3.Proxy.Protocol = MailBee.Proxy.ProxyProtocol.Socks5;
-            }
+            SetProxy(pop3.Proxy);
             if (!pop3.Connect(ServerHost, ServerPort) || !pop3.Login(UserName, Password))
                 throw new InvalidOperationException(StringTable.GetString(70114));
             return pop3;
