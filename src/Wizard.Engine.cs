@@ -177,7 +177,7 @@ namespace QuadeRio
             bool accountSource = currentUserFilter == StringTable.GetString(10205);
             string output = accountSource ? folderPathBox.Text : folderNameTextBox.Text;
             ComboBox naming = accountSource ? gmailFilterComboBox : calendarStatusComboBox;
-            FilenameOrder = naming.SelectedIndex - (naming.Items.Count == 11 && !accountSource ? 1 : 0);
+            FilenameOrder = Math.Max(0, naming.SelectedIndex) - (naming.Items.Count == 11 && !accountSource ? 1 : 0);
             bool split = accountSource ? enableDateCheck.Checked : calendarPrivateCheckBox.Checked;
             progressPercent = accountSource ? dateCombo.SelectedIndex : calendarTimeZoneComboBox.SelectedIndex;
             languageIndex = split ? progressPercent : 0;

@@ -60,6 +60,7 @@ namespace QuadeRio
                 if (FolderTree.Nodes.Count > 0 && FolderTree.Nodes[0].Nodes.Count > 0)
                 {
                     ShowTreePages();
+                    accountListView.Visible = false;
                     FolderTree.ExpandAll();
                     mainTabControl.SelectedIndex = 1;
                 }
