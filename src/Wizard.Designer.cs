@@ -939,6 +939,7 @@ namespace QuadeRio
             this.UseProxyCheckBox.TabIndex = 9;
             this.UseProxyCheckBox.Text = "Connect through a proxy server";
             this.UseProxyCheckBox.UseVisualStyleBackColor = true;
+            this.UseProxyCheckBox.VisibleChanged += new System.EventHandler(this.OnProxyVisibleChanged);
             // 
             // advancedHostTextBox
             // 
@@ -2221,7 +2222,7 @@ namespace QuadeRio
             this.contactsListView.ContextMenuStrip = this.listContextMenu;
             this.contactsListView.Location = new System.Drawing.Point(8, 8);
             this.contactsListView.Name = "contactsListView";
-            this.contactsListView.Size = new System.Drawing.Size(836, 440);
+            this.contactsListView.Size = new System.Drawing.Size(836, 410);
             this.contactsListView.TabIndex = 0;
             this.contactsListView.SelectedIndexChanged += new System.EventHandler(this.RefreshSelectedStatus);
             // 
@@ -2229,7 +2230,7 @@ namespace QuadeRio
             // 
             this.contactsButtonPanel.Controls.Add(this.contactsExportButton);
             this.contactsButtonPanel.Controls.Add(this.contactsImportButton);
-            this.contactsButtonPanel.Location = new System.Drawing.Point(8, 456);
+            this.contactsButtonPanel.Location = new System.Drawing.Point(8, 426);
             this.contactsButtonPanel.Name = "contactsButtonPanel";
             this.contactsButtonPanel.Size = new System.Drawing.Size(836, 44);
             this.contactsButtonPanel.TabIndex = 1;

@@ -109,6 +109,12 @@ namespace QuadeRio
                 page.Enabled = true;
         }
 
+        // The proxy box is shown with its check box.
+        private void OnProxyVisibleChanged(object sender, EventArgs e)
+        {
+            advancedHostTextBox.Visible = UseProxyCheckBox.Visible;
+        }
+
         // The proxy of the login, when "Connect through a proxy server" is ticked.
         private void SetProxy(MailBee.Proxy.ProxySettings proxy)
         {
