@@ -1,55 +1,21 @@
 // Stand-in for MailBee.ImapMail (paid, not served): the IMAP members this program calls, over MailKit.
 using System;
 using System.Collections.Generic;
-using MailBee.Proxy;
 using MailKit;
-using MailKit.Net.Proxy;
-using MailKit.Security;
 using MimeKit;
 using ImapClient = MailKit.Net.Imap.ImapClient;
 
 namespace MailBee.ImapMail
 {
-    public class Imap
+    public class Imap : MailClient<ImapClient>
     {
-        private ImapClient client;
         private IMailFolder selected;
 
-        public ProxySettings Proxy { get; } = new ProxySettings();
+        public Imap() : base(993)
+        {
+        }
+
         public int MessageCount { get; private set; }
-
-        // Port 993 is SSL from the start; other ports use STARTTLS when the server offers it.
-        public bool Connect(string serverName, int port)
-        {
-            try
-            {
-                if (client != null)
-                    client.Dispose();
-                client = new ImapClient();
-                client.ServerCertificateValidationCallback = (s, c, h, e) => true;
-                if (!string.IsNullOrEmpty(Proxy.Name))
-                    client.ProxyClient = new Socks5Client(Proxy.Name, Proxy.Port);
-                client.Connect(serverName, port, port == 993 ? SecureSocketOptions.SslOnConnect : SecureSocketOptions.Auto);
-                return true;
-            }
-            catch (Exception)
-            {
-                return false;
-            }
-        }
-
-        public bool Login(string accountName, string password)
-        {
-            try
-            {
-                client.Authenticate(accountName, password);
-                return true;
-            }
-            catch (Exception)
-            {
-                return false;
-            }
-        }
 
         // Every folder of every namespace, nested ones included; null when the list fails.
         public FolderCollection DownloadFolders()
@@ -119,28 +85,6 @@ namespace MailBee.ImapMail
             catch (Exception)
             {
                 return null;
-            }
-        }
-
-        public bool Disconnect()
-        {
-            try
-            {
-                if (client == null || !client.IsConnected)
-                    return false;
-                client.Disconnect(true);
-                return true;
-            }
-            catch (Exception)
-            {
-                return false;
-            }
-            finally
-            {
-                if (client != null)
-                    client.Dispose();
-                client = null;
-                selected = null;
             }
         }
     }
