@@ -92,8 +92,8 @@ namespace QuadeRio
                     {
                         Client.ImpersonateUser(ItemChoice.SmtpAddress, user.Name);
                         mailboxInfo = Client.GetMailboxInfo(user.Name);
-                        bool keepTree = currentUserFilter == StringTable.GetString(10205) ? createFoldersCheckBox.Checked : calendarRecurringCheckBox.Checked;
-                        folderPathPrefix = keepTree ? string.Empty : (currentUserFilter == StringTable.GetString(10205) ? folderPathBox.Text : folderNameTextBox.Text) + StringTable.GetString(10314) + Path.GetFileName(strSourceDirectory.TrimEnd('\\', '/'));
+                        bool keepTree = IsAccountSource ? createFoldersCheckBox.Checked : calendarRecurringCheckBox.Checked;
+                        folderPathPrefix = keepTree ? string.Empty : (IsAccountSource ? folderPathBox.Text : folderNameTextBox.Text) + StringTable.GetString(10314) + FolderName(string.Empty);
                         if (!keepTree)
                             createdFolder = Client.CreateFolder(mailboxInfo.RootUri, folderPathPrefix);
                         ReadFolderStructure(providerIndex == 25 || providerIndex == 34 ? 11 : 23, null, null, string.Empty, user.Name, string.Empty, null, null, null);
@@ -111,7 +111,7 @@ namespace QuadeRio
             }
             if (workerThreads.All(t => t == Thread.CurrentThread || !t.IsAlive))
             {
-                if (currentUserFilter == StringTable.GetString(10205))
+                if (IsAccountSource)
                     ResetUi();
                 else
                     ResetControls();

@@ -50,12 +50,29 @@ namespace QuadeRio
             return currentFolderFilter.IndexOf(StringTable.GetString(id), 0, StringComparison.OrdinalIgnoreCase) == 0;
         }
 
+        // A mail account (the login page), not local files, is the source.
+        private bool IsAccountSource
+        {
+            get { return currentUserFilter == StringTable.GetString(10205); }
+        }
+
+        // The folder path of a source entry, or for the files at the source's top the source's own name.
+        private string FolderName(string name)
+        {
+            return name.Length > 0 ? name : Path.GetFileName(strSourceDirectory.TrimEnd('\\', '/'));
+        }
+
+        private static bool HasExtension(string file, int id)
+        {
+            return file.EndsWith("." + StringTable.GetString(id), StringComparison.OrdinalIgnoreCase);
+        }
+
         // One folder of the source: its mail files or mailboxes, then its sub-folders (maildir folders are mailboxes).
         private void ScanSourceFolder(TreeNode rootNode, string root, string folder)
         {
             if (IsSource(1082) || IsSource(644))
             {
-                int count = Directory.GetFiles(folder).Count(f => f.EndsWith("." + StringTable.GetString(IsSource(1082) ? 1082 : 644), StringComparison.OrdinalIgnoreCase));
+                int count = Directory.GetFiles(folder).Count(f => HasExtension(f, IsSource(1082) ? 1082 : 644));
                 if (count > 0)
                     AddSourceNode(rootNode, root, folder, count);
             }
@@ -174,7 +191,7 @@ namespace QuadeRio
         // of the chosen target row). itemCount is the number of items written.
         private void ReadFolderStructure(int type, object source, FolderInfo pstRoot, string sourcePath, string targetPath, string folderName, object client, object imap, object filter)
         {
-            bool accountSource = currentUserFilter == StringTable.GetString(10205);
+            bool accountSource = IsAccountSource;
             string output = accountSource ? folderPathBox.Text : folderNameTextBox.Text;
             ComboBox naming = accountSource ? gmailFilterComboBox : calendarStatusComboBox;
             FilenameOrder = Math.Max(0, naming.SelectedIndex) - (naming.Items.Count == 11 && !accountSource ? 1 : 0);
@@ -186,7 +203,7 @@ namespace QuadeRio
             for (int i = 0; i < entries.Length && !UserConfirmed && !JobFlag(1); i++)
             {
                 string name = entries[i][1];
-                currentFolder = name.Length == 0 ? Path.GetFileName(strSourceDirectory) : name;
+                currentFolder = FolderName(name);
                 FolderInfo folder = null;
                 object writer = null;
                 int count = 0;
@@ -264,7 +281,7 @@ namespace QuadeRio
         private string[][] SourceEntries()
         {
             List<string[]> entries = new List<string[]>();
-            if (currentUserFilter == StringTable.GetString(10205))
+            if (IsAccountSource)
             {
                 AccountEntries(FolderTree.Nodes[0].Nodes[0].Nodes, string.Empty, entries);
                 return entries.ToArray();
@@ -306,7 +323,7 @@ namespace QuadeRio
         // (gzip-compressed ones unpacked first) or a folder inside an Outlook data file ("file\\folder\\...").
         private IEnumerable<SourceItem> ReadMessages(string path)
         {
-            if (currentUserFilter == StringTable.GetString(10205) && IsExchangeSource)
+            if (IsAccountSource && IsExchangeSource)
             {
                 foreach (ExchangeMessageInfo info in ewsClient.ListMessages(path))
                 {
@@ -315,7 +332,7 @@ namespace QuadeRio
                 }
                 yield break;
             }
-            if (currentUserFilter == StringTable.GetString(10205) && ServerType == 15)
+            if (IsAccountSource && ServerType == 15)
             {
                 MailBee.Pop3Mail.Pop3 pop3 = ConnectPop3();
                 try
@@ -333,7 +350,7 @@ namespace QuadeRio
                 }
                 yield break;
             }
-            if (currentUserFilter == StringTable.GetString(10205))
+            if (IsAccountSource)
             {
                 MailBee.ImapMail.Imap imap = ConnectImap();
                 try
@@ -357,7 +374,7 @@ namespace QuadeRio
                 bool maildir = Directory.Exists(path + StringTable.GetString(67221));
                 IEnumerable<string> files = maildir
                     ? Directory.GetFiles(path + StringTable.GetString(67221)).Concat(Directory.GetFiles(path + StringTable.GetString(67228)))
-                    : Directory.GetFiles(path).Where(f => f.EndsWith("." + StringTable.GetString(644), StringComparison.OrdinalIgnoreCase) || f.EndsWith("." + StringTable.GetString(1082), StringComparison.OrdinalIgnoreCase));
+                    : Directory.GetFiles(path).Where(f => HasExtension(f, 644) || HasExtension(f, 1082));
                 foreach (string file in files.OrderBy(f => f, StringComparer.OrdinalIgnoreCase))
                     yield return ReadMessageFile(file);
                 yield break;
@@ -378,7 +395,7 @@ namespace QuadeRio
                 }
                 yield break;
             }
-            if (path.EndsWith("." + StringTable.GetString(644), StringComparison.OrdinalIgnoreCase) || path.EndsWith("." + StringTable.GetString(1082), StringComparison.OrdinalIgnoreCase))
+            if (HasExtension(path, 644) || HasExtension(path, 1082))
             {
                 yield return ReadMessageFile(path);
                 yield break;
@@ -396,7 +413,7 @@ namespace QuadeRio
         private SourceItem ReadMessageFile(string file)
         {
             SourceItem item = new SourceItem { FileName = Path.GetFileNameWithoutExtension(file.Replace('\\', '/')) };
-            if (file.EndsWith("." + StringTable.GetString(1082), StringComparison.OrdinalIgnoreCase))
+            if (HasExtension(file, 1082))
             {
                 item.Mapi = MapiMessage.Load(file);
                 item.Mail = item.Mapi.ToMailMessage(new MailConversionOptions());
@@ -442,7 +459,7 @@ namespace QuadeRio
                 }
                 count++;
                 itemCount++;
-                ShowItemCount(currentUserFilter == StringTable.GetString(10205), count);
+                ShowItemCount(IsAccountSource, count);
             }
             AppendLogLineToFolder(" |--" + currentFolder + " : " + count + StringTable.Get(88065));
         }
@@ -507,7 +524,7 @@ namespace QuadeRio
                 createFoldersCheckBox.Checked = calendarRecurringCheckBox.Checked;
                 enableDateCheck.Checked = calendarPrivateCheckBox.Checked;
                 emailTextBox2.Text = accountTextBox.Text;
-                UserName = Path.GetFileName(strSourceDirectory.TrimEnd('\\', '/'));
+                UserName = FolderName(string.Empty);
             }));
         }
 

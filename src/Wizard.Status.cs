@@ -114,7 +114,7 @@ namespace QuadeRio
                 return;
             }
             archiveName = folder;
-            if (currentUserFilter == StringTable.GetString(10205))
+            if (IsAccountSource)
                 folderPathBox.Text = folder;
             else
                 folderNameTextBox.Text = folder;

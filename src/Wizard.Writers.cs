@@ -31,7 +31,7 @@ namespace QuadeRio
                 if (writer == null)
                 {
                     ExchangeFolderInfo target = null;
-                    string path = (name.Length > 0 ? name : Path.GetFileName(strSourceDirectory.TrimEnd('\\', '/'))).Replace(separator, StringTable.Get(35230));
+                    string path = FolderName(name).Replace(separator, StringTable.Get(35230));
                     if (item.Folder != null)
                         ResolveExchangeFolder(type, mailbox, ref target, name, item.Folder, Path.GetFileName(path), false, false, false, true, false, false);
                     else
@@ -48,26 +48,27 @@ namespace QuadeRio
                 if (root == null)
                 {
                     Directory.CreateDirectory(output);
-                    currentPstPath = imapServerAddress = output + separator + (AccountName.Length > 0 ? AccountName : Path.GetFileName(strSourceDirectory)) + StringTable.GetString(35221);
+                    currentPstPath = imapServerAddress = output + separator + (AccountName.Length > 0 ? AccountName : FolderName(string.Empty)) + StringTable.GetString(35221);
                     exportFolderPath = Path.GetFileNameWithoutExtension(currentPstPath);
                     archiveStorage = PersonalStorage.Create(currentPstPath, FileFormatVersion.Unicode);
                     root = archiveStorage.RootFolder;
                 }
+                string[] parts = name.Split(new[] { separator }, StringSplitOptions.RemoveEmptyEntries);
                 if (folder == null)
                 {
                     folder = root;
-                    foreach (string part in name.Split(new[] { separator }, StringSplitOptions.RemoveEmptyEntries))
+                    foreach (string part in parts)
                         folder = folder.GetSubFolder(part) ?? folder.AddSubFolder(part);
                 }
                 if (split)
-                    CheckPstSize(ref folder, string.Empty, string.Join(separator, name.Split(new[] { separator }, StringSplitOptions.RemoveEmptyEntries).Select(p => p + " (0)")), ref root);
+                    CheckPstSize(ref folder, string.Empty, string.Join(separator, parts.Select(p => p + " (0)")), ref root);
                 folder.AddMessage(mapi);
                 return;
             }
             string dir = output + (name.Length > 0 ? separator + name : string.Empty);
             if (providerIndex != 4 && providerIndex != 12 && providerIndex != 13 && providerIndex != 15 && providerIndex != 23 && providerIndex != 24)
                 Directory.CreateDirectory(dir);
-            string file = name.Length > 0 ? dir : dir + separator + Path.GetFileName(strSourceDirectory.TrimEnd('\\', '/'));
+            string file = output + separator + FolderName(name);
             switch (providerIndex)
             {
                 case 1:
@@ -166,9 +167,7 @@ namespace QuadeRio
             List<Dictionary<string, object>> rows = writer as List<Dictionary<string, object>>;
             if (rows != null)
             {
-                string separator = StringTable.GetString(10249);
-                string file = output + (name.Length > 0 ? separator + name : separator + Path.GetFileName(strSourceDirectory.TrimEnd('\\', '/')));
-                MiniExcel.SaveAs(FolderFile(file, ".xlsx"), rows, true, "Sheet1", ExcelType.XLSX, null, true);
+                MiniExcel.SaveAs(FolderFile(output + StringTable.GetString(10249) + FolderName(name), ".xlsx"), rows, true, "Sheet1", ExcelType.XLSX, null, true);
             }
             IDisposable disposable = writer as IDisposable;
             if (disposable != null)
@@ -184,7 +183,7 @@ namespace QuadeRio
             if (itemCount == 0)
                 message += "\n\n" + StringTable.Get(88286);
             AppendLogLineToFolder(UserConfirmed ? StringTable.Get(34291) : StringTable.Get(34346));
-            if (currentUserFilter == StringTable.GetString(10205))
+            if (IsAccountSource)
                 ResetUi();
             else
                 ResetControls();
@@ -219,9 +218,7 @@ namespace QuadeRio
         private string ThunderbirdFile(string output, string name)
         {
             string path = output;
-            string[] parts = name.Split(new[] { StringTable.GetString(10249) }, StringSplitOptions.RemoveEmptyEntries);
-            if (parts.Length == 0)
-                parts = new[] { Path.GetFileName(strSourceDirectory.TrimEnd('\\', '/')) };
+            string[] parts = FolderName(name).Split(new[] { StringTable.GetString(10249) }, StringSplitOptions.RemoveEmptyEntries);
             Directory.CreateDirectory(path);
             for (int i = 0; i < parts.Length - 1; i++)
             {
