@@ -3,16 +3,13 @@ using System;
 using System.IO;
 using System.Text;
 using MailKit;
-using MailKit.Security;
 using MimeKit;
 using ImapClient = MailKit.Net.Imap.ImapClient;
 
 namespace Chilkat
 {
-    public class Imap
+    public class Imap : Stubs.MailKitClient<ImapClient>
     {
-        private ImapClient client;
-
         public bool Ssl { get; set; }
         public int Port { get; set; } = 143;
 
@@ -24,32 +21,7 @@ namespace Chilkat
         // Ssl set and port 993: SSL from the start; otherwise STARTTLS when the server offers it.
         public bool Connect(string hostname)
         {
-            try
-            {
-                if (client != null)
-                    client.Dispose();
-                client = new ImapClient();
-                client.ServerCertificateValidationCallback = (s, c, h, e) => true;
-                client.Connect(hostname, Port, Ssl && Port == 993 ? SecureSocketOptions.SslOnConnect : SecureSocketOptions.Auto);
-                return true;
-            }
-            catch (Exception)
-            {
-                return false;
-            }
-        }
-
-        public bool Login(string login, string password)
-        {
-            try
-            {
-                client.Authenticate(login, password);
-                return true;
-            }
-            catch (Exception)
-            {
-                return false;
-            }
+            return Connect(hostname, Port, Ssl && Port == 993, null, 0);
         }
 
         // Creates the folder and any missing parents ("A/B"); false when it fails or already exists.
@@ -123,27 +95,6 @@ namespace Chilkat
             catch (Exception)
             {
                 return false;
-            }
-        }
-
-        public bool Disconnect()
-        {
-            try
-            {
-                if (client == null || !client.IsConnected)
-                    return false;
-                client.Disconnect(true);
-                return true;
-            }
-            catch (Exception)
-            {
-                return false;
-            }
-            finally
-            {
-                if (client != null)
-                    client.Dispose();
-                client = null;
             }
         }
     }

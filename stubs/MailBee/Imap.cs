@@ -1,18 +1,23 @@
 // Stand-in for MailBee.ImapMail (paid, not served): the IMAP members this program calls, over MailKit.
 using System;
 using System.Collections.Generic;
+using MailBee.Proxy;
 using MailKit;
 using MimeKit;
 using ImapClient = MailKit.Net.Imap.ImapClient;
 
 namespace MailBee.ImapMail
 {
-    public class Imap : MailClient<ImapClient>
+    public class Imap : Stubs.MailKitClient<ImapClient>
     {
         private IMailFolder selected;
 
-        public Imap() : base(993)
+        public ProxySettings Proxy { get; } = new ProxySettings();
+
+        // Port 993 is SSL from the start; other ports use STARTTLS when the server offers it.
+        public bool Connect(string serverName, int port)
         {
+            return Connect(serverName, port, port == 993, Proxy.Name, Proxy.Port);
         }
 
         public int MessageCount { get; private set; }

@@ -1,13 +1,18 @@
 // Stand-in for MailBee.Pop3Mail (paid, not served): the POP3 members this program calls, over MailKit.
 using System;
+using MailBee.Proxy;
 using MailKit.Net.Pop3;
 
 namespace MailBee.Pop3Mail
 {
-    public class Pop3 : MailClient<Pop3Client>
+    public class Pop3 : Stubs.MailKitClient<Pop3Client>
     {
-        public Pop3() : base(995)
+        public ProxySettings Proxy { get; } = new ProxySettings();
+
+        // Port 995 is SSL from the start; other ports use STLS when the server offers it.
+        public bool Connect(string serverName, int port)
         {
+            return Connect(serverName, port, port == 995, Proxy.Name, Proxy.Port);
         }
 
         public int InboxMessageCount { get; private set; }

@@ -1,26 +1,17 @@
-// Stand-in for MailBee (paid, not served): the connect, login and disconnect that its IMAP and POP3 clients share, over MailKit.
+// Not a library's stand-in: the connect, login and disconnect that the MailBee and Chilkat IMAP / POP3 stand-ins share, over MailKit.
 using System;
-using MailBee.Proxy;
 using MailKit;
 using MailKit.Net.Proxy;
 using MailKit.Security;
 
-namespace MailBee
+namespace Stubs
 {
-    public abstract class MailClient<T> where T : MailService, new()
+    public abstract class MailKitClient<T> where T : MailService, new()
     {
         protected T client;
-        private readonly int sslPort;
 
-        protected MailClient(int sslPort)
-        {
-            this.sslPort = sslPort;
-        }
-
-        public ProxySettings Proxy { get; } = new ProxySettings();
-
-        // The SSL port is SSL from the start; other ports use STARTTLS / STLS when the server offers it.
-        public bool Connect(string serverName, int port)
+        // SSL from the start when ssl is set, else STARTTLS / STLS when the server offers it; through a SOCKS5 proxy when one is named.
+        protected bool Connect(string host, int port, bool ssl, string proxyHost, int proxyPort)
         {
             try
             {
@@ -28,9 +19,9 @@ namespace MailBee
                     client.Dispose();
                 client = new T();
                 client.ServerCertificateValidationCallback = (s, c, h, e) => true;
-                if (!string.IsNullOrEmpty(Proxy.Name))
-                    client.ProxyClient = new Socks5Client(Proxy.Name, Proxy.Port);
-                client.Connect(serverName, port, port == sslPort ? SecureSocketOptions.SslOnConnect : SecureSocketOptions.Auto);
+                if (!string.IsNullOrEmpty(proxyHost))
+                    client.ProxyClient = new Socks5Client(proxyHost, proxyPort);
+                client.Connect(host, port, ssl ? SecureSocketOptions.SslOnConnect : SecureSocketOptions.Auto);
                 return true;
             }
             catch (Exception)
