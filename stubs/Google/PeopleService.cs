@@ -72,30 +72,14 @@ namespace Google.Apis.PeopleService.v1
                 protected override void InitParameters()
                 {
                     base.InitParameters();
-                    RequestParameters.Add("resourceName", new Google.Apis.Discovery.Parameter
-                    {
-                        Name = "resourceName",
-                        IsRequired = true,
-                        ParameterType = "path",
-                        DefaultValue = null,
-                        Pattern = null,
-                    });
-                    RequestParameters.Add("personFields", new Google.Apis.Discovery.Parameter
-                    {
-                        Name = "personFields",
-                        IsRequired = false,
-                        ParameterType = "query",
-                        DefaultValue = null,
-                        Pattern = null,
-                    });
-                    RequestParameters.Add("pageToken", new Google.Apis.Discovery.Parameter
-                    {
-                        Name = "pageToken",
-                        IsRequired = false,
-                        ParameterType = "query",
-                        DefaultValue = null,
-                        Pattern = null,
-                    });
+                    AddParameter("resourceName", "path");
+                    AddParameter("personFields", "query");
+                    AddParameter("pageToken", "query");
+                }
+
+                private void AddParameter(string name, string type)
+                {
+                    RequestParameters.Add(name, new Google.Apis.Discovery.Parameter { Name = name, IsRequired = type == "path", ParameterType = type });
                 }
             }
         }
