@@ -103,20 +103,16 @@ namespace Aspose.Email.Clients.Exchange.WebService
         {
             if (credentials == null)
                 throw new ArgumentNullException(nameof(credentials));
-            string root = StoreRoot();
             NetworkCredential network = credentials as NetworkCredential;
             // A plain user name and password is a basic sign-in; an OAuth token is taken on trust.
-            if (network != null && !(network is OAuthNetworkCredential)
-                && !string.IsNullOrEmpty(network.UserName) && !string.IsNullOrEmpty(network.Password))
-                return new DiskEWSClient(root, DiskEWSClient.SignIn(root, network.UserName, network.Password));
-            string user = network == null ? null : network.UserName;
-            return new DiskEWSClient(root, string.IsNullOrEmpty(user) ? null : DiskEWSClient.FindUser(root, user, true));
+            bool basic = network != null && !(network is OAuthNetworkCredential)
+                && !string.IsNullOrEmpty(network.UserName) && !string.IsNullOrEmpty(network.Password);
+            return new DiskEWSClient(StoreRoot(), network == null ? null : network.UserName, network == null ? null : network.Password, basic);
         }
 
         public static IEWSClient GetEWSClient(string url, string user, string password)
         {
-            string root = StoreRoot();
-            return new DiskEWSClient(root, DiskEWSClient.SignIn(root, user, password));
+            return new DiskEWSClient(StoreRoot(), user, password, true);
         }
 
         // The domain of a domain\user sign-in plays no part in the store.
@@ -152,16 +148,21 @@ namespace Aspose.Email.Clients.Exchange.WebService
         };
 
         private readonly string root;
+        private readonly List<StoreUser> users;
         private StoreUser signedIn;
         private string current;
 
-        internal DiskEWSClient(string root, StoreUser signedIn)
+        // The store's users are read once; a sign-in checks the password, an OAuth client only names its user.
+        internal DiskEWSClient(string root, string user, string password, bool signIn)
         {
             this.root = root;
-            this.signedIn = signedIn;
+            users = ReadUsers(root);
+            signedIn = FindUser(user, true);
+            if (signIn && (signedIn == null || password == null || !string.Equals(signedIn.Password, password, StringComparison.Ordinal)))
+                throw new WebException("The request failed with HTTP status 401: Unauthorized.", WebExceptionStatus.ProtocolError);
             current = signedIn == null ? null : signedIn.Address;
-            foreach (StoreUser user in ReadUsers(root))
-                EnsureMailbox(user.Address);
+            foreach (StoreUser known in users)
+                EnsureMailbox(known.Address);
         }
 
         public bool UseSlashAsFolderSeparator { get; set; }
@@ -174,7 +175,7 @@ namespace Aspose.Email.Clients.Exchange.WebService
 
         public ExchangeMailboxInfo GetMailboxInfo(string mailbox)
         {
-            StoreUser user = FindUser(root, mailbox, true);
+            StoreUser user = FindUser(mailbox, true);
             if (user == null)
                 throw new ArgumentException("There is no mailbox " + mailbox + " in the store.");
             // An OAuth sign-in learns whose mailbox it is here.
@@ -190,7 +191,7 @@ namespace Aspose.Email.Clients.Exchange.WebService
         public Contact[] GetMailboxes()
         {
             List<Contact> contacts = new List<Contact>();
-            foreach (StoreUser user in ReadUsers(root).OrderBy(u => u.Address, StringComparer.Ordinal))
+            foreach (StoreUser user in users.OrderBy(u => u.Address, StringComparer.Ordinal))
             {
                 string name = user.Address.Split('@')[0];
                 Contact contact = new Contact();
@@ -205,7 +206,7 @@ namespace Aspose.Email.Clients.Exchange.WebService
         {
             if (signedIn == null || !signedIn.IsAdmin)
                 throw new UnauthorizedAccessException("The account does not have permission to impersonate the requested user.");
-            StoreUser target = FindUser(root, user, false);
+            StoreUser target = FindUser(user, false);
             if (target == null)
                 throw new ArgumentException("There is no mailbox " + user + " in the store.");
             EnsureMailbox(target.Address);
@@ -318,7 +319,7 @@ namespace Aspose.Email.Clients.Exchange.WebService
         }
 
         // The user whose address, or whose address's local part, is the given name (a domain\ prefix is dropped).
-        internal static StoreUser FindUser(string root, string name, bool localPartToo)
+        private StoreUser FindUser(string name, bool localPartToo)
         {
             if (string.IsNullOrWhiteSpace(name))
                 return null;
@@ -326,19 +327,10 @@ namespace Aspose.Email.Clients.Exchange.WebService
             int backslash = name.LastIndexOf('\\');
             if (backslash >= 0)
                 name = name.Substring(backslash + 1);
-            List<StoreUser> users = ReadUsers(root);
             StoreUser user = users.FirstOrDefault(u => string.Equals(u.Address, name, StringComparison.OrdinalIgnoreCase));
             if (user == null && localPartToo)
                 user = users.FirstOrDefault(u => string.Equals(u.Address.Split('@')[0], name, StringComparison.OrdinalIgnoreCase));
             return user;
-        }
-
-        internal static StoreUser SignIn(string root, string user, string password)
-        {
-            StoreUser found = FindUser(root, user, true);
-            if (found == null || password == null || !string.Equals(found.Password, password, StringComparison.Ordinal))
-                throw new WebException("The request failed with HTTP status 401: Unauthorized.", WebExceptionStatus.ProtocolError);
-            return found;
         }
 
         // users.txt: address:password or address:password:admin, a line each.
@@ -396,7 +388,7 @@ namespace Aspose.Email.Clients.Exchange.WebService
                     throw new ArgumentException("Not a folder URI of the store: " + uri);
             }
             parts[0] = parts[0].ToLowerInvariant();
-            StoreUser owner = FindUser(root, parts[0], false);
+            StoreUser owner = FindUser(parts[0], false);
             if (owner == null)
                 throw new ArgumentException("There is no mailbox " + parts[0] + " in the store.");
             if (owner.Address != CurrentMailbox() && !signedIn.IsAdmin)
