@@ -30,7 +30,6 @@ namespace Aspose.Email.Clients.Exchange
     public class ExchangeMessageInfo
     {
         public string UniqueUri { get; set; }
-        public string Subject { get; set; }
     }
 
     public class ExchangeMessageInfoCollection : List<ExchangeMessageInfo>
@@ -288,7 +287,7 @@ namespace Aspose.Email.Clients.Exchange.WebService
             IEnumerable<FileInfo> items = new DirectoryInfo(ExistingFolder(uri)).GetFiles("*.eml")
                 .OrderBy(f => f.LastWriteTimeUtc).ThenBy(f => f.Name, StringComparer.Ordinal);
             foreach (FileInfo item in items)
-                messages.Add(new ExchangeMessageInfo { UniqueUri = uri + "/" + item.Name, Subject = MailMessage.Load(item.FullName).Subject });
+                messages.Add(new ExchangeMessageInfo { UniqueUri = uri + "/" + item.Name });
             return messages;
         }
 
