@@ -259,7 +259,11 @@ namespace QuadeRio
                 if (cards && !(impersonateCheckBox.Checked && impersonateCheckBox.Visible))
                 {
                     using (FileStream all = new FileStream(exportRootPath, FileMode.Append))
+                    {
                         all.Write(part, 0, part.Length);
+                        if (part.Length > 0 && part[part.Length - 1] != '\n')
+                            all.Write(new byte[] { 13, 10 }, 0, 2);
+                    }
                 }
                 else
                     File.WriteAllBytes(FileFor(dir, item, mapi, index, cards ? ".vcf" : ".ics"), part);
