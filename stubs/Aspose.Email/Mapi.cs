@@ -31,8 +31,8 @@ namespace Aspose.Email.Mapi
             message.Subject = mail.Subject;
             message.Body = mail.Body;
             message.SenderEmailAddress = mail.From.Count > 0 ? mail.From[0].Address : string.Empty;
-            message.DisplayTo = string.Join("; ", mail.To.Select(a => a.DisplayName ?? a.Address));
-            message.DisplayCc = string.Join("; ", mail.CC.Select(a => a.DisplayName ?? a.Address));
+            message.DisplayTo = string.Join("; ", mail.To.Select(a => string.IsNullOrEmpty(a.DisplayName) ? a.Address : a.DisplayName));
+            message.DisplayCc = string.Join("; ", mail.CC.Select(a => string.IsNullOrEmpty(a.DisplayName) ? a.Address : a.DisplayName));
             message.DeliveryTime = mail.Date;
             return message;
         }

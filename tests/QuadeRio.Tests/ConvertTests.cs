@@ -134,7 +134,9 @@ namespace QuadeRio.Tests
             Assert.Contains("Subject: " + lunch + "\\par", Read(Path.Combine(run(9), "Inbox"), "*.rtf"));
             Assert.Contains("Subject: " + lunch + Environment.NewLine, Read(Path.Combine(run(10), "Inbox"), "*.txt"));
             Assert.Contains(lunch, Subjects(Path.Combine(run(11), "Inbox"), "*.eml"));
-            Assert.Equal(3, File.ReadAllLines(Path.Combine(run(12), "Inbox.csv")).Count(l => l.Contains("\"Invoice") || l.Contains("\"Lunch")));
+            string[] csv = File.ReadAllLines(Path.Combine(run(12), "Inbox.csv"));
+            Assert.Equal(3, csv.Count(l => l.Contains("\"Invoice") || l.Contains("\"Lunch")));
+            Assert.Equal(3, csv.Count(l => l.Contains("\"bob@example.test\"")));
             Assert.Contains("Subject: " + lunch, File.ReadAllText(Path.Combine(run(13), "mail.nsf")));
             Assert.Contains(lunch, Subjects(Path.Combine(run(14) + "_Zimbra", "Inbox"), "*.eml"));
             Assert.Contains(lunch, Subjects(Path.Combine(run(22), "Inbox"), "*.eml"));
@@ -180,6 +182,19 @@ namespace QuadeRio.Tests
             string ics = Read(output, "*.ics");
             Assert.Contains("SUMMARY:Planning", ics);
             Assert.Contains("DTSTART:20250301T090000Z", ics);
+
+            // Mails with a vCard part (ending before the boundary, with no line break): each card on lines of its own.
+            string eml = Path.Combine(NewFolder("cards"), "Cards");
+            Directory.CreateDirectory(eml);
+            foreach (string name in new[] { "Ann", "Bob" })
+                File.WriteAllText(Path.Combine(eml, name + ".eml"), "From: ann@example.test\r\nSubject: " + name + "\r\nContent-Type: multipart/mixed; boundary=b\r\n\r\n--b\r\nContent-Type: text/plain\r\n\r\nCard\r\n"
+                    + "--b\r\nContent-Type: text/vcard\r\nContent-Disposition: attachment; filename=card.vcf\r\n\r\nBEGIN:VCARD\r\nVERSION:3.0\r\nFN:" + name + "\r\nEND:VCARD\r\n--b--\r\n");
+            w = Open();
+            Scan(w, 94, eml).Nodes[0].Checked = true;
+            output = NewFolder("vcf");
+            Convert(w, 16, output);
+            string[] lines = File.ReadAllLines(Directory.GetFiles(output, "*.vcf").Single());
+            Assert.Equal(new[] { "BEGIN:VCARD", "END:VCARD", "BEGIN:VCARD", "END:VCARD" }, lines.Where(l => l.EndsWith("VCARD")));
         }
     
 
