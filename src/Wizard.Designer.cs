@@ -2121,7 +2121,7 @@ namespace QuadeRio
             this.calendarRecurringCheckBox.Name = "calendarRecurringCheckBox";
             this.calendarRecurringCheckBox.Size = new System.Drawing.Size(380, 24);
             this.calendarRecurringCheckBox.TabIndex = 28;
-            this.calendarRecurringCheckBox.Text = "Migrate into a separate folder";
+            this.calendarRecurringCheckBox.Text = "Migrate into the mailbox's own folders";
             this.calendarRecurringCheckBox.UseVisualStyleBackColor = true;
             // 
             // calendarAllDayCheckBox
