@@ -74,11 +74,10 @@ namespace QuadeRio
                 ShowMailboxes();
         }
 
-        // Page T progress label.
+        // Page T progress label, written on the UI thread the way UpdateProgress writes it.
         private void UpdateProgressText(int value)
         {
-            if (value > 0)
-                calendarAttendeeLabel.Text = value + " / " + calendarSyncProgressBar.Maximum;
+            UpdateProgress(value);
         }
 
         // Page S progress: -1 starts it again from nothing.
