@@ -118,7 +118,7 @@ namespace App.Resources
             { 3069, "Email Address" },
             { 3096, "Password" },
             { 3212, "993" },
-            { 3290, "IMAP Server Name or IP :" },
+            { 3290, "Server Name or IP :" },
             { 4111, "notasecret" },
             { 4311, "tasks" },
             { 4484, "CloudBkpRestore" },
