@@ -299,7 +299,7 @@ namespace QuadeRio
                     continue;
                 }
                 string name = path.Length > root.Length ? path.Substring(root.Length + 1) : string.Empty;
-                if (File.Exists(path))
+                if (File.Exists(path) && !IsSource(76467))
                     name = name.Length == 0 || !IsSource(67185) ? Path.GetDirectoryName(name.Replace('\\', '/')) ?? string.Empty : Path.GetFileNameWithoutExtension(name.Replace('\\', '/'));
                 entries.Add(new string[] { path, name.Replace('/', '\\').Replace(StringTable.GetString(54660) + StringTable.GetString(10249), StringTable.GetString(10249)) });
             }

@@ -125,11 +125,20 @@ namespace QuadeRio.Tests
             File.WriteAllText(Path.Combine(local, "Archives.sbd", "2025"), Mbox("E", "F"));
             File.WriteAllText(Path.Combine(profiles, "x.default", "prefs.js"), "user_pref(\"From \", 1);");
 
-            TreeNode root = Scan(Open(), 96, profiles).Nodes[0];
+            Wizard w = Open();
+            TreeNode root = Scan(w, 96, profiles).Nodes[0];
             TreeNode folders = root.Nodes[0].Nodes[0].Nodes[0];
             Assert.Equal("Local Folders", folders.Text);
             Assert.Equal(new[] { "Archives (1)", "Inbox (3)" }, Texts(folders.Nodes));
             Assert.Equal(new[] { "2025 (2)" }, Texts(folders.Nodes[0].Nodes));
+
+            // Converted to EML, every mailbox is a folder, a .sbd mailbox one inside its parent's.
+            foreach (TreeNode node in new[] { folders.Nodes[0], folders.Nodes[0].Nodes[0], folders.Nodes[1] })
+                node.Checked = true;
+            string output = NewFolder("tbeml");
+            Convert(w, 2, output);
+            string box = Path.Combine(output, "x.default", "Mail", "Local Folders");
+            Assert.Equal(new[] { 1, 2, 3 }, new[] { "Archives", Path.Combine("Archives", "2025"), "Inbox" }.Select(f => Directory.GetFiles(Path.Combine(box, f), "*.eml").Length));
         }
     
 
