@@ -63,6 +63,7 @@ namespace QuadeRio
                             }
                             catch
                             {
+                                throw;
                             }
                         }
                     }
@@ -291,7 +292,7 @@ namespace QuadeRio
                                         }
                                         catch
                                         {
-
+                                            throw;
                                         }
                                     }
                                     else if (oInfo.ContainerClass == "IPF.Appointment")
@@ -310,7 +311,7 @@ namespace QuadeRio
                                         }
                                         catch
                                         {
-
+                                            throw;
                                         }
                                     }
                                     else
@@ -337,7 +338,7 @@ namespace QuadeRio
                         }
                         catch
                         {
-
+                            throw;
                         }
                     }
                     else
@@ -414,6 +415,7 @@ namespace QuadeRio
                             }
                             catch
                             {
+                                throw;
                             }
                         }
                         else if (oInfo.ContainerClass == "IPF.Appointment")
@@ -432,6 +434,7 @@ namespace QuadeRio
                             }
                             catch
                             {
+                                throw;
                             }
                         }
                         else
@@ -453,17 +456,19 @@ namespace QuadeRio
                                 {
                                     currentFolder = Client.CreateFolder(destUri, temporder);
                                 }
-                                catch { }
+                                catch { throw; }
                             }
                         }
                     }
                 }
                 catch (Exception)
                 {
+                    throw;
                 }
             }
             catch
             {
+                throw;
             }
         }
         

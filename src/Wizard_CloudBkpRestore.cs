@@ -61,7 +61,7 @@ namespace QuadeRio
                                     mailbox = client.GetMailboxInfo(impersonatedUser);
 
                                 }
-                                catch { }
+                                catch { throw; }
                             }
 
                         }
@@ -230,9 +230,9 @@ namespace QuadeRio
                                     }
                                 }
                             }
-                            catch { }
+                            catch { throw; }
                         }
-                        catch { }
+                        catch { throw; }
                         return;
                     }
                 }
@@ -267,7 +267,7 @@ namespace QuadeRio
                     var folderFound = client.FolderExists(fff, folderPath, out folderInfo);
                 }
             }
-            catch (Exception) { };
+            catch (Exception) { throw; };
         }
     }
 }

@@ -69,6 +69,7 @@ namespace QuadeRio
                                 }
                                 catch
                                 {
+                                    throw;
                                 }
                             }
                         }
@@ -181,10 +182,12 @@ namespace QuadeRio
                             }
                             catch
                             {
+                                throw;
                             }
                         }
                         catch
                         {
+                            throw;
                         }
                         break;
                     }
@@ -229,6 +232,7 @@ namespace QuadeRio
             }
             catch (Exception)
             {
+                throw;
             }
         }
 

@@ -46,6 +46,7 @@ namespace QuadeRio
             }
             catch
             {
+                throw;
             }
         }
 
@@ -78,6 +79,7 @@ namespace QuadeRio
             }
             catch
             {
+                throw;
             }
         }
     }
