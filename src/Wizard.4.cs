@@ -212,7 +212,7 @@ namespace QuadeRio
 						}
 					}
 				}
-				else if (isBusy && selectedFilter == StringTable.GetString(10471) || selectedFilter == StringTable.GetString(10777))
+				else if (isBusy && (selectedFilter == StringTable.GetString(10471) || selectedFilter == StringTable.GetString(10777)))
 				{
 					if (ServerType == 0)
 					{

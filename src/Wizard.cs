@@ -312,6 +312,9 @@ namespace QuadeRio
 				}
 				catch
 				{
+					if (archiveStorage != null)
+						archiveStorage.Dispose();
+					throw;
 				}
 				try
 				{
@@ -428,6 +431,7 @@ namespace QuadeRio
 			{
 				DialogResult dr = MessageBox.Show(ex.Message);
 				ResetUi();
+				ResetControls();
 			}
 		}
 		// The well-known folder names in the mailbox language (languageIndex), in the words of ConvertExtension.

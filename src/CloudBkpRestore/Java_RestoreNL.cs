@@ -28,7 +28,7 @@ namespace QuadeRio
                 }
                 try
                 {
-                    body = body + c1 + msg.Subject + c1 + c2;
+                    body = body + c1 + msg.Subject.Replace(Convert.ToChar(34).ToString(), "") + c1 + c2;
                 }
                 catch
                 {
@@ -108,7 +108,7 @@ namespace QuadeRio
 
                 try
                 {
-                    body = body + c1 + msg.Subject + c1 + c2;
+                    body = body + c1 + msg.Subject.Replace(Convert.ToChar(34).ToString(), "") + c1 + c2;
                 }
                 catch
                 {
@@ -340,7 +340,7 @@ namespace QuadeRio
             }
             catch
             {
-
+                throw;
             }
         }
     }

@@ -358,6 +358,7 @@ namespace QuadeRio
             }
             catch
             {
+                throw;
             }
         }
     }

@@ -429,43 +429,43 @@ namespace QuadeRio
                                         if (LastName.Length > 0 || FirstName.Length > 0 || MiddleName.Length > 0 || NamePrefix.Length > 0 || Suffix.Length > 0)
                                         {
                                             thisVcf += StringTable.cb06887924acfd9684115259de197c517(50229);
-                                            thisVcf += LastName;
+                                            thisVcf += VcfValue(LastName);
                                             thisVcf += StringTable.cb06887924acfd9684115259de197c517(34101);
-                                            thisVcf += FirstName;
+                                            thisVcf += VcfValue(FirstName);
                                             thisVcf += StringTable.cb06887924acfd9684115259de197c517(34101);
-                                            thisVcf += MiddleName;
+                                            thisVcf += VcfValue(MiddleName);
                                             thisVcf += StringTable.cb06887924acfd9684115259de197c517(34101);
-                                            thisVcf += NamePrefix;
+                                            thisVcf += VcfValue(NamePrefix);
                                             thisVcf += StringTable.cb06887924acfd9684115259de197c517(34101);
-                                            thisVcf += Suffix;
+                                            thisVcf += VcfValue(Suffix);
                                             thisVcf += StringTable.cb06887924acfd9684115259de197c517(50201);
                                         }
                                         else if (DisplayName.Length > 0)
                                         {
                                             DisplayName = DisplayName.Replace(StringTable.cb06887924acfd9684115259de197c517(50234), "");
                                             thisVcf += StringTable.cb06887924acfd9684115259de197c517(50229);
-                                            thisVcf += DisplayName;
+                                            thisVcf += VcfValue(DisplayName);
                                             thisVcf += StringTable.cb06887924acfd9684115259de197c517(50201);
                                         }
 
                                         if (FirstName.Length > 0 && MiddleName.Length > 0 && LastName.Length > 0)
                                         {
                                             thisVcf += StringTable.cb06887924acfd9684115259de197c517(50237);
-                                            thisVcf += NamePrefix;
+                                            thisVcf += VcfValue(NamePrefix);
                                             thisVcf += StringTable.cb06887924acfd9684115259de197c517(7284);
-                                            thisVcf += FirstName;
+                                            thisVcf += VcfValue(FirstName);
                                             thisVcf += StringTable.cb06887924acfd9684115259de197c517(7284);
-                                            thisVcf += MiddleName;
+                                            thisVcf += VcfValue(MiddleName);
                                             thisVcf += StringTable.cb06887924acfd9684115259de197c517(7284);
-                                            thisVcf += LastName;
+                                            thisVcf += VcfValue(LastName);
                                             thisVcf += StringTable.cb06887924acfd9684115259de197c517(7284);
-                                            thisVcf += Suffix;
+                                            thisVcf += VcfValue(Suffix);
                                             thisVcf += StringTable.cb06887924acfd9684115259de197c517(50201);
                                         }
                                         else if (DisplayName.Length > 0)
                                         {
                                             thisVcf += StringTable.cb06887924acfd9684115259de197c517(50237);
-                                            thisVcf += DisplayName;
+                                            thisVcf += VcfValue(DisplayName);
                                             thisVcf += StringTable.cb06887924acfd9684115259de197c517(50201);
                                         }
 
@@ -473,13 +473,13 @@ namespace QuadeRio
                                         if (CompanyName.Length > 0)
                                         {
                                             thisVcf += StringTable.cb06887924acfd9684115259de197c517(50244);
-                                            thisVcf += CompanyName;
+                                            thisVcf += VcfValue(CompanyName);
                                             thisVcf += StringTable.cb06887924acfd9684115259de197c517(50201);
                                         }
                                         if (JobTitle.Length > 0)
                                         {
                                             thisVcf += StringTable.cb06887924acfd9684115259de197c517(50253);
-                                            thisVcf += JobTitle;
+                                            thisVcf += VcfValue(JobTitle);
                                             thisVcf += StringTable.cb06887924acfd9684115259de197c517(50201);
                                         }
                                         if (WorkPhone.Length > 0)
@@ -509,45 +509,45 @@ namespace QuadeRio
                                         if (WorkStreet.Length > 0 || WorkCity.Length > 0 || WorkState.Length > 0 || WorkPostalCode.Length > 0 || WorkCountry.Length > 0)
                                         {
                                             thisVcf += StringTable.cb06887924acfd9684115259de197c517(50392);
-                                            thisVcf += WorkStreet;
+                                            thisVcf += VcfValue(WorkStreet);
                                             thisVcf += StringTable.cb06887924acfd9684115259de197c517(34101);
-                                            thisVcf += WorkCity;
+                                            thisVcf += VcfValue(WorkCity);
                                             thisVcf += StringTable.cb06887924acfd9684115259de197c517(34101);
-                                            thisVcf += WorkState;
+                                            thisVcf += VcfValue(WorkState);
                                             thisVcf += StringTable.cb06887924acfd9684115259de197c517(34101);
-                                            thisVcf += WorkPostalCode;
+                                            thisVcf += VcfValue(WorkPostalCode);
                                             thisVcf += StringTable.cb06887924acfd9684115259de197c517(34101);
-                                            thisVcf += WorkCountry;
+                                            thisVcf += VcfValue(WorkCountry);
                                             thisVcf += StringTable.cb06887924acfd9684115259de197c517(34101);
                                             thisVcf += StringTable.cb06887924acfd9684115259de197c517(50201);
                                         }
                                         if (HomeStreet.Length > 0 || HomeCity.Length > 0 || HomeState.Length > 0 || HomePostalCode.Length > 0 || HomeCountry.Length > 0)
                                         {
                                             thisVcf += StringTable.cb06887924acfd9684115259de197c517(50425);
-                                            thisVcf += HomeStreet;
+                                            thisVcf += VcfValue(HomeStreet);
                                             thisVcf += StringTable.cb06887924acfd9684115259de197c517(34101);
-                                            thisVcf += HomeCity;
+                                            thisVcf += VcfValue(HomeCity);
                                             thisVcf += StringTable.cb06887924acfd9684115259de197c517(34101);
-                                            thisVcf += HomeState;
+                                            thisVcf += VcfValue(HomeState);
                                             thisVcf += StringTable.cb06887924acfd9684115259de197c517(34101);
-                                            thisVcf += HomePostalCode;
+                                            thisVcf += VcfValue(HomePostalCode);
                                             thisVcf += StringTable.cb06887924acfd9684115259de197c517(34101);
-                                            thisVcf += HomeCountry;
+                                            thisVcf += VcfValue(HomeCountry);
                                             thisVcf += StringTable.cb06887924acfd9684115259de197c517(34101);
                                             thisVcf += StringTable.cb06887924acfd9684115259de197c517(50201);
                                         }
                                         if (OtherStreet.Length > 0 || OtherCity.Length > 0 || OtherState.Length > 0 || OtherPostalCode.Length > 0 || OtherCountry.Length > 0)
                                         {
                                             thisVcf += StringTable.cb06887924acfd9684115259de197c517(50448);
-                                            thisVcf += OtherStreet;
+                                            thisVcf += VcfValue(OtherStreet);
                                             thisVcf += StringTable.cb06887924acfd9684115259de197c517(34101);
-                                            thisVcf += OtherCity;
+                                            thisVcf += VcfValue(OtherCity);
                                             thisVcf += StringTable.cb06887924acfd9684115259de197c517(34101);
-                                            thisVcf += OtherState;
+                                            thisVcf += VcfValue(OtherState);
                                             thisVcf += StringTable.cb06887924acfd9684115259de197c517(34101);
-                                            thisVcf += OtherPostalCode;
+                                            thisVcf += VcfValue(OtherPostalCode);
                                             thisVcf += StringTable.cb06887924acfd9684115259de197c517(34101);
-                                            thisVcf += OtherCountry;
+                                            thisVcf += VcfValue(OtherCountry);
                                             thisVcf += StringTable.cb06887924acfd9684115259de197c517(34101);
                                             thisVcf += StringTable.cb06887924acfd9684115259de197c517(50201);
                                         }
@@ -572,7 +572,7 @@ namespace QuadeRio
                                         if (prefix.Length > 0)
                                         {
                                             thisVcf += StringTable.cb06887924acfd9684115259de197c517(50542);
-                                            thisVcf += prefix;
+                                            thisVcf += VcfValue(prefix);
                                             thisVcf += StringTable.cb06887924acfd9684115259de197c517(50201);
                                         }
                                         if (HomeEmail.Length > 0)
@@ -596,31 +596,31 @@ namespace QuadeRio
                                         if (Notes.Length > 0)
                                         {
                                             thisVcf += StringTable.cb06887924acfd9684115259de197c517(50653);
-                                            thisVcf += Notes;
+                                            thisVcf += VcfValue(Notes);
                                             thisVcf += StringTable.cb06887924acfd9684115259de197c517(50201);
                                         }
                                         if (Dept.Length > 0)
                                         {
                                             thisVcf += StringTable.cb06887924acfd9684115259de197c517(50664);
-                                            thisVcf += Dept;
+                                            thisVcf += VcfValue(Dept);
                                             thisVcf += StringTable.cb06887924acfd9684115259de197c517(50201);
                                         }
                                         if (School.Length > 0)
                                         {
                                             thisVcf += StringTable.cb06887924acfd9684115259de197c517(50687);
-                                            thisVcf += School;
+                                            thisVcf += VcfValue(School);
                                             thisVcf += StringTable.cb06887924acfd9684115259de197c517(50201);
                                         }
                                         if (NickName.Length > 0)
                                         {
                                             thisVcf += StringTable.cb06887924acfd9684115259de197c517(50706);
-                                            thisVcf += NickName;
+                                            thisVcf += VcfValue(NickName);
                                             thisVcf += StringTable.cb06887924acfd9684115259de197c517(50201);
                                         }
                                         if (Title.Length > 0)
                                         {
                                             thisVcf += StringTable.cb06887924acfd9684115259de197c517(50735);
-                                            thisVcf += Title;
+                                            thisVcf += VcfValue(Title);
                                             thisVcf += StringTable.cb06887924acfd9684115259de197c517(50201);
                                         }
 
@@ -636,7 +636,7 @@ namespace QuadeRio
                                     }
                                     catch
                                     {
-
+                                        throw;
                                     }
                                     // end for i
                                 }
@@ -664,5 +664,11 @@ namespace QuadeRio
             }
             return true;  
         }  
+
+        // A value on a vCard 2.1 line: a semicolon escaped, as it parts the fields, and a line break, which would end the line, as a space.
+        private static string VcfValue(string value)
+        {
+            return value.Replace(";", "\\;").Replace("\r\n", " ").Replace('\r', ' ').Replace('\n', ' ');
+        }
     }
 }

@@ -448,7 +448,7 @@ folderLabel.Enabled=false;
 		advancedLogCheckBox.Checked=true;
 		advancedCacheCheckBox.Checked=true;
 		advancedKeepAliveCheckBox.Checked=true;
-		advancedIgnoreCertCheckBox.Checked=true;
+		advancedIgnoreCertCheckBox.Checked=false;
 		advancedUseTlsCheckBox.Checked=true;
 		advancedUseSslCheckBox.Checked=true;
 		}

@@ -98,6 +98,12 @@ namespace QuadeRio.Tests
                 Assert.Equal(new[] { "Inbox", "Sent" }, store.RootFolder.GetSubFolders().Select(f => f.DisplayName));
                 Assert.Equal(new[] { 3, 2 }, store.RootFolder.GetSubFolders().Select(f => f.ContentCount));
             }
+
+            // A PST whose folder is gone: its error is shown, not the summary, and Start is back.
+            Convert(w, 0, Path.Combine(output, "gone", "out.pst"));
+            Assert.Contains("gone", Said.First());
+            Assert.DoesNotContain("successfully", Said.First());
+            Assert.Equal(StringTable.Get(15431), Get<Button>(w, "actionButton").Text);
         }
     
 
@@ -143,6 +149,13 @@ namespace QuadeRio.Tests
             Assert.Contains(lunch, MiniExcelLibs.MiniExcel.Query(Path.Combine(run(23), "Inbox.xlsx"), true).Select(r => (string)((System.Collections.Generic.IDictionary<string, object>)r)["Subject"]));
             Assert.Equal("Date,From,To,Cc,Subject,Body", File.ReadAllLines(Path.Combine(run(24), "Inbox.csv"))[0]);
             Assert.Equal(3, Directory.GetFiles(Path.Combine(run(33), "Inbox", "new")).Length);
+
+            // A subject with double quotes stays one field of its CSV row.
+            string quoted = NewFolder("quoted");
+            WriteEmls(Path.Combine(quoted, "Inbox"), "Say \"hi\"");
+            w = Open();
+            Scan(w, 94, quoted).Nodes[0].Nodes[0].Checked = true;
+            Assert.Contains(",\"Say hi\",", File.ReadAllText(Path.Combine(run(12), "Inbox.csv")));
         }
     
 
@@ -325,6 +338,11 @@ namespace QuadeRio.Tests
                 Assert.Equal(1, second.RootFolder.GetSubFolder("Inbox").GetSubFolder("Old Mail").ContentCount);
             using (var again = Aspose.Email.Storage.Pst.PersonalStorage.FromFile(first))
                 Assert.Equal(0, again.RootFolder.GetSubFolder("Inbox").ContentCount);
+
+            // The next file can't be made (its folder is gone): the writer hears of it.
+            Set(w, "imapServerAddress", Path.Combine(folder, "gone", "out.pst"));
+            Set(w, "currentPstPath", big);
+            Assert.Throws<TargetInvocationException>(() => check.Invoke(w, args));
         }
     }
 }

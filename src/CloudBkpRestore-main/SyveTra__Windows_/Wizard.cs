@@ -394,7 +394,7 @@ namespace QuadeRio {
                         advancedLogCheckBox.Checked = true;
                         advancedCacheCheckBox.Checked = true;
                         advancedKeepAliveCheckBox.Checked = true;
-                        advancedIgnoreCertCheckBox.Checked = true;
+                        advancedIgnoreCertCheckBox.Checked = false;
                         advancedUseTlsCheckBox.Checked = true;
                         advancedUseSslCheckBox.Checked = true;
                     }

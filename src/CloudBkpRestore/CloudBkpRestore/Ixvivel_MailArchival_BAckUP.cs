@@ -248,7 +248,7 @@ namespace QuadeRio
 					{
 						if (defaultFileName == StringTable.GetString(70890))
 						{
-							if (!Directory.Exists(folderNameTextBox.Text) && providerIndex != 15)
+							if (!Directory.Exists(folderNameTextBox.Text) && providerIndex != 15 && (providerIndex != 24 || advancedStartupCheckBox.Checked))
 							{
 								DirectoryInfo directoryInfo = Directory.CreateDirectory(folderNameTextBox.Text);
 							}

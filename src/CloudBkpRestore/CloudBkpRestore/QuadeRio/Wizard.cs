@@ -157,7 +157,7 @@ namespace QuadeRio
                     ImageNames.Add(StringTable.Get(100681));
                     ImageNames.Add(StringTable.Get(100710));
                 }
-                else if (isBusy && selectedFilter == StringTable.Get(10471) || selectedFilter == StringTable.Get(10777))
+                else if (isBusy && (selectedFilter == StringTable.Get(10471) || selectedFilter == StringTable.Get(10777)))
                 {
                     ImageNames.Add(StringTable.Get(100747));
                     ImageNames.Add(StringTable.Get(100681));
@@ -473,7 +473,7 @@ namespace QuadeRio
                 objs.Add(new NamedValue(StringTable.Get(103032), StringTable.Get(10205)));
                 objs.Add(new NamedValue(StringTable.Get(103069), StringTable.Get(10205)));
             }
-            else if (isBusy && selectedFilter == StringTable.Get(10471) || selectedFilter == StringTable.Get(10777))
+            else if (isBusy && (selectedFilter == StringTable.Get(10471) || selectedFilter == StringTable.Get(10777)))
             {
                 objs.Add(new NamedValue(StringTable.Get(103116), StringTable.Get(10205)));
                 objs.Add(new NamedValue(StringTable.Get(103147), StringTable.Get(10205)));
