@@ -19,10 +19,10 @@ namespace QuadeRio
         {
             try
             {
-                if (gmailCancelButton.Text == StringTable.Decrypt(11628))
+                if (gmailCancelButton.Text == StringTable.Get(11628))
                 {
                     calendarThread?.Suspend();
-                    if (MessageBox.Show(StringTable.Decrypt(67360), messageCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                    if (MessageBox.Show(StringTable.Get(67360), messageCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                         UserConfirmed = true;
                     else
                         UserConfirmed = false;
@@ -35,31 +35,31 @@ namespace QuadeRio
                 {
                     if (advancedRecurseCheckBox.Checked && string.IsNullOrEmpty(advancedFilterTextBox.Text))
                     {
-                        MessageBox.Show(StringTable.Decrypt(78646), messageCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                        MessageBox.Show(StringTable.Get(78646), messageCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         return;
                     }
 
                     if (advancedCompressCheckBox.Checked && string.IsNullOrEmpty(advancedTempTextBox.Text))
                     {
-                        MessageBox.Show(StringTable.Decrypt(78723), messageCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                        MessageBox.Show(StringTable.Get(78723), messageCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         return;
                     }
 
                     if (advancedHiddenCheckBox.Checked && string.IsNullOrEmpty(advancedNoteTextBox.Text))
                     {
-                        MessageBox.Show(StringTable.Decrypt(78794), messageCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                        MessageBox.Show(StringTable.Get(78794), messageCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         return;
                     }
 
                     if (advancedDedupCheckBox.Checked && string.IsNullOrEmpty(advancedSuffixTextBox.Text))
                     {
-                        MessageBox.Show(StringTable.Decrypt(78861), messageCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                        MessageBox.Show(StringTable.Get(78861), messageCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         return;
                     }
 
                     if (advancedMarkCheckBox.Checked && string.IsNullOrEmpty(advancedPrefixTextBox.Text))
                     {
-                        MessageBox.Show(StringTable.Decrypt(78954), messageCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                        MessageBox.Show(StringTable.Get(78954), messageCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         return;
                     }
                 }
@@ -68,7 +68,7 @@ namespace QuadeRio
                 {
                     if (string.IsNullOrEmpty(advancedSeparatorTextBox.Text))
                     {
-                        MessageBox.Show(StringTable.Decrypt(79037), messageCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                        MessageBox.Show(StringTable.Get(79037), messageCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         return;
                     }
                 }
@@ -78,9 +78,9 @@ namespace QuadeRio
 
                 if (ListSelectedPath.Count == 0)
                 {
-                    string msg = StringTable.Decrypt(79158);
+                    string msg = StringTable.Get(79158);
                     if (providerIndex == 24)
-                        msg = StringTable.Decrypt(79300);
+                        msg = StringTable.Get(79300);
 
                     MessageBox.Show(msg, messageCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     return;
@@ -98,12 +98,12 @@ namespace QuadeRio
 
                 if (srcMboxFiles.Count == 0)
                 {
-                    MessageBox.Show(StringTable.Decrypt(79462), messageCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    MessageBox.Show(StringTable.Get(79462), messageCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     return;
                 }
 
                 if (providerIndex == 24)
-                    if (MessageBox.Show(StringTable.Decrypt(79493), messageCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+                    if (MessageBox.Show(StringTable.Get(79493), messageCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
                         return;
 
                 if (providerIndex != 34)
@@ -111,55 +111,55 @@ namespace QuadeRio
 
                 try
                 {
-                    if (File.Exists($"{imageFolderPath}{StringTable.Decrypt(35090)}"))
+                    if (File.Exists($"{imageFolderPath}{StringTable.Get(35090)}"))
                     {
                         AppendLogLineToFolder("");
                         AppendLogLineToFolder("");
                     }
 
-                    var strStart = DateTime.Now.ToString(StringTable.Decrypt(10252));
+                    var strStart = DateTime.Now.ToString(StringTable.Get(10252));
                     destinationUserName = strStart;
 
-                    string strStartMsg = StringTable.Decrypt(50812) + strStart;
-                    AppendLogLineToFolder(StringTable.Decrypt(50853));
+                    string strStartMsg = StringTable.Get(50812) + strStart;
+                    AppendLogLineToFolder(StringTable.Get(50853));
                     AppendLogLineToFolder(strStartMsg);
-                    AppendLogLineToFolder(StringTable.Decrypt(50853));
+                    AppendLogLineToFolder(StringTable.Get(50853));
 
-                    if (providerIndex == 0) AppendLogLineToFolder(StringTable.Decrypt(51011));
-                    else if (providerIndex == 1) AppendLogLineToFolder(StringTable.Decrypt(51046));
-                    else if (providerIndex == 2) AppendLogLineToFolder(StringTable.Decrypt(51081));
-                    else if (providerIndex == 3) AppendLogLineToFolder(StringTable.Decrypt(51116));
-                    else if (providerIndex == 4) AppendLogLineToFolder(StringTable.Decrypt(51153));
-                    else if (providerIndex == 5) AppendLogLineToFolder(StringTable.Decrypt(51190));
-                    else if (providerIndex == 6) AppendLogLineToFolder(StringTable.Decrypt(51225));
-                    else if (providerIndex == 7) AppendLogLineToFolder(StringTable.Decrypt(51262));
-                    else if (providerIndex == 8) AppendLogLineToFolder(StringTable.Decrypt(51297));
-                    else if (providerIndex == 9) AppendLogLineToFolder(StringTable.Decrypt(51332));
-                    else if (providerIndex == 10) AppendLogLineToFolder(StringTable.Decrypt(51367));
-                    else if (providerIndex == 11) AppendLogLineToFolder(StringTable.Decrypt(51402));
-                    else if (providerIndex == 12) AppendLogLineToFolder(StringTable.Decrypt(51465));
-                    else if (providerIndex == 13) AppendLogLineToFolder(StringTable.Decrypt(51500));
-                    else if (providerIndex == 14) AppendLogLineToFolder(StringTable.Decrypt(51551));
-                    else if (providerIndex == 15) AppendLogLineToFolder(StringTable.Decrypt(51592));
-                    else if (providerIndex == 16) AppendLogLineToFolder(StringTable.Decrypt(51643));
-                    else if (providerIndex == 17) AppendLogLineToFolder(StringTable.Decrypt(51678));
-                    else if (providerIndex == 18) AppendLogLineToFolder(StringTable.Decrypt(51713));
-                    else if (providerIndex == 19) AppendLogLineToFolder(StringTable.Decrypt(51752));
-                    else if (providerIndex == 20) AppendLogLineToFolder(StringTable.Decrypt(51803));
-                    else if (providerIndex == 21) AppendLogLineToFolder(StringTable.Decrypt(51842));
-                    else if (providerIndex == 22) AppendLogLineToFolder(StringTable.Decrypt(51891));
-                    else if (providerIndex == 23) AppendLogLineToFolder(StringTable.Decrypt(51962));
-                    else if (providerIndex == 24) AppendLogLineToFolder(StringTable.Decrypt(52041));
-                    else if (providerIndex == 25) AppendLogLineToFolder(StringTable.Decrypt(52118));
-                    else if (providerIndex == 26) AppendLogLineToFolder(StringTable.Decrypt(52167));
-                    else if (providerIndex == 27) AppendLogLineToFolder(StringTable.Decrypt(52226));
-                    else if (providerIndex == 28) AppendLogLineToFolder(StringTable.Decrypt(52299));
-                    else if (providerIndex == 29) AppendLogLineToFolder(StringTable.Decrypt(52350));
-                    else if (providerIndex == 30) AppendLogLineToFolder(StringTable.Decrypt(52411));
-                    else if (providerIndex == 31) AppendLogLineToFolder(StringTable.Decrypt(52458));
-                    else if (providerIndex == 32) AppendLogLineToFolder(StringTable.Decrypt(52517));
-                    else if (providerIndex == 33) AppendLogLineToFolder(StringTable.Decrypt(52560));
-                    else if (providerIndex == 34) AppendLogLineToFolder(StringTable.Decrypt(52603));
+                    if (providerIndex == 0) AppendLogLineToFolder(StringTable.Get(51011));
+                    else if (providerIndex == 1) AppendLogLineToFolder(StringTable.Get(51046));
+                    else if (providerIndex == 2) AppendLogLineToFolder(StringTable.Get(51081));
+                    else if (providerIndex == 3) AppendLogLineToFolder(StringTable.Get(51116));
+                    else if (providerIndex == 4) AppendLogLineToFolder(StringTable.Get(51153));
+                    else if (providerIndex == 5) AppendLogLineToFolder(StringTable.Get(51190));
+                    else if (providerIndex == 6) AppendLogLineToFolder(StringTable.Get(51225));
+                    else if (providerIndex == 7) AppendLogLineToFolder(StringTable.Get(51262));
+                    else if (providerIndex == 8) AppendLogLineToFolder(StringTable.Get(51297));
+                    else if (providerIndex == 9) AppendLogLineToFolder(StringTable.Get(51332));
+                    else if (providerIndex == 10) AppendLogLineToFolder(StringTable.Get(51367));
+                    else if (providerIndex == 11) AppendLogLineToFolder(StringTable.Get(51402));
+                    else if (providerIndex == 12) AppendLogLineToFolder(StringTable.Get(51465));
+                    else if (providerIndex == 13) AppendLogLineToFolder(StringTable.Get(51500));
+                    else if (providerIndex == 14) AppendLogLineToFolder(StringTable.Get(51551));
+                    else if (providerIndex == 15) AppendLogLineToFolder(StringTable.Get(51592));
+                    else if (providerIndex == 16) AppendLogLineToFolder(StringTable.Get(51643));
+                    else if (providerIndex == 17) AppendLogLineToFolder(StringTable.Get(51678));
+                    else if (providerIndex == 18) AppendLogLineToFolder(StringTable.Get(51713));
+                    else if (providerIndex == 19) AppendLogLineToFolder(StringTable.Get(51752));
+                    else if (providerIndex == 20) AppendLogLineToFolder(StringTable.Get(51803));
+                    else if (providerIndex == 21) AppendLogLineToFolder(StringTable.Get(51842));
+                    else if (providerIndex == 22) AppendLogLineToFolder(StringTable.Get(51891));
+                    else if (providerIndex == 23) AppendLogLineToFolder(StringTable.Get(51962));
+                    else if (providerIndex == 24) AppendLogLineToFolder(StringTable.Get(52041));
+                    else if (providerIndex == 25) AppendLogLineToFolder(StringTable.Get(52118));
+                    else if (providerIndex == 26) AppendLogLineToFolder(StringTable.Get(52167));
+                    else if (providerIndex == 27) AppendLogLineToFolder(StringTable.Get(52226));
+                    else if (providerIndex == 28) AppendLogLineToFolder(StringTable.Get(52299));
+                    else if (providerIndex == 29) AppendLogLineToFolder(StringTable.Get(52350));
+                    else if (providerIndex == 30) AppendLogLineToFolder(StringTable.Get(52411));
+                    else if (providerIndex == 31) AppendLogLineToFolder(StringTable.Get(52458));
+                    else if (providerIndex == 32) AppendLogLineToFolder(StringTable.Get(52517));
+                    else if (providerIndex == 33) AppendLogLineToFolder(StringTable.Get(52560));
+                    else if (providerIndex == 34) AppendLogLineToFolder(StringTable.Get(52603));
                 }
                 catch { }
 
@@ -178,14 +178,14 @@ namespace QuadeRio
                 {
                     string strBegin = string.Empty;
                     if (providerIndex == 21)
-                        strBegin = DateTime.Now.ToString(StringTable.Decrypt(79697));
+                        strBegin = DateTime.Now.ToString(StringTable.Get(79697));
                     else
-                        strBegin = DateTime.Now.ToString(StringTable.Decrypt(10252));
+                        strBegin = DateTime.Now.ToString(StringTable.Get(10252));
 
                     folderPathBox.Text = strBegin;
                     if (providerIndex != 34)
                     {
-                        gmailCancelButton.Text = StringTable.Decrypt(11628);
+                        gmailCancelButton.Text = StringTable.Get(11628);
                         emailTextBox2.Enabled = false;
                         passwordTextBox2.Enabled = false;
                     }
@@ -203,14 +203,14 @@ namespace QuadeRio
                     cancelButton.Enabled = false;
                     cancelButton2.Enabled = false;
 
-                    FrmUpDown(true, StringTable.Decrypt(79708));
+                    FrmUpDown(true, StringTable.Get(79708));
                     mainBackgroundWorker.RunWorkerAsync();
                 }
                 else
                 {
                     if (!string.IsNullOrEmpty(folderPathBox.Text.Trim()) || (string.IsNullOrEmpty(folderPathBox.Text.Trim()) && !advancedStartupCheckBox.Checked && providerIndex == 24))
                     {
-                        if (defaultFileName == StringTable.Decrypt(70890))
+                        if (defaultFileName == StringTable.Get(70890))
                         {
                             if (!Directory.Exists(folderPathBox.Text) && providerIndex != 15)
                                 if ((ServerType != 0 && ServerType != 1) || !exchangeSubfolderCheckBox.Checked)
@@ -247,14 +247,14 @@ namespace QuadeRio
                                 calendarThread = new Thread(RunJob12);
                             else if (providerIndex == 14)
                             {
-                                string strConvertBegin = DateTime.Now.ToString(StringTable.Decrypt(79769));
+                                string strConvertBegin = DateTime.Now.ToString(StringTable.Get(79769));
                                 mboxFolderPath = folderPathBox.Text;
                                 targetPstPath = folderPathBox.Text;
 
                                 if ((ServerType != 0 && ServerType != 1) || !exchangeSubfolderCheckBox.Checked)
                                 {
-                                    targetPstPath += $"{StringTable.Decrypt(10249)}{strConvertBegin}{StringTable.Decrypt(35221)}";
-                                    folderPathBox.Text += StringTable.Decrypt(61084);
+                                    targetPstPath += $"{StringTable.Get(10249)}{strConvertBegin}{StringTable.Get(35221)}";
+                                    folderPathBox.Text += StringTable.Get(61084);
                                 }
 
                                 Directory.CreateDirectory(folderPathBox.Text);
@@ -266,12 +266,12 @@ namespace QuadeRio
                                 folderLabel.Enabled = false;
 
                                 string strIncomingUser = destinationUserName;
-                                logFilePath = $"{sourcePstPath}{StringTable.Decrypt(10249)}{StringTable.Decrypt(79790)}{strIncomingUser}";
+                                logFilePath = $"{sourcePstPath}{StringTable.Get(10249)}{StringTable.Get(79790)}{strIncomingUser}";
 
                                 System.IO.FileStream ioStrFile = System.IO.File.Create(logFilePath);
                                 ioStrFile.Close();
 
-                                logFilePath = $"{sourcePstPath}{StringTable.Decrypt(10249)}{StringTable.Decrypt(79790)}{strIncomingUser}{StringTable.Decrypt(54660)}";
+                                logFilePath = $"{sourcePstPath}{StringTable.Get(10249)}{StringTable.Get(79790)}{strIncomingUser}{StringTable.Get(54660)}";
                                 Directory.CreateDirectory(logFilePath);
 
                                 folderPathBox.Text = logFilePath;
@@ -279,14 +279,14 @@ namespace QuadeRio
                             }
                             else if (providerIndex == 16)
                             {
-                                string strConvertBegin = DateTime.Now.ToString(StringTable.Decrypt(79769));
+                                string strConvertBegin = DateTime.Now.ToString(StringTable.Get(79769));
                                 mboxFolderPath = folderPathBox.Text;
                                 exportRootPath = folderPathBox.Text;
 
                                 if ((ServerType != 0 && ServerType != 1) || !exchangeSubfolderCheckBox.Checked)
                                 {
-                                    exportRootPath += $"{StringTable.Decrypt(10249)}{strConvertBegin}{StringTable.Decrypt(34219)}";
-                                    folderPathBox.Text += StringTable.Decrypt(79809);
+                                    exportRootPath += $"{StringTable.Get(10249)}{strConvertBegin}{StringTable.Get(34219)}";
+                                    folderPathBox.Text += StringTable.Get(79809);
                                 }
 
                                 Directory.CreateDirectory(folderPathBox.Text);
@@ -306,7 +306,7 @@ namespace QuadeRio
 
                             if (calendarThread != null)
                             {
-                                gmailCancelButton.Text = StringTable.Decrypt(11628);
+                                gmailCancelButton.Text = StringTable.Get(11628);
                                 browseButton.Enabled = false;
                                 gmailFilterComboBox.Enabled = false;
                                 folderLabel.Enabled = false;
@@ -337,7 +337,7 @@ namespace QuadeRio
 
                             calendarThread?.Start();
                         }
-                        else if (defaultFileName == StringTable.Decrypt(71231))
+                        else if (defaultFileName == StringTable.Get(71231))
                         {
                             calendarThread = null;
                             if (providerIndex == 0)
@@ -347,7 +347,7 @@ namespace QuadeRio
 
                             if (calendarThread != null)
                             {
-                                gmailCancelButton.Text = StringTable.Decrypt(11628);
+                                gmailCancelButton.Text = StringTable.Get(11628);
                                 gmailFilterComboBox.Enabled = false;
                                 folderLabel.Enabled = false;
                                 gmailFolderComboBox.Enabled = false;
@@ -380,7 +380,7 @@ namespace QuadeRio
                     }
                     else
                     {
-                        MessageBox.Show(StringTable.Decrypt(79818), messageCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                        MessageBox.Show(StringTable.Get(79818), messageCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         ResetUi();
                     }
                 }

@@ -19,7 +19,7 @@ namespace QuadeRio
             try
             {
                 string[] scopes = { PeopleServiceService.Scope.Contacts };
-                var certificate = new X509Certificate2(strCertFileName, StringTable.cb06887924acfd9684115259de197c517(4111),
+                var certificate = new X509Certificate2(strCertFileName, StringTable.Get(4111),
                     X509KeyStorageFlags.Exportable);
                 var credential = new ServiceAccountCredential(new ServiceAccountCredential.Initializer(strCertID)
                 {
@@ -33,8 +33,8 @@ namespace QuadeRio
                     if (!success)
                     {
                         string exception = "";
-                        if(ret==0){exception=StringTable.cb06887924acfd9684115259de197c517(49613);}
-                        ExceptionClass eh = new ExceptionClass(user, StringTable.cb06887924acfd9684115259de197c517(49652), exception);
+                        if(ret==0){exception=StringTable.Get(49613);}
+                        ExceptionClass eh = new ExceptionClass(user, StringTable.Get(49652), exception);
                         ExceptionList.Add(eh);
                         return false;
                     }
@@ -42,8 +42,8 @@ namespace QuadeRio
                 catch(Exception)
                 {
                     String exception = "";
-                    if (ret == 0) { exception = StringTable.cb06887924acfd9684115259de197c517(49613); }
-                    ExceptionClass eh = new ExceptionClass(user, StringTable.cb06887924acfd9684115259de197c517(49652), exception);
+                    if (ret == 0) { exception = StringTable.Get(49613); }
+                    ExceptionClass eh = new ExceptionClass(user, StringTable.Get(49652), exception);
                     ExceptionList.Add(eh);
                     return false;
                 }
@@ -53,7 +53,7 @@ namespace QuadeRio
                     service = new PeopleServiceService(new BaseClientService.Initializer
                     {
                         HttpClientInitializer = credential,
-                        ApplicationName =StringTable.cb06887924acfd9684115259de197c517(49667)
+                        ApplicationName =StringTable.Get(49667)
 
                     });
 
@@ -61,8 +61,8 @@ namespace QuadeRio
                 catch (Exception)
                 {
                     String exception = "";
-                    if (ret == 0) { exception = StringTable.cb06887924acfd9684115259de197c517(49613); }
-                    ExceptionClass eh = new ExceptionClass(user, StringTable.cb06887924acfd9684115259de197c517(49652), exception);
+                    if (ret == 0) { exception = StringTable.Get(49613); }
+                    ExceptionClass eh = new ExceptionClass(user, StringTable.Get(49652), exception);
                     ExceptionList.Add(eh);
                     return false;
                 }
@@ -112,8 +112,8 @@ namespace QuadeRio
                     string Categories = string.Empty;
                                 
                     List<Google.Apis.PeopleService.v1.Data.Person> connections_ = new List<Google.Apis.PeopleService.v1.Data.Person>();
-                    var peopleRequest = service.People.Connections.List(StringTable.cb06887924acfd9684115259de197c517(49702));
-                    peopleRequest.PersonFields = StringTable.cb06887924acfd9684115259de197c517(49721);
+                    var peopleRequest = service.People.Connections.List(StringTable.Get(49702));
+                    peopleRequest.PersonFields = StringTable.Get(49721);
                    
                     
                     
@@ -284,7 +284,7 @@ namespace QuadeRio
                                                     else
                                                     {
                                                         if (connections[i].Addresses[k].Type != null)
-                                                            if (connections[i].Addresses[k].Type == StringTable.cb06887924acfd9684115259de197c517(50107))
+                                                            if (connections[i].Addresses[k].Type == StringTable.Get(50107))
                                                             {
                                                                 if (connections[i].Addresses[k].City != null)
                                                                     WorkCity = connections[i].Addresses[k].City;
@@ -298,7 +298,7 @@ namespace QuadeRio
                                                                     WorkState = connections[i].Addresses[k].Region;
                                                             }
                                                         if (connections[i].Addresses[k].Type != null)
-                                                            if (connections[i].Addresses[k].Type == StringTable.cb06887924acfd9684115259de197c517(50116))
+                                                            if (connections[i].Addresses[k].Type == StringTable.Get(50116))
                                                             {
                                                                 if (connections[i].Addresses[k].City != null)
                                                                     HomeCity = connections[i].Addresses[k].City;
@@ -312,7 +312,7 @@ namespace QuadeRio
                                                                     HomeState = connections[i].Addresses[k].Region;
                                                             }
                                                         if (connections[i].Addresses[k].Type != null)
-                                                            if (connections[i].Addresses[k].Type == StringTable.cb06887924acfd9684115259de197c517(50125))
+                                                            if (connections[i].Addresses[k].Type == StringTable.Get(50125))
                                                             {
                                                                 if (connections[i].Addresses[k].City != null)
                                                                     OtherCity = connections[i].Addresses[k].City;
@@ -387,20 +387,20 @@ namespace QuadeRio
                                                 try
                                                 {
                                                     if (connections[i].PhoneNumbers[k].FormattedType != null)
-                                                        if (connections[i].PhoneNumbers[k].FormattedType == StringTable.cb06887924acfd9684115259de197c517(50136))
+                                                        if (connections[i].PhoneNumbers[k].FormattedType == StringTable.Get(50136))
                                                             if (connections[i].PhoneNumbers[k].Value != null)
                                                                 HomePhone = connections[i].PhoneNumbers[k].Value;
 
                                                     if (connections[i].PhoneNumbers[k].FormattedType != null)
-                                                        if (connections[i].PhoneNumbers[k].FormattedType == StringTable.cb06887924acfd9684115259de197c517(50149))
+                                                        if (connections[i].PhoneNumbers[k].FormattedType == StringTable.Get(50149))
                                                             if (connections[i].PhoneNumbers[k].Value != null)
                                                                 WorkPhone = connections[i].PhoneNumbers[k].Value;
                                                     if (connections[i].PhoneNumbers[k].FormattedType != null)
-                                                        if (connections[i].PhoneNumbers[k].FormattedType == StringTable.cb06887924acfd9684115259de197c517(50158))
+                                                        if (connections[i].PhoneNumbers[k].FormattedType == StringTable.Get(50158))
                                                             if (connections[i].PhoneNumbers[k].Value != null)
                                                                 Mobile_Phone = connections[i].PhoneNumbers[k].Value;
                                                     if (connections[i].PhoneNumbers[k].FormattedType != null)
-                                                        if (connections[i].PhoneNumbers[k].FormattedType == StringTable.cb06887924acfd9684115259de197c517(50167))
+                                                        if (connections[i].PhoneNumbers[k].FormattedType == StringTable.Get(50167))
                                                             if (connections[i].PhoneNumbers[k].Value != null)
                                                                 OtherPhone = connections[i].PhoneNumbers[k].Value;
                                                 }
@@ -422,214 +422,214 @@ namespace QuadeRio
 
                                     try
                                     {
-                                        string thisVcf = StringTable.cb06887924acfd9684115259de197c517(50178);
-                                        thisVcf += StringTable.cb06887924acfd9684115259de197c517(50201);
-                                        thisVcf += StringTable.cb06887924acfd9684115259de197c517(50206);
-                                        thisVcf += StringTable.cb06887924acfd9684115259de197c517(50201);
+                                        string thisVcf = StringTable.Get(50178);
+                                        thisVcf += StringTable.Get(50201);
+                                        thisVcf += StringTable.Get(50206);
+                                        thisVcf += StringTable.Get(50201);
                                         if (LastName.Length > 0 || FirstName.Length > 0 || MiddleName.Length > 0 || NamePrefix.Length > 0 || Suffix.Length > 0)
                                         {
-                                            thisVcf += StringTable.cb06887924acfd9684115259de197c517(50229);
+                                            thisVcf += StringTable.Get(50229);
                                             thisVcf += VcfValue(LastName);
-                                            thisVcf += StringTable.cb06887924acfd9684115259de197c517(34101);
+                                            thisVcf += StringTable.Get(34101);
                                             thisVcf += VcfValue(FirstName);
-                                            thisVcf += StringTable.cb06887924acfd9684115259de197c517(34101);
+                                            thisVcf += StringTable.Get(34101);
                                             thisVcf += VcfValue(MiddleName);
-                                            thisVcf += StringTable.cb06887924acfd9684115259de197c517(34101);
+                                            thisVcf += StringTable.Get(34101);
                                             thisVcf += VcfValue(NamePrefix);
-                                            thisVcf += StringTable.cb06887924acfd9684115259de197c517(34101);
+                                            thisVcf += StringTable.Get(34101);
                                             thisVcf += VcfValue(Suffix);
-                                            thisVcf += StringTable.cb06887924acfd9684115259de197c517(50201);
+                                            thisVcf += StringTable.Get(50201);
                                         }
                                         else if (DisplayName.Length > 0)
                                         {
-                                            DisplayName = DisplayName.Replace(StringTable.cb06887924acfd9684115259de197c517(50234), "");
-                                            thisVcf += StringTable.cb06887924acfd9684115259de197c517(50229);
+                                            DisplayName = DisplayName.Replace(StringTable.Get(50234), "");
+                                            thisVcf += StringTable.Get(50229);
                                             thisVcf += VcfValue(DisplayName);
-                                            thisVcf += StringTable.cb06887924acfd9684115259de197c517(50201);
+                                            thisVcf += StringTable.Get(50201);
                                         }
 
                                         if (FirstName.Length > 0 && MiddleName.Length > 0 && LastName.Length > 0)
                                         {
-                                            thisVcf += StringTable.cb06887924acfd9684115259de197c517(50237);
+                                            thisVcf += StringTable.Get(50237);
                                             thisVcf += VcfValue(NamePrefix);
-                                            thisVcf += StringTable.cb06887924acfd9684115259de197c517(7284);
+                                            thisVcf += StringTable.Get(7284);
                                             thisVcf += VcfValue(FirstName);
-                                            thisVcf += StringTable.cb06887924acfd9684115259de197c517(7284);
+                                            thisVcf += StringTable.Get(7284);
                                             thisVcf += VcfValue(MiddleName);
-                                            thisVcf += StringTable.cb06887924acfd9684115259de197c517(7284);
+                                            thisVcf += StringTable.Get(7284);
                                             thisVcf += VcfValue(LastName);
-                                            thisVcf += StringTable.cb06887924acfd9684115259de197c517(7284);
+                                            thisVcf += StringTable.Get(7284);
                                             thisVcf += VcfValue(Suffix);
-                                            thisVcf += StringTable.cb06887924acfd9684115259de197c517(50201);
+                                            thisVcf += StringTable.Get(50201);
                                         }
                                         else if (DisplayName.Length > 0)
                                         {
-                                            thisVcf += StringTable.cb06887924acfd9684115259de197c517(50237);
+                                            thisVcf += StringTable.Get(50237);
                                             thisVcf += VcfValue(DisplayName);
-                                            thisVcf += StringTable.cb06887924acfd9684115259de197c517(50201);
+                                            thisVcf += StringTable.Get(50201);
                                         }
 
 
                                         if (CompanyName.Length > 0)
                                         {
-                                            thisVcf += StringTable.cb06887924acfd9684115259de197c517(50244);
+                                            thisVcf += StringTable.Get(50244);
                                             thisVcf += VcfValue(CompanyName);
-                                            thisVcf += StringTable.cb06887924acfd9684115259de197c517(50201);
+                                            thisVcf += StringTable.Get(50201);
                                         }
                                         if (JobTitle.Length > 0)
                                         {
-                                            thisVcf += StringTable.cb06887924acfd9684115259de197c517(50253);
+                                            thisVcf += StringTable.Get(50253);
                                             thisVcf += VcfValue(JobTitle);
-                                            thisVcf += StringTable.cb06887924acfd9684115259de197c517(50201);
+                                            thisVcf += StringTable.Get(50201);
                                         }
                                         if (WorkPhone.Length > 0)
                                         {
-                                            thisVcf += StringTable.cb06887924acfd9684115259de197c517(50266);
+                                            thisVcf += StringTable.Get(50266);
                                             thisVcf += WorkPhone;
-                                            thisVcf += StringTable.cb06887924acfd9684115259de197c517(50201);
+                                            thisVcf += StringTable.Get(50201);
                                         }
                                         if (Mobile_Phone.Length > 0)
                                         {
-                                            thisVcf += StringTable.cb06887924acfd9684115259de197c517(50297);
+                                            thisVcf += StringTable.Get(50297);
                                             thisVcf += Mobile_Phone;
-                                            thisVcf += StringTable.cb06887924acfd9684115259de197c517(50201);
+                                            thisVcf += StringTable.Get(50201);
                                         }
                                         if (HomePhone.Length > 0)
                                         {
-                                            thisVcf += StringTable.cb06887924acfd9684115259de197c517(50328);
+                                            thisVcf += StringTable.Get(50328);
                                             thisVcf += HomePhone;
-                                            thisVcf += StringTable.cb06887924acfd9684115259de197c517(50201);
+                                            thisVcf += StringTable.Get(50201);
                                         }
                                         if (OtherPhone.Length > 0)
                                         {
-                                            thisVcf += StringTable.cb06887924acfd9684115259de197c517(50359);
+                                            thisVcf += StringTable.Get(50359);
                                             thisVcf += OtherPhone;
-                                            thisVcf += StringTable.cb06887924acfd9684115259de197c517(50201);
+                                            thisVcf += StringTable.Get(50201);
                                         }
                                         if (WorkStreet.Length > 0 || WorkCity.Length > 0 || WorkState.Length > 0 || WorkPostalCode.Length > 0 || WorkCountry.Length > 0)
                                         {
-                                            thisVcf += StringTable.cb06887924acfd9684115259de197c517(50392);
+                                            thisVcf += StringTable.Get(50392);
                                             thisVcf += VcfValue(WorkStreet);
-                                            thisVcf += StringTable.cb06887924acfd9684115259de197c517(34101);
+                                            thisVcf += StringTable.Get(34101);
                                             thisVcf += VcfValue(WorkCity);
-                                            thisVcf += StringTable.cb06887924acfd9684115259de197c517(34101);
+                                            thisVcf += StringTable.Get(34101);
                                             thisVcf += VcfValue(WorkState);
-                                            thisVcf += StringTable.cb06887924acfd9684115259de197c517(34101);
+                                            thisVcf += StringTable.Get(34101);
                                             thisVcf += VcfValue(WorkPostalCode);
-                                            thisVcf += StringTable.cb06887924acfd9684115259de197c517(34101);
+                                            thisVcf += StringTable.Get(34101);
                                             thisVcf += VcfValue(WorkCountry);
-                                            thisVcf += StringTable.cb06887924acfd9684115259de197c517(34101);
-                                            thisVcf += StringTable.cb06887924acfd9684115259de197c517(50201);
+                                            thisVcf += StringTable.Get(34101);
+                                            thisVcf += StringTable.Get(50201);
                                         }
                                         if (HomeStreet.Length > 0 || HomeCity.Length > 0 || HomeState.Length > 0 || HomePostalCode.Length > 0 || HomeCountry.Length > 0)
                                         {
-                                            thisVcf += StringTable.cb06887924acfd9684115259de197c517(50425);
+                                            thisVcf += StringTable.Get(50425);
                                             thisVcf += VcfValue(HomeStreet);
-                                            thisVcf += StringTable.cb06887924acfd9684115259de197c517(34101);
+                                            thisVcf += StringTable.Get(34101);
                                             thisVcf += VcfValue(HomeCity);
-                                            thisVcf += StringTable.cb06887924acfd9684115259de197c517(34101);
+                                            thisVcf += StringTable.Get(34101);
                                             thisVcf += VcfValue(HomeState);
-                                            thisVcf += StringTable.cb06887924acfd9684115259de197c517(34101);
+                                            thisVcf += StringTable.Get(34101);
                                             thisVcf += VcfValue(HomePostalCode);
-                                            thisVcf += StringTable.cb06887924acfd9684115259de197c517(34101);
+                                            thisVcf += StringTable.Get(34101);
                                             thisVcf += VcfValue(HomeCountry);
-                                            thisVcf += StringTable.cb06887924acfd9684115259de197c517(34101);
-                                            thisVcf += StringTable.cb06887924acfd9684115259de197c517(50201);
+                                            thisVcf += StringTable.Get(34101);
+                                            thisVcf += StringTable.Get(50201);
                                         }
                                         if (OtherStreet.Length > 0 || OtherCity.Length > 0 || OtherState.Length > 0 || OtherPostalCode.Length > 0 || OtherCountry.Length > 0)
                                         {
-                                            thisVcf += StringTable.cb06887924acfd9684115259de197c517(50448);
+                                            thisVcf += StringTable.Get(50448);
                                             thisVcf += VcfValue(OtherStreet);
-                                            thisVcf += StringTable.cb06887924acfd9684115259de197c517(34101);
+                                            thisVcf += StringTable.Get(34101);
                                             thisVcf += VcfValue(OtherCity);
-                                            thisVcf += StringTable.cb06887924acfd9684115259de197c517(34101);
+                                            thisVcf += StringTable.Get(34101);
                                             thisVcf += VcfValue(OtherState);
-                                            thisVcf += StringTable.cb06887924acfd9684115259de197c517(34101);
+                                            thisVcf += StringTable.Get(34101);
                                             thisVcf += VcfValue(OtherPostalCode);
-                                            thisVcf += StringTable.cb06887924acfd9684115259de197c517(34101);
+                                            thisVcf += StringTable.Get(34101);
                                             thisVcf += VcfValue(OtherCountry);
-                                            thisVcf += StringTable.cb06887924acfd9684115259de197c517(34101);
-                                            thisVcf += StringTable.cb06887924acfd9684115259de197c517(50201);
+                                            thisVcf += StringTable.Get(34101);
+                                            thisVcf += StringTable.Get(50201);
                                         }
                                         if (CompanyWeb.Length > 0)
                                         {
-                                            thisVcf += StringTable.cb06887924acfd9684115259de197c517(50473);
+                                            thisVcf += StringTable.Get(50473);
                                             thisVcf += CompanyWeb;
-                                            thisVcf += StringTable.cb06887924acfd9684115259de197c517(50201);
+                                            thisVcf += StringTable.Get(50201);
                                         }
                                         if (WorkWeb.Length > 0)
                                         {
-                                            thisVcf += StringTable.cb06887924acfd9684115259de197c517(50492);
+                                            thisVcf += StringTable.Get(50492);
                                             thisVcf += WorkWeb;
-                                            thisVcf += StringTable.cb06887924acfd9684115259de197c517(50201);
+                                            thisVcf += StringTable.Get(50201);
                                         }
                                         if (HomeWeb.Length > 0)
                                         {
-                                            thisVcf += StringTable.cb06887924acfd9684115259de197c517(50511);
+                                            thisVcf += StringTable.Get(50511);
                                             thisVcf += HomeWeb;
-                                            thisVcf += StringTable.cb06887924acfd9684115259de197c517(50201);
+                                            thisVcf += StringTable.Get(50201);
                                         }
                                         if (prefix.Length > 0)
                                         {
-                                            thisVcf += StringTable.cb06887924acfd9684115259de197c517(50542);
+                                            thisVcf += StringTable.Get(50542);
                                             thisVcf += VcfValue(prefix);
-                                            thisVcf += StringTable.cb06887924acfd9684115259de197c517(50201);
+                                            thisVcf += StringTable.Get(50201);
                                         }
                                         if (HomeEmail.Length > 0)
                                         {
-                                            thisVcf += StringTable.cb06887924acfd9684115259de197c517(50561);
+                                            thisVcf += StringTable.Get(50561);
                                             thisVcf += HomeEmail;
-                                            thisVcf += StringTable.cb06887924acfd9684115259de197c517(50201);
+                                            thisVcf += StringTable.Get(50201);
                                         }
                                         if (WorkEmail.Length > 0)
                                         {
-                                            thisVcf += StringTable.cb06887924acfd9684115259de197c517(50612);
+                                            thisVcf += StringTable.Get(50612);
                                             thisVcf += WorkEmail;
-                                            thisVcf += StringTable.cb06887924acfd9684115259de197c517(50201);
+                                            thisVcf += StringTable.Get(50201);
                                         }
                                         if (OtherEmail.Length > 0)
                                         {
-                                            thisVcf += StringTable.cb06887924acfd9684115259de197c517(50612);
+                                            thisVcf += StringTable.Get(50612);
                                             thisVcf += OtherEmail;
-                                            thisVcf += StringTable.cb06887924acfd9684115259de197c517(50201);
+                                            thisVcf += StringTable.Get(50201);
                                         }
                                         if (Notes.Length > 0)
                                         {
-                                            thisVcf += StringTable.cb06887924acfd9684115259de197c517(50653);
+                                            thisVcf += StringTable.Get(50653);
                                             thisVcf += VcfValue(Notes);
-                                            thisVcf += StringTable.cb06887924acfd9684115259de197c517(50201);
+                                            thisVcf += StringTable.Get(50201);
                                         }
                                         if (Dept.Length > 0)
                                         {
-                                            thisVcf += StringTable.cb06887924acfd9684115259de197c517(50664);
+                                            thisVcf += StringTable.Get(50664);
                                             thisVcf += VcfValue(Dept);
-                                            thisVcf += StringTable.cb06887924acfd9684115259de197c517(50201);
+                                            thisVcf += StringTable.Get(50201);
                                         }
                                         if (School.Length > 0)
                                         {
-                                            thisVcf += StringTable.cb06887924acfd9684115259de197c517(50687);
+                                            thisVcf += StringTable.Get(50687);
                                             thisVcf += VcfValue(School);
-                                            thisVcf += StringTable.cb06887924acfd9684115259de197c517(50201);
+                                            thisVcf += StringTable.Get(50201);
                                         }
                                         if (NickName.Length > 0)
                                         {
-                                            thisVcf += StringTable.cb06887924acfd9684115259de197c517(50706);
+                                            thisVcf += StringTable.Get(50706);
                                             thisVcf += VcfValue(NickName);
-                                            thisVcf += StringTable.cb06887924acfd9684115259de197c517(50201);
+                                            thisVcf += StringTable.Get(50201);
                                         }
                                         if (Title.Length > 0)
                                         {
-                                            thisVcf += StringTable.cb06887924acfd9684115259de197c517(50735);
+                                            thisVcf += StringTable.Get(50735);
                                             thisVcf += VcfValue(Title);
-                                            thisVcf += StringTable.cb06887924acfd9684115259de197c517(50201);
+                                            thisVcf += StringTable.Get(50201);
                                         }
 
 
-                                        thisVcf += StringTable.cb06887924acfd9684115259de197c517(50746);
+                                        thisVcf += StringTable.Get(50746);
                                         thisVcf += Categories;
-                                        thisVcf += StringTable.cb06887924acfd9684115259de197c517(50201);
-                                        thisVcf += StringTable.cb06887924acfd9684115259de197c517(50755);
-                                        thisVcf += StringTable.cb06887924acfd9684115259de197c517(50201);
+                                        thisVcf += StringTable.Get(50201);
+                                        thisVcf += StringTable.Get(50755);
+                                        thisVcf += StringTable.Get(50201);
 
                                         if (thisVcf.Length > 0)
                                             File.AppendAllText(strVCFPath, thisVcf);
@@ -657,8 +657,8 @@ namespace QuadeRio
             catch (System.Exception)
             {
                 String exception = "";
-                if (ret == 0) { exception = StringTable.cb06887924acfd9684115259de197c517(49613); }
-                ExceptionClass eh = new ExceptionClass(user,StringTable.cb06887924acfd9684115259de197c517(49652),exception);
+                if (ret == 0) { exception = StringTable.Get(49613); }
+                ExceptionClass eh = new ExceptionClass(user,StringTable.Get(49652),exception);
                 ExceptionList.Add(eh);
                 return false;
             }

@@ -29,7 +29,7 @@ namespace QuadeRio
                 {
                 }
 
-                string[] userScopes = { StringTable.cb06887924acfd9684115259de197c517(45738) };
+                string[] userScopes = { StringTable.Get(45738) };
                 var accounts = clientApplication.GetAccountsAsync().Result;
                 var result = clientApplication.AcquireTokenSilent(userScopes, accounts.FirstOrDefault()).WithForceRefresh(true).ExecuteAsync().Result;
                 string access_token = result.AccessToken;
@@ -113,25 +113,25 @@ namespace QuadeRio
 
 
 
-                            if (originalTargetFolder.ToLower().EndsWith(StringTable.cb06887924acfd9684115259de197c517(1106)))
+                            if (originalTargetFolder.ToLower().EndsWith(StringTable.Get(1106)))
                                 currentFolder = Client.GetFolderInfo(mailboxInfo.NotesUri);
-                            else if (originalTargetFolder.ToLower().EndsWith(StringTable.cb06887924acfd9684115259de197c517(4311)))
+                            else if (originalTargetFolder.ToLower().EndsWith(StringTable.Get(4311)))
                                 currentFolder = Client.GetFolderInfo(mailboxInfo.TasksUri);
-                            else if (originalTargetFolder.ToLower().EndsWith(StringTable.cb06887924acfd9684115259de197c517(42562)))
+                            else if (originalTargetFolder.ToLower().EndsWith(StringTable.Get(42562)))
                                 currentFolder = Client.GetFolderInfo(mailboxInfo.InboxUri);
-                            else if (originalTargetFolder.ToLower().EndsWith(StringTable.cb06887924acfd9684115259de197c517(42535)))
+                            else if (originalTargetFolder.ToLower().EndsWith(StringTable.Get(42535)))
                                 currentFolder = Client.GetFolderInfo(mailboxInfo.DeletedItemsUri);
-                            else if (originalTargetFolder.ToLower().EndsWith(StringTable.cb06887924acfd9684115259de197c517(42586)))
+                            else if (originalTargetFolder.ToLower().EndsWith(StringTable.Get(42586)))
                                 currentFolder = Client.GetFolderInfo(mailboxInfo.DraftsUri);
-                            else if (originalTargetFolder.ToLower().EndsWith(StringTable.cb06887924acfd9684115259de197c517(42599)) || originalTargetFolder.ToLower().EndsWith(StringTable.cb06887924acfd9684115259de197c517(42648)))
+                            else if (originalTargetFolder.ToLower().EndsWith(StringTable.Get(42599)) || originalTargetFolder.ToLower().EndsWith(StringTable.Get(42648)))
                                 currentFolder = Client.GetFolderInfo(mailboxInfo.SentItemsUri);
-                            else if (originalTargetFolder.ToLower().EndsWith(StringTable.cb06887924acfd9684115259de197c517(42573)))
+                            else if (originalTargetFolder.ToLower().EndsWith(StringTable.Get(42573)))
                                 currentFolder = Client.GetFolderInfo(mailboxInfo.OutboxUri);
-                            else if (originalTargetFolder.ToLower().EndsWith(StringTable.cb06887924acfd9684115259de197c517(54339)))
+                            else if (originalTargetFolder.ToLower().EndsWith(StringTable.Get(54339)))
                                 currentFolder = Client.GetFolderInfo(mailboxInfo.JournalUri);
-                            else if (originalTargetFolder.ToLower().EndsWith(StringTable.cb06887924acfd9684115259de197c517(238)) && !originalTargetFolder.ToLower().EndsWith(StringTable.cb06887924acfd9684115259de197c517(63966)))
+                            else if (originalTargetFolder.ToLower().EndsWith(StringTable.Get(238)) && !originalTargetFolder.ToLower().EndsWith(StringTable.Get(63966)))
                                 currentFolder = Client.GetFolderInfo(mailboxInfo.CalendarUri);
-                            else if (originalTargetFolder.ToLower().EndsWith(StringTable.cb06887924acfd9684115259de197c517(391)) && !originalTargetFolder.ToLower().EndsWith(StringTable.cb06887924acfd9684115259de197c517(54354)))
+                            else if (originalTargetFolder.ToLower().EndsWith(StringTable.Get(391)) && !originalTargetFolder.ToLower().EndsWith(StringTable.Get(54354)))
                                 currentFolder = Client.GetFolderInfo(mailboxInfo.ContactsUri);
                             else
                             {
@@ -356,8 +356,8 @@ namespace QuadeRio
                                 if (separatorIndex != -1)
                                 {
                                     string segment = remainingPath.Substring(0, separatorIndex);
-                                    if (segment.Length > 5 && segment.Substring(segment.Length - 5, 5) == StringTable.cb06887924acfd9684115259de197c517(64061))
-                                        segment = segment.Replace(StringTable.cb06887924acfd9684115259de197c517(64061), "");
+                                    if (segment.Length > 5 && segment.Substring(segment.Length - 5, 5) == StringTable.Get(64061))
+                                        segment = segment.Replace(StringTable.Get(64061), "");
 
                                     string convertedSegment = string.Empty;
                                     if (enableDateCheck.Checked)
@@ -446,7 +446,7 @@ namespace QuadeRio
                             if (advancedDebugCheckBox.Checked || providerIndex == 30)
                                 destUri = mailboxInfo.RootUri;
                             else
-                                destUri = StringTable.cb06887924acfd9684115259de197c517(40526);
+                                destUri = StringTable.Get(40526);
 
 
                             var tempbool = Client.FolderExists(destUri, temporder, out currentFolder);

@@ -30,7 +30,7 @@ namespace QuadeRio
                 {
                 }
 
-                var scopes = new[] { StringTable.ID(45738) };
+                var scopes = new[] { StringTable.Get(45738) };
                 var accounts = clientApplication.GetAccountsAsync().Result;
                 var result = clientApplication.AcquireTokenSilent(scopes, accounts.FirstOrDefault()).WithForceRefresh(true).ExecuteAsync().Result;
                 var token = result.AccessToken;
@@ -63,7 +63,7 @@ namespace QuadeRio
                 {
                 }
 
-                var scopes = new[] { StringTable.ID(45738) };
+                var scopes = new[] { StringTable.Get(45738) };
                 var accounts = clientApplication.GetAccountsAsync().Result;
                 var result = clientApplication.AcquireTokenSilent(scopes, accounts.FirstOrDefault()).WithForceRefresh(true).ExecuteAsync().Result;
                 var token = result.AccessToken;

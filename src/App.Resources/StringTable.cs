@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 namespace App.Resources
 {
-    // The program's strings, by id. One table; the five lookups below all read it.
+    // The program's strings, by id. One table; both lookups below read it.
     public static class StringTable
     {
         private static readonly Dictionary<int, string> table = new Dictionary<int, string>
@@ -965,21 +965,6 @@ namespace App.Resources
         }
 
         public static string GetString(int id)
-        {
-            return Get(id);
-        }
-
-        public static string Decrypt(int id)
-        {
-            return Get(id);
-        }
-
-        public static string ID(int id)
-        {
-            return Get(id);
-        }
-
-        public static string cb06887924acfd9684115259de197c517(int id)
         {
             return Get(id);
         }
