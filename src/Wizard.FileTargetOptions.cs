@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.Windows.Forms;
 using System.Threading;
 using Google.Apis.Auth.OAuth2;
-using ChilkatExchange = Chilkat;
 using Aspose.Email.Clients.Exchange.WebService;
 using Aspose.Email.Clients.Exchange;
 using App.Resources;
@@ -265,12 +264,12 @@ namespace QuadeRio
                     firstName = firstName.Replace("@aol.com", "");
                     firstName = firstName.Replace("@aim.com", "");
                 }
-                ChilkatExchange.Imap imap;
+                Chilkat.Imap imap;
                 try
                 {
                     bool success1;
 
-                    imap = new ChilkatExchange.Imap();
+                    imap = new Chilkat.Imap();
                     success1 = imap.UnlockComponent("CHILKAT_UNLOCK_CODE");
                     if (success1 != true)
                     {
