@@ -13,7 +13,7 @@ using Aspose.Email.Storage.Pst;
 
 namespace QuadeRio
 {
-    // The conversion and migration engine: written by the jobs that run through it (scan, login, convert, upload, migrate).
+    // The conversion and migration engine: scan, login, convert, upload, migrate.
     public partial class Wizard
     {
         // The local-source scan: fills FolderTree with the source's folders and mailboxes, each node's Tag its path.
@@ -464,7 +464,7 @@ namespace QuadeRio
             AppendLogLineToFolder(" |--" + currentFolder + " : " + count + StringTable.Get(88065));
         }
 
-        // Page S's account targets (mainBackgroundWorker): the IMAP rows, Exchange Server / Hosted Exchange, Office 365.
+        // The account targets after an account source (mainBackgroundWorker): the IMAP rows, Exchange Server / Hosted Exchange, Office 365.
         private void Office365Option()
         {
             if (providerIndex == 26 || providerIndex == 27)
@@ -491,7 +491,7 @@ namespace QuadeRio
             }
         }
 
-        // Page T's account targets (gmailBackgroundWorker): the IMAP rows, Exchange Server / Hosted Exchange, Office 365.
+        // The account targets after a file source (gmailBackgroundWorker): the IMAP rows, Exchange Server / Hosted Exchange, Office 365.
         private void OnAccountTargetWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
             if (providerIndex == 26 || providerIndex == 27)
@@ -502,8 +502,8 @@ namespace QuadeRio
                 GmailOption_PST();
         }
 
-        // Page T's Office 365 / Exchange threads: the migration of ExportToExchange(Variant), with page T's target
-        // folder, keep-the-tree box and login handed to the controls that code reads; the source's name stands for the user.
+        // The Office 365 / Exchange threads after a file source: the migration of ExportToExchange(Variant), with this page's
+        // target folder, keep-the-tree box and login handed to the controls that it reads; the source's name stands for the user.
         private void Office365WorkerProc()
         {
             HandOverTargetPage();
@@ -547,14 +547,14 @@ namespace QuadeRio
             StartWorkerThreadSafe();
         }
 
-        // Page T's upload thread: the checked folders and mbox files into the IMAP target.
+        // The upload thread after a file source: the checked folders and mbox files into the IMAP target.
         private void processImportGmailOption()
         {
             itemCount = 0;
             ExportMailboxes();
         }
 
-        // Page S's upload thread: the checked account folders into the target folder that IMAPOption made.
+        // The upload thread after an account source: the checked account folders into the target folder that IMAPOption made.
         private void OSMMigrationProcess()
         {
             try

@@ -103,14 +103,14 @@ namespace QuadeRio
             }
         }
 
-        // Page S: the target list comes back when the chosen target's box is opened.
+        // After an account source: the target list comes back when the chosen target's box is opened.
         private void ShowTargetList(object sender, EventArgs e)
         {
             gmailListView.Visible = true;
             gmailListView.Focus();
         }
 
-        // Output browse of page S (browseButton) and page T (browseButton2): a file in single-file mode, else a folder.
+        // Output browse after an account source (browseButton) and after a file source (browseButton2): a file in single-file mode, else a folder.
         private void BrowseOutputPath(object sender, EventArgs e)
         {
             folderPathBox.Text = BrowseOutput(folderPathBox.Text);

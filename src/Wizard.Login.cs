@@ -45,7 +45,7 @@ namespace QuadeRio
             workerThread2.Start();
         }
 
-        // The folder listing of the login: machine > account > folders (n); on failure the code's message and the page reset.
+        // The folder listing of the login: machine > account > folders (n); on failure its message and the page reset.
         private void ListAccountFolders()
         {
             if (IsExchangeSource)

@@ -6,7 +6,7 @@ namespace QuadeRio
 {
     public partial class Wizard
     {
-        // Page T after an error or a finished job: everything a start disabled is usable again.
+        // The saving page of a file source after an error or a finished job: everything a start disabled is usable again.
         private void RestoreUiState()
         {
             if (calendarTabPage.InvokeRequired)
@@ -74,13 +74,13 @@ namespace QuadeRio
                 ShowMailboxes();
         }
 
-        // Page T progress label, written on the UI thread the way UpdateProgress writes it.
+        // The progress label after a file source, written on the UI thread the way UpdateProgress writes it.
         private void UpdateProgressText(int value)
         {
             UpdateProgress(value);
         }
 
-        // Page S progress: -1 starts it again from nothing.
+        // The progress after an account source: -1 starts it again from nothing.
         private void RemoveFromTempFile(int value)
         {
             if (gmailProgressBar.InvokeRequired)
@@ -91,7 +91,7 @@ namespace QuadeRio
             gmailProgressBar.Value = value < 0 ? 0 : Math.Min(value, gmailProgressBar.Maximum);
         }
 
-        // Page S busy state: shows or hides the progress and its message.
+        // The busy state after an account source: shows or hides the progress and its message.
         private void FrmUpDown(bool show, string text)
         {
             if (gmailProgressBar.InvokeRequired)

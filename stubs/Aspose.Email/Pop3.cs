@@ -1,4 +1,4 @@
-// Stand-in for Aspose.Email.Clients.Pop3 (paid, not served): the types and members this program calls; bodies filled by the jobs that use them.
+// Stand-in for Aspose.Email.Clients.Pop3 (paid, not served): the message info type this program reads.
 using System;
 
 namespace Aspose.Email.Clients.Pop3

@@ -44,7 +44,7 @@ namespace QuadeRio.Tests
             Assert.True(Pages(w).All(p => p.Enabled));
         }
 
-        // Wrong password and empty boxes give the code's messages; POP3 lists the inbox; the proxy settings are handed on.
+        // Wrong password and empty boxes give the program's messages; POP3 lists the inbox; the proxy settings are handed on.
         [Fact]
         public void LoginErrorsPop3AndProxy()
         {
@@ -67,7 +67,7 @@ namespace QuadeRio.Tests
         }
     
 
-        // Page S: picks a target row, sets the output and presses Start; waits for the job and answers its messages.
+        // After an account source: picks a target row, sets the output and presses Start; waits for the job and answers its messages.
         static void ConvertAccount(Wizard w, int row, string output)
         {
             ClickRow(w, "gmailListView", row);

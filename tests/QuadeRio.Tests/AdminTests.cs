@@ -11,7 +11,7 @@ namespace QuadeRio.Tests
 {
     public partial class WizardTests
     {
-        // Page T, the Exchange Server row with "List all mailboxes (admin account)": the admin's login loads the mailbox list.
+        // After a file source, the Exchange Server row with "List all mailboxes (admin account)": the admin's login loads the mailbox list.
         static Wizard AdminLogin(int messages)
         {
             Mailbox("admin");
@@ -46,7 +46,7 @@ namespace QuadeRio.Tests
 
         static string Value(Wizard w, int row)
         {
-            return System.Convert.ToString(Get<DataGridView>(w, "reportGrid").Rows[row].Cells[1].Value);
+            return Convert.ToString(Get<DataGridView>(w, "reportGrid").Rows[row].Cells[1].Value);
         }
 
         [Fact]

@@ -8,7 +8,7 @@ namespace QuadeRio.Tests
 {
     public partial class WizardTests
     {
-        // A service-account certificate of the test's own (openssl, the code's password): Google's sign-in can't be reached,
+        // A service-account certificate of the test's own (openssl, the password GetContact uses): Google's sign-in can't be reached,
         // so GetContact returns false with the user's entry, and writes no card.
         [Fact]
         public void GetContactReportsAFailedSignIn()

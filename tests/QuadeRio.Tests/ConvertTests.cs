@@ -24,8 +24,8 @@ namespace QuadeRio.Tests
             return w;
         }
 
-        // Picks a target row on page T, sets the output and presses Start; waits for the job and answers its summary.
-        static void Convert(Wizard w, int row, string output)
+        // Picks a target row after a file source, sets the output and presses Start; waits for the job and answers its summary.
+        static void ConvertFiles(Wizard w, int row, string output)
         {
             if (Get<ObjectListView>(w, "exchangeListView").SelectedIndex != row)
                 ClickRow(w, "exchangeListView", row);
@@ -80,19 +80,18 @@ namespace QuadeRio.Tests
         }
 
         [Fact]
-        public void ConvertingToEmlWritesAFileAMessage()
+        public void ConvertingWritesEmlFilesAndAPst()
         {
-            string mail;
-            Wizard w = ScannedMail(out mail);
+            Wizard w = ScannedMail(out _);
             string output = NewFolder("eml");
-            Convert(w, 2, output);
+            ConvertFiles(w, 2, output);
 
             Assert.Equal(new[] { "Invoice April", "Invoice March", "Lunch" }, Subjects(Path.Combine(output, "Inbox"), "*.eml"));
             Assert.Equal(new[] { "Minutes", "Report" }, Subjects(Path.Combine(output, "Sent"), "*.eml"));
             Assert.Equal(StringTable.Get(15431), Get<Button>(w, "actionButton").Text);
 
             string pst = Path.Combine(output, "out.pst");
-            Convert(w, 0, pst);
+            ConvertFiles(w, 0, pst);
             using (var store = Aspose.Email.Storage.Pst.PersonalStorage.FromFile(pst))
             {
                 Assert.Equal(new[] { "Inbox", "Sent" }, store.RootFolder.GetSubFolders().Select(f => f.DisplayName));
@@ -100,7 +99,7 @@ namespace QuadeRio.Tests
             }
 
             // A PST whose folder is gone: its error is shown, not the summary, and Start is back.
-            Convert(w, 0, Path.Combine(output, "gone", "out.pst"));
+            ConvertFiles(w, 0, Path.Combine(output, "gone", "out.pst"));
             Assert.Contains("gone", Said.First());
             Assert.DoesNotContain("successfully", Said.First());
             Assert.Equal(StringTable.Get(15431), Get<Button>(w, "actionButton").Text);
@@ -116,13 +115,12 @@ namespace QuadeRio.Tests
         [Fact]
         public void EveryFileTargetWritesItsFormat()
         {
-            string mail;
-            Wizard w = ScannedMail(out mail);
+            Wizard w = ScannedMail(out _);
             string lunch = "Lunch";
             Func<int, string> run = row =>
             {
                 string output = NewFolder("row" + row);
-                Convert(w, row, row == 13 ? output + "/mail.nsf" : output);
+                ConvertFiles(w, row, row == 13 ? output + "/mail.nsf" : output);
                 return output;
             };
             string inbox = Path.Combine(run(1), "Inbox");
@@ -185,13 +183,13 @@ namespace QuadeRio.Tests
             root.Checked = true;
 
             string output = NewFolder("vcf");
-            Convert(w, 16, output);
+            ConvertFiles(w, 16, output);
             string cards = File.ReadAllText(Directory.GetFiles(output, "*.vcf").Single());
             Assert.Contains("FN:Ann Smith", cards);
             Assert.Contains("EMAIL;TYPE=INTERNET:ann@example.test", cards);
 
             output = NewFolder("ics");
-            Convert(w, 17, output);
+            ConvertFiles(w, 17, output);
             string ics = Read(output, "*.ics");
             Assert.Contains("SUMMARY:Planning", ics);
             Assert.Contains("DTSTART:20250301T090000Z", ics);
@@ -205,7 +203,7 @@ namespace QuadeRio.Tests
             w = Open();
             Scan(w, 94, eml).Nodes[0].Checked = true;
             output = NewFolder("vcf");
-            Convert(w, 16, output);
+            ConvertFiles(w, 16, output);
             string[] lines = File.ReadAllLines(Directory.GetFiles(output, "*.vcf").Single());
             Assert.Equal(new[] { "BEGIN:VCARD", "END:VCARD", "BEGIN:VCARD", "END:VCARD" }, lines.Where(l => l.EndsWith("VCARD")));
         }
@@ -227,8 +225,7 @@ namespace QuadeRio.Tests
                 Directory.Delete(profiles, true);
             string local = Path.Combine(profiles, "t.default", "Mail", "Local Folders");
             Directory.CreateDirectory(local);
-            string mail;
-            Convert(ScannedMail(out mail), 15, null);
+            ConvertFiles(ScannedMail(out _), 15, null);
 
             string box = Directory.GetFiles(local).Single();
             Assert.StartsWith(StringTable.Get(79790), Path.GetFileName(box));
@@ -265,13 +262,12 @@ namespace QuadeRio.Tests
         [Fact]
         public void TheFiltersChooseTheMessages()
         {
-            string mail;
-            Wizard w = ScannedMail(out mail);
+            Wizard w = ScannedMail(out _);
             Get<CheckBox>(w, "advancedReadOnlyCheckBox").Checked = true;
             Get<CheckBox>(w, "advancedRecurseCheckBox").Checked = true;
             Get<TextBox>(w, "advancedFilterTextBox").Text = "invoice";
             string output = NewFolder("filtered");
-            Convert(w, 2, output);
+            ConvertFiles(w, 2, output);
             Assert.Equal(new[] { "Invoice April", "Invoice March" }, Subjects(Path.Combine(output, "Inbox"), "*.eml"));
             Assert.False(Directory.Exists(Path.Combine(output, "Sent")));
 
@@ -280,7 +276,7 @@ namespace QuadeRio.Tests
             Get<DateTimePicker>(w, "advancedEndDatePicker").Value = new DateTime(2024, 1, 1);
             Get<DateTimePicker>(w, "advancedStartDatePicker").Value = new DateTime(2024, 2, 1);
             output = NewFolder("none");
-            Convert(w, 2, output);
+            ConvertFiles(w, 2, output);
             Assert.Empty(Directory.GetFileSystemEntries(output));
             Assert.EndsWith(StringTable.Get(88286), Said.Single());
         }
@@ -289,18 +285,17 @@ namespace QuadeRio.Tests
         [Fact]
         public void TheNamingOptionNamesTheFiles()
         {
-            string mail;
-            Wizard w = ScannedMail(out mail);
+            Wizard w = ScannedMail(out _);
             ClickRow(w, "exchangeListView", 2);
             ComboBox naming = Get<ComboBox>(w, "calendarStatusComboBox");
             naming.SelectedIndex = 0;
             string output = NewFolder("named");
-            Convert(w, 2, output);
+            ConvertFiles(w, 2, output);
             Assert.Equal(new[] { "m0.eml", "m1.eml", "m2.eml" }, Directory.GetFiles(Path.Combine(output, "Inbox")).Select(Path.GetFileName).OrderBy(n => n));
 
             naming.SelectedIndex = 9;
             output = NewFolder("named");
-            Convert(w, 2, output);
+            ConvertFiles(w, 2, output);
             Assert.Contains("2025-03-03_carl@example.test_Lunch.eml", Directory.GetFiles(Path.Combine(output, "Inbox")).Select(Path.GetFileName));
         }
     

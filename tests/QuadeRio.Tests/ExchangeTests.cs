@@ -72,7 +72,7 @@ namespace QuadeRio.Tests
             Assert.Equal(new[] { "Roadmap" }, Subjects(Path.Combine(output, "Projects", "2025"), "*.eml"));
         }
 
-        // Page T to the Exchange Server row: a wrong password is refused; with the right one the dated folder holds the folders.
+        // After a file source, to the Exchange Server row: a wrong password is refused; with the right one the dated folder holds the folders.
         static Wizard Migrate(Wizard w, string user, string password)
         {
             ClickRow(w, "exchangeListView", 26);

@@ -136,7 +136,7 @@ namespace QuadeRio.Tests
             foreach (TreeNode node in new[] { folders.Nodes[0], folders.Nodes[0].Nodes[0], folders.Nodes[1] })
                 node.Checked = true;
             string output = NewFolder("tbeml");
-            Convert(w, 2, output);
+            ConvertFiles(w, 2, output);
             string box = Path.Combine(output, "x.default", "Mail", "Local Folders");
             Assert.Equal(new[] { 1, 2, 3 }, new[] { "Archives", Path.Combine("Archives", "2025"), "Inbox" }.Select(f => Directory.GetFiles(Path.Combine(box, f), "*.eml").Length));
         }

@@ -20,7 +20,7 @@ namespace QuadeRio.Tests
             }
         }
 
-        // Page T: the "IMAP Server" target row with the local server's address and a user's login.
+        // After a file source: the "IMAP Server" target row with the local server's address and a user's login.
         static void Upload(Wizard w, string user, string password)
         {
             ClickRow(w, "exchangeListView", 28);
@@ -36,8 +36,7 @@ namespace QuadeRio.Tests
         public void UploadingAFileSourceMakesTheDatedFolder()
         {
             MailServer.Start();
-            string mail;
-            Wizard w = ScannedMail(out mail);
+            Wizard w = ScannedMail(out _);
             Upload(w, "carol@example.test", "secret");
             string folder = Get<TextBox>(w, "folderNameTextBox").Text;
             Assert.Equal(new[] { "Invoice April", "Invoice March", "Lunch" }, ServerSubjects(folder + "/Inbox", "carol@example.test"));
@@ -46,7 +45,7 @@ namespace QuadeRio.Tests
         }
     
 
-        // Page S: the checked account folder of alice into bob's account on the same server.
+        // After an account source: the checked account folder of alice into bob's account on the same server.
         [Fact]
         public void UploadingAnAccountFolderCopiesItsMessages()
         {
@@ -63,13 +62,12 @@ namespace QuadeRio.Tests
             Assert.Equal(new[] { "Budget", "Plan" }, ServerSubjects(Said.First().Substring(Said.First().LastIndexOf(": ") + 2) + "/Work"));
         }
 
-        // A wrong target password gives the code's message and the page reset; a folder the server refuses gets the fallback name.
+        // A wrong target password gives the program's message and the page reset; a folder the server refuses gets the fallback name.
         [Fact]
         public void UploadErrorsAndTheFallbackFolder()
         {
             MailServer.Start();
-            string mail;
-            Wizard w = ScannedMail(out mail);
+            Wizard w = ScannedMail(out _);
             Upload(w, "dave@example.test", "wrong");
             Assert.Contains(Said, m => m.StartsWith("Oops, the specified logins are incorrectly provided"));
             Assert.Equal(StringTable.Get(15431), Get<Button>(w, "actionButton").Text);

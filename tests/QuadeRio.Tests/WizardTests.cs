@@ -166,7 +166,7 @@ namespace QuadeRio.Tests
         }
 
         [Fact]
-        public void ATargetOnPageSFillsTheOutput()
+        public void AnAccountSourcesTargetFillsTheOutput()
         {
             Wizard w = Open();
             ClickRow(w, "accountListView", 0);
@@ -186,7 +186,7 @@ namespace QuadeRio.Tests
         }
 
         [Fact]
-        public void ATargetOnPageTFillsTheOutputAndNamesItself()
+        public void AFileSourcesTargetFillsTheOutputAndNamesItself()
         {
             Wizard w = Open();
             ClickRow(w, "accountListView", 94);
