@@ -1,6 +1,6 @@
 namespace QuadeRio
 {
-    // A row of the job list (contactsListView): the mailbox a job migrates into, the items copied so far, its status.
+    // A row of the job list (jobListView): the mailbox a job migrates into, the items copied so far, its status.
     public class SourceUser
     {
         public string Name { get; set; }

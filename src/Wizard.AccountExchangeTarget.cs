@@ -25,8 +25,8 @@ namespace QuadeRio
                     IsCancelled = false;
                     gmailAccountGroupBox.Visible = false;
 
-                    gmailCancelButton.Text = StringTable.Get(15431);
-                    cancelButton.Enabled = true;
+                    startButton.Text = StringTable.Get(15431);
+                    loginButton.Enabled = true;
 
                     gmailProgressBar.Visible = false;
                     gmailSearchLabel.Visible = false;
@@ -36,7 +36,7 @@ namespace QuadeRio
                     itemCount2 = 0;
                     UserConfirmed = false;
                     gmailFolderComboBox.Enabled = true;
-                    advancedReadOnlyCheckBox.Enabled = true;
+                    useFiltersCheckBox.Enabled = true;
                     advancedOverwriteCheckBox.Enabled = true;
 
                     if (advancedTabCheck.Checked)
@@ -64,7 +64,7 @@ namespace QuadeRio
                         }
 
                         if (providerIndex == 24)
-                            this.gmailCancelButton.Text = StringTable.Get(70877);
+                            this.startButton.Text = StringTable.Get(70877);
                     }
                     else if (providerIndex == 0 || providerIndex == 13)
                     {
@@ -119,8 +119,8 @@ namespace QuadeRio
                         passwordTextBox2.Enabled = true;
                         serverTextBox.Enabled = true;
                         portTextBox.Enabled = true;
-                        emailTextBox.Enabled = true;
-                        hostTextBox.Enabled = true;
+                        sourceHostTextBox.Enabled = true;
+                        sourcePortTextBox.Enabled = true;
 
                         if (providerIndex == 26 || providerIndex == 27)
                         {
@@ -172,7 +172,7 @@ namespace QuadeRio
                     browseButton.Enabled = true;
                     folderPathBox.Text = string.Empty;
 
-                    advancedReadOnlyCheckBox.Enabled = true;
+                    useFiltersCheckBox.Enabled = true;
                     advancedOverwriteCheckBox.Enabled = true;
 
                     if (advancedOverwriteCheckBox.Checked)
@@ -193,19 +193,19 @@ namespace QuadeRio
                     advancedHeaderCheckBox.Enabled = true;
                     advancedHiddenCheckBox.Enabled = true;
 
-                    advancedEndDatePicker.Enabled = true;
-                    advancedStartDatePicker.Enabled = true;
+                    fromDatePicker.Enabled = true;
+                    toDatePicker.Enabled = true;
                     advancedTempTextBox.Enabled = true;
                     advancedFilterTextBox.Enabled = true;
                     advancedPrefixTextBox.Enabled = true;
                     advancedNoteTextBox.Enabled = true;
                     gmailFolderComboBox.Enabled = true;
-                    advancedReadOnlyCheckBox.Enabled = true;
+                    useFiltersCheckBox.Enabled = true;
 
                     authGroupBox.Enabled = true;
                     connectionGroupBox.Enabled = true;
-                    cancelButton.Enabled = true;
-                    cancelButton2.Enabled = true;
+                    loginButton.Enabled = true;
+                    stopLoginButton.Enabled = true;
                 }
                 else
                 {
@@ -222,9 +222,9 @@ namespace QuadeRio
             {
                 if (!progressLabel.InvokeRequired)
                 {
-                    cancelButton.Enabled = true;
+                    loginButton.Enabled = true;
                     progressLabel.Visible = false;
-                    cancelButton2.Enabled = false;
+                    stopLoginButton.Enabled = false;
                     advancedTemplateGroupBox.Visible = false;
                     isCleaning = false;
                 }
@@ -257,12 +257,12 @@ namespace QuadeRio
             {
                 if (!gmailSizeLabel.InvokeRequired)
                 {
-                    gmailCancelButton.Enabled = true;
+                    startButton.Enabled = true;
                     calendarThread = new Thread(new ThreadStart(ExportToExchange));
 
                     if (calendarThread != null)
                     {
-                        gmailCancelButton.Text = StringTable.Get(11628);
+                        startButton.Text = StringTable.Get(11628);
                         browseButton.Enabled = false;
                         emailTextBox2.Enabled = false;
                         passwordTextBox2.Enabled = false;
@@ -379,12 +379,12 @@ namespace QuadeRio
             {
                 if (!gmailSizeLabel.InvokeRequired)
                 {
-                    gmailCancelButton.Enabled = true;
+                    startButton.Enabled = true;
                     calendarThread = new Thread(new ThreadStart(ExportToExchangeVariant));
 
                     if (calendarThread != null)
                     {
-                        gmailCancelButton.Text = StringTable.Get(11628);
+                        startButton.Text = StringTable.Get(11628);
                         browseButton.Enabled = false;
                         emailTextBox2.Enabled = false;
                         passwordTextBox2.Enabled = false;

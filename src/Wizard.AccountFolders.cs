@@ -220,7 +220,7 @@ namespace QuadeRio
                         pop3.Proxy.Port = Convert.ToInt32(ProxyPort);
                         pop3.Proxy.Protocol = MailBee.Proxy.ProxyProtocol.Socks5;
                     }
-                    if (pop3.Connect(ServerHost, ServerPort))
+                    if (pop3.Connect(sourceHost, sourcePort))
                     {
                         if (pop3.Login(UserName, Password))
                         {
@@ -290,7 +290,7 @@ namespace QuadeRio
                         MyImap.Proxy.Port = Convert.ToInt32(ProxyPort);
                         MyImap.Proxy.Protocol = MailBee.Proxy.ProxyProtocol.Socks5;
                     }
-                    if (MyImap.Connect(ServerHost, ServerPort))
+                    if (MyImap.Connect(sourceHost, sourcePort))
                     {
                         if (MyImap.Login(UserName, Password))
                         {

@@ -307,20 +307,20 @@ namespace QuadeRio
         {
             try
             {
-                if (!this.advancedReadOnlyCheckBox.InvokeRequired)
+                if (!this.useFiltersCheckBox.InvokeRequired)
                 {
-                    this.cancelButton.Enabled = true;
+                    this.loginButton.Enabled = true;
                     calendarThread = new System.Threading.Thread(OSMMigrationProcess);
                     if (calendarThread != null)
                     {
-                        gmailCancelButton.Text = StringTable.Get(11628);
+                        startButton.Text = StringTable.Get(11628);
                         browseButton.Enabled = false;
                         emailTextBox2.Enabled = false;
                         passwordTextBox2.Enabled = false;
                         serverTextBox.Enabled = false;
                         portTextBox.Enabled = false;
                         exchangeIncludeCheckBox.Enabled = false;
-                        advancedReadOnlyCheckBox.Enabled = false;
+                        useFiltersCheckBox.Enabled = false;
                         advancedOverwriteCheckBox.Enabled = false;
                         advancedSkipErrorsCheckBox.Enabled = false;
                         advancedVerboseCheckBox.Enabled = false;
@@ -330,8 +330,8 @@ namespace QuadeRio
                         advancedMarkCheckBox.Enabled = false;
                         advancedHeaderCheckBox.Enabled = false;
                         advancedHiddenCheckBox.Enabled = false;
-                        advancedEndDatePicker.Enabled = false;
-                        advancedStartDatePicker.Enabled = false;
+                        fromDatePicker.Enabled = false;
+                        toDatePicker.Enabled = false;
                         advancedTempTextBox.Enabled = false;
                         advancedFilterTextBox.Enabled = false;
                         advancedPrefixTextBox.Enabled = false;

@@ -19,7 +19,7 @@ namespace QuadeRio
         {
             try
             {
-                if (gmailCancelButton.Text == StringTable.Get(11628))
+                if (startButton.Text == StringTable.Get(11628))
                 {
                     calendarThread?.Suspend();
                     if (MessageBox.Show(StringTable.Get(67360), messageCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
@@ -31,7 +31,7 @@ namespace QuadeRio
                     return;
                 }
 
-                if (advancedReadOnlyCheckBox.Checked)
+                if (useFiltersCheckBox.Checked)
                 {
                     if (advancedRecurseCheckBox.Checked && string.IsNullOrEmpty(advancedFilterTextBox.Text))
                     {
@@ -64,7 +64,7 @@ namespace QuadeRio
                     }
                 }
 
-                if (advancedQuoteCheckBox.Checked)
+                if (separatorCheckBox.Checked)
                 {
                     if (string.IsNullOrEmpty(advancedSeparatorTextBox.Text))
                     {
@@ -165,10 +165,10 @@ namespace QuadeRio
 
                 if ((ServerType == 0 || ServerType == 1) && exchangeSubfolderCheckBox.Checked)
                 {
-                    mainTabControl.TabPages.Remove(contactsTabPage);
-                    mainTabControl.TabPages.Insert(2, contactsTabPage);
-                    contactsListView.ClearObjects();
-                    contactsListView.Objects = null;
+                    mainTabControl.TabPages.Remove(jobsTabPage);
+                    mainTabControl.TabPages.Insert(2, jobsTabPage);
+                    jobListView.ClearObjects();
+                    jobListView.Objects = null;
 
                     if (!advancedTabCheck.Checked)
                         mainTabControl.SelectedIndex = 2;
@@ -185,30 +185,30 @@ namespace QuadeRio
                     folderPathBox.Text = strBegin;
                     if (providerIndex != 34)
                     {
-                        gmailCancelButton.Text = StringTable.Get(11628);
+                        startButton.Text = StringTable.Get(11628);
                         emailTextBox2.Enabled = false;
                         passwordTextBox2.Enabled = false;
                     }
 
-                    emailTextBox.Enabled = false;
-                    hostTextBox.Enabled = false;
+                    sourceHostTextBox.Enabled = false;
+                    sourcePortTextBox.Enabled = false;
                     gmailFolderComboBox.Enabled = false;
-                    advancedReadOnlyCheckBox.Enabled = false;
+                    useFiltersCheckBox.Enabled = false;
                     advancedOverwriteCheckBox.Enabled = false;
                     advancedSkipErrorsCheckBox.Enabled = false;
                     advancedVerboseCheckBox.Enabled = false;
                     exchangeIncludeCheckBox.Enabled = false;
                     authGroupBox.Enabled = false;
                     connectionGroupBox.Enabled = false;
-                    cancelButton.Enabled = false;
-                    cancelButton2.Enabled = false;
+                    loginButton.Enabled = false;
+                    stopLoginButton.Enabled = false;
 
                     FrmUpDown(true, StringTable.Get(79708));
                     mainBackgroundWorker.RunWorkerAsync();
                 }
                 else
                 {
-                    if (!string.IsNullOrEmpty(folderPathBox.Text.Trim()) || (string.IsNullOrEmpty(folderPathBox.Text.Trim()) && !advancedStartupCheckBox.Checked && providerIndex == 24))
+                    if (!string.IsNullOrEmpty(folderPathBox.Text.Trim()) || (string.IsNullOrEmpty(folderPathBox.Text.Trim()) && !createFolderCheckBox.Checked && providerIndex == 24))
                     {
                         if (defaultFileName == StringTable.Get(70890))
                         {
@@ -217,7 +217,7 @@ namespace QuadeRio
                                 {
                                     if (providerIndex == 24)
                                     {
-                                        if (advancedStartupCheckBox.Checked)
+                                        if (createFolderCheckBox.Checked)
                                             Directory.CreateDirectory(folderPathBox.Text);
                                     }
                                     else
@@ -306,12 +306,12 @@ namespace QuadeRio
 
                             if (calendarThread != null)
                             {
-                                gmailCancelButton.Text = StringTable.Get(11628);
+                                startButton.Text = StringTable.Get(11628);
                                 browseButton.Enabled = false;
                                 gmailFilterComboBox.Enabled = false;
                                 folderLabel.Enabled = false;
                                 gmailFolderComboBox.Enabled = false;
-                                advancedReadOnlyCheckBox.Enabled = false;
+                                useFiltersCheckBox.Enabled = false;
                                 advancedOverwriteCheckBox.Enabled = false;
                                 advancedSkipErrorsCheckBox.Enabled = false;
                                 advancedVerboseCheckBox.Enabled = false;
@@ -321,8 +321,8 @@ namespace QuadeRio
                                 advancedMarkCheckBox.Enabled = false;
                                 advancedHeaderCheckBox.Enabled = false;
                                 advancedHiddenCheckBox.Enabled = false;
-                                advancedEndDatePicker.Enabled = false;
-                                advancedStartDatePicker.Enabled = false;
+                                fromDatePicker.Enabled = false;
+                                toDatePicker.Enabled = false;
                                 advancedTempTextBox.Enabled = false;
                                 advancedFilterTextBox.Enabled = false;
                                 advancedPrefixTextBox.Enabled = false;
@@ -331,8 +331,8 @@ namespace QuadeRio
                                 exchangeIncludeCheckBox.Enabled = false;
                                 authGroupBox.Enabled = false;
                                 connectionGroupBox.Enabled = false;
-                                cancelButton.Enabled = false;
-                                cancelButton2.Enabled = false;
+                                loginButton.Enabled = false;
+                                stopLoginButton.Enabled = false;
                             }
 
                             calendarThread?.Start();
@@ -347,11 +347,11 @@ namespace QuadeRio
 
                             if (calendarThread != null)
                             {
-                                gmailCancelButton.Text = StringTable.Get(11628);
+                                startButton.Text = StringTable.Get(11628);
                                 gmailFilterComboBox.Enabled = false;
                                 folderLabel.Enabled = false;
                                 gmailFolderComboBox.Enabled = false;
-                                advancedReadOnlyCheckBox.Enabled = false;
+                                useFiltersCheckBox.Enabled = false;
                                 advancedOverwriteCheckBox.Enabled = false;
                                 advancedSkipErrorsCheckBox.Enabled = false;
                                 advancedVerboseCheckBox.Enabled = false;
@@ -361,8 +361,8 @@ namespace QuadeRio
                                 advancedMarkCheckBox.Enabled = false;
                                 advancedHeaderCheckBox.Enabled = false;
                                 advancedHiddenCheckBox.Enabled = false;
-                                advancedEndDatePicker.Enabled = false;
-                                advancedStartDatePicker.Enabled = false;
+                                fromDatePicker.Enabled = false;
+                                toDatePicker.Enabled = false;
                                 advancedTempTextBox.Enabled = false;
                                 advancedFilterTextBox.Enabled = false;
                                 advancedPrefixTextBox.Enabled = false;
@@ -371,8 +371,8 @@ namespace QuadeRio
                                 exchangeIncludeCheckBox.Enabled = false;
                                 authGroupBox.Enabled = false;
                                 connectionGroupBox.Enabled = false;
-                                cancelButton.Enabled = false;
-                                cancelButton2.Enabled = false;
+                                loginButton.Enabled = false;
+                                stopLoginButton.Enabled = false;
                             }
 
                             calendarThread?.Start();

@@ -34,9 +34,9 @@ namespace QuadeRio
 	{
 		private void HandleListSelectionChanged(object sender,EventArgs e)
 		{
-			int selectedindex=gmailListView.SelectedIndex; if(selectedindex==-1) return;
-gmailCancelButton.Text=StringTable.Get(15431);
-createFoldersCheckBox.Visible=false;
+			int selectedindex=targetListView.SelectedIndex; if(selectedindex==-1) return;
+startButton.Text=StringTable.Get(15431);
+ownFoldersCheckBox.Visible=false;
 exchangeDomainLabel.Visible=false;
 impersonateCheckBox.Visible=false;
 impersonateCheckBox.Text=StringTable.Get(21684);
@@ -69,20 +69,20 @@ advancedIgnoreCertCheckBox.Checked=false;
 advancedUseTlsCheckBox.Checked=false;
 advancedUseSslCheckBox.Checked=false;
 advancedSeparatorLabel.Visible=false;
-advancedNotifyCheckBox.Visible=false;
+quoteCheckBox.Visible=false;
 advancedCompareCheckBox.Visible=false;
 advancedMaxSizeTextBox.Visible=false;
 advancedCompareLabel.Visible=false;
-advancedStartupCheckBox.Visible=false;
+createFolderCheckBox.Visible=false;
 advancedSortCheckBox.Visible=false;
 advancedSuffixLabel.Text=StringTable.Get(18789);
 advancedPrefixLabel.Text=StringTable.Get(19694);
 advancedSuffixLabel.Visible=false;
 advancedPrefixLabel.Visible=false;
 exchangeIncludeCheckBox.Visible=false;
-gmailListView.Hide();
-gmailListView.TabStop=true;
-OLVListItem item=gmailListView.GetItem(selectedindex);
+targetListView.Hide();
+targetListView.TabStop=true;
+OLVListItem item=targetListView.GetItem(selectedindex);
 gmailFolderComboBox.Text=item.Text;
 folderPathBox.Text="";
 browseButton.Enabled=true;
@@ -157,7 +157,7 @@ enableDateCheck.Visible=false;
 if(providerIndex==18  ||providerIndex==19 || providerIndex==20 || providerIndex==21 
 || providerIndex==25  || providerIndex==26   || providerIndex==27    || providerIndex==29   || providerIndex==30   || providerIndex==31   || providerIndex==32  || providerIndex==28 || providerIndex==34)  
  {
-createFoldersCheckBox.Visible=true;
+ownFoldersCheckBox.Visible=true;
 exchangeDomainLabel.Visible=true;
 gmailFilterComboBox.Visible=false;
 folderLabel.Visible=false;
@@ -454,31 +454,31 @@ folderLabel.Enabled=false;
 		}
 		else if(providerIndex==23)
 		{
-		advancedNotifyCheckBox.Text=StringTable.Get(25701);
-		advancedNotifyCheckBox.Visible=true;
+		quoteCheckBox.Text=StringTable.Get(25701);
+		quoteCheckBox.Visible=true;
 		advancedCompareCheckBox.Visible=true;
 		advancedMaxSizeTextBox.Visible=true;
 		advancedCompareLabel.Visible=true;
-		advancedStartupCheckBox.Visible=true;
-		advancedStartupCheckBox.Checked=true;
-		advancedQuoteCheckBox.Visible=false;
+		createFolderCheckBox.Visible=true;
+		createFolderCheckBox.Checked=true;
+		separatorCheckBox.Visible=false;
 		advancedSeparatorTextBox.Visible=false;
 		}
 		else if(providerIndex==24)
 		{
 		advancedSeparatorLabel.Visible=true;
-		advancedNotifyCheckBox.Text=StringTable.Get(82549);
-		advancedNotifyCheckBox.Visible=true;
+		quoteCheckBox.Text=StringTable.Get(82549);
+		quoteCheckBox.Visible=true;
 		advancedCompareCheckBox.Visible=true;
 		advancedMaxSizeTextBox.Visible=true;
 		advancedCompareLabel.Visible=true;
-		advancedStartupCheckBox.Visible=true;
-		advancedStartupCheckBox.Checked=false;
-		gmailCancelButton.Text=StringTable.Get(70877);
-		advancedQuoteCheckBox.Visible=true;
+		createFolderCheckBox.Visible=true;
+		createFolderCheckBox.Checked=false;
+		startButton.Text=StringTable.Get(70877);
+		separatorCheckBox.Visible=true;
 		advancedSeparatorTextBox.Visible=true;
-		if(isNodeChecked) advancedStartupCheckBox.Checked=true;
-		if(!advancedStartupCheckBox.Checked)
+		if(isNodeChecked) createFolderCheckBox.Checked=true;
+		if(!createFolderCheckBox.Checked)
 		{
 		gmailFolderLabel.Visible=false;
 		folderPathBox.Visible=false;

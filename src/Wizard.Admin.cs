@@ -60,10 +60,10 @@ namespace QuadeRio
                 workerThreads = new Thread[sourceUsers.Count];
                 taskIndexes = Enumerable.Range(0, sourceUsers.Count).ToList();
                 contactIndexes = new int[sourceUsers.Count].ToList();
-                contactsListView.SetObjects(sourceUsers);
-                if (!mainTabControl.TabPages.Contains(contactsTabPage))
-                    mainTabControl.TabPages.Add(contactsTabPage);
-                mainTabControl.SelectedTab = contactsTabPage;
+                jobListView.SetObjects(sourceUsers);
+                if (!mainTabControl.TabPages.Contains(jobsTabPage))
+                    mainTabControl.TabPages.Add(jobsTabPage);
+                mainTabControl.SelectedTab = jobsTabPage;
                 return;
             }
             for (int i = 0; i < workerThreads.Length; i++)
@@ -92,7 +92,7 @@ namespace QuadeRio
                     {
                         Client.ImpersonateUser(ItemChoice.SmtpAddress, user.Name);
                         mailboxInfo = Client.GetMailboxInfo(user.Name);
-                        bool keepTree = IsAccountSource ? createFoldersCheckBox.Checked : calendarRecurringCheckBox.Checked;
+                        bool keepTree = IsAccountSource ? ownFoldersCheckBox.Checked : ownFoldersCheckBox2.Checked;
                         folderPathPrefix = keepTree ? string.Empty : (IsAccountSource ? folderPathBox.Text : folderNameTextBox.Text) + StringTable.GetString(10314) + FolderName(string.Empty);
                         if (!keepTree)
                             createdFolder = Client.CreateFolder(mailboxInfo.RootUri, folderPathPrefix);
@@ -131,7 +131,7 @@ namespace QuadeRio
             {
                 if (status != null)
                     user.Status = status;
-                contactsListView.UpdateObject(user);
+                jobListView.UpdateObject(user);
             }));
         }
     }

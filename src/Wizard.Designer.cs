@@ -138,17 +138,17 @@ namespace QuadeRio
             this.gmailSizeColumn = new BrightIdeasSoftware.OLVColumn();
             this.exchangeNameColumn = new BrightIdeasSoftware.OLVColumn();
             this.exchangeSizeColumn = new BrightIdeasSoftware.OLVColumn();
-            this.contactsNameColumn = new BrightIdeasSoftware.OLVColumn();
-            this.contactsEmailColumn = new BrightIdeasSoftware.OLVColumn();
-            this.contactsIdColumn = new BrightIdeasSoftware.OLVColumn();
+            this.jobStatusColumn = new BrightIdeasSoftware.OLVColumn();
+            this.jobMailboxColumn = new BrightIdeasSoftware.OLVColumn();
+            this.jobItemsColumn = new BrightIdeasSoftware.OLVColumn();
             this.reportNameColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.reportValueColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.reportActionColumn = new System.Windows.Forms.DataGridViewButtonColumn();
-            this.treeExpandMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.contactsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.listCopyMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.listContextMenu = new System.Windows.Forms.ContextMenuStrip(this.componentContainer);
-            this.treeClearSelectionMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.stopJobMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.pauseJobMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.cancelJobMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.jobListMenu = new System.Windows.Forms.ContextMenuStrip(this.componentContainer);
+            this.clearMappingMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.gridMenu = new System.Windows.Forms.ContextMenuStrip(this.componentContainer);
             this.mainBackgroundWorker = new System.ComponentModel.BackgroundWorker();
             this.sendBackgroundWorker = new System.ComponentModel.BackgroundWorker();
@@ -168,11 +168,11 @@ namespace QuadeRio
             this.optionsLogoPictureBox = new System.Windows.Forms.PictureBox();
             this.mainTabControl = new System.Windows.Forms.TabControl();
             this.accountTabPage = new System.Windows.Forms.TabPage();
-            this.gmailTabPage = new System.Windows.Forms.TabPage();
+            this.savingTabPage = new System.Windows.Forms.TabPage();
             this.advancedTabPage = new System.Windows.Forms.TabPage();
-            this.sendTabPage = new System.Windows.Forms.TabPage();
-            this.calendarTabPage = new System.Windows.Forms.TabPage();
-            this.contactsTabPage = new System.Windows.Forms.TabPage();
+            this.sourceFilesTabPage = new System.Windows.Forms.TabPage();
+            this.savingTabPage2 = new System.Windows.Forms.TabPage();
+            this.jobsTabPage = new System.Windows.Forms.TabPage();
             this.advancedTab = new System.Windows.Forms.TabPage();
             this.logTabPage = new System.Windows.Forms.TabPage();
             this.optionsTabPage = new System.Windows.Forms.TabPage();
@@ -186,23 +186,23 @@ namespace QuadeRio
             this.KeepTreeCheckBox = new System.Windows.Forms.CheckBox();
             this.reportTitleLabel = new System.Windows.Forms.Label();
             this.UseProxyCheckBox = new System.Windows.Forms.CheckBox();
-            this.advancedHostTextBox = new System.Windows.Forms.TextBox();
+            this.proxyTextBox = new System.Windows.Forms.TextBox();
             this.optionsRetryLabel = new System.Windows.Forms.Label();
             this.progressLabel = new System.Windows.Forms.Label();
-            this.cancelButton = new System.Windows.Forms.Button();
-            this.cancelButton2 = new System.Windows.Forms.Button();
+            this.loginButton = new System.Windows.Forms.Button();
+            this.stopLoginButton = new System.Windows.Forms.Button();
             this.nameLabel = new System.Windows.Forms.Label();
-            this.emailTextBox = new System.Windows.Forms.TextBox();
+            this.sourceHostTextBox = new System.Windows.Forms.TextBox();
             this.emailLabel = new System.Windows.Forms.Label();
-            this.hostTextBox = new System.Windows.Forms.TextBox();
+            this.sourcePortTextBox = new System.Windows.Forms.TextBox();
             this.clientIdLabel = new System.Windows.Forms.Label();
-            this.clientIdTextBox = new System.Windows.Forms.TextBox();
+            this.sourceUserTextBox = new System.Windows.Forms.TextBox();
             this.tenantLabel = new System.Windows.Forms.Label();
-            this.tenantTextBox = new System.Windows.Forms.TextBox();
+            this.sourcePasswordTextBox = new System.Windows.Forms.TextBox();
             this.formatLabel = new System.Windows.Forms.Label();
             this.gmailFolderComboBox = new System.Windows.Forms.ComboBox();
             this.gmailAccountGroupBox = new System.Windows.Forms.GroupBox();
-            this.gmailListView = new BrightIdeasSoftware.ObjectListView();
+            this.targetListView = new BrightIdeasSoftware.ObjectListView();
             this.gmailFolderLabel = new System.Windows.Forms.Label();
             this.folderPathBox = new System.Windows.Forms.TextBox();
             this.browseButton = new System.Windows.Forms.Button();
@@ -224,7 +224,7 @@ namespace QuadeRio
             this.advancedFlattenCheckBox = new System.Windows.Forms.CheckBox();
             this.advancedEncodingComboBox = new System.Windows.Forms.ComboBox();
             this.exchangeIncludeCheckBox = new System.Windows.Forms.CheckBox();
-            this.createFoldersCheckBox = new System.Windows.Forms.CheckBox();
+            this.ownFoldersCheckBox = new System.Windows.Forms.CheckBox();
             this.exchangeDomainLabel = new System.Windows.Forms.Label();
             this.impersonateCheckBox = new System.Windows.Forms.CheckBox();
             this.advancedDebugCheckBox = new System.Windows.Forms.CheckBox();
@@ -237,9 +237,9 @@ namespace QuadeRio
             this.gmailSearchLabel = new System.Windows.Forms.Label();
             this.folderLabel2 = new System.Windows.Forms.Label();
             this.gmailSizeLabel = new System.Windows.Forms.Label();
-            this.gmailCancelButton = new System.Windows.Forms.Button();
+            this.startButton = new System.Windows.Forms.Button();
             this.gmailRefreshButton = new System.Windows.Forms.Button();
-            this.advancedReadOnlyCheckBox = new System.Windows.Forms.CheckBox();
+            this.useFiltersCheckBox = new System.Windows.Forms.CheckBox();
             this.advancedRecurseCheckBox = new System.Windows.Forms.CheckBox();
             this.advancedFilterTextBox = new System.Windows.Forms.TextBox();
             this.advancedCompressCheckBox = new System.Windows.Forms.CheckBox();
@@ -251,18 +251,18 @@ namespace QuadeRio
             this.advancedMarkCheckBox = new System.Windows.Forms.CheckBox();
             this.advancedPrefixTextBox = new System.Windows.Forms.TextBox();
             this.advancedDeleteCheckBox = new System.Windows.Forms.CheckBox();
-            this.advancedEndDatePicker = new System.Windows.Forms.DateTimePicker();
-            this.advancedStartDatePicker = new System.Windows.Forms.DateTimePicker();
+            this.fromDatePicker = new System.Windows.Forms.DateTimePicker();
+            this.toDatePicker = new System.Windows.Forms.DateTimePicker();
             this.advancedOverwriteCheckBox = new System.Windows.Forms.CheckBox();
             this.advancedSkipErrorsCheckBox = new System.Windows.Forms.CheckBox();
             this.advancedVerboseCheckBox = new System.Windows.Forms.CheckBox();
             this.advancedHeaderCheckBox = new System.Windows.Forms.CheckBox();
             this.advancedPanel = new System.Windows.Forms.Panel();
-            this.advancedNotifyCheckBox = new System.Windows.Forms.CheckBox();
+            this.quoteCheckBox = new System.Windows.Forms.CheckBox();
             this.advancedCompareCheckBox = new System.Windows.Forms.CheckBox();
             this.advancedMaxSizeTextBox = new System.Windows.Forms.TextBox();
             this.advancedCompareLabel = new System.Windows.Forms.Label();
-            this.advancedStartupCheckBox = new System.Windows.Forms.CheckBox();
+            this.createFolderCheckBox = new System.Windows.Forms.CheckBox();
             this.advancedUseSslCheckBox = new System.Windows.Forms.CheckBox();
             this.advancedUseTlsCheckBox = new System.Windows.Forms.CheckBox();
             this.advancedIgnoreCertCheckBox = new System.Windows.Forms.CheckBox();
@@ -273,22 +273,22 @@ namespace QuadeRio
             this.advancedHeaderTextBox = new System.Windows.Forms.TextBox();
             this.advancedResetButton = new System.Windows.Forms.Button();
             this.advancedTemplateGroupBox = new System.Windows.Forms.GroupBox();
-            this.advancedQuoteCheckBox = new System.Windows.Forms.CheckBox();
+            this.separatorCheckBox = new System.Windows.Forms.CheckBox();
             this.advancedSeparatorTextBox = new System.Windows.Forms.TextBox();
             this.sendSubjectLabel = new System.Windows.Forms.Label();
             this.sendPlainRadioButton = new System.Windows.Forms.RadioButton();
             this.sendRecipientLabel = new System.Windows.Forms.Label();
             this.sendHtmlRadioButton = new System.Windows.Forms.RadioButton();
-            this.sendSubjectTextBox = new System.Windows.Forms.TextBox();
-            this.sendButton = new System.Windows.Forms.Button();
-            this.sendCancelButton = new System.Windows.Forms.Button();
-            this.sendHtmlCheckBox = new System.Windows.Forms.CheckBox();
+            this.sourcePathTextBox = new System.Windows.Forms.TextBox();
+            this.selectFolderButton = new System.Windows.Forms.Button();
+            this.selectFilesButton = new System.Windows.Forms.Button();
+            this.gzipCheckBox = new System.Windows.Forms.CheckBox();
             this.hideSystemFoldersCheckBox = new System.Windows.Forms.CheckBox();
             this.calendarSyncCheckBox = new System.Windows.Forms.CheckBox();
-            this.sendBrowseButton = new System.Windows.Forms.Button();
+            this.nextButton = new System.Windows.Forms.Button();
             this.calendarOrganizerComboBox = new System.Windows.Forms.ComboBox();
             this.calendarGroupBox = new System.Windows.Forms.GroupBox();
-            this.exchangeListView = new BrightIdeasSoftware.ObjectListView();
+            this.targetListView2 = new BrightIdeasSoftware.ObjectListView();
             this.calendarPathLabel = new System.Windows.Forms.Label();
             this.folderNameTextBox = new System.Windows.Forms.TextBox();
             this.browseButton2 = new System.Windows.Forms.Button();
@@ -298,9 +298,9 @@ namespace QuadeRio
             this.calendarBodyLabel = new System.Windows.Forms.Label();
             this.passwordTextBox = new System.Windows.Forms.TextBox();
             this.calendarLocationLabel = new System.Windows.Forms.Label();
-            this.calendarLocationTextBox = new System.Windows.Forms.TextBox();
+            this.serverTextBox2 = new System.Windows.Forms.TextBox();
             this.calendarNameLabel = new System.Windows.Forms.Label();
-            this.calendarNameTextBox = new System.Windows.Forms.TextBox();
+            this.portTextBox2 = new System.Windows.Forms.TextBox();
             this.exchangeMailboxLabel = new System.Windows.Forms.Label();
             this.exchangeServerLabel = new System.Windows.Forms.Label();
             this.calendarTimeZoneLabel = new System.Windows.Forms.Label();
@@ -311,29 +311,29 @@ namespace QuadeRio
             this.calendarTimeZoneComboBox = new System.Windows.Forms.ComboBox();
             this.calendarFormatLabel = new System.Windows.Forms.Label();
             this.calendarFormatComboBox = new System.Windows.Forms.ComboBox();
-            this.calendarRecurringCheckBox = new System.Windows.Forms.CheckBox();
+            this.ownFoldersCheckBox2 = new System.Windows.Forms.CheckBox();
             this.calendarAllDayCheckBox = new System.Windows.Forms.CheckBox();
-            this.calendarReminderCheckBox = new System.Windows.Forms.CheckBox();
+            this.listMailboxesCheckBox = new System.Windows.Forms.CheckBox();
             this.calendarSyncProgressBar = new System.Windows.Forms.ProgressBar();
             this.calendarAttendeeLabel = new System.Windows.Forms.Label();
             this.calendarRangeLabel = new System.Windows.Forms.Label();
             this.busyLabel = new System.Windows.Forms.Label();
             this.actionButton = new System.Windows.Forms.Button();
             this.calendarStatusLabel = new System.Windows.Forms.Label();
-            this.calendarBrowseButton = new System.Windows.Forms.Button();
-            this.contactsListView = new BrightIdeasSoftware.ObjectListView();
-            this.contactsButtonPanel = new System.Windows.Forms.Panel();
-            this.contactsExportButton = new System.Windows.Forms.Button();
-            this.contactsImportButton = new System.Windows.Forms.Button();
+            this.stopScanButton = new System.Windows.Forms.Button();
+            this.jobListView = new BrightIdeasSoftware.ObjectListView();
+            this.jobButtonPanel = new System.Windows.Forms.Panel();
+            this.exportJobListButton = new System.Windows.Forms.Button();
+            this.openLogFolderButton = new System.Windows.Forms.Button();
             this.reportGroupBox = new System.Windows.Forms.GroupBox();
             this.reportGrid = new System.Windows.Forms.DataGridView();
             this.mainTabControl.SuspendLayout();
             this.accountTabPage.SuspendLayout();
-            this.gmailTabPage.SuspendLayout();
+            this.savingTabPage.SuspendLayout();
             this.advancedTabPage.SuspendLayout();
-            this.sendTabPage.SuspendLayout();
-            this.calendarTabPage.SuspendLayout();
-            this.contactsTabPage.SuspendLayout();
+            this.sourceFilesTabPage.SuspendLayout();
+            this.savingTabPage2.SuspendLayout();
+            this.jobsTabPage.SuspendLayout();
             this.advancedTab.SuspendLayout();
             this.logTabPage.SuspendLayout();
             this.optionsTabPage.SuspendLayout();
@@ -343,7 +343,7 @@ namespace QuadeRio
             this.advancedPanel.SuspendLayout();
             this.advancedTemplateGroupBox.SuspendLayout();
             this.calendarGroupBox.SuspendLayout();
-            this.contactsButtonPanel.SuspendLayout();
+            this.jobButtonPanel.SuspendLayout();
             this.reportGroupBox.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.reportGrid)).BeginInit();
             this.SuspendLayout();
@@ -414,26 +414,26 @@ namespace QuadeRio
             this.exchangeSizeColumn.Name = "exchangeSizeColumn";
             this.exchangeSizeColumn.Text = "Group";
             // 
-            // contactsNameColumn
+            // jobStatusColumn
             // 
-            this.contactsNameColumn.AspectName = "Status";
-            this.contactsNameColumn.Width = 300;
-            this.contactsNameColumn.Name = "contactsNameColumn";
-            this.contactsNameColumn.Text = "Job Status";
+            this.jobStatusColumn.AspectName = "Status";
+            this.jobStatusColumn.Width = 300;
+            this.jobStatusColumn.Name = "jobStatusColumn";
+            this.jobStatusColumn.Text = "Job Status";
             // 
-            // contactsEmailColumn
+            // jobMailboxColumn
             // 
-            this.contactsEmailColumn.AspectName = "Name";
-            this.contactsEmailColumn.Width = 380;
-            this.contactsEmailColumn.Name = "contactsEmailColumn";
-            this.contactsEmailColumn.Text = "Mailbox";
+            this.jobMailboxColumn.AspectName = "Name";
+            this.jobMailboxColumn.Width = 380;
+            this.jobMailboxColumn.Name = "jobMailboxColumn";
+            this.jobMailboxColumn.Text = "Mailbox";
             // 
-            // contactsIdColumn
+            // jobItemsColumn
             // 
-            this.contactsIdColumn.AspectName = "Items";
-            this.contactsIdColumn.Width = 120;
-            this.contactsIdColumn.Name = "contactsIdColumn";
-            this.contactsIdColumn.Text = "Items";
+            this.jobItemsColumn.AspectName = "Items";
+            this.jobItemsColumn.Width = 120;
+            this.jobItemsColumn.Name = "jobItemsColumn";
+            this.jobItemsColumn.Text = "Items";
             // 
             // reportNameColumn
             // 
@@ -454,47 +454,47 @@ namespace QuadeRio
             this.reportActionColumn.Name = "reportActionColumn";
             this.reportActionColumn.HeaderText = "Action";
             // 
-            // treeExpandMenuItem
+            // stopJobMenuItem
             // 
-            this.treeExpandMenuItem.Size = new System.Drawing.Size(160, 22);
-            this.treeExpandMenuItem.Name = "treeExpandMenuItem";
-            this.treeExpandMenuItem.Text = "Stop";
-            this.treeExpandMenuItem.Click += new System.EventHandler(this.ToggleSelectedThread);
+            this.stopJobMenuItem.Size = new System.Drawing.Size(160, 22);
+            this.stopJobMenuItem.Name = "stopJobMenuItem";
+            this.stopJobMenuItem.Text = "Stop";
+            this.stopJobMenuItem.Click += new System.EventHandler(this.ToggleSelectedThread);
             // 
-            // contactsMenuItem
+            // pauseJobMenuItem
             // 
-            this.contactsMenuItem.Size = new System.Drawing.Size(160, 22);
-            this.contactsMenuItem.Name = "contactsMenuItem";
-            this.contactsMenuItem.Text = "Pause";
-            this.contactsMenuItem.Click += new System.EventHandler(this.PauseOrResumeSelected);
+            this.pauseJobMenuItem.Size = new System.Drawing.Size(160, 22);
+            this.pauseJobMenuItem.Name = "pauseJobMenuItem";
+            this.pauseJobMenuItem.Text = "Pause";
+            this.pauseJobMenuItem.Click += new System.EventHandler(this.PauseOrResumeSelected);
             // 
-            // listCopyMenuItem
+            // cancelJobMenuItem
             // 
-            this.listCopyMenuItem.Size = new System.Drawing.Size(160, 22);
-            this.listCopyMenuItem.Name = "listCopyMenuItem";
-            this.listCopyMenuItem.Text = "Cancel Job";
-            this.listCopyMenuItem.Click += new System.EventHandler(this.ConfirmSuspendThread);
+            this.cancelJobMenuItem.Size = new System.Drawing.Size(160, 22);
+            this.cancelJobMenuItem.Name = "cancelJobMenuItem";
+            this.cancelJobMenuItem.Text = "Cancel Job";
+            this.cancelJobMenuItem.Click += new System.EventHandler(this.ConfirmSuspendThread);
             // 
-            // listContextMenu
+            // jobListMenu
             // 
-            this.listContextMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.treeExpandMenuItem,
-            this.contactsMenuItem,
-            this.listCopyMenuItem});
-            this.listContextMenu.Size = new System.Drawing.Size(161, 70);
-            this.listContextMenu.Name = "listContextMenu";
+            this.jobListMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.stopJobMenuItem,
+            this.pauseJobMenuItem,
+            this.cancelJobMenuItem});
+            this.jobListMenu.Size = new System.Drawing.Size(161, 70);
+            this.jobListMenu.Name = "jobListMenu";
             // 
-            // treeClearSelectionMenuItem
+            // clearMappingMenuItem
             // 
-            this.treeClearSelectionMenuItem.Text = StringTable.Get(70907);
-            this.treeClearSelectionMenuItem.Size = new System.Drawing.Size(160, 22);
-            this.treeClearSelectionMenuItem.Name = "treeClearSelectionMenuItem";
-            this.treeClearSelectionMenuItem.Click += new System.EventHandler(this.OnGridMenuItemClick);
+            this.clearMappingMenuItem.Text = StringTable.Get(70907);
+            this.clearMappingMenuItem.Size = new System.Drawing.Size(160, 22);
+            this.clearMappingMenuItem.Name = "clearMappingMenuItem";
+            this.clearMappingMenuItem.Click += new System.EventHandler(this.OnGridMenuItemClick);
             // 
             // gridMenu
             // 
             this.gridMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.treeClearSelectionMenuItem});
+            this.clearMappingMenuItem});
             this.gridMenu.Size = new System.Drawing.Size(161, 26);
             this.gridMenu.Name = "gridMenu";
             // 
@@ -607,11 +607,11 @@ namespace QuadeRio
             // mainTabControl
             // 
             this.mainTabControl.Controls.Add(this.accountTabPage);
-            this.mainTabControl.Controls.Add(this.gmailTabPage);
+            this.mainTabControl.Controls.Add(this.savingTabPage);
             this.mainTabControl.Controls.Add(this.advancedTabPage);
-            this.mainTabControl.Controls.Add(this.sendTabPage);
-            this.mainTabControl.Controls.Add(this.calendarTabPage);
-            this.mainTabControl.Controls.Add(this.contactsTabPage);
+            this.mainTabControl.Controls.Add(this.sourceFilesTabPage);
+            this.mainTabControl.Controls.Add(this.savingTabPage2);
+            this.mainTabControl.Controls.Add(this.jobsTabPage);
             this.mainTabControl.Controls.Add(this.advancedTab);
             this.mainTabControl.Controls.Add(this.logTabPage);
             this.mainTabControl.Controls.Add(this.optionsTabPage);
@@ -631,11 +631,11 @@ namespace QuadeRio
             this.accountTabPage.Controls.Add(this.KeepTreeCheckBox);
             this.accountTabPage.Controls.Add(this.reportTitleLabel);
             this.accountTabPage.Controls.Add(this.UseProxyCheckBox);
-            this.accountTabPage.Controls.Add(this.advancedHostTextBox);
+            this.accountTabPage.Controls.Add(this.proxyTextBox);
             this.accountTabPage.Controls.Add(this.optionsRetryLabel);
             this.accountTabPage.Controls.Add(this.progressLabel);
-            this.accountTabPage.Controls.Add(this.cancelButton);
-            this.accountTabPage.Controls.Add(this.cancelButton2);
+            this.accountTabPage.Controls.Add(this.loginButton);
+            this.accountTabPage.Controls.Add(this.stopLoginButton);
             this.accountTabPage.Padding = new System.Windows.Forms.Padding(3);
             this.accountTabPage.Location = new System.Drawing.Point(4, 22);
             this.accountTabPage.Name = "accountTabPage";
@@ -644,58 +644,58 @@ namespace QuadeRio
             this.accountTabPage.Text = "Login";
             this.accountTabPage.UseVisualStyleBackColor = true;
             // 
-            // gmailTabPage
+            // savingTabPage
             // 
-            this.gmailTabPage.Controls.Add(this.formatLabel);
-            this.gmailTabPage.Controls.Add(this.gmailFolderComboBox);
-            this.gmailTabPage.Controls.Add(this.gmailAccountGroupBox);
-            this.gmailTabPage.Controls.Add(this.gmailListView);
-            this.gmailTabPage.Controls.Add(this.gmailFolderLabel);
-            this.gmailTabPage.Controls.Add(this.folderPathBox);
-            this.gmailTabPage.Controls.Add(this.browseButton);
-            this.gmailTabPage.Controls.Add(this.gmailSecurityLabel);
-            this.gmailTabPage.Controls.Add(this.emailTextBox2);
-            this.gmailTabPage.Controls.Add(this.gmailPortLabel);
-            this.gmailTabPage.Controls.Add(this.passwordTextBox2);
-            this.gmailTabPage.Controls.Add(this.gmailHostLabel);
-            this.gmailTabPage.Controls.Add(this.serverTextBox);
-            this.gmailTabPage.Controls.Add(this.domainLabel);
-            this.gmailTabPage.Controls.Add(this.portTextBox);
-            this.gmailTabPage.Controls.Add(this.gmailErrorLabel);
-            this.gmailTabPage.Controls.Add(this.advancedSuffixLabel);
-            this.gmailTabPage.Controls.Add(this.advancedPrefixLabel);
-            this.gmailTabPage.Controls.Add(this.folderLabel);
-            this.gmailTabPage.Controls.Add(this.gmailFilterComboBox);
-            this.gmailTabPage.Controls.Add(this.enableDateCheck);
-            this.gmailTabPage.Controls.Add(this.dateCombo);
-            this.gmailTabPage.Controls.Add(this.advancedFlattenCheckBox);
-            this.gmailTabPage.Controls.Add(this.advancedEncodingComboBox);
-            this.gmailTabPage.Controls.Add(this.exchangeIncludeCheckBox);
-            this.gmailTabPage.Controls.Add(this.createFoldersCheckBox);
-            this.gmailTabPage.Controls.Add(this.exchangeDomainLabel);
-            this.gmailTabPage.Controls.Add(this.impersonateCheckBox);
-            this.gmailTabPage.Controls.Add(this.advancedDebugCheckBox);
-            this.gmailTabPage.Controls.Add(this.advancedPreviewCheckBox);
-            this.gmailTabPage.Controls.Add(this.advancedSortCheckBox);
-            this.gmailTabPage.Controls.Add(this.advancedSeparatorLabel);
-            this.gmailTabPage.Controls.Add(this.advancedTabCheck);
-            this.gmailTabPage.Controls.Add(this.advancedTimeoutLabel);
-            this.gmailTabPage.Controls.Add(this.gmailProgressBar);
-            this.gmailTabPage.Controls.Add(this.gmailSearchLabel);
-            this.gmailTabPage.Controls.Add(this.folderLabel2);
-            this.gmailTabPage.Controls.Add(this.gmailSizeLabel);
-            this.gmailTabPage.Controls.Add(this.gmailCancelButton);
-            this.gmailTabPage.Padding = new System.Windows.Forms.Padding(3);
-            this.gmailTabPage.Location = new System.Drawing.Point(4, 22);
-            this.gmailTabPage.Name = "gmailTabPage";
-            this.gmailTabPage.Size = new System.Drawing.Size(852, 509);
-            this.gmailTabPage.TabIndex = 1;
-            this.gmailTabPage.Text = "Saving Options";
-            this.gmailTabPage.UseVisualStyleBackColor = true;
+            this.savingTabPage.Controls.Add(this.formatLabel);
+            this.savingTabPage.Controls.Add(this.gmailFolderComboBox);
+            this.savingTabPage.Controls.Add(this.gmailAccountGroupBox);
+            this.savingTabPage.Controls.Add(this.targetListView);
+            this.savingTabPage.Controls.Add(this.gmailFolderLabel);
+            this.savingTabPage.Controls.Add(this.folderPathBox);
+            this.savingTabPage.Controls.Add(this.browseButton);
+            this.savingTabPage.Controls.Add(this.gmailSecurityLabel);
+            this.savingTabPage.Controls.Add(this.emailTextBox2);
+            this.savingTabPage.Controls.Add(this.gmailPortLabel);
+            this.savingTabPage.Controls.Add(this.passwordTextBox2);
+            this.savingTabPage.Controls.Add(this.gmailHostLabel);
+            this.savingTabPage.Controls.Add(this.serverTextBox);
+            this.savingTabPage.Controls.Add(this.domainLabel);
+            this.savingTabPage.Controls.Add(this.portTextBox);
+            this.savingTabPage.Controls.Add(this.gmailErrorLabel);
+            this.savingTabPage.Controls.Add(this.advancedSuffixLabel);
+            this.savingTabPage.Controls.Add(this.advancedPrefixLabel);
+            this.savingTabPage.Controls.Add(this.folderLabel);
+            this.savingTabPage.Controls.Add(this.gmailFilterComboBox);
+            this.savingTabPage.Controls.Add(this.enableDateCheck);
+            this.savingTabPage.Controls.Add(this.dateCombo);
+            this.savingTabPage.Controls.Add(this.advancedFlattenCheckBox);
+            this.savingTabPage.Controls.Add(this.advancedEncodingComboBox);
+            this.savingTabPage.Controls.Add(this.exchangeIncludeCheckBox);
+            this.savingTabPage.Controls.Add(this.ownFoldersCheckBox);
+            this.savingTabPage.Controls.Add(this.exchangeDomainLabel);
+            this.savingTabPage.Controls.Add(this.impersonateCheckBox);
+            this.savingTabPage.Controls.Add(this.advancedDebugCheckBox);
+            this.savingTabPage.Controls.Add(this.advancedPreviewCheckBox);
+            this.savingTabPage.Controls.Add(this.advancedSortCheckBox);
+            this.savingTabPage.Controls.Add(this.advancedSeparatorLabel);
+            this.savingTabPage.Controls.Add(this.advancedTabCheck);
+            this.savingTabPage.Controls.Add(this.advancedTimeoutLabel);
+            this.savingTabPage.Controls.Add(this.gmailProgressBar);
+            this.savingTabPage.Controls.Add(this.gmailSearchLabel);
+            this.savingTabPage.Controls.Add(this.folderLabel2);
+            this.savingTabPage.Controls.Add(this.gmailSizeLabel);
+            this.savingTabPage.Controls.Add(this.startButton);
+            this.savingTabPage.Padding = new System.Windows.Forms.Padding(3);
+            this.savingTabPage.Location = new System.Drawing.Point(4, 22);
+            this.savingTabPage.Name = "savingTabPage";
+            this.savingTabPage.Size = new System.Drawing.Size(852, 509);
+            this.savingTabPage.TabIndex = 1;
+            this.savingTabPage.Text = "Saving Options";
+            this.savingTabPage.UseVisualStyleBackColor = true;
             // 
             // advancedTabPage
             // 
-            this.advancedTabPage.Controls.Add(this.advancedReadOnlyCheckBox);
+            this.advancedTabPage.Controls.Add(this.useFiltersCheckBox);
             this.advancedTabPage.Controls.Add(this.advancedRecurseCheckBox);
             this.advancedTabPage.Controls.Add(this.advancedFilterTextBox);
             this.advancedTabPage.Controls.Add(this.advancedCompressCheckBox);
@@ -707,18 +707,18 @@ namespace QuadeRio
             this.advancedTabPage.Controls.Add(this.advancedMarkCheckBox);
             this.advancedTabPage.Controls.Add(this.advancedPrefixTextBox);
             this.advancedTabPage.Controls.Add(this.advancedDeleteCheckBox);
-            this.advancedTabPage.Controls.Add(this.advancedEndDatePicker);
-            this.advancedTabPage.Controls.Add(this.advancedStartDatePicker);
+            this.advancedTabPage.Controls.Add(this.fromDatePicker);
+            this.advancedTabPage.Controls.Add(this.toDatePicker);
             this.advancedTabPage.Controls.Add(this.advancedOverwriteCheckBox);
             this.advancedTabPage.Controls.Add(this.advancedSkipErrorsCheckBox);
             this.advancedTabPage.Controls.Add(this.advancedVerboseCheckBox);
             this.advancedTabPage.Controls.Add(this.advancedHeaderCheckBox);
             this.advancedTabPage.Controls.Add(this.advancedPanel);
-            this.advancedTabPage.Controls.Add(this.advancedNotifyCheckBox);
+            this.advancedTabPage.Controls.Add(this.quoteCheckBox);
             this.advancedTabPage.Controls.Add(this.advancedCompareCheckBox);
             this.advancedTabPage.Controls.Add(this.advancedMaxSizeTextBox);
             this.advancedTabPage.Controls.Add(this.advancedCompareLabel);
-            this.advancedTabPage.Controls.Add(this.advancedStartupCheckBox);
+            this.advancedTabPage.Controls.Add(this.createFolderCheckBox);
             this.advancedTabPage.Controls.Add(this.advancedUseSslCheckBox);
             this.advancedTabPage.Controls.Add(this.advancedUseTlsCheckBox);
             this.advancedTabPage.Controls.Add(this.advancedIgnoreCertCheckBox);
@@ -737,81 +737,81 @@ namespace QuadeRio
             this.advancedTabPage.Text = "Filters";
             this.advancedTabPage.UseVisualStyleBackColor = true;
             // 
-            // sendTabPage
+            // sourceFilesTabPage
             // 
-            this.sendTabPage.Controls.Add(this.sendSubjectLabel);
-            this.sendTabPage.Controls.Add(this.sendPlainRadioButton);
-            this.sendTabPage.Controls.Add(this.sendRecipientLabel);
-            this.sendTabPage.Controls.Add(this.sendHtmlRadioButton);
-            this.sendTabPage.Controls.Add(this.sendSubjectTextBox);
-            this.sendTabPage.Controls.Add(this.sendButton);
-            this.sendTabPage.Controls.Add(this.sendCancelButton);
-            this.sendTabPage.Controls.Add(this.sendHtmlCheckBox);
-            this.sendTabPage.Controls.Add(this.hideSystemFoldersCheckBox);
-            this.sendTabPage.Controls.Add(this.calendarSyncCheckBox);
-            this.sendTabPage.Controls.Add(this.sendBrowseButton);
-            this.sendTabPage.Padding = new System.Windows.Forms.Padding(3);
-            this.sendTabPage.Location = new System.Drawing.Point(4, 22);
-            this.sendTabPage.Name = "sendTabPage";
-            this.sendTabPage.Size = new System.Drawing.Size(852, 509);
-            this.sendTabPage.TabIndex = 3;
-            this.sendTabPage.Text = "Source Files";
-            this.sendTabPage.UseVisualStyleBackColor = true;
+            this.sourceFilesTabPage.Controls.Add(this.sendSubjectLabel);
+            this.sourceFilesTabPage.Controls.Add(this.sendPlainRadioButton);
+            this.sourceFilesTabPage.Controls.Add(this.sendRecipientLabel);
+            this.sourceFilesTabPage.Controls.Add(this.sendHtmlRadioButton);
+            this.sourceFilesTabPage.Controls.Add(this.sourcePathTextBox);
+            this.sourceFilesTabPage.Controls.Add(this.selectFolderButton);
+            this.sourceFilesTabPage.Controls.Add(this.selectFilesButton);
+            this.sourceFilesTabPage.Controls.Add(this.gzipCheckBox);
+            this.sourceFilesTabPage.Controls.Add(this.hideSystemFoldersCheckBox);
+            this.sourceFilesTabPage.Controls.Add(this.calendarSyncCheckBox);
+            this.sourceFilesTabPage.Controls.Add(this.nextButton);
+            this.sourceFilesTabPage.Padding = new System.Windows.Forms.Padding(3);
+            this.sourceFilesTabPage.Location = new System.Drawing.Point(4, 22);
+            this.sourceFilesTabPage.Name = "sourceFilesTabPage";
+            this.sourceFilesTabPage.Size = new System.Drawing.Size(852, 509);
+            this.sourceFilesTabPage.TabIndex = 3;
+            this.sourceFilesTabPage.Text = "Source Files";
+            this.sourceFilesTabPage.UseVisualStyleBackColor = true;
             // 
-            // calendarTabPage
+            // savingTabPage2
             // 
-            this.calendarTabPage.Controls.Add(this.calendarOrganizerComboBox);
-            this.calendarTabPage.Controls.Add(this.calendarGroupBox);
-            this.calendarTabPage.Controls.Add(this.exchangeListView);
-            this.calendarTabPage.Controls.Add(this.calendarPathLabel);
-            this.calendarTabPage.Controls.Add(this.folderNameTextBox);
-            this.calendarTabPage.Controls.Add(this.browseButton2);
-            this.calendarTabPage.Controls.Add(this.autoNameCheckBox);
-            this.calendarTabPage.Controls.Add(this.calendarEndLabel);
-            this.calendarTabPage.Controls.Add(this.accountTextBox);
-            this.calendarTabPage.Controls.Add(this.calendarBodyLabel);
-            this.calendarTabPage.Controls.Add(this.passwordTextBox);
-            this.calendarTabPage.Controls.Add(this.calendarLocationLabel);
-            this.calendarTabPage.Controls.Add(this.calendarLocationTextBox);
-            this.calendarTabPage.Controls.Add(this.calendarNameLabel);
-            this.calendarTabPage.Controls.Add(this.calendarNameTextBox);
-            this.calendarTabPage.Controls.Add(this.exchangeMailboxLabel);
-            this.calendarTabPage.Controls.Add(this.exchangeServerLabel);
-            this.calendarTabPage.Controls.Add(this.calendarTimeZoneLabel);
-            this.calendarTabPage.Controls.Add(this.calendarHelpLinkLabel);
-            this.calendarTabPage.Controls.Add(this.calendarStartLabel);
-            this.calendarTabPage.Controls.Add(this.calendarStatusComboBox);
-            this.calendarTabPage.Controls.Add(this.calendarPrivateCheckBox);
-            this.calendarTabPage.Controls.Add(this.calendarTimeZoneComboBox);
-            this.calendarTabPage.Controls.Add(this.calendarFormatLabel);
-            this.calendarTabPage.Controls.Add(this.calendarFormatComboBox);
-            this.calendarTabPage.Controls.Add(this.calendarRecurringCheckBox);
-            this.calendarTabPage.Controls.Add(this.calendarAllDayCheckBox);
-            this.calendarTabPage.Controls.Add(this.calendarReminderCheckBox);
-            this.calendarTabPage.Controls.Add(this.calendarSyncProgressBar);
-            this.calendarTabPage.Controls.Add(this.calendarAttendeeLabel);
-            this.calendarTabPage.Controls.Add(this.calendarRangeLabel);
-            this.calendarTabPage.Controls.Add(this.busyLabel);
-            this.calendarTabPage.Controls.Add(this.actionButton);
-            this.calendarTabPage.Padding = new System.Windows.Forms.Padding(3);
-            this.calendarTabPage.Location = new System.Drawing.Point(4, 22);
-            this.calendarTabPage.Name = "calendarTabPage";
-            this.calendarTabPage.Size = new System.Drawing.Size(852, 509);
-            this.calendarTabPage.TabIndex = 4;
-            this.calendarTabPage.Text = "Saving Options";
-            this.calendarTabPage.UseVisualStyleBackColor = true;
+            this.savingTabPage2.Controls.Add(this.calendarOrganizerComboBox);
+            this.savingTabPage2.Controls.Add(this.calendarGroupBox);
+            this.savingTabPage2.Controls.Add(this.targetListView2);
+            this.savingTabPage2.Controls.Add(this.calendarPathLabel);
+            this.savingTabPage2.Controls.Add(this.folderNameTextBox);
+            this.savingTabPage2.Controls.Add(this.browseButton2);
+            this.savingTabPage2.Controls.Add(this.autoNameCheckBox);
+            this.savingTabPage2.Controls.Add(this.calendarEndLabel);
+            this.savingTabPage2.Controls.Add(this.accountTextBox);
+            this.savingTabPage2.Controls.Add(this.calendarBodyLabel);
+            this.savingTabPage2.Controls.Add(this.passwordTextBox);
+            this.savingTabPage2.Controls.Add(this.calendarLocationLabel);
+            this.savingTabPage2.Controls.Add(this.serverTextBox2);
+            this.savingTabPage2.Controls.Add(this.calendarNameLabel);
+            this.savingTabPage2.Controls.Add(this.portTextBox2);
+            this.savingTabPage2.Controls.Add(this.exchangeMailboxLabel);
+            this.savingTabPage2.Controls.Add(this.exchangeServerLabel);
+            this.savingTabPage2.Controls.Add(this.calendarTimeZoneLabel);
+            this.savingTabPage2.Controls.Add(this.calendarHelpLinkLabel);
+            this.savingTabPage2.Controls.Add(this.calendarStartLabel);
+            this.savingTabPage2.Controls.Add(this.calendarStatusComboBox);
+            this.savingTabPage2.Controls.Add(this.calendarPrivateCheckBox);
+            this.savingTabPage2.Controls.Add(this.calendarTimeZoneComboBox);
+            this.savingTabPage2.Controls.Add(this.calendarFormatLabel);
+            this.savingTabPage2.Controls.Add(this.calendarFormatComboBox);
+            this.savingTabPage2.Controls.Add(this.ownFoldersCheckBox2);
+            this.savingTabPage2.Controls.Add(this.calendarAllDayCheckBox);
+            this.savingTabPage2.Controls.Add(this.listMailboxesCheckBox);
+            this.savingTabPage2.Controls.Add(this.calendarSyncProgressBar);
+            this.savingTabPage2.Controls.Add(this.calendarAttendeeLabel);
+            this.savingTabPage2.Controls.Add(this.calendarRangeLabel);
+            this.savingTabPage2.Controls.Add(this.busyLabel);
+            this.savingTabPage2.Controls.Add(this.actionButton);
+            this.savingTabPage2.Padding = new System.Windows.Forms.Padding(3);
+            this.savingTabPage2.Location = new System.Drawing.Point(4, 22);
+            this.savingTabPage2.Name = "savingTabPage2";
+            this.savingTabPage2.Size = new System.Drawing.Size(852, 509);
+            this.savingTabPage2.TabIndex = 4;
+            this.savingTabPage2.Text = "Saving Options";
+            this.savingTabPage2.UseVisualStyleBackColor = true;
             // 
-            // contactsTabPage
+            // jobsTabPage
             // 
-            this.contactsTabPage.Controls.Add(this.contactsListView);
-            this.contactsTabPage.Controls.Add(this.contactsButtonPanel);
-            this.contactsTabPage.Padding = new System.Windows.Forms.Padding(3);
-            this.contactsTabPage.Location = new System.Drawing.Point(4, 22);
-            this.contactsTabPage.Name = "contactsTabPage";
-            this.contactsTabPage.Size = new System.Drawing.Size(852, 509);
-            this.contactsTabPage.TabIndex = 5;
-            this.contactsTabPage.Text = "Jobs";
-            this.contactsTabPage.UseVisualStyleBackColor = true;
+            this.jobsTabPage.Controls.Add(this.jobListView);
+            this.jobsTabPage.Controls.Add(this.jobButtonPanel);
+            this.jobsTabPage.Padding = new System.Windows.Forms.Padding(3);
+            this.jobsTabPage.Location = new System.Drawing.Point(4, 22);
+            this.jobsTabPage.Name = "jobsTabPage";
+            this.jobsTabPage.Size = new System.Drawing.Size(852, 509);
+            this.jobsTabPage.TabIndex = 5;
+            this.jobsTabPage.Text = "Jobs";
+            this.jobsTabPage.UseVisualStyleBackColor = true;
             // 
             // advancedTab
             // 
@@ -864,9 +864,9 @@ namespace QuadeRio
             // connectionGroupBox
             // 
             this.connectionGroupBox.Controls.Add(this.nameLabel);
-            this.connectionGroupBox.Controls.Add(this.emailTextBox);
+            this.connectionGroupBox.Controls.Add(this.sourceHostTextBox);
             this.connectionGroupBox.Controls.Add(this.emailLabel);
-            this.connectionGroupBox.Controls.Add(this.hostTextBox);
+            this.connectionGroupBox.Controls.Add(this.sourcePortTextBox);
             this.connectionGroupBox.Visible = false;
             this.connectionGroupBox.Location = new System.Drawing.Point(16, 92);
             this.connectionGroupBox.Name = "connectionGroupBox";
@@ -877,9 +877,9 @@ namespace QuadeRio
             // authGroupBox
             // 
             this.authGroupBox.Controls.Add(this.clientIdLabel);
-            this.authGroupBox.Controls.Add(this.clientIdTextBox);
+            this.authGroupBox.Controls.Add(this.sourceUserTextBox);
             this.authGroupBox.Controls.Add(this.tenantLabel);
-            this.authGroupBox.Controls.Add(this.tenantTextBox);
+            this.authGroupBox.Controls.Add(this.sourcePasswordTextBox);
             this.authGroupBox.Location = new System.Drawing.Point(16, 160);
             this.authGroupBox.Name = "authGroupBox";
             this.authGroupBox.Size = new System.Drawing.Size(820, 90);
@@ -941,12 +941,12 @@ namespace QuadeRio
             this.UseProxyCheckBox.UseVisualStyleBackColor = true;
             this.UseProxyCheckBox.VisibleChanged += new System.EventHandler(this.OnProxyVisibleChanged);
             // 
-            // advancedHostTextBox
+            // proxyTextBox
             // 
-            this.advancedHostTextBox.Location = new System.Drawing.Point(300, 388);
-            this.advancedHostTextBox.Name = "advancedHostTextBox";
-            this.advancedHostTextBox.Size = new System.Drawing.Size(240, 20);
-            this.advancedHostTextBox.TabIndex = 10;
+            this.proxyTextBox.Location = new System.Drawing.Point(300, 388);
+            this.proxyTextBox.Name = "proxyTextBox";
+            this.proxyTextBox.Size = new System.Drawing.Size(240, 20);
+            this.proxyTextBox.TabIndex = 10;
             // 
             // optionsRetryLabel
             // 
@@ -965,26 +965,26 @@ namespace QuadeRio
             this.progressLabel.TabIndex = 11;
             this.progressLabel.Text = "Connecting...";
             // 
-            // cancelButton
+            // loginButton
             // 
-            this.cancelButton.Location = new System.Drawing.Point(640, 440);
-            this.cancelButton.Name = "cancelButton";
-            this.cancelButton.Size = new System.Drawing.Size(96, 30);
-            this.cancelButton.TabIndex = 12;
-            this.cancelButton.Text = "Login";
-            this.cancelButton.UseVisualStyleBackColor = true;
-            this.cancelButton.Click += new System.EventHandler(this.OnLoginClicked);
+            this.loginButton.Location = new System.Drawing.Point(640, 440);
+            this.loginButton.Name = "loginButton";
+            this.loginButton.Size = new System.Drawing.Size(96, 30);
+            this.loginButton.TabIndex = 12;
+            this.loginButton.Text = "Login";
+            this.loginButton.UseVisualStyleBackColor = true;
+            this.loginButton.Click += new System.EventHandler(this.OnLoginClicked);
             // 
-            // cancelButton2
+            // stopLoginButton
             // 
-            this.cancelButton2.Enabled = false;
-            this.cancelButton2.Location = new System.Drawing.Point(742, 440);
-            this.cancelButton2.Name = "cancelButton2";
-            this.cancelButton2.Size = new System.Drawing.Size(96, 30);
-            this.cancelButton2.TabIndex = 13;
-            this.cancelButton2.Text = "Stop";
-            this.cancelButton2.UseVisualStyleBackColor = true;
-            this.cancelButton2.Click += new System.EventHandler(this.CancelListing);
+            this.stopLoginButton.Enabled = false;
+            this.stopLoginButton.Location = new System.Drawing.Point(742, 440);
+            this.stopLoginButton.Name = "stopLoginButton";
+            this.stopLoginButton.Size = new System.Drawing.Size(96, 30);
+            this.stopLoginButton.TabIndex = 13;
+            this.stopLoginButton.Text = "Stop";
+            this.stopLoginButton.UseVisualStyleBackColor = true;
+            this.stopLoginButton.Click += new System.EventHandler(this.CancelListing);
             // 
             // nameLabel
             // 
@@ -994,12 +994,12 @@ namespace QuadeRio
             this.nameLabel.TabIndex = 0;
             this.nameLabel.Text = "IMAP Server:";
             // 
-            // emailTextBox
+            // sourceHostTextBox
             // 
-            this.emailTextBox.Location = new System.Drawing.Point(140, 24);
-            this.emailTextBox.Name = "emailTextBox";
-            this.emailTextBox.Size = new System.Drawing.Size(360, 20);
-            this.emailTextBox.TabIndex = 1;
+            this.sourceHostTextBox.Location = new System.Drawing.Point(140, 24);
+            this.sourceHostTextBox.Name = "sourceHostTextBox";
+            this.sourceHostTextBox.Size = new System.Drawing.Size(360, 20);
+            this.sourceHostTextBox.TabIndex = 1;
             // 
             // emailLabel
             // 
@@ -1009,13 +1009,13 @@ namespace QuadeRio
             this.emailLabel.TabIndex = 2;
             this.emailLabel.Text = "Port:";
             // 
-            // hostTextBox
+            // sourcePortTextBox
             // 
-            this.hostTextBox.Location = new System.Drawing.Point(576, 24);
-            this.hostTextBox.Name = "hostTextBox";
-            this.hostTextBox.Size = new System.Drawing.Size(80, 20);
-            this.hostTextBox.TabIndex = 3;
-            this.hostTextBox.Text = "993";
+            this.sourcePortTextBox.Location = new System.Drawing.Point(576, 24);
+            this.sourcePortTextBox.Name = "sourcePortTextBox";
+            this.sourcePortTextBox.Size = new System.Drawing.Size(80, 20);
+            this.sourcePortTextBox.TabIndex = 3;
+            this.sourcePortTextBox.Text = "993";
             // 
             // clientIdLabel
             // 
@@ -1025,12 +1025,12 @@ namespace QuadeRio
             this.clientIdLabel.TabIndex = 0;
             this.clientIdLabel.Text = "Email Address:";
             // 
-            // clientIdTextBox
+            // sourceUserTextBox
             // 
-            this.clientIdTextBox.Location = new System.Drawing.Point(140, 24);
-            this.clientIdTextBox.Name = "clientIdTextBox";
-            this.clientIdTextBox.Size = new System.Drawing.Size(360, 20);
-            this.clientIdTextBox.TabIndex = 1;
+            this.sourceUserTextBox.Location = new System.Drawing.Point(140, 24);
+            this.sourceUserTextBox.Name = "sourceUserTextBox";
+            this.sourceUserTextBox.Size = new System.Drawing.Size(360, 20);
+            this.sourceUserTextBox.TabIndex = 1;
             // 
             // tenantLabel
             // 
@@ -1040,13 +1040,13 @@ namespace QuadeRio
             this.tenantLabel.TabIndex = 2;
             this.tenantLabel.Text = "Password:";
             // 
-            // tenantTextBox
+            // sourcePasswordTextBox
             // 
-            this.tenantTextBox.UseSystemPasswordChar = true;
-            this.tenantTextBox.Location = new System.Drawing.Point(140, 54);
-            this.tenantTextBox.Name = "tenantTextBox";
-            this.tenantTextBox.Size = new System.Drawing.Size(360, 20);
-            this.tenantTextBox.TabIndex = 3;
+            this.sourcePasswordTextBox.UseSystemPasswordChar = true;
+            this.sourcePasswordTextBox.Location = new System.Drawing.Point(140, 54);
+            this.sourcePasswordTextBox.Name = "sourcePasswordTextBox";
+            this.sourcePasswordTextBox.Size = new System.Drawing.Size(360, 20);
+            this.sourcePasswordTextBox.TabIndex = 3;
             // 
             // formatLabel
             // 
@@ -1077,22 +1077,22 @@ namespace QuadeRio
             this.gmailAccountGroupBox.TabIndex = 2;
             this.gmailAccountGroupBox.Text = "Mailboxes";
             // 
-            // gmailListView
+            // targetListView
             // 
-            this.gmailListView.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
+            this.targetListView.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
             this.gmailNameColumn,
             this.gmailSizeColumn});
-            this.gmailListView.FullRowSelect = true;
-            this.gmailListView.HideSelection = false;
-            this.gmailListView.MultiSelect = false;
-            this.gmailListView.UseCompatibleStateImageBehavior = false;
-            this.gmailListView.View = System.Windows.Forms.View.Details;
-            this.gmailListView.SmallImageList = this.exchangeIconList;
-            this.gmailListView.Location = new System.Drawing.Point(16, 40);
-            this.gmailListView.Name = "gmailListView";
-            this.gmailListView.Size = new System.Drawing.Size(820, 400);
-            this.gmailListView.TabIndex = 3;
-            this.gmailListView.Click += new System.EventHandler(this.HandleListSelectionChanged);
+            this.targetListView.FullRowSelect = true;
+            this.targetListView.HideSelection = false;
+            this.targetListView.MultiSelect = false;
+            this.targetListView.UseCompatibleStateImageBehavior = false;
+            this.targetListView.View = System.Windows.Forms.View.Details;
+            this.targetListView.SmallImageList = this.exchangeIconList;
+            this.targetListView.Location = new System.Drawing.Point(16, 40);
+            this.targetListView.Name = "targetListView";
+            this.targetListView.Size = new System.Drawing.Size(820, 400);
+            this.targetListView.TabIndex = 3;
+            this.targetListView.Click += new System.EventHandler(this.HandleListSelectionChanged);
             // 
             // gmailFolderLabel
             // 
@@ -1300,15 +1300,15 @@ namespace QuadeRio
             this.exchangeIncludeCheckBox.Text = "Include all folders";
             this.exchangeIncludeCheckBox.UseVisualStyleBackColor = true;
             // 
-            // createFoldersCheckBox
+            // ownFoldersCheckBox
             // 
-            this.createFoldersCheckBox.Visible = false;
-            this.createFoldersCheckBox.Location = new System.Drawing.Point(16, 364);
-            this.createFoldersCheckBox.Name = "createFoldersCheckBox";
-            this.createFoldersCheckBox.Size = new System.Drawing.Size(380, 24);
-            this.createFoldersCheckBox.TabIndex = 25;
-            this.createFoldersCheckBox.Text = "Create the folders in the target";
-            this.createFoldersCheckBox.UseVisualStyleBackColor = true;
+            this.ownFoldersCheckBox.Visible = false;
+            this.ownFoldersCheckBox.Location = new System.Drawing.Point(16, 364);
+            this.ownFoldersCheckBox.Name = "ownFoldersCheckBox";
+            this.ownFoldersCheckBox.Size = new System.Drawing.Size(380, 24);
+            this.ownFoldersCheckBox.TabIndex = 25;
+            this.ownFoldersCheckBox.Text = "Create the folders in the target";
+            this.ownFoldersCheckBox.UseVisualStyleBackColor = true;
             // 
             // exchangeDomainLabel
             // 
@@ -1421,15 +1421,15 @@ namespace QuadeRio
             this.gmailSizeLabel.TabIndex = 37;
             this.gmailSizeLabel.Text = "";
             // 
-            // gmailCancelButton
+            // startButton
             // 
-            this.gmailCancelButton.Location = new System.Drawing.Point(720, 440);
-            this.gmailCancelButton.Name = "gmailCancelButton";
-            this.gmailCancelButton.Size = new System.Drawing.Size(116, 34);
-            this.gmailCancelButton.TabIndex = 38;
-            this.gmailCancelButton.Text = "Convert";
-            this.gmailCancelButton.UseVisualStyleBackColor = true;
-            this.gmailCancelButton.Click += new System.EventHandler(this.OnFinishClicked);
+            this.startButton.Location = new System.Drawing.Point(720, 440);
+            this.startButton.Name = "startButton";
+            this.startButton.Size = new System.Drawing.Size(116, 34);
+            this.startButton.TabIndex = 38;
+            this.startButton.Text = "Convert";
+            this.startButton.UseVisualStyleBackColor = true;
+            this.startButton.Click += new System.EventHandler(this.OnFinishClicked);
             // 
             // gmailRefreshButton
             // 
@@ -1441,14 +1441,14 @@ namespace QuadeRio
             this.gmailRefreshButton.Text = "Refresh";
             this.gmailRefreshButton.UseVisualStyleBackColor = true;
             // 
-            // advancedReadOnlyCheckBox
+            // useFiltersCheckBox
             // 
-            this.advancedReadOnlyCheckBox.Location = new System.Drawing.Point(16, 12);
-            this.advancedReadOnlyCheckBox.Name = "advancedReadOnlyCheckBox";
-            this.advancedReadOnlyCheckBox.Size = new System.Drawing.Size(300, 24);
-            this.advancedReadOnlyCheckBox.TabIndex = 0;
-            this.advancedReadOnlyCheckBox.Text = "Use message filters";
-            this.advancedReadOnlyCheckBox.UseVisualStyleBackColor = true;
+            this.useFiltersCheckBox.Location = new System.Drawing.Point(16, 12);
+            this.useFiltersCheckBox.Name = "useFiltersCheckBox";
+            this.useFiltersCheckBox.Size = new System.Drawing.Size(300, 24);
+            this.useFiltersCheckBox.TabIndex = 0;
+            this.useFiltersCheckBox.Text = "Use message filters";
+            this.useFiltersCheckBox.UseVisualStyleBackColor = true;
             // 
             // advancedRecurseCheckBox
             // 
@@ -1539,19 +1539,19 @@ namespace QuadeRio
             this.advancedDeleteCheckBox.Text = "Date range:";
             this.advancedDeleteCheckBox.UseVisualStyleBackColor = true;
             // 
-            // advancedEndDatePicker
+            // fromDatePicker
             // 
-            this.advancedEndDatePicker.Location = new System.Drawing.Point(180, 182);
-            this.advancedEndDatePicker.Name = "advancedEndDatePicker";
-            this.advancedEndDatePicker.Size = new System.Drawing.Size(200, 20);
-            this.advancedEndDatePicker.TabIndex = 12;
+            this.fromDatePicker.Location = new System.Drawing.Point(180, 182);
+            this.fromDatePicker.Name = "fromDatePicker";
+            this.fromDatePicker.Size = new System.Drawing.Size(200, 20);
+            this.fromDatePicker.TabIndex = 12;
             // 
-            // advancedStartDatePicker
+            // toDatePicker
             // 
-            this.advancedStartDatePicker.Location = new System.Drawing.Point(400, 182);
-            this.advancedStartDatePicker.Name = "advancedStartDatePicker";
-            this.advancedStartDatePicker.Size = new System.Drawing.Size(200, 20);
-            this.advancedStartDatePicker.TabIndex = 13;
+            this.toDatePicker.Location = new System.Drawing.Point(400, 182);
+            this.toDatePicker.Name = "toDatePicker";
+            this.toDatePicker.Size = new System.Drawing.Size(200, 20);
+            this.toDatePicker.TabIndex = 13;
             // 
             // advancedOverwriteCheckBox
             // 
@@ -1591,22 +1591,22 @@ namespace QuadeRio
             // 
             // advancedPanel
             // 
-            this.advancedPanel.Controls.Add(this.advancedQuoteCheckBox);
+            this.advancedPanel.Controls.Add(this.separatorCheckBox);
             this.advancedPanel.Controls.Add(this.advancedSeparatorTextBox);
             this.advancedPanel.Location = new System.Drawing.Point(16, 320);
             this.advancedPanel.Name = "advancedPanel";
             this.advancedPanel.Size = new System.Drawing.Size(400, 60);
             this.advancedPanel.TabIndex = 18;
             // 
-            // advancedNotifyCheckBox
+            // quoteCheckBox
             // 
-            this.advancedNotifyCheckBox.Visible = false;
-            this.advancedNotifyCheckBox.Location = new System.Drawing.Point(430, 216);
-            this.advancedNotifyCheckBox.Name = "advancedNotifyCheckBox";
-            this.advancedNotifyCheckBox.Size = new System.Drawing.Size(400, 24);
-            this.advancedNotifyCheckBox.TabIndex = 19;
-            this.advancedNotifyCheckBox.Text = "Notify when done";
-            this.advancedNotifyCheckBox.UseVisualStyleBackColor = true;
+            this.quoteCheckBox.Visible = false;
+            this.quoteCheckBox.Location = new System.Drawing.Point(430, 216);
+            this.quoteCheckBox.Name = "quoteCheckBox";
+            this.quoteCheckBox.Size = new System.Drawing.Size(400, 24);
+            this.quoteCheckBox.TabIndex = 19;
+            this.quoteCheckBox.Text = "Notify when done";
+            this.quoteCheckBox.UseVisualStyleBackColor = true;
             // 
             // advancedCompareCheckBox
             // 
@@ -1635,15 +1635,15 @@ namespace QuadeRio
             this.advancedCompareLabel.TabIndex = 22;
             this.advancedCompareLabel.Text = "MB";
             // 
-            // advancedStartupCheckBox
+            // createFolderCheckBox
             // 
-            this.advancedStartupCheckBox.Visible = false;
-            this.advancedStartupCheckBox.Location = new System.Drawing.Point(430, 268);
-            this.advancedStartupCheckBox.Name = "advancedStartupCheckBox";
-            this.advancedStartupCheckBox.Size = new System.Drawing.Size(400, 24);
-            this.advancedStartupCheckBox.TabIndex = 23;
-            this.advancedStartupCheckBox.Text = "Create the destination folder";
-            this.advancedStartupCheckBox.UseVisualStyleBackColor = true;
+            this.createFolderCheckBox.Visible = false;
+            this.createFolderCheckBox.Location = new System.Drawing.Point(430, 268);
+            this.createFolderCheckBox.Name = "createFolderCheckBox";
+            this.createFolderCheckBox.Size = new System.Drawing.Size(400, 24);
+            this.createFolderCheckBox.TabIndex = 23;
+            this.createFolderCheckBox.Text = "Create the destination folder";
+            this.createFolderCheckBox.UseVisualStyleBackColor = true;
             // 
             // advancedUseSslCheckBox
             // 
@@ -1738,14 +1738,14 @@ namespace QuadeRio
             this.advancedTemplateGroupBox.TabIndex = 33;
             this.advancedTemplateGroupBox.Text = "Please wait";
             // 
-            // advancedQuoteCheckBox
+            // separatorCheckBox
             // 
-            this.advancedQuoteCheckBox.Location = new System.Drawing.Point(0, 4);
-            this.advancedQuoteCheckBox.Name = "advancedQuoteCheckBox";
-            this.advancedQuoteCheckBox.Size = new System.Drawing.Size(160, 24);
-            this.advancedQuoteCheckBox.TabIndex = 0;
-            this.advancedQuoteCheckBox.Text = "Field separator:";
-            this.advancedQuoteCheckBox.UseVisualStyleBackColor = true;
+            this.separatorCheckBox.Location = new System.Drawing.Point(0, 4);
+            this.separatorCheckBox.Name = "separatorCheckBox";
+            this.separatorCheckBox.Size = new System.Drawing.Size(160, 24);
+            this.separatorCheckBox.TabIndex = 0;
+            this.separatorCheckBox.Text = "Field separator:";
+            this.separatorCheckBox.UseVisualStyleBackColor = true;
             // 
             // advancedSeparatorTextBox
             // 
@@ -1790,42 +1790,42 @@ namespace QuadeRio
             this.sendHtmlRadioButton.UseVisualStyleBackColor = true;
             this.sendHtmlRadioButton.Click += new System.EventHandler(this.ClearSourceSelection);
             // 
-            // sendSubjectTextBox
+            // sourcePathTextBox
             // 
-            this.sendSubjectTextBox.Location = new System.Drawing.Point(16, 126);
-            this.sendSubjectTextBox.Name = "sendSubjectTextBox";
-            this.sendSubjectTextBox.Size = new System.Drawing.Size(580, 20);
-            this.sendSubjectTextBox.TabIndex = 4;
+            this.sourcePathTextBox.Location = new System.Drawing.Point(16, 126);
+            this.sourcePathTextBox.Name = "sourcePathTextBox";
+            this.sourcePathTextBox.Size = new System.Drawing.Size(580, 20);
+            this.sourcePathTextBox.TabIndex = 4;
             // 
-            // sendButton
+            // selectFolderButton
             // 
-            this.sendButton.Location = new System.Drawing.Point(606, 123);
-            this.sendButton.Name = "sendButton";
-            this.sendButton.Size = new System.Drawing.Size(110, 26);
-            this.sendButton.TabIndex = 5;
-            this.sendButton.Text = "Select Folder...";
-            this.sendButton.UseVisualStyleBackColor = true;
-            this.sendButton.Click += new System.EventHandler(this.BrowseSourceFolder);
+            this.selectFolderButton.Location = new System.Drawing.Point(606, 123);
+            this.selectFolderButton.Name = "selectFolderButton";
+            this.selectFolderButton.Size = new System.Drawing.Size(110, 26);
+            this.selectFolderButton.TabIndex = 5;
+            this.selectFolderButton.Text = "Select Folder...";
+            this.selectFolderButton.UseVisualStyleBackColor = true;
+            this.selectFolderButton.Click += new System.EventHandler(this.BrowseSourceFolder);
             // 
-            // sendCancelButton
+            // selectFilesButton
             // 
-            this.sendCancelButton.Location = new System.Drawing.Point(722, 123);
-            this.sendCancelButton.Name = "sendCancelButton";
-            this.sendCancelButton.Size = new System.Drawing.Size(114, 26);
-            this.sendCancelButton.TabIndex = 6;
-            this.sendCancelButton.Text = "Select Files...";
-            this.sendCancelButton.UseVisualStyleBackColor = true;
-            this.sendCancelButton.Click += new System.EventHandler(this.BrowseSourceFile);
+            this.selectFilesButton.Location = new System.Drawing.Point(722, 123);
+            this.selectFilesButton.Name = "selectFilesButton";
+            this.selectFilesButton.Size = new System.Drawing.Size(114, 26);
+            this.selectFilesButton.TabIndex = 6;
+            this.selectFilesButton.Text = "Select Files...";
+            this.selectFilesButton.UseVisualStyleBackColor = true;
+            this.selectFilesButton.Click += new System.EventHandler(this.BrowseSourceFile);
             // 
-            // sendHtmlCheckBox
+            // gzipCheckBox
             // 
-            this.sendHtmlCheckBox.Location = new System.Drawing.Point(16, 160);
-            this.sendHtmlCheckBox.Name = "sendHtmlCheckBox";
-            this.sendHtmlCheckBox.Size = new System.Drawing.Size(600, 24);
-            this.sendHtmlCheckBox.TabIndex = 7;
-            this.sendHtmlCheckBox.Text = "The files are compressed (gzip)";
-            this.sendHtmlCheckBox.UseVisualStyleBackColor = true;
-            this.sendHtmlCheckBox.CheckedChanged += new System.EventHandler(this.SetOptionFlagFromCheckbox);
+            this.gzipCheckBox.Location = new System.Drawing.Point(16, 160);
+            this.gzipCheckBox.Name = "gzipCheckBox";
+            this.gzipCheckBox.Size = new System.Drawing.Size(600, 24);
+            this.gzipCheckBox.TabIndex = 7;
+            this.gzipCheckBox.Text = "The files are compressed (gzip)";
+            this.gzipCheckBox.UseVisualStyleBackColor = true;
+            this.gzipCheckBox.CheckedChanged += new System.EventHandler(this.SetOptionFlagFromCheckbox);
             // 
             // hideSystemFoldersCheckBox
             // 
@@ -1847,15 +1847,15 @@ namespace QuadeRio
             this.calendarSyncCheckBox.Text = "Show item counts";
             this.calendarSyncCheckBox.UseVisualStyleBackColor = true;
             // 
-            // sendBrowseButton
+            // nextButton
             // 
-            this.sendBrowseButton.Location = new System.Drawing.Point(720, 440);
-            this.sendBrowseButton.Name = "sendBrowseButton";
-            this.sendBrowseButton.Size = new System.Drawing.Size(116, 34);
-            this.sendBrowseButton.TabIndex = 10;
-            this.sendBrowseButton.Text = "Next";
-            this.sendBrowseButton.UseVisualStyleBackColor = true;
-            this.sendBrowseButton.Click += new System.EventHandler(this.ValidateAndBuildTree);
+            this.nextButton.Location = new System.Drawing.Point(720, 440);
+            this.nextButton.Name = "nextButton";
+            this.nextButton.Size = new System.Drawing.Size(116, 34);
+            this.nextButton.TabIndex = 10;
+            this.nextButton.Text = "Next";
+            this.nextButton.UseVisualStyleBackColor = true;
+            this.nextButton.Click += new System.EventHandler(this.ValidateAndBuildTree);
             // 
             // calendarOrganizerComboBox
             // 
@@ -1871,7 +1871,7 @@ namespace QuadeRio
             // calendarGroupBox
             // 
             this.calendarGroupBox.Controls.Add(this.calendarStatusLabel);
-            this.calendarGroupBox.Controls.Add(this.calendarBrowseButton);
+            this.calendarGroupBox.Controls.Add(this.stopScanButton);
             this.calendarGroupBox.Visible = false;
             this.calendarGroupBox.Location = new System.Drawing.Point(596, 0);
             this.calendarGroupBox.Name = "calendarGroupBox";
@@ -1879,22 +1879,22 @@ namespace QuadeRio
             this.calendarGroupBox.TabIndex = 1;
             this.calendarGroupBox.Text = "Scanning";
             // 
-            // exchangeListView
+            // targetListView2
             // 
-            this.exchangeListView.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
+            this.targetListView2.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
             this.exchangeNameColumn,
             this.exchangeSizeColumn});
-            this.exchangeListView.FullRowSelect = true;
-            this.exchangeListView.HideSelection = false;
-            this.exchangeListView.MultiSelect = false;
-            this.exchangeListView.UseCompatibleStateImageBehavior = false;
-            this.exchangeListView.View = System.Windows.Forms.View.Details;
-            this.exchangeListView.SmallImageList = this.exchangeIconList;
-            this.exchangeListView.Location = new System.Drawing.Point(16, 40);
-            this.exchangeListView.Name = "exchangeListView";
-            this.exchangeListView.Size = new System.Drawing.Size(820, 400);
-            this.exchangeListView.TabIndex = 2;
-            this.exchangeListView.Click += new System.EventHandler(this.HandleSelectionChanged);
+            this.targetListView2.FullRowSelect = true;
+            this.targetListView2.HideSelection = false;
+            this.targetListView2.MultiSelect = false;
+            this.targetListView2.UseCompatibleStateImageBehavior = false;
+            this.targetListView2.View = System.Windows.Forms.View.Details;
+            this.targetListView2.SmallImageList = this.exchangeIconList;
+            this.targetListView2.Location = new System.Drawing.Point(16, 40);
+            this.targetListView2.Name = "targetListView2";
+            this.targetListView2.Size = new System.Drawing.Size(820, 400);
+            this.targetListView2.TabIndex = 2;
+            this.targetListView2.Click += new System.EventHandler(this.HandleSelectionChanged);
             // 
             // calendarPathLabel
             // 
@@ -1976,13 +1976,13 @@ namespace QuadeRio
             this.calendarLocationLabel.TabIndex = 11;
             this.calendarLocationLabel.Text = "Server:";
             // 
-            // calendarLocationTextBox
+            // serverTextBox2
             // 
-            this.calendarLocationTextBox.Visible = false;
-            this.calendarLocationTextBox.Location = new System.Drawing.Point(180, 149);
-            this.calendarLocationTextBox.Name = "calendarLocationTextBox";
-            this.calendarLocationTextBox.Size = new System.Drawing.Size(360, 20);
-            this.calendarLocationTextBox.TabIndex = 12;
+            this.serverTextBox2.Visible = false;
+            this.serverTextBox2.Location = new System.Drawing.Point(180, 149);
+            this.serverTextBox2.Name = "serverTextBox2";
+            this.serverTextBox2.Size = new System.Drawing.Size(360, 20);
+            this.serverTextBox2.TabIndex = 12;
             // 
             // calendarNameLabel
             // 
@@ -1993,14 +1993,14 @@ namespace QuadeRio
             this.calendarNameLabel.TabIndex = 13;
             this.calendarNameLabel.Text = "Port:";
             // 
-            // calendarNameTextBox
+            // portTextBox2
             // 
-            this.calendarNameTextBox.Visible = false;
-            this.calendarNameTextBox.Location = new System.Drawing.Point(616, 149);
-            this.calendarNameTextBox.Name = "calendarNameTextBox";
-            this.calendarNameTextBox.Size = new System.Drawing.Size(80, 20);
-            this.calendarNameTextBox.TabIndex = 14;
-            this.calendarNameTextBox.Text = "993";
+            this.portTextBox2.Visible = false;
+            this.portTextBox2.Location = new System.Drawing.Point(616, 149);
+            this.portTextBox2.Name = "portTextBox2";
+            this.portTextBox2.Size = new System.Drawing.Size(80, 20);
+            this.portTextBox2.TabIndex = 14;
+            this.portTextBox2.Text = "993";
             // 
             // exchangeMailboxLabel
             // 
@@ -2114,15 +2114,15 @@ namespace QuadeRio
             this.calendarFormatComboBox.Size = new System.Drawing.Size(120, 21);
             this.calendarFormatComboBox.TabIndex = 27;
             // 
-            // calendarRecurringCheckBox
+            // ownFoldersCheckBox2
             // 
-            this.calendarRecurringCheckBox.Visible = false;
-            this.calendarRecurringCheckBox.Location = new System.Drawing.Point(16, 382);
-            this.calendarRecurringCheckBox.Name = "calendarRecurringCheckBox";
-            this.calendarRecurringCheckBox.Size = new System.Drawing.Size(380, 24);
-            this.calendarRecurringCheckBox.TabIndex = 28;
-            this.calendarRecurringCheckBox.Text = "Migrate into the mailbox's own folders";
-            this.calendarRecurringCheckBox.UseVisualStyleBackColor = true;
+            this.ownFoldersCheckBox2.Visible = false;
+            this.ownFoldersCheckBox2.Location = new System.Drawing.Point(16, 382);
+            this.ownFoldersCheckBox2.Name = "ownFoldersCheckBox2";
+            this.ownFoldersCheckBox2.Size = new System.Drawing.Size(380, 24);
+            this.ownFoldersCheckBox2.TabIndex = 28;
+            this.ownFoldersCheckBox2.Text = "Migrate into the mailbox's own folders";
+            this.ownFoldersCheckBox2.UseVisualStyleBackColor = true;
             // 
             // calendarAllDayCheckBox
             // 
@@ -2134,15 +2134,15 @@ namespace QuadeRio
             this.calendarAllDayCheckBox.Text = "Include all folders";
             this.calendarAllDayCheckBox.UseVisualStyleBackColor = true;
             // 
-            // calendarReminderCheckBox
+            // listMailboxesCheckBox
             // 
-            this.calendarReminderCheckBox.Visible = false;
-            this.calendarReminderCheckBox.Location = new System.Drawing.Point(16, 408);
-            this.calendarReminderCheckBox.Name = "calendarReminderCheckBox";
-            this.calendarReminderCheckBox.Size = new System.Drawing.Size(380, 24);
-            this.calendarReminderCheckBox.TabIndex = 30;
-            this.calendarReminderCheckBox.Text = "List all mailboxes (admin account)";
-            this.calendarReminderCheckBox.UseVisualStyleBackColor = true;
+            this.listMailboxesCheckBox.Visible = false;
+            this.listMailboxesCheckBox.Location = new System.Drawing.Point(16, 408);
+            this.listMailboxesCheckBox.Name = "listMailboxesCheckBox";
+            this.listMailboxesCheckBox.Size = new System.Drawing.Size(380, 24);
+            this.listMailboxesCheckBox.TabIndex = 30;
+            this.listMailboxesCheckBox.Text = "List all mailboxes (admin account)";
+            this.listMailboxesCheckBox.UseVisualStyleBackColor = true;
             // 
             // calendarSyncProgressBar
             // 
@@ -2197,63 +2197,63 @@ namespace QuadeRio
             this.calendarStatusLabel.TabIndex = 0;
             this.calendarStatusLabel.Text = "";
             // 
-            // calendarBrowseButton
+            // stopScanButton
             // 
-            this.calendarBrowseButton.Visible = false;
-            this.calendarBrowseButton.Location = new System.Drawing.Point(160, 10);
-            this.calendarBrowseButton.Name = "calendarBrowseButton";
-            this.calendarBrowseButton.Size = new System.Drawing.Size(74, 24);
-            this.calendarBrowseButton.TabIndex = 1;
-            this.calendarBrowseButton.Text = "Stop";
-            this.calendarBrowseButton.UseVisualStyleBackColor = true;
-            this.calendarBrowseButton.Click += new System.EventHandler(this.CancelListing);
+            this.stopScanButton.Visible = false;
+            this.stopScanButton.Location = new System.Drawing.Point(160, 10);
+            this.stopScanButton.Name = "stopScanButton";
+            this.stopScanButton.Size = new System.Drawing.Size(74, 24);
+            this.stopScanButton.TabIndex = 1;
+            this.stopScanButton.Text = "Stop";
+            this.stopScanButton.UseVisualStyleBackColor = true;
+            this.stopScanButton.Click += new System.EventHandler(this.CancelListing);
             // 
-            // contactsListView
+            // jobListView
             // 
-            this.contactsListView.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
-            this.contactsEmailColumn,
-            this.contactsIdColumn,
-            this.contactsNameColumn});
-            this.contactsListView.FullRowSelect = true;
-            this.contactsListView.HideSelection = false;
-            this.contactsListView.MultiSelect = false;
-            this.contactsListView.UseCompatibleStateImageBehavior = false;
-            this.contactsListView.View = System.Windows.Forms.View.Details;
-            this.contactsListView.ContextMenuStrip = this.listContextMenu;
-            this.contactsListView.Location = new System.Drawing.Point(8, 8);
-            this.contactsListView.Name = "contactsListView";
-            this.contactsListView.Size = new System.Drawing.Size(836, 410);
-            this.contactsListView.TabIndex = 0;
-            this.contactsListView.SelectedIndexChanged += new System.EventHandler(this.RefreshSelectedStatus);
+            this.jobListView.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
+            this.jobMailboxColumn,
+            this.jobItemsColumn,
+            this.jobStatusColumn});
+            this.jobListView.FullRowSelect = true;
+            this.jobListView.HideSelection = false;
+            this.jobListView.MultiSelect = false;
+            this.jobListView.UseCompatibleStateImageBehavior = false;
+            this.jobListView.View = System.Windows.Forms.View.Details;
+            this.jobListView.ContextMenuStrip = this.jobListMenu;
+            this.jobListView.Location = new System.Drawing.Point(8, 8);
+            this.jobListView.Name = "jobListView";
+            this.jobListView.Size = new System.Drawing.Size(836, 410);
+            this.jobListView.TabIndex = 0;
+            this.jobListView.SelectedIndexChanged += new System.EventHandler(this.RefreshSelectedStatus);
             // 
-            // contactsButtonPanel
+            // jobButtonPanel
             // 
-            this.contactsButtonPanel.Controls.Add(this.contactsExportButton);
-            this.contactsButtonPanel.Controls.Add(this.contactsImportButton);
-            this.contactsButtonPanel.Location = new System.Drawing.Point(8, 426);
-            this.contactsButtonPanel.Name = "contactsButtonPanel";
-            this.contactsButtonPanel.Size = new System.Drawing.Size(836, 44);
-            this.contactsButtonPanel.TabIndex = 1;
+            this.jobButtonPanel.Controls.Add(this.exportJobListButton);
+            this.jobButtonPanel.Controls.Add(this.openLogFolderButton);
+            this.jobButtonPanel.Location = new System.Drawing.Point(8, 426);
+            this.jobButtonPanel.Name = "jobButtonPanel";
+            this.jobButtonPanel.Size = new System.Drawing.Size(836, 44);
+            this.jobButtonPanel.TabIndex = 1;
             // 
-            // contactsExportButton
+            // exportJobListButton
             // 
-            this.contactsExportButton.Location = new System.Drawing.Point(596, 8);
-            this.contactsExportButton.Name = "contactsExportButton";
-            this.contactsExportButton.Size = new System.Drawing.Size(116, 30);
-            this.contactsExportButton.TabIndex = 0;
-            this.contactsExportButton.Text = "Export List";
-            this.contactsExportButton.UseVisualStyleBackColor = true;
-            this.contactsExportButton.Click += new System.EventHandler(this.ExportListToFile);
+            this.exportJobListButton.Location = new System.Drawing.Point(596, 8);
+            this.exportJobListButton.Name = "exportJobListButton";
+            this.exportJobListButton.Size = new System.Drawing.Size(116, 30);
+            this.exportJobListButton.TabIndex = 0;
+            this.exportJobListButton.Text = "Export List";
+            this.exportJobListButton.UseVisualStyleBackColor = true;
+            this.exportJobListButton.Click += new System.EventHandler(this.ExportListToFile);
             // 
-            // contactsImportButton
+            // openLogFolderButton
             // 
-            this.contactsImportButton.Location = new System.Drawing.Point(718, 8);
-            this.contactsImportButton.Name = "contactsImportButton";
-            this.contactsImportButton.Size = new System.Drawing.Size(116, 30);
-            this.contactsImportButton.TabIndex = 1;
-            this.contactsImportButton.Text = "Open Log Folder";
-            this.contactsImportButton.UseVisualStyleBackColor = true;
-            this.contactsImportButton.Click += new System.EventHandler(this.OpenSourceDirectory);
+            this.openLogFolderButton.Location = new System.Drawing.Point(718, 8);
+            this.openLogFolderButton.Name = "openLogFolderButton";
+            this.openLogFolderButton.Size = new System.Drawing.Size(116, 30);
+            this.openLogFolderButton.TabIndex = 1;
+            this.openLogFolderButton.Text = "Open Log Folder";
+            this.openLogFolderButton.UseVisualStyleBackColor = true;
+            this.openLogFolderButton.Click += new System.EventHandler(this.OpenSourceDirectory);
             // 
             // reportGroupBox
             // 
@@ -2301,16 +2301,16 @@ namespace QuadeRio
             this.mainTabControl.ResumeLayout(false);
             this.accountTabPage.ResumeLayout(false);
             this.accountTabPage.PerformLayout();
-            this.gmailTabPage.ResumeLayout(false);
-            this.gmailTabPage.PerformLayout();
+            this.savingTabPage.ResumeLayout(false);
+            this.savingTabPage.PerformLayout();
             this.advancedTabPage.ResumeLayout(false);
             this.advancedTabPage.PerformLayout();
-            this.sendTabPage.ResumeLayout(false);
-            this.sendTabPage.PerformLayout();
-            this.calendarTabPage.ResumeLayout(false);
-            this.calendarTabPage.PerformLayout();
-            this.contactsTabPage.ResumeLayout(false);
-            this.contactsTabPage.PerformLayout();
+            this.sourceFilesTabPage.ResumeLayout(false);
+            this.sourceFilesTabPage.PerformLayout();
+            this.savingTabPage2.ResumeLayout(false);
+            this.savingTabPage2.PerformLayout();
+            this.jobsTabPage.ResumeLayout(false);
+            this.jobsTabPage.PerformLayout();
             this.advancedTab.ResumeLayout(false);
             this.advancedTab.PerformLayout();
             this.logTabPage.ResumeLayout(false);
@@ -2329,8 +2329,8 @@ namespace QuadeRio
             this.advancedTemplateGroupBox.PerformLayout();
             this.calendarGroupBox.ResumeLayout(false);
             this.calendarGroupBox.PerformLayout();
-            this.contactsButtonPanel.ResumeLayout(false);
-            this.contactsButtonPanel.PerformLayout();
+            this.jobButtonPanel.ResumeLayout(false);
+            this.jobButtonPanel.PerformLayout();
             this.reportGroupBox.ResumeLayout(false);
             this.reportGroupBox.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.reportGrid)).EndInit();

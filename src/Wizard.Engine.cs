@@ -22,7 +22,7 @@ namespace QuadeRio
             gzipCompressor = new Chilkat.Gzip();
             outputFolder = Path.GetTempPath().TrimEnd('\\', '/');
             isMailSyncing = isCompressionEnabled;
-            strSourceDirectory = sendSubjectTextBox.Text;
+            strSourceDirectory = sourcePathTextBox.Text;
             string root = strSourceDirectory.TrimEnd('\\', '/');
             FolderTree.Invoke(new AddNew(AddNew1), new object[] { null, Path.GetFileName(root), 22, 22 });
             TreeNode rootNode = LastAddedNode;
@@ -328,7 +328,7 @@ namespace QuadeRio
                 foreach (ExchangeMessageInfo info in ewsClient.ListMessages(path))
                 {
                     MailMessage mail = ewsClient.FetchMessage(info.UniqueUri);
-                    yield return new SourceItem { Mail = mail, Matches = !advancedReadOnlyCheckBox.Checked || MatchesAsposeFilter(mail) };
+                    yield return new SourceItem { Mail = mail, Matches = !useFiltersCheckBox.Checked || MatchesAsposeFilter(mail) };
                 }
                 yield break;
             }
@@ -341,7 +341,7 @@ namespace QuadeRio
                     {
                         MailBee.Mime.MailMessage message = pop3.DownloadEntireMessage(i);
                         if (message != null)
-                            yield return new SourceItem { Mail = MailMessage.Load(new MemoryStream(message.GetMessageRawData())), Matches = !advancedReadOnlyCheckBox.Checked || MatchesPop3Filter(null, message) };
+                            yield return new SourceItem { Mail = MailMessage.Load(new MemoryStream(message.GetMessageRawData())), Matches = !useFiltersCheckBox.Checked || MatchesPop3Filter(null, message) };
                     }
                 }
                 finally
@@ -360,7 +360,7 @@ namespace QuadeRio
                     {
                         MailBee.Mime.MailMessage message = imap.DownloadEntireMessage(i, false);
                         if (message != null)
-                            yield return new SourceItem { Mail = MailMessage.Load(new MemoryStream(message.GetMessageRawData())), Matches = !advancedReadOnlyCheckBox.Checked || MatchesImapFilter(null, message) };
+                            yield return new SourceItem { Mail = MailMessage.Load(new MemoryStream(message.GetMessageRawData())), Matches = !useFiltersCheckBox.Checked || MatchesImapFilter(null, message) };
                     }
                 }
                 finally
@@ -390,7 +390,7 @@ namespace QuadeRio
                     foreach (MessageInfo info in folder.GetContents())
                     {
                         MapiMessage mapi = pst.ExtractMessage(info);
-                        yield return new SourceItem { Mapi = mapi, Mail = mapi.ToMailMessage(new MailConversionOptions()), Folder = folder, Matches = !advancedReadOnlyCheckBox.Checked || MatchesMapiFilter(mapi, mapi.SenderEmailAddress, mapi.DeliveryTime) };
+                        yield return new SourceItem { Mapi = mapi, Mail = mapi.ToMailMessage(new MailConversionOptions()), Folder = folder, Matches = !useFiltersCheckBox.Checked || MatchesMapiFilter(mapi, mapi.SenderEmailAddress, mapi.DeliveryTime) };
                     }
                 }
                 yield break;
@@ -406,7 +406,7 @@ namespace QuadeRio
             using (MboxrdStorageReader reader = new MboxrdStorageReader(new FileStream(mbox, FileMode.Open, FileAccess.Read), false))
             {
                 for (MailMessage mail = reader.ReadNextMessage(); mail != null; mail = reader.ReadNextMessage())
-                    yield return new SourceItem { Mail = mail, Matches = !advancedReadOnlyCheckBox.Checked || MatchesAsposeFilter(mail) };
+                    yield return new SourceItem { Mail = mail, Matches = !useFiltersCheckBox.Checked || MatchesAsposeFilter(mail) };
             }
         }
 
@@ -417,12 +417,12 @@ namespace QuadeRio
             {
                 item.Mapi = MapiMessage.Load(file);
                 item.Mail = item.Mapi.ToMailMessage(new MailConversionOptions());
-                item.Matches = !advancedReadOnlyCheckBox.Checked || MatchesMapiFilter(item.Mapi, item.Mapi.SenderEmailAddress, item.Mapi.DeliveryTime);
+                item.Matches = !useFiltersCheckBox.Checked || MatchesMapiFilter(item.Mapi, item.Mapi.SenderEmailAddress, item.Mapi.DeliveryTime);
             }
             else
             {
                 item.Mail = MailMessage.Load(file);
-                item.Matches = !advancedReadOnlyCheckBox.Checked || MatchesAsposeFilter(item.Mail);
+                item.Matches = !useFiltersCheckBox.Checked || MatchesAsposeFilter(item.Mail);
             }
             return item;
         }
@@ -521,7 +521,7 @@ namespace QuadeRio
             Invoke(new InvokeHandler(delegate
             {
                 folderPathBox.Text = folderNameTextBox.Text;
-                createFoldersCheckBox.Checked = calendarRecurringCheckBox.Checked;
+                ownFoldersCheckBox.Checked = ownFoldersCheckBox2.Checked;
                 enableDateCheck.Checked = calendarPrivateCheckBox.Checked;
                 emailTextBox2.Text = accountTextBox.Text;
                 UserName = FolderName(string.Empty);

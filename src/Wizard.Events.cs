@@ -106,8 +106,8 @@ namespace QuadeRio
         // After an account source: the target list comes back when the chosen target's box is opened.
         private void ShowTargetList(object sender, EventArgs e)
         {
-            gmailListView.Visible = true;
-            gmailListView.Focus();
+            targetListView.Visible = true;
+            targetListView.Focus();
         }
 
         // Output browse after an account source (browseButton) and after a file source (browseButton2): a file in single-file mode, else a folder.

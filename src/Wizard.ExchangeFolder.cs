@@ -44,7 +44,7 @@ namespace QuadeRio
                 Client.UseSlashAsFolderSeparator = true;
                 mailboxInfo = Client.GetMailboxInfo(accountTextBox.Text);
                 }
-                if (this.calendarReminderCheckBox.Checked)
+                if (this.listMailboxesCheckBox.Checked)
                 {
                     if (MigrationType == 11 || MigrationType == 23)
                     {
@@ -79,7 +79,7 @@ namespace QuadeRio
                     else
                         origFolderName = parentFolderPath;
 
-                    if (this.calendarRecurringCheckBox.Checked && (MigrationType == 11 || MigrationType == 23))
+                    if (this.ownFoldersCheckBox2.Checked && (MigrationType == 11 || MigrationType == 23))
                     {
                         string inboxName = "Inbox";
                         string outboxName = "Outbox";
@@ -365,7 +365,7 @@ namespace QuadeRio
                                     if (convertedSegment.Length > 0)
                                         segment = convertedSegment;
 
-                                    if (level == 0 && calendarRecurringCheckBox.Checked)
+                                    if (level == 0 && ownFoldersCheckBox2.Checked)
                                         segment = string.Empty;
 
                                     if (convertedPath.Length == 0)

@@ -25,7 +25,7 @@ namespace QuadeRio
 					if (KeepTreeCheckBox.Checked == false)
 					{
 						string SubFolderName = String.Empty;
-						if (createFoldersCheckBox.Checked == false)
+						if (ownFoldersCheckBox.Checked == false)
 						{
 							SubFolderName = folderPathBox.Text.ToString() + "_" + UserName;
 						}
@@ -51,7 +51,7 @@ namespace QuadeRio
 								HierarchyFolderName = "msgfolderroot";
 							}
 						}
-						if (createFoldersCheckBox.Checked == false)
+						if (ownFoldersCheckBox.Checked == false)
 						{
 							createdFolder = service.CreateFolder(HierarchyFolderName, SubFolderName);
 						}
@@ -70,7 +70,7 @@ namespace QuadeRio
 				try
 				{
 					String InformationLog = String.Empty;
-					if (createFoldersCheckBox.Checked == true)
+					if (ownFoldersCheckBox.Checked == true)
 					{
 						InformationLog = "Output Location : Folder Tree";
 					}
@@ -92,7 +92,7 @@ namespace QuadeRio
 				{
 				}
 				String Location = folderPathBox.Text.Trim();
-				if (createFoldersCheckBox.Checked == true)
+				if (ownFoldersCheckBox.Checked == true)
 				{
 					if (providerIndex == 25 || providerIndex == 34)
 					{
@@ -165,7 +165,7 @@ namespace QuadeRio
 					if (KeepTreeCheckBox.Checked == false)
 					{
 						string SubFolderName = String.Empty;
-						if (createFoldersCheckBox.Checked == false)
+						if (ownFoldersCheckBox.Checked == false)
 						{
 							SubFolderName = folderPathBox.Text.ToString() + "_" + UserName;
 						}
@@ -191,7 +191,7 @@ namespace QuadeRio
 								HierarchyFolderName = "msgfolderroot";
 							}
 						}
-						if (createFoldersCheckBox.Checked == false)
+						if (ownFoldersCheckBox.Checked == false)
 						{
 							createdFolder = service.CreateFolder(HierarchyFolderName, SubFolderName);
 						}// create folder on Live
@@ -210,7 +210,7 @@ namespace QuadeRio
 				try
 				{
 					String InformationLog = String.Empty;
-					if (createFoldersCheckBox.Checked == true)
+					if (ownFoldersCheckBox.Checked == true)
 					{
 						InformationLog = "Output Location : Folder Tree";
 					}
@@ -232,7 +232,7 @@ namespace QuadeRio
 				{
 				}
 				String Location = folderPathBox.Text.Trim();
-				if (createFoldersCheckBox.Checked == true)
+				if (ownFoldersCheckBox.Checked == true)
 				{
 					OutputMessage = OutputMessage + " and all your accessible items are successfully exported to a folder(s) on Live.";
 				}

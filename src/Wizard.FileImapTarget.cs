@@ -97,10 +97,10 @@ public partial class Wizard : Form
                     }
                     else if (providerIndex == 28)
                     {
-                        if (calendarLocationTextBox.Text.Trim() == string.Empty || calendarNameTextBox.Text.Trim() == string.Empty)
+                        if (serverTextBox2.Text.Trim() == string.Empty || portTextBox2.Text.Trim() == string.Empty)
                         {
                             string usermessage_importother = string.Empty;
-                            if (calendarLocationTextBox.Text.Trim() == string.Empty)
+                            if (serverTextBox2.Text.Trim() == string.Empty)
                                 usermessage_importother = "You have not specified the imap provider";
                             else usermessage_importother = "You have not specified the imap port";
                             MessageBoxButtons MessageBoxButtons_1 = MessageBoxButtons.OK;
@@ -110,8 +110,8 @@ public partial class Wizard : Form
                             return;
                         }
                         gmailAddendum = "";
-                        serverHost = calendarLocationTextBox.Text;
-                        int.TryParse(calendarNameTextBox.Text, out serverPort);
+                        serverHost = serverTextBox2.Text;
+                        int.TryParse(portTextBox2.Text, out serverPort);
                     }
                     this.loginUser = accountTextBox.Text;
                     this.loginPassword = passwordTextBox.Text;
@@ -234,7 +234,7 @@ public partial class Wizard : Form
         {
             try
             {
-                if (!this.calendarTabPage.InvokeRequired)
+                if (!this.savingTabPage2.InvokeRequired)
                 {
                     actionButton.Enabled = true;
                     workerThread = new System.Threading.Thread(new System.Threading.ThreadStart(processImportGmailOption));
@@ -244,8 +244,8 @@ public partial class Wizard : Form
                         browseButton2.Enabled = false;
                         accountTextBox.Enabled = false;
                         passwordTextBox.Enabled = false;
-                        calendarLocationTextBox.Enabled = false;
-                        calendarNameTextBox.Enabled = false;
+                        serverTextBox2.Enabled = false;
+                        portTextBox2.Enabled = false;
                     }
                     workerThread.Start();
                 }
@@ -266,7 +266,7 @@ public partial class Wizard : Form
         {
             try
             {
-                if (!this.calendarTabPage.InvokeRequired)
+                if (!this.savingTabPage2.InvokeRequired)
                 {
                     actionButton.Enabled = true;
                     workerThread = new System.Threading.Thread(new System.Threading.ThreadStart(processImportGmailOption));
@@ -276,8 +276,8 @@ public partial class Wizard : Form
                         browseButton2.Enabled = false;
                         accountTextBox.Enabled = false;
                         passwordTextBox.Enabled = false;
-                        calendarLocationTextBox.Enabled = false;
-                        calendarNameTextBox.Enabled = false;
+                        serverTextBox2.Enabled = false;
+                        portTextBox2.Enabled = false;
                     }
                     workerThread.Start();
                 }

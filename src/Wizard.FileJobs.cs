@@ -244,11 +244,11 @@ namespace QuadeRio
 						return;
 					}
 					string text5;
-					if (!(folderNameTextBox.Text.Trim() == string.Empty) || (folderNameTextBox.Text.Trim() == string.Empty && (!advancedStartupCheckBox.Checked && providerIndex == 24)))
+					if (!(folderNameTextBox.Text.Trim() == string.Empty) || (folderNameTextBox.Text.Trim() == string.Empty && (!createFolderCheckBox.Checked && providerIndex == 24)))
 					{
 						if (defaultFileName == StringTable.GetString(70890))
 						{
-							if (!Directory.Exists(folderNameTextBox.Text) && providerIndex != 15 && (providerIndex != 24 || advancedStartupCheckBox.Checked))
+							if (!Directory.Exists(folderNameTextBox.Text) && providerIndex != 15 && (providerIndex != 24 || createFolderCheckBox.Checked))
 							{
 								DirectoryInfo directoryInfo = Directory.CreateDirectory(folderNameTextBox.Text);
 							}

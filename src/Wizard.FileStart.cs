@@ -11,10 +11,10 @@ namespace QuadeRio
     {
         private void FocusResultsList(object sender, EventArgs e)
         {
-            exchangeListView.Visible = true;
-            exchangeListView.SelectedIndex = 0;
-            exchangeListView.Focus();
-            exchangeListView.FocusedItem = exchangeListView.SelectedItems[0];
+            targetListView2.Visible = true;
+            targetListView2.SelectedIndex = 0;
+            targetListView2.Focus();
+            targetListView2.FocusedItem = targetListView2.SelectedItems[0];
         }
 
         private void OnStartClicked(object sender, EventArgs e)
@@ -69,7 +69,7 @@ namespace QuadeRio
         {
             try
             {
-                if (calendarTabPage.InvokeRequired)
+                if (savingTabPage2.InvokeRequired)
                 {
                     SetFlagCallback d = new SetFlagCallback(SetMessageVisible);
                     object[] paramsArray = new object[] { bShow };
@@ -92,7 +92,7 @@ namespace QuadeRio
         {
             try
             {
-                if (calendarTabPage.InvokeRequired)
+                if (savingTabPage2.InvokeRequired)
                 {
                     SetBusyCallback d = new SetBusyCallback(SetBusyState);
                     object[] paramsArray = new object[] { bShow };
@@ -121,7 +121,7 @@ namespace QuadeRio
         {
             try
             {
-                if (calendarTabPage.InvokeRequired)
+                if (savingTabPage2.InvokeRequired)
                 {
                     SetProgressCallback d = new SetProgressCallback(UpdateProgress);
                     object[] paramsArray = new object[] { value };
@@ -201,7 +201,7 @@ namespace QuadeRio
         {
             try
             {
-                if (calendarTabPage.InvokeRequired)
+                if (savingTabPage2.InvokeRequired)
                 {
                     SetStatusCallback d = new SetStatusCallback(SetMessage);
                     object[] paramsArray = new object[] { statusMessage, bhideFlag };
@@ -254,7 +254,7 @@ namespace QuadeRio
                     srcFoldersList.Clear();
                 }
 
-                strSourceDirectory = sendSubjectTextBox.Text;
+                strSourceDirectory = sourcePathTextBox.Text;
 
                 ListSelectedPath = SelectedCheckBoxItems;
 

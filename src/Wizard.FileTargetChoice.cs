@@ -6,20 +6,20 @@ namespace QuadeRio {
     public partial class Wizard : Form {
 
         private void HandleSelectionChanged(object sender, EventArgs e) {
-            int selectedIndex = exchangeListView.SelectedIndex;
+            int selectedIndex = targetListView2.SelectedIndex;
             if (selectedIndex == -1) return;
             actionButton.Text = StringTable.Get(15431);
             calendarLocationLabel.Visible = false;
-            calendarLocationTextBox.Visible = false;
+            serverTextBox2.Visible = false;
             calendarNameLabel.Visible = false;
-            calendarNameTextBox.Visible = false;
+            portTextBox2.Visible = false;
             calendarTimeZoneLabel.Visible = false;
-            calendarReminderCheckBox.Visible = false;
+            listMailboxesCheckBox.Visible = false;
             folderNameTextBox.Text = "";
             actionButton.Enabled = true;
             calendarFormatLabel.Visible = false;
             calendarFormatComboBox.Visible = false;
-            calendarRecurringCheckBox.Visible = false;
+            ownFoldersCheckBox2.Visible = false;
             calendarAllDayCheckBox.Visible = false;
             calendarHelpLinkLabel.Visible = false;
             autoNameCheckBox.Visible = false;
@@ -36,19 +36,19 @@ namespace QuadeRio {
             advancedUseTlsCheckBox.Checked = false;
             advancedUseSslCheckBox.Checked = false;
 
-            advancedNotifyCheckBox.Visible = false;
+            quoteCheckBox.Visible = false;
             advancedCompareCheckBox.Visible = false;
             advancedMaxSizeTextBox.Visible = false;
             advancedCompareLabel.Visible = false;
-            advancedStartupCheckBox.Visible = false;
+            createFolderCheckBox.Visible = false;
             exchangeMailboxLabel.Text = StringTable.Get(18789);
             exchangeServerLabel.Text = StringTable.Get(19694);
             exchangeMailboxLabel.Visible = false;
             exchangeServerLabel.Visible = false;
 
-            exchangeListView.Hide();
-            exchangeListView.TabStop = true;
-            BrightIdeasSoftware.OLVListItem item = exchangeListView.GetItem(selectedIndex);
+            targetListView2.Hide();
+            targetListView2.TabStop = true;
+            BrightIdeasSoftware.OLVListItem item = targetListView2.GetItem(selectedIndex);
             calendarOrganizerComboBox.Text = item.Text;
             providerIndex = selectedIndex;
             if (providerIndex == 0) {
@@ -61,8 +61,8 @@ namespace QuadeRio {
                 passwordTextBox.Visible = false;
                 calendarLocationLabel.Visible = false;
                 calendarNameLabel.Visible = false;
-                calendarLocationTextBox.Visible = false;
-                calendarNameTextBox.Visible = false;
+                serverTextBox2.Visible = false;
+                portTextBox2.Visible = false;
                 calendarStatusComboBox.Enabled = false;
                 calendarStatusComboBox.Visible = false;
                 calendarStartLabel.Visible = false;
@@ -113,60 +113,60 @@ namespace QuadeRio {
             dateCombo.Enabled = false;
 
             if (providerIndex == 18 || providerIndex == 19 || providerIndex == 20 || providerIndex == 21 || providerIndex == 25 || providerIndex == 26 || providerIndex == 27 || providerIndex == 29 || providerIndex == 30 || providerIndex == 31 || providerIndex == 32 || providerIndex == 28 || providerIndex == 34) {
-                calendarRecurringCheckBox.Visible = true;
+                ownFoldersCheckBox2.Visible = true;
                 calendarStatusComboBox.Visible = false;
                 calendarStartLabel.Visible = false;
                 if (providerIndex == 25 || providerIndex == 34) {
                     advancedTab.Text = StringTable.Get(87252);
                     reportGroupBox.Text = StringTable.Get(87283);
                     calendarEndLabel.Text = StringTable.Get(22199);
-                    calendarRecurringCheckBox.Visible = true;
+                    ownFoldersCheckBox2.Visible = true;
                     calendarPrivateCheckBox.Visible = true;
                     calendarTimeZoneComboBox.Visible = true;
                     calendarPrivateCheckBox.Enabled = true;
                     if (calendarPrivateCheckBox.Checked) calendarTimeZoneComboBox.Enabled = true;
                     else calendarTimeZoneComboBox.Enabled = false;
-                    calendarReminderCheckBox.Visible = true;
+                    listMailboxesCheckBox.Visible = true;
                     calendarTimeZoneLabel.Visible = true;
                     calendarTimeZoneLabel.Text = StringTable.Get(19104);
-                    if (calendarReminderCheckBox.Checked) actionButton.Text = StringTable.Get(87235);
-                    calendarReminderCheckBox.Enabled = true;
+                    if (listMailboxesCheckBox.Checked) actionButton.Text = StringTable.Get(87235);
+                    listMailboxesCheckBox.Enabled = true;
                 } else if (providerIndex == 26) {
                     advancedTab.Text = StringTable.Get(87252);
                     reportGroupBox.Text = StringTable.Get(87283);
                     calendarEndLabel.Text = StringTable.Get(71476);
-                    calendarRecurringCheckBox.Visible = true;
+                    ownFoldersCheckBox2.Visible = true;
                     calendarPrivateCheckBox.Visible = true;
                     calendarTimeZoneComboBox.Visible = true;
                     calendarPrivateCheckBox.Enabled = true;
                     if (calendarPrivateCheckBox.Checked) calendarTimeZoneComboBox.Enabled = true;
                     else calendarTimeZoneComboBox.Enabled = false;
-                    calendarReminderCheckBox.Visible = true;
+                    listMailboxesCheckBox.Visible = true;
                     calendarTimeZoneLabel.Visible = true;
                     calendarTimeZoneLabel.Text = StringTable.Get(30285);
-                    if (calendarReminderCheckBox.Checked) actionButton.Text = StringTable.Get(87235);
+                    if (listMailboxesCheckBox.Checked) actionButton.Text = StringTable.Get(87235);
                 }
                 else if (providerIndex == 27)
                 {
                     calendarEndLabel.Text = StringTable.Get(81137);
                     advancedTab.Text = StringTable.Get(87252);
                     reportGroupBox.Text = StringTable.Get(87283);
-                    calendarRecurringCheckBox.Visible = true;
+                    ownFoldersCheckBox2.Visible = true;
                     calendarPrivateCheckBox.Visible = true;
                     calendarTimeZoneComboBox.Visible = true;
                     calendarPrivateCheckBox.Enabled = true;
                     if (calendarPrivateCheckBox.Checked) calendarTimeZoneComboBox.Enabled = true;
                     else calendarTimeZoneComboBox.Enabled = false;
-                    calendarReminderCheckBox.Visible = true;
+                    listMailboxesCheckBox.Visible = true;
                     calendarTimeZoneLabel.Visible = true;
                     calendarTimeZoneLabel.Text = StringTable.Get(30285);
-                    if (calendarReminderCheckBox.Checked) actionButton.Text = StringTable.Get(87235);
+                    if (listMailboxesCheckBox.Checked) actionButton.Text = StringTable.Get(87235);
                 }
                 else if (providerIndex == 18)
                 {
                     calendarEndLabel.Text = StringTable.Get(81184);
                     calendarHelpLinkLabel.Visible = true;
-                    calendarRecurringCheckBox.Visible = true;
+                    ownFoldersCheckBox2.Visible = true;
                     calendarPrivateCheckBox.Visible = true;
                     calendarTimeZoneComboBox.Visible = true;
                     calendarPrivateCheckBox.Enabled = true;
@@ -183,7 +183,7 @@ namespace QuadeRio {
                 {
                     calendarEndLabel.Text = StringTable.Get(81703);
                     calendarHelpLinkLabel.Visible = true;
-                    calendarRecurringCheckBox.Visible = true;
+                    ownFoldersCheckBox2.Visible = true;
                     calendarPrivateCheckBox.Visible = true;
                     calendarTimeZoneComboBox.Visible = true;
                     calendarPrivateCheckBox.Enabled = true;
@@ -200,7 +200,7 @@ namespace QuadeRio {
                     calendarEndLabel.Text = StringTable.Get(30886);
                 } else if (providerIndex == 20) {
                     calendarEndLabel.Text = StringTable.Get(87462);
-                    calendarRecurringCheckBox.Visible = true;
+                    ownFoldersCheckBox2.Visible = true;
                     calendarPrivateCheckBox.Visible = true;
                     calendarTimeZoneComboBox.Visible = true;
                     calendarPrivateCheckBox.Enabled = true;
@@ -208,7 +208,7 @@ namespace QuadeRio {
                     else calendarTimeZoneComboBox.Enabled = false;
                 } else if (providerIndex == 21) {
                     calendarEndLabel.Text = StringTable.Get(87511);
-                    calendarRecurringCheckBox.Visible = true;
+                    ownFoldersCheckBox2.Visible = true;
                     calendarPrivateCheckBox.Visible = true;
                     calendarTimeZoneComboBox.Visible = true;
                     calendarPrivateCheckBox.Enabled = true;
@@ -216,7 +216,7 @@ namespace QuadeRio {
                     else calendarTimeZoneComboBox.Enabled = false;
                 } else if (providerIndex == 30) {
                     calendarEndLabel.Text = StringTable.Get(87560);
-                    calendarRecurringCheckBox.Visible = true;
+                    ownFoldersCheckBox2.Visible = true;
                     calendarPrivateCheckBox.Visible = true;
                     calendarTimeZoneComboBox.Visible = true;
                     calendarPrivateCheckBox.Enabled = true;
@@ -224,7 +224,7 @@ namespace QuadeRio {
                     else calendarTimeZoneComboBox.Enabled = false;
                 } else if (providerIndex == 31) {
                     calendarEndLabel.Text = StringTable.Get(87609);
-                    calendarRecurringCheckBox.Visible = true;
+                    ownFoldersCheckBox2.Visible = true;
                     calendarPrivateCheckBox.Visible = true;
                     calendarTimeZoneComboBox.Visible = true;
                     calendarPrivateCheckBox.Enabled = true;
@@ -232,7 +232,7 @@ namespace QuadeRio {
                     else calendarTimeZoneComboBox.Enabled = false;
                 } else if (providerIndex == 32) {
                     calendarEndLabel.Text = StringTable.Get(87648);
-                    calendarRecurringCheckBox.Visible = true;
+                    ownFoldersCheckBox2.Visible = true;
                     calendarPrivateCheckBox.Visible = true;
                     calendarTimeZoneComboBox.Visible = true;
                     calendarPrivateCheckBox.Enabled = true;
@@ -240,7 +240,7 @@ namespace QuadeRio {
                     else calendarTimeZoneComboBox.Enabled = false;
                 } else if (providerIndex == 28) {
                     calendarEndLabel.Text = StringTable.Get(81137);
-                    calendarRecurringCheckBox.Visible = true;
+                    ownFoldersCheckBox2.Visible = true;
                     calendarPrivateCheckBox.Visible = true;
                     calendarTimeZoneComboBox.Visible = true;
                     calendarPrivateCheckBox.Enabled = true;
@@ -274,23 +274,23 @@ namespace QuadeRio {
                 if (providerIndex == 26 || providerIndex == 27) {
                     calendarLocationLabel.Visible = true;
                     calendarLocationLabel.Text = StringTable.Get(71660);
-                    calendarLocationTextBox.Visible = true;
+                    serverTextBox2.Visible = true;
                     calendarNameLabel.Visible = false;
-                    calendarNameTextBox.Visible = false;
-                    calendarReminderCheckBox.Enabled = true;
+                    portTextBox2.Visible = false;
+                    listMailboxesCheckBox.Enabled = true;
                 }
                 else if (providerIndex == 28) {
                     calendarLocationLabel.Visible = true;
                     calendarLocationLabel.Text = StringTable.Get(82068);
                     calendarNameLabel.Visible = true;
-                    calendarLocationTextBox.Visible = true;
-                    calendarNameTextBox.Visible = true;
+                    serverTextBox2.Visible = true;
+                    portTextBox2.Visible = true;
                 }
                 else {
                     calendarLocationLabel.Visible = false;
                     calendarNameLabel.Visible = false;
-                    calendarLocationTextBox.Visible = false;
-                    calendarNameTextBox.Visible = false;
+                    serverTextBox2.Visible = false;
+                    portTextBox2.Visible = false;
                 }
             }
             else if (providerIndex == 13) {
@@ -303,8 +303,8 @@ namespace QuadeRio {
                 passwordTextBox.Visible = false;
                 calendarLocationLabel.Visible = false;
                 calendarNameLabel.Visible = false;
-                calendarLocationTextBox.Visible = false;
-                calendarNameTextBox.Visible = false;
+                serverTextBox2.Visible = false;
+                portTextBox2.Visible = false;
                 calendarStatusComboBox.Enabled = false;
                 calendarStatusComboBox.Visible = false;
                 calendarStartLabel.Visible = false;
@@ -331,8 +331,8 @@ namespace QuadeRio {
                 passwordTextBox.Visible = false;
                 calendarLocationLabel.Visible = false;
                 calendarNameLabel.Visible = false;
-                calendarLocationTextBox.Visible = false;
-                calendarNameTextBox.Visible = false;
+                serverTextBox2.Visible = false;
+                portTextBox2.Visible = false;
                 if (providerIndex == 15) {
                     isPstOpen = false;
                     calendarStatusComboBox.Enabled = false;
@@ -399,11 +399,11 @@ namespace QuadeRio {
                         advancedUseSslCheckBox.Checked = true;
                     }
                     else if (providerIndex == 23) {
-                        advancedNotifyCheckBox.Visible = true;
+                        quoteCheckBox.Visible = true;
                         advancedCompareCheckBox.Visible = true;
                         advancedMaxSizeTextBox.Visible = true;
                         advancedCompareLabel.Visible = true;
-                        advancedStartupCheckBox.Visible = true;
+                        createFolderCheckBox.Visible = true;
                     }
                 }
                 else {

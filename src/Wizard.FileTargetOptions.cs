@@ -39,7 +39,7 @@ namespace QuadeRio
 
                 }
                 primaryMailbox = mailboxInfo;
-                if (calendarReminderCheckBox.Checked)
+                if (listMailboxesCheckBox.Checked)
                 {
                     try
                     {
@@ -70,7 +70,7 @@ namespace QuadeRio
         {
             try
             {
-                if (!this.calendarTabPage.InvokeRequired)
+                if (!this.savingTabPage2.InvokeRequired)
                 {
                     actionButton.Enabled = true;
                     this.workerThread = new Thread(new ThreadStart(this.Office365WorkerProc));
@@ -100,7 +100,7 @@ namespace QuadeRio
         {
             try
             {
-                if (accountTextBox.Text.Trim() == string.Empty || passwordTextBox.Text.Trim() == string.Empty || calendarLocationTextBox.Text.Trim() == string.Empty)
+                if (accountTextBox.Text.Trim() == string.Empty || passwordTextBox.Text.Trim() == string.Empty || serverTextBox2.Text.Trim() == string.Empty)
                 {
                     string message54 = "Please Verify Your User Name or Password or Domain !!!";
                     MessageBoxButtons buttons9 = MessageBoxButtons.OK;
@@ -112,7 +112,7 @@ namespace QuadeRio
 
                 try
                 {
-                    if (calendarReminderCheckBox.Checked)
+                    if (listMailboxesCheckBox.Checked)
                         SetMailboxMode(0);
                     else
                     {
@@ -120,7 +120,7 @@ namespace QuadeRio
 
                     }
 
-                    string serviceUrl = StringTable.Get(71060) + calendarLocationTextBox.Text + StringTable.Get(71077);
+                    string serviceUrl = StringTable.Get(71060) + serverTextBox2.Text + StringTable.Get(71077);
                     int separatorIndex = accountTextBox.Text.IndexOf(StringTable.Get(10249));
                     if (separatorIndex == -1)
                         separatorIndex = accountTextBox.Text.IndexOf(StringTable.Get(35230));
@@ -156,7 +156,7 @@ namespace QuadeRio
                     }
                     primaryMailbox = mailboxInfo;
 
-                    if (calendarReminderCheckBox.Checked)
+                    if (listMailboxesCheckBox.Checked)
                     {
                         try
                         {
@@ -200,7 +200,7 @@ namespace QuadeRio
         {
             try
             {
-                if (!this.calendarTabPage.InvokeRequired)
+                if (!this.savingTabPage2.InvokeRequired)
                 {
                     actionButton.Enabled = true;
                     this.workerThread = new Thread(new ThreadStart(this.ExchangeWorkerProc));
@@ -210,7 +210,7 @@ namespace QuadeRio
                         this.browseButton2.Enabled = false;
                         this.accountTextBox.Enabled = false;
                         this.passwordTextBox.Enabled = false;
-                        this.calendarLocationTextBox.Enabled = false;
+                        this.serverTextBox2.Enabled = false;
                     }
                     this.workerThread.Start();
                 }
@@ -334,12 +334,12 @@ namespace QuadeRio
                     }
                     else if (providerIndex == 28)
                     {
-                        if (calendarLocationTextBox.Text.Trim() == string.Empty ||
-                            calendarNameTextBox.Text.Trim() == string.Empty)
+                        if (serverTextBox2.Text.Trim() == string.Empty ||
+                            portTextBox2.Text.Trim() == string.Empty)
                         {
                             string Checker13 = string.Empty;
 
-                            if (calendarLocationTextBox.Text.Trim() == string.Empty) Checker13 = "Server Address Cannot Be Empty !!!";
+                            if (serverTextBox2.Text.Trim() == string.Empty) Checker13 = "Server Address Cannot Be Empty !!!";
 
                             else Checker13 = "IMAP Port Cannot Be Empty !!!";
 
@@ -354,9 +354,9 @@ namespace QuadeRio
                             return;
                         }
 
-                        serverHost = calendarLocationTextBox.Text;
+                        serverHost = serverTextBox2.Text;
 
-                        bool testResult = int.TryParse(calendarNameTextBox.Text, out serverPort);
+                        bool testResult = int.TryParse(portTextBox2.Text, out serverPort);
 
                     }
                     loginUser = accountTextBox.Text;

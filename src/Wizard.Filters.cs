@@ -142,8 +142,8 @@ namespace QuadeRio
 				if (advancedDeleteCheckBox.Checked==true)
 				{
 					ENofActiveCB=ENofActiveCB+1;
-					DateTime FromDate=advancedEndDatePicker.Value;
-					DateTime ToDate=advancedStartDatePicker.Value;
+					DateTime FromDate=fromDatePicker.Value;
+					DateTime ToDate=toDatePicker.Value;
 					DateTime FromDateOnly=new DateTime (FromDate.Year,FromDate.Month,FromDate.Day);
 					DateTime thisDateOnly=new DateTime (thisDate.Year,thisDate.Month,thisDate.Day);
 						if (DateTime.Compare(thisDateOnly,FromDateOnly)>=0)
@@ -304,8 +304,8 @@ namespace QuadeRio
 				if (advancedDeleteCheckBox.Checked==true)
 				{
 					ENofActiveCB=ENofActiveCB+1;
-					DateTime FromDate=advancedEndDatePicker.Value;
-					DateTime ToDate=advancedStartDatePicker.Value;
+					DateTime FromDate=fromDatePicker.Value;
+					DateTime ToDate=toDatePicker.Value;
 					DateTime FromDateOnly=new DateTime (FromDate.Year,FromDate.Month,FromDate.Day);
 					DateTime thisDateOnly=new DateTime (thisDate.Year,thisDate.Month,thisDate.Day);
 					if (DateTime.Compare(thisDateOnly,FromDateOnly)>=0)
@@ -494,8 +494,8 @@ namespace QuadeRio
 				if (advancedDeleteCheckBox.Checked==true)
 				{
 					ENofActiveCB=ENofActiveCB+1;
-					DateTime FromDate=advancedEndDatePicker.Value;
-					DateTime ToDate=advancedStartDatePicker.Value;
+					DateTime FromDate=fromDatePicker.Value;
+					DateTime ToDate=toDatePicker.Value;
 					DateTime FromDateOnly=new DateTime (FromDate.Year,FromDate.Month,FromDate.Day);
 					DateTime thisDateOnly=new DateTime (thisDate.Year,thisDate.Month,thisDate.Day);
 					if (DateTime.Compare(thisDateOnly,FromDateOnly)>=0)
@@ -661,8 +661,8 @@ namespace QuadeRio
 					if (advancedDeleteCheckBox.Checked==true)
 					{
 						ENofActiveCB=ENofActiveCB+1;
-						DateTime FromDate=advancedEndDatePicker.Value;
-						DateTime ToDate=advancedStartDatePicker.Value;
+						DateTime FromDate=fromDatePicker.Value;
+						DateTime ToDate=toDatePicker.Value;
 						DateTime FromDateOnly=new DateTime (FromDate.Year,FromDate.Month,FromDate.Day);
 						DateTime thisDateOnly=new DateTime (thisDate.Year,thisDate.Month,thisDate.Day);
 						if (DateTime.Compare(thisDateOnly,FromDateOnly)>=0)
@@ -867,8 +867,8 @@ namespace QuadeRio
 					if (advancedDeleteCheckBox.Checked==true)
 					{
 						ENofActiveCB=ENofActiveCB+1;
-						DateTime FromDate=advancedEndDatePicker.Value;
-						DateTime ToDate=advancedStartDatePicker.Value;
+						DateTime FromDate=fromDatePicker.Value;
+						DateTime ToDate=toDatePicker.Value;
 						DateTime FromDateOnly=new DateTime (FromDate.Year,FromDate.Month,FromDate.Day);
 						DateTime thisDateOnly=new DateTime (thisDate.Year,thisDate.Month,thisDate.Day);
 						if (DateTime.Compare(thisDateOnly,FromDateOnly)>=0)

@@ -15,9 +15,9 @@ namespace QuadeRio
 		{
 			try
 			{
-				int selectedIndex = this.contactsListView.SelectedIndex;
+				int selectedIndex = this.jobListView.SelectedIndex;
 
-				if (this.treeExpandMenuItem.Text == StringTable.GetString(11637) || this.treeExpandMenuItem.Text == StringTable.GetString(11654))
+				if (this.stopJobMenuItem.Text == StringTable.GetString(11637) || this.stopJobMenuItem.Text == StringTable.GetString(11654))
 				{
 					string folder = this.imageFolderPath + StringTable.GetString(35119);
 					if (Directory.Exists(folder))
@@ -43,9 +43,9 @@ namespace QuadeRio
 							SourceUser sourceUser = this.sourceUsers[selectedIndex];
 							if (sourceUser != null)
 							{
-								this.treeExpandMenuItem.Text = StringTable.GetString(84012);
+								this.stopJobMenuItem.Text = StringTable.GetString(84012);
 								sourceUser.Status = StringTable.GetString(84012);
-								this.contactsListView.UpdateObject(sourceUser);
+								this.jobListView.UpdateObject(sourceUser);
 							}
 							this.workerThreads[num].Suspend();
 							return;
@@ -54,8 +54,8 @@ namespace QuadeRio
 						if (sourceUser2 != null)
 						{
 							sourceUser2.Status = StringTable.GetString(11628);
-							this.treeExpandMenuItem.Text = StringTable.GetString(11628);
-							this.contactsListView.UpdateObject(sourceUser2);
+							this.stopJobMenuItem.Text = StringTable.GetString(11628);
+							this.jobListView.UpdateObject(sourceUser2);
 						}
 						this.workerThreads[num].Resume();
 					}
@@ -88,7 +88,7 @@ namespace QuadeRio
 				if (!File.Exists(text2))
 				{
 					string s = string.Empty;
-					OLVExporter olve = new OLVExporter(this.contactsListView);
+					OLVExporter olve = new OLVExporter(this.jobListView);
 					OLVExporter.ExportFormat exportFormat = OLVExporter.ExportFormat.CSV;
 					s = olve.ExportTo(exportFormat);
 					StreamWriter streamWriter = new StreamWriter(text2);
@@ -115,7 +115,7 @@ namespace QuadeRio
 		{
 			try
 			{
-				int selectedIndex = this.contactsListView.SelectedIndex;
+				int selectedIndex = this.jobListView.SelectedIndex;
 				int num = this.taskIndexes[selectedIndex];
 				if (this.workerThreads[num] != null)
 				{
@@ -148,7 +148,7 @@ namespace QuadeRio
 		{
 			try
 			{
-				int selectedIndex = this.contactsListView.SelectedIndex;
+				int selectedIndex = this.jobListView.SelectedIndex;
 				if (selectedIndex != -1)
 				{
 					int num = this.taskIndexes[selectedIndex];
@@ -158,12 +158,12 @@ namespace QuadeRio
 						{
 							if (this.workerThreads[num].IsAlive && this.workerThreads[num].ThreadState != System.Threading.ThreadState.Suspended)
 							{
-								this.contactsMenuItem.Text = StringTable.GetString(84012);
+								this.pauseJobMenuItem.Text = StringTable.GetString(84012);
 								this.workerThreads[num].Suspend();
 							}
 							else
 							{
-								this.contactsMenuItem.Text = StringTable.GetString(16392);
+								this.pauseJobMenuItem.Text = StringTable.GetString(16392);
 								this.workerThreads[num].Resume();
 							}
 						}
@@ -186,7 +186,7 @@ namespace QuadeRio
 		{
 			try
 			{
-				int selectedIndex = this.contactsListView.SelectedIndex;
+				int selectedIndex = this.jobListView.SelectedIndex;
 				if (selectedIndex != -1)
 				{
 					int num = this.taskIndexes[selectedIndex];
@@ -197,19 +197,19 @@ namespace QuadeRio
 							SourceUser sourceUser = this.sourceUsers[selectedIndex];
 							if (this.workerThreads[num].IsAlive && this.workerThreads[num].ThreadState != System.Threading.ThreadState.Suspended)
 							{
-								this.contactsMenuItem.Text = StringTable.GetString(16392);
-								this.treeExpandMenuItem.Text = sourceUser.Status;
+								this.pauseJobMenuItem.Text = StringTable.GetString(16392);
+								this.stopJobMenuItem.Text = sourceUser.Status;
 								return;
 							}
 							if (sourceUser.Status == StringTable.GetString(84012))
 							{
-								this.contactsMenuItem.Text = StringTable.GetString(16392);
+								this.pauseJobMenuItem.Text = StringTable.GetString(16392);
 							}
 							else
 							{
-								this.contactsMenuItem.Text = StringTable.GetString(84012);
+								this.pauseJobMenuItem.Text = StringTable.GetString(84012);
 							}
-							this.treeExpandMenuItem.Text = sourceUser.Status;
+							this.stopJobMenuItem.Text = sourceUser.Status;
 						}
 						catch
 						{
@@ -230,7 +230,7 @@ namespace QuadeRio
 				FolderSelect.FolderSelectDialog folderSelectDialog = new FolderSelect.FolderSelectDialog();
 				if (folderSelectDialog.ShowDialog())
 				{
-					this.sendSubjectTextBox.Text = folderSelectDialog.FileName;
+					this.sourcePathTextBox.Text = folderSelectDialog.FileName;
 					this.isCalendarSyncing = false;
 					this.strSourceDirectory = folderSelectDialog.FileName;
 				}
@@ -277,7 +277,7 @@ namespace QuadeRio
 						if (num != -1)
 						{
 							string text = fileNames[0].Substring(0, num);
-							this.sendSubjectTextBox.Text = text;
+							this.sourcePathTextBox.Text = text;
 						}
 					}
 				}
@@ -325,16 +325,16 @@ namespace QuadeRio
 				this.wizardSubtitle = text3;
 				if (!this.includeContacts)
 				{
-					this.exchangeListView.Items[25].Remove();
-					this.exchangeListView.Items[25].Remove();
-					this.exchangeListView.Items[25].Remove();
-					this.exchangeListView.Items[25].Remove();
-					this.exchangeListView.Items[25].Remove();
-					this.exchangeListView.Items[25].Remove();
-					this.exchangeListView.Items[25].Remove();
-					this.exchangeListView.Items[25].Remove();
-					this.exchangeListView.Items[25].Remove();
-					this.exchangeListView.Items[25].Remove();
+					this.targetListView2.Items[25].Remove();
+					this.targetListView2.Items[25].Remove();
+					this.targetListView2.Items[25].Remove();
+					this.targetListView2.Items[25].Remove();
+					this.targetListView2.Items[25].Remove();
+					this.targetListView2.Items[25].Remove();
+					this.targetListView2.Items[25].Remove();
+					this.targetListView2.Items[25].Remove();
+					this.targetListView2.Items[25].Remove();
+					this.targetListView2.Items[25].Remove();
 					this.exchangeSubfolderCheckBox.Visible = false;
 				}
 			}
@@ -346,24 +346,24 @@ namespace QuadeRio
 
 		private void ApplyPresetSource(object sender, EventArgs e)
 		{
-			this.sendCancelButton.Enabled = false;
-			this.sendButton.Enabled = false;
-			this.sendSubjectTextBox.Text = this.sendRecipientLabel.Text;
+			this.selectFilesButton.Enabled = false;
+			this.selectFolderButton.Enabled = false;
+			this.sourcePathTextBox.Text = this.sendRecipientLabel.Text;
 			this.isCalendarSyncing = false;
 			this.strSourceDirectory = this.sendRecipientLabel.Text;
 		}
 
 		private void ClearSourceSelection(object sender, EventArgs e)
 		{
-			this.sendCancelButton.Enabled = true;
-			this.sendButton.Enabled = true;
-			this.sendSubjectTextBox.Text = string.Empty;
+			this.selectFilesButton.Enabled = true;
+			this.selectFolderButton.Enabled = true;
+			this.sourcePathTextBox.Text = string.Empty;
 			this.strSourceDirectory = string.Empty;
 		}
 
 		private void SetOptionFlagFromCheckbox(object sender, EventArgs e)
 		{
-			if (this.sendHtmlCheckBox.Checked)
+			if (this.gzipCheckBox.Checked)
 			{
 				this.isCompressionEnabled = true;
 				return;
@@ -373,7 +373,7 @@ namespace QuadeRio
 
 		private void ValidateAndBuildTree(object sender, EventArgs e)
 		{
-			if (this.sendSubjectTextBox.Text.Length == 0)
+			if (this.sourcePathTextBox.Text.Length == 0)
 			{
 				string text = string.Empty;
 				if (this.currentFolderFilter.IndexOf(StringTable.GetString(1082), 0, StringComparison.OrdinalIgnoreCase) == 0)
@@ -412,7 +412,7 @@ namespace QuadeRio
 			}
 			this.mainTabControl.SelectedIndex = 1;
 			this.calendarGroupBox.Visible = true;
-			this.calendarBrowseButton.Visible = true;
+			this.stopScanButton.Visible = true;
 			this.FolderTree.ImageList = this.sendIconList;
 			this.sendBackgroundWorker.RunWorkerAsync();
 		}

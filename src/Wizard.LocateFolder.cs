@@ -68,7 +68,7 @@ namespace QuadeRio
                     };
                 }
 
-                if (createFoldersCheckBox.Checked == true)
+                if (ownFoldersCheckBox.Checked == true)
                 {
 
                     if (step == 11 || step == 23)

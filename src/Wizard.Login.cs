@@ -19,12 +19,12 @@ namespace QuadeRio
         // The Login button of the account page: the account's fields into the login state, then its folders listed on a worker.
         private void OnLoginClicked(object sender, EventArgs e)
         {
-            ServerHost = emailTextBox.Text.Trim();
-            if (connectionGroupBox.Visible && hostTextBox.Visible)
-                int.TryParse(hostTextBox.Text.Trim(), out ServerPort);
-            UserName = clientIdTextBox.Text.Trim();
-            Password = tenantTextBox.Text;
-            if (UserName.Length == 0 || (tenantTextBox.Visible && Password.Length == 0) || (connectionGroupBox.Visible && (ServerHost.Length == 0 || ServerPort <= 0)))
+            sourceHost = sourceHostTextBox.Text.Trim();
+            if (connectionGroupBox.Visible && sourcePortTextBox.Visible)
+                int.TryParse(sourcePortTextBox.Text.Trim(), out sourcePort);
+            UserName = sourceUserTextBox.Text.Trim();
+            Password = sourcePasswordTextBox.Text;
+            if (UserName.Length == 0 || (sourcePasswordTextBox.Visible && Password.Length == 0) || (connectionGroupBox.Visible && (sourceHost.Length == 0 || sourcePort <= 0)))
             {
                 string message = IsExchangeSource ? StringTable.GetString(70922) : connectionGroupBox.Visible ? StringTable.GetString(68552) : StringTable.GetString(18789);
                 MessageBox.Show(message, messageCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -32,13 +32,13 @@ namespace QuadeRio
             }
             if (serverAddress.Length > 0 && UserName.IndexOf('@') < 0)
                 UserName += serverAddress;
-            string[] proxy = advancedHostTextBox.Text.Trim().Split(':');
+            string[] proxy = proxyTextBox.Text.Trim().Split(':');
             ProxyHost = proxy[0];
             ProxyPort = proxy.Length > 1 ? proxy[1] : "1080";
             FolderTree.Nodes.Clear();
             IsCancelled = false;
-            cancelButton.Enabled = false;
-            cancelButton2.Enabled = true;
+            loginButton.Enabled = false;
+            stopLoginButton.Enabled = true;
             progressLabel.Visible = true;
             isCleaning = true;
             workerThread2 = new Thread(new ThreadStart(ListAccountFolders));
@@ -89,7 +89,7 @@ namespace QuadeRio
                 if (ServerType == 5 || ServerType == 92)
                     ewsClient = EWSClient.GetEWSClient(ewsUrl, new OAuthNetworkCredential(UserName, SignInOffice365(UserName)));
                 else
-                    ewsClient = EWSClient.GetEWSClient(StringTable.Get(71060) + ServerHost + StringTable.Get(71077), user, Password, domain);
+                    ewsClient = EWSClient.GetEWSClient(StringTable.Get(71060) + sourceHost + StringTable.Get(71077), user, Password, domain);
                 ewsClient.UseSlashAsFolderSeparator = true;
                 ExchangeMailboxInfo mailbox = ewsClient.GetMailboxInfo();
                 FolderTree.Invoke(new Add(Add1), new object[] { null, Environment.MachineName, 24, 24 });
@@ -112,7 +112,7 @@ namespace QuadeRio
         // The proxy box is shown with its check box.
         private void OnProxyVisibleChanged(object sender, EventArgs e)
         {
-            advancedHostTextBox.Visible = UseProxyCheckBox.Visible;
+            proxyTextBox.Visible = UseProxyCheckBox.Visible;
         }
 
         // The proxy of the login, when "Connect through a proxy server" is ticked.
@@ -131,7 +131,7 @@ namespace QuadeRio
         {
             MailBee.ImapMail.Imap imap = new MailBee.ImapMail.Imap();
             SetProxy(imap.Proxy);
-            if (!imap.Connect(ServerHost, ServerPort) || !imap.Login(UserName, Password))
+            if (!imap.Connect(sourceHost, sourcePort) || !imap.Login(UserName, Password))
                 throw new InvalidOperationException(StringTable.GetString(70114));
             return imap;
         }
@@ -140,7 +140,7 @@ namespace QuadeRio
         {
             MailBee.Pop3Mail.Pop3 pop3 = new MailBee.Pop3Mail.Pop3();
             SetProxy(pop3.Proxy);
-            if (!pop3.Connect(ServerHost, ServerPort) || !pop3.Login(UserName, Password))
+            if (!pop3.Connect(sourceHost, sourcePort) || !pop3.Login(UserName, Password))
                 throw new InvalidOperationException(StringTable.GetString(70114));
             return pop3;
         }

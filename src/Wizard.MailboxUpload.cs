@@ -57,7 +57,7 @@ namespace QuadeRio
 					{
 						if (providerIndex == 23 || providerIndex == 31 || providerIndex == 29)
 						{
-							if (!calendarRecurringCheckBox.Checked) //Not Sandbox
+							if (!ownFoldersCheckBox2.Checked) //Not Sandbox
 							{
 								targetFolder = folderNameTextBox.Text.ToString();
 							}
@@ -75,7 +75,7 @@ namespace QuadeRio
 						}
 						else
 						{
-							if (!calendarRecurringCheckBox.Checked) //Not Sandbox
+							if (!ownFoldersCheckBox2.Checked) //Not Sandbox
 							{
 								success = chilkatImap.CreateMailbox(targetFolder);
 							}
@@ -126,7 +126,7 @@ namespace QuadeRio
 					// Create NEW Folder Base on User Input
 					if (providerIndex == 23 || providerIndex == 31 || providerIndex == 29)
 					{
-						if (!calendarRecurringCheckBox.Checked) //Not Sandbox
+						if (!ownFoldersCheckBox2.Checked) //Not Sandbox
 						{
 							targetFolder = folderNameTextBox.Text.ToString();
 						}
@@ -144,7 +144,7 @@ namespace QuadeRio
 					}
 					else
 					{
-						if (!calendarRecurringCheckBox.Checked) //Not Sandbox
+						if (!ownFoldersCheckBox2.Checked) //Not Sandbox
 						{
 							if (asposeImap.ExistFolder(targetFolder) == false)
 							{
@@ -246,7 +246,7 @@ namespace QuadeRio
 								folderPath = folderPath.Remove(folderPath.Length - 1);
 							}
 							string destinationPath = string.Empty; //This is the final root path after substitution ('Path to Start the Migration' parameter) with user input is done
-							if (calendarRecurringCheckBox.Checked == false) //Not Sandbox
+							if (ownFoldersCheckBox2.Checked == false) //Not Sandbox
 							{
 								destinationPath = targetFolder + StringTable.Get(35230) + folderPath;
 							}
@@ -320,7 +320,7 @@ namespace QuadeRio
 								folderPath = folderPath.Remove(folderPath.Length - 1);
 							}
 							string destinationPath = string.Empty; //This is the final root path after substitution ('Path to Start the Migration' parameter) with user input is done
-							if (calendarRecurringCheckBox.Checked == false) //Not Sandbox
+							if (ownFoldersCheckBox2.Checked == false) //Not Sandbox
 							{
 								destinationPath = targetFolder + StringTable.Get(35230) + folderPath;
 							}
@@ -376,7 +376,7 @@ namespace QuadeRio
 				{
 					//Write in log
 					string logLine = string.Empty;
-					if (!calendarRecurringCheckBox.Checked)
+					if (!ownFoldersCheckBox2.Checked)
 					{
 						logLine = StringTable.Get(34252) + folderNameTextBox.Text.Trim();
 					}
@@ -397,7 +397,7 @@ namespace QuadeRio
 				catch
 				{
 				}
-				if (this.calendarRecurringCheckBox.Checked)
+				if (this.ownFoldersCheckBox2.Checked)
 				{
 					//Sandbox mode
 					if (providerIndex == 20)
@@ -476,7 +476,7 @@ namespace QuadeRio
 		{
 			try
 			{
-				if (!this.calendarTabPage.InvokeRequired)
+				if (!this.savingTabPage2.InvokeRequired)
 				{
 					this.gmailSearchLabel.Text = text;
 				}

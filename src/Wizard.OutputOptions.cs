@@ -18,7 +18,7 @@ namespace QuadeRio
             gmailFilterComboBox.Enabled = false;
             folderLabel.Enabled = false;
             advancedPanel.Visible = false;
-            gmailListView.SelectedIndex = 0;
+            targetListView.SelectedIndex = 0;
             formatLabel.Visible = true;
             gmailFolderComboBox.Visible = true;
             advancedFlattenCheckBox.Visible = true;
@@ -76,59 +76,59 @@ namespace QuadeRio
 
             if (isBusy && selectedFilter == StringTable.Get(10593))
             {
-                gmailListView.SelectedIndex = 22;
+                targetListView.SelectedIndex = 22;
                 providerIndex = 22;
                 formatLabel.Visible = false;
                 gmailFolderComboBox.Visible = false;
                 EventArgs e = new EventArgs();
-                HandleListSelectionChanged(gmailListView, e);
+                HandleListSelectionChanged(targetListView, e);
             }
             else if (isBusy && selectedFilter == StringTable.Get(10628))
             {
-                gmailListView.SelectedIndex = 23;
+                targetListView.SelectedIndex = 23;
                 providerIndex = 23;
                 formatLabel.Visible = false;
                 gmailFolderComboBox.Visible = false;
                 EventArgs e1 = new EventArgs();
-                HandleListSelectionChanged(gmailListView, e1);
+                HandleListSelectionChanged(targetListView, e1);
             }
             else if (isBusy && selectedFilter == StringTable.Get(10667))
             {
-                gmailListView.SelectedIndex = 24;
+                targetListView.SelectedIndex = 24;
                 providerIndex = 24;
                 formatLabel.Visible = false;
                 gmailFolderComboBox.Visible = false;
                 EventArgs e1 = new EventArgs();
-                HandleListSelectionChanged(gmailListView, e1);
+                HandleListSelectionChanged(targetListView, e1);
             }
             else if (isBusy && selectedFilter == StringTable.Get(10696))
             {
-                gmailListView.SelectedIndex = 2;
+                targetListView.SelectedIndex = 2;
                 providerIndex = 2;
                 formatLabel.Visible = false;
                 gmailFolderComboBox.Visible = false;
                 EventArgs e = new EventArgs();
-                HandleListSelectionChanged(gmailListView, e);
+                HandleListSelectionChanged(targetListView, e);
             }
             else if (!includeContacts)
             {
-                gmailListView.Items[25].Remove();
-                gmailListView.Items[25].Remove();
-                gmailListView.Items[25].Remove();
-                gmailListView.Items[25].Remove();
-                gmailListView.Items[25].Remove();
-                gmailListView.Items[25].Remove();
-                gmailListView.Items[25].Remove();
-                gmailListView.Items[25].Remove();
-                gmailListView.Items[25].Remove();
-                gmailListView.Items[25].Remove();
+                targetListView.Items[25].Remove();
+                targetListView.Items[25].Remove();
+                targetListView.Items[25].Remove();
+                targetListView.Items[25].Remove();
+                targetListView.Items[25].Remove();
+                targetListView.Items[25].Remove();
+                targetListView.Items[25].Remove();
+                targetListView.Items[25].Remove();
+                targetListView.Items[25].Remove();
+                targetListView.Items[25].Remove();
                 exchangeSubfolderCheckBox.Visible = false;
             }
 
-            advancedNotifyCheckBox.Checked = true;
+            quoteCheckBox.Checked = true;
             advancedCompareCheckBox.Checked = false;
             advancedMaxSizeTextBox.Enabled = false;
-            advancedStartupCheckBox.Checked = true;
+            createFolderCheckBox.Checked = true;
             return true;
         }
         private string BuildFileName(Aspose.Email.Mapi.MapiMessage posmsg, Aspose.Email.MailMessage msg, int i, string emailtoPrintAndType)

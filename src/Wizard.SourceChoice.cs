@@ -41,33 +41,33 @@ namespace QuadeRio
 			{
 				try
 				{
-					createFoldersCheckBox.Visible = false;
+					ownFoldersCheckBox.Visible = false;
 					exchangeDomainLabel.Visible = false;
 					impersonateCheckBox.Visible = false;
 					impersonateCheckBox.Text = StringTable.GetString(21684);
 					mainTabControl.TabPages.Remove(advancedTab);
 					mainTabControl.TabPages.Remove(logTabPage);
 					mainTabControl.TabPages.Remove(optionsTabPage);
-					mainTabControl.TabPages.Remove(sendTabPage);
-					mainTabControl.TabPages.Remove(calendarTabPage);
+					mainTabControl.TabPages.Remove(sourceFilesTabPage);
+					mainTabControl.TabPages.Remove(savingTabPage2);
 					mainTabControl.TabPages.Remove(accountTabPage);
-					mainTabControl.TabPages.Remove(gmailTabPage);
+					mainTabControl.TabPages.Remove(savingTabPage);
 					mainTabControl.TabPages.Remove(advancedTabPage);
 					mainTabControl.TabPages.Insert(0, accountTabPage);
-					mainTabControl.TabPages.Insert(1, gmailTabPage);
+					mainTabControl.TabPages.Insert(1, savingTabPage);
 					mainTabControl.TabPages.Insert(2, advancedTabPage);
 					mainTabControl.SelectedIndex = 0;
-					gmailListView.SelectedIndex = 0;
+					targetListView.SelectedIndex = 0;
 					advancedTemplateGroupBox.Visible = false;
 
 					if (isBusy && selectedFilter == StringTable.GetString(10593))
-						gmailListView.SelectedIndex = 22;
+						targetListView.SelectedIndex = 22;
 					else if (isBusy && selectedFilter == StringTable.GetString(10628))
-						gmailListView.SelectedIndex = 23;
+						targetListView.SelectedIndex = 23;
 					else if (isBusy && selectedFilter == StringTable.GetString(10667))
-						gmailListView.SelectedIndex = 24;
+						targetListView.SelectedIndex = 24;
 					else if (isBusy && selectedFilter == StringTable.GetString(10696))
-						gmailListView.SelectedIndex = 2;
+						targetListView.SelectedIndex = 2;
 				}
 				catch { }
 
@@ -100,13 +100,13 @@ namespace QuadeRio
 				exchangeUrlLabel.Visible = false;
 				authGroupBox.Enabled = true;
 				connectionGroupBox.Visible = false;
-				tenantTextBox.UseSystemPasswordChar = true;
+				sourcePasswordTextBox.UseSystemPasswordChar = true;
 				advancedHeaderLabel.Visible = false;
 				advancedHeaderTextBox.Visible = false;
 				advancedResetButton.Visible = false;
-				tenantTextBox.Text = "";
-				hostTextBox.Text = StringTable.GetString(3212);
-				emailTextBox.Text = string.Empty;
+				sourcePasswordTextBox.Text = "";
+				sourcePortTextBox.Text = StringTable.GetString(3212);
+				sourceHostTextBox.Text = string.Empty;
 				clientIdLabel.Text = StringTable.GetString(3069);
 				tenantLabel.Text = StringTable.GetString(3096);
 				exchangeVersionLabel.Visible = false;
@@ -114,10 +114,10 @@ namespace QuadeRio
 				credentialsLabel.Text = StringTable.GetString(18789);
 				advancedSizeLabel.Visible = false;
 				tenantLabel.Visible = true;
-				tenantTextBox.Visible = true;
+				sourcePasswordTextBox.Visible = true;
 
 				fallbackCredential = null;
-				int.TryParse(portTextBox.Text, out ServerPort);
+				int.TryParse(portTextBox.Text, out sourcePort);
 				ServerType = accountListView.SelectedIndex;
 
 				if (isBusy && selectedFilter == StringTable.GetString(10508))
@@ -125,21 +125,21 @@ namespace QuadeRio
 					if (ServerType == 0)
 					{
 						ServerType = 76;
-						emailTextBox.Text = "";
+						sourceHostTextBox.Text = "";
 						AccountName = StringTable.GetString(71383);
 						serverAddress = "";
 					}
 					else if (ServerType == 1)
 					{
 						ServerType = 79;
-						emailTextBox.Text = "";
+						sourceHostTextBox.Text = "";
 						AccountName = StringTable.GetString(71402);
 						serverAddress = "";
 					}
 					else if (ServerType == 2)
 					{
 						ServerType = 77;
-						emailTextBox.Text = "";
+						sourceHostTextBox.Text = "";
 						AccountName = StringTable.GetString(71413);
 						serverAddress = "";
 					}
@@ -159,7 +159,7 @@ namespace QuadeRio
 						KeepTreeCheckBox.Visible = false;
 						UseProxyCheckBox.Visible = false;
 						tenantLabel.Visible = false;
-						tenantTextBox.Visible = false;
+						sourcePasswordTextBox.Visible = false;
 						exchangeUrlLabel.Text = StringTable.GetString(19104);
 						AccountName = StringTable.GetString(53876);
 						if (includeContacts)
@@ -189,7 +189,7 @@ namespace QuadeRio
 						connectionGroupBox.Visible = true;
 						connectionGroupBox.Text = string.Empty;
 						emailLabel.Visible = false;
-						hostTextBox.Visible = false;
+						sourcePortTextBox.Visible = false;
 						clientIdLabel.Text = StringTable.GetString(71476);
 						tenantLabel.Text = StringTable.GetString(3096);
 						nameLabel.Text = StringTable.GetString(71513);
@@ -217,7 +217,7 @@ namespace QuadeRio
 					if (ServerType == 0)
 					{
 						ServerType = 9;
-						emailTextBox.Text = StringTable.GetString(71538);
+						sourceHostTextBox.Text = StringTable.GetString(71538);
 						AccountName = StringTable.GetString(71579);
 						serverAddress = StringTable.GetString(71598);
 					}
@@ -229,7 +229,7 @@ namespace QuadeRio
 						KeepTreeCheckBox.Visible = false;
 						UseProxyCheckBox.Visible = false;
 						tenantLabel.Visible = false;
-						tenantTextBox.Visible = false;
+						sourcePasswordTextBox.Visible = false;
 						exchangeUrlLabel.Text = StringTable.GetString(19104);
 						AccountName = StringTable.GetString(53876);
 						if (includeContacts)
@@ -259,11 +259,11 @@ namespace QuadeRio
 						connectionGroupBox.Visible = true;
 						connectionGroupBox.Text = string.Empty;
 						emailLabel.Visible = false;
-						hostTextBox.Visible = false;
+						sourcePortTextBox.Visible = false;
 						clientIdLabel.Text = StringTable.GetString(71627);
 						tenantLabel.Text = StringTable.GetString(3096);
 						nameLabel.Text = StringTable.GetString(71660);
-						emailTextBox.Text = StringTable.GetString(71687);
+						sourceHostTextBox.Text = StringTable.GetString(71687);
 						AccountName = StringTable.GetString(67609);
 
 						if (includeContacts)
@@ -296,7 +296,7 @@ namespace QuadeRio
 						connectionGroupBox.Visible = true;
 						connectionGroupBox.Text = string.Empty;
 						emailLabel.Visible = false;
-						hostTextBox.Visible = false;
+						sourcePortTextBox.Visible = false;
 						clientIdLabel.Text = StringTable.GetString(71627);
 						tenantLabel.Text = StringTable.GetString(3096);
 						nameLabel.Text = StringTable.GetString(71660);
@@ -329,7 +329,7 @@ namespace QuadeRio
 						connectionGroupBox.Visible = true;
 						connectionGroupBox.Text = string.Empty;
 						emailLabel.Visible = false;
-						hostTextBox.Visible = false;
+						sourcePortTextBox.Visible = false;
 						clientIdLabel.Text = StringTable.GetString(3069);
 						tenantLabel.Text = StringTable.GetString(3096);
 						nameLabel.Text = StringTable.GetString(71660);
@@ -354,7 +354,7 @@ namespace QuadeRio
 				}
 				else if (ServerType == 0 || ServerType == 1)
 				{
-					emailTextBox.Text = StringTable.GetString(68647);
+					sourceHostTextBox.Text = StringTable.GetString(68647);
 					AccountName = StringTable.GetString(50801);
 					serverAddress = StringTable.GetString(70557);
 					credentialsLabel.Text = StringTable.GetString(71726);
@@ -382,13 +382,13 @@ namespace QuadeRio
 				}
 				else if (ServerType == 2)
 				{
-					emailTextBox.Text = StringTable.GetString(68729);
+					sourceHostTextBox.Text = StringTable.GetString(68729);
 					AccountName = StringTable.GetString(72048);
 					serverAddress = StringTable.GetString(70599);
 				}
 				else if (ServerType == 3 || ServerType == 4)
 				{
-					emailTextBox.Text = StringTable.GetString(68676);
+					sourceHostTextBox.Text = StringTable.GetString(68676);
 					AccountName = StringTable.GetString(72069);
 					serverAddress = StringTable.GetString(70578);
 					credentialsLabel.Text = StringTable.GetString(72088);
@@ -402,7 +402,7 @@ namespace QuadeRio
 					if (ServerType == 5 || ServerType == 92)
 					{
 						tenantLabel.Visible = false;
-						tenantTextBox.Visible = false;
+						sourcePasswordTextBox.Visible = false;
 					}
 					reportTitleLabel.Visible = false;
 					optionsRetryLabel.Visible = false;
@@ -444,38 +444,38 @@ namespace QuadeRio
 				}
 				else if (ServerType == 9)
 				{
-					emailTextBox.Text = StringTable.GetString(71538);
+					sourceHostTextBox.Text = StringTable.GetString(71538);
 					AccountName = StringTable.GetString(71579);
 					serverAddress = StringTable.GetString(71598);
 				}
 				else if (ServerType == 10)
 				{
-					emailTextBox.Text = StringTable.GetString(72212);
+					sourceHostTextBox.Text = StringTable.GetString(72212);
 					AccountName = StringTable.GetString(72237);
 					serverAddress = StringTable.GetString(72244);
 				}
 				else if (ServerType == 11)
 				{
-					emailTextBox.Text = StringTable.GetString(72261);
+					sourceHostTextBox.Text = StringTable.GetString(72261);
 					AccountName = StringTable.GetString(72298);
 					serverAddress = StringTable.GetString(72317);
-					ServerPort = 143;
+					sourcePort = 143;
 				}
 				else if (ServerType == 12)
 				{
-					emailTextBox.Text = StringTable.GetString(72346);
+					sourceHostTextBox.Text = StringTable.GetString(72346);
 					AccountName = StringTable.GetString(72379);
 					serverAddress = StringTable.GetString(72394);
 				}
 				else if (ServerType == 13)
 				{
-					emailTextBox.Text = StringTable.GetString(72419);
+					sourceHostTextBox.Text = StringTable.GetString(72419);
 					AccountName = StringTable.GetString(72458);
 					serverAddress = StringTable.GetString(72465);
 				}
 				else if (ServerType == 14)
 				{
-					emailTextBox.Text = StringTable.GetString(72482);
+					sourceHostTextBox.Text = StringTable.GetString(72482);
 					AccountName = StringTable.GetString(72513);
 					serverAddress = StringTable.GetString(72526);
 					credentialsLabel.Text = StringTable.GetString(72549);
@@ -489,7 +489,7 @@ namespace QuadeRio
 					serverAddress = string.Empty;
 					connectionGroupBox.Visible = true;
 					emailLabel.Visible = true;
-					hostTextBox.Visible = true;
+					sourcePortTextBox.Visible = true;
 					nameLabel.Text = StringTable.GetString(3290);
 					connectionGroupBox.Text = string.Empty;
 					AccountName = StringTable.GetString(72658);
@@ -499,7 +499,7 @@ namespace QuadeRio
 					serverAddress = string.Empty;
 					connectionGroupBox.Visible = true;
 					emailLabel.Visible = true;
-					hostTextBox.Visible = true;
+					sourcePortTextBox.Visible = true;
 					nameLabel.Text = StringTable.GetString(3290);
 					connectionGroupBox.Text = string.Empty;
 					AccountName = StringTable.GetString(18187);
@@ -512,7 +512,7 @@ namespace QuadeRio
 				}
 				else if (ServerType == 17 || ServerType == 28 || ServerType == 29 || ServerType == 30 || ServerType == 31 || ServerType == 32)
 				{
-					emailTextBox.Text = StringTable.GetString(72702);
+					sourceHostTextBox.Text = StringTable.GetString(72702);
 					if (ServerType == 17)
 						AccountName = StringTable.GetString(72729);
 					else if (ServerType == 28)
@@ -529,74 +529,74 @@ namespace QuadeRio
 				}
 				else if (ServerType == 18)
 				{
-					emailTextBox.Text = StringTable.GetString(72854);
+					sourceHostTextBox.Text = StringTable.GetString(72854);
 					AccountName = StringTable.GetString(72879);
 					serverAddress = StringTable.GetString(72894);
 				}
 				else if (ServerType == 19)
 				{
-					emailTextBox.Text = StringTable.GetString(72911);
+					sourceHostTextBox.Text = StringTable.GetString(72911);
 					AccountName = StringTable.GetString(72944);
 					serverAddress = StringTable.GetString(72957);
 					exchangeSubfolderCheckBox.Visible = false;
 				}
 				else if (ServerType == 20)
 				{
-					emailTextBox.Text = StringTable.GetString(72980);
+					sourceHostTextBox.Text = StringTable.GetString(72980);
 					AccountName = StringTable.GetString(73005);
 					serverAddress = StringTable.GetString(73014);
 				}
 				else if (ServerType == 21)
 				{
-					emailTextBox.Text = StringTable.GetString(73031);
+					sourceHostTextBox.Text = StringTable.GetString(73031);
 					AccountName = StringTable.GetString(73054);
 					serverAddress = StringTable.GetString(73067);
 				}
 				else if (ServerType == 22)
 				{
-					emailTextBox.Text = StringTable.GetString(73082);
+					sourceHostTextBox.Text = StringTable.GetString(73082);
 					AccountName = StringTable.GetString(73113);
 					serverAddress = StringTable.GetString(73120);
 				}
 				else if (ServerType == 23)
 				{
-					emailTextBox.Text = StringTable.GetString(73143);
+					sourceHostTextBox.Text = StringTable.GetString(73143);
 					AccountName = StringTable.GetString(73172);
 					serverAddress = StringTable.GetString(73183);
 				}
 				else if (ServerType == 24)
 				{
-					emailTextBox.Text = StringTable.GetString(73204);
+					sourceHostTextBox.Text = StringTable.GetString(73204);
 					AccountName = StringTable.GetString(73231);
 					serverAddress = StringTable.GetString(73240);
 				}
 				else if (ServerType == 25)
 				{
-					emailTextBox.Text = StringTable.GetString(73259);
+					sourceHostTextBox.Text = StringTable.GetString(73259);
 					AccountName = StringTable.GetString(73298);
 					serverAddress = StringTable.GetString(73319);
 				}
 				else if (ServerType == 26)
 				{
-					emailTextBox.Text = StringTable.GetString(73350);
+					sourceHostTextBox.Text = StringTable.GetString(73350);
 					AccountName = StringTable.GetString(73375);
 					serverAddress = StringTable.GetString(73382);
 				}
 				else if (ServerType == 27)
 				{
-					emailTextBox.Text = StringTable.GetString(73399);
+					sourceHostTextBox.Text = StringTable.GetString(73399);
 					AccountName = StringTable.GetString(73424);
 					serverAddress = StringTable.GetString(73431);
 				}
 				else if (ServerType == 33 || ServerType == 34 || ServerType == 35 || ServerType == 36 || ServerType == 37)
 				{
-					emailTextBox.Text = "";
+					sourceHostTextBox.Text = "";
 					if (ServerType == 33)
 						AccountName = StringTable.GetString(73448);
 					else if (ServerType == 34)
 					{
 						AccountName = StringTable.GetString(73465);
-						emailTextBox.Text = StringTable.GetString(73484);
+						sourceHostTextBox.Text = StringTable.GetString(73484);
 						connectionGroupBox.Visible = true;
 					}
 					else if (ServerType == 35)
@@ -609,13 +609,13 @@ namespace QuadeRio
 				}
 				else if (ServerType == 38)
 				{
-					emailTextBox.Text = StringTable.GetString(73594);
+					sourceHostTextBox.Text = StringTable.GetString(73594);
 					AccountName = StringTable.GetString(73619);
 					serverAddress = StringTable.GetString(73628);
 				}
 				else if (ServerType == 39)
 				{
-					emailTextBox.Text = StringTable.GetString(73641);
+					sourceHostTextBox.Text = StringTable.GetString(73641);
 					AccountName = StringTable.GetString(73668);
 					serverAddress = StringTable.GetString(73685);
 				}
@@ -634,7 +634,7 @@ namespace QuadeRio
 					connectionGroupBox.Visible = true;
 					connectionGroupBox.Text = string.Empty;
 					emailLabel.Visible = false;
-					hostTextBox.Visible = false;
+					sourcePortTextBox.Visible = false;
 					clientIdLabel.Text = StringTable.GetString(71627);
 					tenantLabel.Text = StringTable.GetString(3096);
 					nameLabel.Text = StringTable.GetString(71660);
@@ -658,193 +658,193 @@ namespace QuadeRio
 				}
 				else if (ServerType == 42)
 				{
-					emailTextBox.Text = StringTable.GetString(72419);
+					sourceHostTextBox.Text = StringTable.GetString(72419);
 					AccountName = StringTable.GetString(73721);
 					serverAddress = StringTable.GetString(73736);
 				}
 				else if (ServerType == 43)
 				{
-					emailTextBox.Text = StringTable.GetString(68676);
+					sourceHostTextBox.Text = StringTable.GetString(68676);
 					AccountName = StringTable.GetString(73721);
 					serverAddress = StringTable.GetString(73736);
 				}
 				else if (ServerType == 44)
 				{
-					emailTextBox.Text = StringTable.GetString(72419);
+					sourceHostTextBox.Text = StringTable.GetString(72419);
 					AccountName = StringTable.GetString(73761);
 					serverAddress = StringTable.GetString(73768);
 				}
 				else if (ServerType == 45)
 				{
-					emailTextBox.Text = StringTable.GetString(73785);
+					sourceHostTextBox.Text = StringTable.GetString(73785);
 					AccountName = StringTable.GetString(73820);
 					serverAddress = StringTable.GetString(73736);
 				}
 				else if (ServerType == 46)
 				{
-					emailTextBox.Text = StringTable.GetString(73829);
+					sourceHostTextBox.Text = StringTable.GetString(73829);
 					AccountName = StringTable.GetString(73854);
 					serverAddress = StringTable.GetString(73863);
 				}
 				else if (ServerType == 47)
 				{
-					emailTextBox.Text = StringTable.GetString(73880);
+					sourceHostTextBox.Text = StringTable.GetString(73880);
 					AccountName = StringTable.GetString(73909);
 					serverAddress = StringTable.GetString(73920);
 				}
 				else if (ServerType == 48)
 				{
-					emailTextBox.Text = StringTable.GetString(73941);
+					sourceHostTextBox.Text = StringTable.GetString(73941);
 					AccountName = StringTable.GetString(73966);
 					serverAddress = StringTable.GetString(73973);
 				}
 				else if (ServerType == 49)
 				{
-					emailTextBox.Text = StringTable.GetString(73990);
+					sourceHostTextBox.Text = StringTable.GetString(73990);
 					AccountName = StringTable.GetString(74031);
 					serverAddress = StringTable.GetString(74054);
 				}
 				else if (ServerType == 50)
 				{
-					emailTextBox.Text = StringTable.GetString(74087);
+					sourceHostTextBox.Text = StringTable.GetString(74087);
 					AccountName = StringTable.GetString(74124);
 					serverAddress = StringTable.GetString(74139);
 				}
 				else if (ServerType == 51)
 				{
-					emailTextBox.Text = StringTable.GetString(68676);
+					sourceHostTextBox.Text = StringTable.GetString(68676);
 					AccountName = StringTable.GetString(74164);
 					serverAddress = StringTable.GetString(74177);
 				}
 				else if (ServerType == 52)
 				{
-					emailTextBox.Text = StringTable.GetString(74200);
+					sourceHostTextBox.Text = StringTable.GetString(74200);
 					AccountName = StringTable.GetString(74239);
 					serverAddress = StringTable.GetString(74260);
 				}
 				else if (ServerType == 53)
 				{
-					emailTextBox.Text = StringTable.GetString(74291);
+					sourceHostTextBox.Text = StringTable.GetString(74291);
 					AccountName = StringTable.GetString(74326);
 					serverAddress = StringTable.GetString(74345);
 				}
 				else if (ServerType == 54)
 				{
-					emailTextBox.Text = StringTable.GetString(74372);
+					sourceHostTextBox.Text = StringTable.GetString(74372);
 					AccountName = StringTable.GetString(74401);
 					serverAddress = StringTable.GetString(74408);
 				}
 				else if (ServerType == 55)
 				{
-					emailTextBox.Text = StringTable.GetString(74429);
+					sourceHostTextBox.Text = StringTable.GetString(74429);
 					AccountName = StringTable.GetString(74466);
 					serverAddress = StringTable.GetString(74481);
 				}
 				else if (ServerType == 56)
 				{
-					emailTextBox.Text = StringTable.GetString(74510);
+					sourceHostTextBox.Text = StringTable.GetString(74510);
 					AccountName = StringTable.GetString(74539);
 					serverAddress = StringTable.GetString(74558);
 				}
 				else if (ServerType == 57)
 				{
-					emailTextBox.Text = StringTable.GetString(74579);
+					sourceHostTextBox.Text = StringTable.GetString(74579);
 					AccountName = StringTable.GetString(74610);
 					serverAddress = StringTable.GetString(74625);
 				}
 				else if (ServerType == 58)
 				{
-					emailTextBox.Text = StringTable.GetString(74648);
+					sourceHostTextBox.Text = StringTable.GetString(74648);
 					AccountName = StringTable.GetString(74685);
 					serverAddress = StringTable.GetString(74706);
 				}
 				else if (ServerType == 59)
 				{
-					emailTextBox.Text = StringTable.GetString(74727);
+					sourceHostTextBox.Text = StringTable.GetString(74727);
 					AccountName = StringTable.GetString(74764);
 					serverAddress = StringTable.GetString(74779);
 				}
 				else if (ServerType == 60)
 				{
-					emailTextBox.Text = StringTable.GetString(74796);
+					sourceHostTextBox.Text = StringTable.GetString(74796);
 					AccountName = StringTable.GetString(74829);
 					serverAddress = StringTable.GetString(74848);
 				}
 				else if (ServerType == 61)
 				{
-					emailTextBox.Text = StringTable.GetString(74873);
+					sourceHostTextBox.Text = StringTable.GetString(74873);
 					AccountName = StringTable.GetString(74906);
 					serverAddress = StringTable.GetString(74937);
 				}
 				else if (ServerType == 62)
 				{
-					emailTextBox.Text = StringTable.GetString(74960);
+					sourceHostTextBox.Text = StringTable.GetString(74960);
 					AccountName = StringTable.GetString(75005);
 					serverAddress = StringTable.GetString(75030);
 				}
 				else if (ServerType == 63)
 				{
-					emailTextBox.Text = StringTable.GetString(75055);
+					sourceHostTextBox.Text = StringTable.GetString(75055);
 					AccountName = StringTable.GetString(75086);
 					serverAddress = StringTable.GetString(75101);
 				}
 				else if (ServerType == 64)
 				{
-					emailTextBox.Text = StringTable.GetString(75124);
+					sourceHostTextBox.Text = StringTable.GetString(75124);
 					AccountName = StringTable.GetString(75155);
 					serverAddress = StringTable.GetString(75170);
 				}
 				else if (ServerType == 65)
 				{
-					emailTextBox.Text = StringTable.GetString(75193);
+					sourceHostTextBox.Text = StringTable.GetString(75193);
 					AccountName = StringTable.GetString(75234);
 					serverAddress = StringTable.GetString(75259);
 				}
 				else if (ServerType == 66)
 				{
-					emailTextBox.Text = StringTable.GetString(75292);
+					sourceHostTextBox.Text = StringTable.GetString(75292);
 					AccountName = StringTable.GetString(75323);
 					serverAddress = StringTable.GetString(75346);
 				}
 				else if (ServerType == 67)
 				{
-					emailTextBox.Text = StringTable.GetString(75369);
+					sourceHostTextBox.Text = StringTable.GetString(75369);
 					AccountName = StringTable.GetString(75408);
 					serverAddress = StringTable.GetString(75421);
 				}
 				else if (ServerType == 68)
 				{
-					emailTextBox.Text = StringTable.GetString(75369);
+					sourceHostTextBox.Text = StringTable.GetString(75369);
 					AccountName = StringTable.GetString(75452);
 					serverAddress = StringTable.GetString(75473);
 				}
 				else if (ServerType == 69)
 				{
-					emailTextBox.Text = StringTable.GetString(75369);
+					sourceHostTextBox.Text = StringTable.GetString(75369);
 					AccountName = StringTable.GetString(75496);
 					serverAddress = StringTable.GetString(75527);
 				}
 				else if (ServerType == 70)
 				{
-					emailTextBox.Text = StringTable.GetString(75568);
+					sourceHostTextBox.Text = StringTable.GetString(75568);
 					AccountName = StringTable.GetString(75603);
 					serverAddress = StringTable.GetString(75620);
 				}
 				else if (ServerType == 71)
 				{
-					emailTextBox.Text = "";
+					sourceHostTextBox.Text = "";
 					AccountName = StringTable.GetString(75647);
 					serverAddress = "";
 				}
 				else if (ServerType == 72)
 				{
-					emailTextBox.Text = StringTable.GetString(75662);
+					sourceHostTextBox.Text = StringTable.GetString(75662);
 					AccountName = StringTable.GetString(75685);
 					serverAddress = StringTable.GetString(75698);
 				}
 				else if (ServerType == 73)
 				{
-					emailTextBox.Text = "";
+					sourceHostTextBox.Text = "";
 					AccountName = StringTable.GetString(75713);
 					serverAddress = "";
 				}
@@ -863,7 +863,7 @@ namespace QuadeRio
 					connectionGroupBox.Visible = true;
 					connectionGroupBox.Text = string.Empty;
 					emailLabel.Visible = false;
-					hostTextBox.Visible = false;
+					sourcePortTextBox.Visible = false;
 					clientIdLabel.Text = StringTable.GetString(3069);
 					tenantLabel.Text = StringTable.GetString(3096);
 					nameLabel.Text = StringTable.GetString(71660);
@@ -887,25 +887,25 @@ namespace QuadeRio
 				}
 				else if (ServerType == 76)
 				{
-					emailTextBox.Text = "";
+					sourceHostTextBox.Text = "";
 					AccountName = StringTable.GetString(71383);
 					serverAddress = "";
 				}
 				else if (ServerType == 77)
 				{
-					emailTextBox.Text = "";
+					sourceHostTextBox.Text = "";
 					AccountName = StringTable.GetString(71413);
 					serverAddress = "";
 				}
 				else if (ServerType == 78)
 				{
-					emailTextBox.Text = StringTable.GetString(75726);
+					sourceHostTextBox.Text = StringTable.GetString(75726);
 					AccountName = StringTable.GetString(75757);
 					serverAddress = StringTable.GetString(75766);
 				}
 				else if (ServerType == 79)
 				{
-					emailTextBox.Text = "";
+					sourceHostTextBox.Text = "";
 					AccountName = StringTable.GetString(71402);
 					serverAddress = "";
 				}
@@ -914,7 +914,7 @@ namespace QuadeRio
 					serverAddress = string.Empty;
 					connectionGroupBox.Visible = true;
 					emailLabel.Visible = true;
-					hostTextBox.Visible = true;
+					sourcePortTextBox.Visible = true;
 					nameLabel.Text = StringTable.GetString(3290);
 					connectionGroupBox.Text = string.Empty;
 					AccountName = StringTable.GetString(75789);
@@ -924,7 +924,7 @@ namespace QuadeRio
 					serverAddress = string.Empty;
 					connectionGroupBox.Visible = true;
 					emailLabel.Visible = true;
-					hostTextBox.Visible = true;
+					sourcePortTextBox.Visible = true;
 					nameLabel.Text = StringTable.GetString(3290);
 					connectionGroupBox.Text = string.Empty;
 					AccountName = StringTable.GetString(75808);
@@ -934,7 +934,7 @@ namespace QuadeRio
 					serverAddress = string.Empty;
 					connectionGroupBox.Visible = true;
 					emailLabel.Visible = true;
-					hostTextBox.Visible = true;
+					sourcePortTextBox.Visible = true;
 					clientIdLabel.Text = StringTable.GetString(75819);
 					nameLabel.Text = StringTable.GetString(75848);
 					connectionGroupBox.Text = string.Empty;
@@ -942,45 +942,45 @@ namespace QuadeRio
 				}
 				else if (ServerType == 83)
 				{
-					emailTextBox.Text = "";
+					sourceHostTextBox.Text = "";
 					AccountName = StringTable.GetString(75884);
 					serverAddress = "";
-					ServerPort = 143;
+					sourcePort = 143;
 				}
 				else if (ServerType == 84)
 				{
-					emailTextBox.Text = "";
+					sourceHostTextBox.Text = "";
 					AccountName = StringTable.GetString(75897);
 					serverAddress = "";
-					ServerPort = 143;
+					sourcePort = 143;
 				}
 				else if (ServerType == 85)
 				{
-					emailTextBox.Text = StringTable.GetString(75920);
+					sourceHostTextBox.Text = StringTable.GetString(75920);
 					AccountName = StringTable.GetString(75953);
 					serverAddress = StringTable.GetString(75968);
 				}
 				else if (ServerType == 86)
 				{
-					emailTextBox.Text = StringTable.GetString(75993);
+					sourceHostTextBox.Text = StringTable.GetString(75993);
 					AccountName = StringTable.GetString(76030);
 					serverAddress = StringTable.GetString(76041);
 				}
 				else if (ServerType == 87)
 				{
-					emailTextBox.Text = StringTable.GetString(76060);
+					sourceHostTextBox.Text = StringTable.GetString(76060);
 					AccountName = StringTable.GetString(76087);
 					serverAddress = StringTable.GetString(76098);
 				}
 				else if (ServerType == 88)
 				{
-					emailTextBox.Text = StringTable.GetString(76117);
+					sourceHostTextBox.Text = StringTable.GetString(76117);
 					AccountName = StringTable.GetString(76160);
 					serverAddress = "";
 				}
 				else if (ServerType == 89)
 				{
-					emailTextBox.Text = "";
+					sourceHostTextBox.Text = "";
 					AccountName = StringTable.GetString(76179);
 					serverAddress = "";
 				}
@@ -994,7 +994,7 @@ namespace QuadeRio
 					connectionGroupBox.Visible = true;
 					connectionGroupBox.Text = string.Empty;
 					emailLabel.Visible = false;
-					hostTextBox.Visible = false;
+					sourcePortTextBox.Visible = false;
 					clientIdLabel.Text = StringTable.GetString(71627);
 					tenantLabel.Text = StringTable.GetString(3096);
 					nameLabel.Text = StringTable.GetString(71660);
@@ -1005,14 +1005,14 @@ namespace QuadeRio
 				}
 				else if (ServerType == 91)
 				{
-					emailTextBox.Text = StringTable.GetString(76251);
+					sourceHostTextBox.Text = StringTable.GetString(76251);
 					AccountName = StringTable.GetString(76270);
 					serverAddress = StringTable.GetString(76293);
 					connectionGroupBox.Visible = true;
 					emailLabel.Visible = true;
-					hostTextBox.Visible = true;
-					ServerPort = 1143;
-					hostTextBox.Text = StringTable.GetString(76324);
+					sourcePortTextBox.Visible = true;
+					sourcePort = 1143;
+					sourcePortTextBox.Text = StringTable.GetString(76324);
 					nameLabel.Text = StringTable.GetString(3290);
 					connectionGroupBox.Text = string.Empty;
 					AccountName = StringTable.GetString(76333);
@@ -1059,12 +1059,12 @@ namespace QuadeRio
 					mainTabControl.TabPages.Remove(logTabPage);
 					mainTabControl.TabPages.Remove(optionsTabPage);
 					mainTabControl.TabPages.Remove(accountTabPage);
-					mainTabControl.TabPages.Remove(gmailTabPage);
-					mainTabControl.TabPages.Remove(sendTabPage);
-					mainTabControl.TabPages.Remove(calendarTabPage);
+					mainTabControl.TabPages.Remove(savingTabPage);
+					mainTabControl.TabPages.Remove(sourceFilesTabPage);
+					mainTabControl.TabPages.Remove(savingTabPage2);
 					mainTabControl.TabPages.Remove(advancedTabPage);
-					mainTabControl.TabPages.Insert(0, sendTabPage);
-					mainTabControl.TabPages.Insert(1, calendarTabPage);
+					mainTabControl.TabPages.Insert(0, sourceFilesTabPage);
+					mainTabControl.TabPages.Insert(1, savingTabPage2);
 					mainTabControl.TabPages.Insert(2, advancedTabPage);
 					mainTabControl.SelectedIndex = 0;
 
@@ -1082,7 +1082,7 @@ namespace QuadeRio
 							sendRecipientLabel.Text = tSource;
 							sendPlainRadioButton.Enabled = true;
 							folderInfos.Clear();
-							sendSubjectTextBox.Text = sendRecipientLabel.Text;
+							sourcePathTextBox.Text = sendRecipientLabel.Text;
 							isCalendarSyncing = false;
 							strSourceDirectory = sendRecipientLabel.Text;
 						}
@@ -1091,8 +1091,8 @@ namespace QuadeRio
 							sendPlainRadioButton.Checked = false;
 							sendHtmlRadioButton.Checked = true;
 							sendPlainRadioButton.Enabled = false;
-							sendCancelButton.Enabled = true;
-							sendButton.Enabled = true;
+							selectFilesButton.Enabled = true;
+							selectFolderButton.Enabled = true;
 						}
 					}
 					catch { }
@@ -1121,21 +1121,21 @@ namespace QuadeRio
 					mainTabControl.TabPages.Remove(logTabPage);
 					mainTabControl.TabPages.Remove(optionsTabPage);
 					mainTabControl.TabPages.Remove(accountTabPage);
-					mainTabControl.TabPages.Remove(gmailTabPage);
-					mainTabControl.TabPages.Remove(sendTabPage);
-					mainTabControl.TabPages.Remove(calendarTabPage);
+					mainTabControl.TabPages.Remove(savingTabPage);
+					mainTabControl.TabPages.Remove(sourceFilesTabPage);
+					mainTabControl.TabPages.Remove(savingTabPage2);
 					mainTabControl.TabPages.Remove(advancedTabPage);
-					mainTabControl.TabPages.Insert(0, sendTabPage);
-					mainTabControl.TabPages.Insert(1, calendarTabPage);
+					mainTabControl.TabPages.Insert(0, sourceFilesTabPage);
+					mainTabControl.TabPages.Insert(1, savingTabPage2);
 					mainTabControl.TabPages.Insert(2, advancedTabPage);
 					mainTabControl.SelectedIndex = 0;
 
 					sendPlainRadioButton.Visible = false;
 					sendHtmlRadioButton.Visible = false;
 					sendRecipientLabel.Visible = false;
-					sendSubjectTextBox.Text = "";
-					sendCancelButton.Enabled = true;
-					sendButton.Enabled = true;
+					sourcePathTextBox.Text = "";
+					selectFilesButton.Enabled = true;
+					selectFolderButton.Enabled = true;
 					sendSubjectLabel.Text = StringTable.GetString(76570);
 				}
 				else if (currentFolderFilter.IndexOf(StringTable.GetString(644), 0, StringComparison.OrdinalIgnoreCase) == 0)
@@ -1162,20 +1162,20 @@ namespace QuadeRio
 					mainTabControl.TabPages.Remove(logTabPage);
 					mainTabControl.TabPages.Remove(optionsTabPage);
 					mainTabControl.TabPages.Remove(accountTabPage);
-					mainTabControl.TabPages.Remove(gmailTabPage);
-					mainTabControl.TabPages.Remove(sendTabPage);
-					mainTabControl.TabPages.Remove(calendarTabPage);
+					mainTabControl.TabPages.Remove(savingTabPage);
+					mainTabControl.TabPages.Remove(sourceFilesTabPage);
+					mainTabControl.TabPages.Remove(savingTabPage2);
 					mainTabControl.TabPages.Remove(advancedTabPage);
-					mainTabControl.TabPages.Insert(0, sendTabPage);
-					mainTabControl.TabPages.Insert(1, calendarTabPage);
+					mainTabControl.TabPages.Insert(0, sourceFilesTabPage);
+					mainTabControl.TabPages.Insert(1, savingTabPage2);
 					mainTabControl.TabPages.Insert(2, advancedTabPage);
 					mainTabControl.SelectedIndex = 0;
 					sendPlainRadioButton.Visible = false;
 					sendHtmlRadioButton.Visible = false;
 					sendRecipientLabel.Visible = false;
-					sendSubjectTextBox.Text = "";
-					sendCancelButton.Enabled = true;
-					sendButton.Enabled = true;
+					sourcePathTextBox.Text = "";
+					selectFilesButton.Enabled = true;
+					selectFolderButton.Enabled = true;
 					sendSubjectLabel.Text = StringTable.GetString(76639);
 				}
 				else if (currentFolderFilter.IndexOf(StringTable.GetString(67185), 0, StringComparison.OrdinalIgnoreCase) == 0)
@@ -1184,21 +1184,21 @@ namespace QuadeRio
 					mainTabControl.TabPages.Remove(logTabPage);
 					mainTabControl.TabPages.Remove(optionsTabPage);
 					mainTabControl.TabPages.Remove(accountTabPage);
-					mainTabControl.TabPages.Remove(gmailTabPage);
-					mainTabControl.TabPages.Remove(sendTabPage);
-					mainTabControl.TabPages.Remove(calendarTabPage);
+					mainTabControl.TabPages.Remove(savingTabPage);
+					mainTabControl.TabPages.Remove(sourceFilesTabPage);
+					mainTabControl.TabPages.Remove(savingTabPage2);
 					mainTabControl.TabPages.Remove(advancedTabPage);
-					mainTabControl.TabPages.Insert(0, sendTabPage);
-					mainTabControl.TabPages.Insert(1, calendarTabPage);
+					mainTabControl.TabPages.Insert(0, sourceFilesTabPage);
+					mainTabControl.TabPages.Insert(1, savingTabPage2);
 					mainTabControl.TabPages.Insert(2, advancedTabPage);
 					mainTabControl.SelectedIndex = 0;
 
 					sendPlainRadioButton.Visible = false;
 					sendHtmlRadioButton.Visible = false;
 					sendRecipientLabel.Visible = false;
-					sendSubjectTextBox.Text = "";
-					sendCancelButton.Enabled = true;
-					sendButton.Enabled = true;
+					sourcePathTextBox.Text = "";
+					selectFilesButton.Enabled = true;
+					selectFolderButton.Enabled = true;
 					sendSubjectLabel.Text = StringTable.GetString(76710);
 				}
 				else if (currentFolderFilter.IndexOf(StringTable.GetString(1192), 0, StringComparison.OrdinalIgnoreCase) == 0)
@@ -1217,12 +1217,12 @@ namespace QuadeRio
 					mainTabControl.TabPages.Remove(logTabPage);
 					mainTabControl.TabPages.Remove(optionsTabPage);
 					mainTabControl.TabPages.Remove(accountTabPage);
-					mainTabControl.TabPages.Remove(gmailTabPage);
-					mainTabControl.TabPages.Remove(sendTabPage);
-					mainTabControl.TabPages.Remove(calendarTabPage);
+					mainTabControl.TabPages.Remove(savingTabPage);
+					mainTabControl.TabPages.Remove(sourceFilesTabPage);
+					mainTabControl.TabPages.Remove(savingTabPage2);
 					mainTabControl.TabPages.Remove(advancedTabPage);
-					mainTabControl.TabPages.Insert(0, sendTabPage);
-					mainTabControl.TabPages.Insert(1, calendarTabPage);
+					mainTabControl.TabPages.Insert(0, sourceFilesTabPage);
+					mainTabControl.TabPages.Insert(1, savingTabPage2);
 					mainTabControl.TabPages.Insert(2, advancedTabPage);
 					mainTabControl.SelectedIndex = 0;
 
@@ -1268,7 +1268,7 @@ namespace QuadeRio
 							sendRecipientLabel.Text = tSource;
 							sendPlainRadioButton.Enabled = true;
 							folderInfos.Clear();
-							sendSubjectTextBox.Text = sendRecipientLabel.Text;
+							sourcePathTextBox.Text = sendRecipientLabel.Text;
 							isCalendarSyncing = false;
 							strSourceDirectory = sendRecipientLabel.Text;
 						}
@@ -1277,8 +1277,8 @@ namespace QuadeRio
 							sendPlainRadioButton.Checked = false;
 							sendHtmlRadioButton.Checked = true;
 							sendPlainRadioButton.Enabled = false;
-							sendCancelButton.Enabled = true;
-							sendButton.Enabled = true;
+							selectFilesButton.Enabled = true;
+							selectFolderButton.Enabled = true;
 						}
 					}
 					catch { }

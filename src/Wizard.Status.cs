@@ -9,7 +9,7 @@ namespace QuadeRio
         // The saving page of a file source after an error or a finished job: everything a start disabled is usable again.
         private void RestoreUiState()
         {
-            if (calendarTabPage.InvokeRequired)
+            if (savingTabPage2.InvokeRequired)
             {
                 Invoke(new ResetUiAction(RestoreUiState));
                 return;
@@ -22,8 +22,8 @@ namespace QuadeRio
             browseButton2.Enabled = true;
             accountTextBox.Enabled = true;
             passwordTextBox.Enabled = true;
-            calendarLocationTextBox.Enabled = true;
-            calendarNameTextBox.Enabled = true;
+            serverTextBox2.Enabled = true;
+            portTextBox2.Enabled = true;
             calendarStatusComboBox.Enabled = true;
             calendarOrganizerComboBox.Enabled = true;
             calendarFormatComboBox.Enabled = true;

@@ -75,7 +75,7 @@ namespace QuadeRio
                         }
                     }
 
-                    if (createFoldersCheckBox.Checked && (nBkpType == 11 || nBkpType == 23))
+                    if (ownFoldersCheckBox.Checked && (nBkpType == 11 || nBkpType == 23))
                     {
                         try
                         {

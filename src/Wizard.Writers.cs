@@ -141,7 +141,7 @@ namespace QuadeRio
                     ((List<Dictionary<string, object>>)writer).Add(Fields(item.Mail).ToDictionary(f => f[0], f => (object)f[1]));
                     break;
                 case 24:
-                    string delimiter = advancedQuoteCheckBox.Checked && advancedSeparatorTextBox.Text.Length > 0 ? advancedSeparatorTextBox.Text.Replace("\\t", "\t") : ",";
+                    string delimiter = separatorCheckBox.Checked && advancedSeparatorTextBox.Text.Length > 0 ? advancedSeparatorTextBox.Text.Replace("\\t", "\t") : ",";
                     if (writer == null)
                     {
                         writer = new StreamWriter(FolderFile(file, delimiter == "\t" ? ".tsv" : ".csv"), false, Encoding.UTF8);
@@ -282,7 +282,7 @@ namespace QuadeRio
 
         private string Delimited(string value, string delimiter)
         {
-            if (advancedNotifyCheckBox.Checked)
+            if (quoteCheckBox.Checked)
                 return "\"" + value.Replace("\"", "\"\"") + "\"";
             return value.Replace(delimiter, " ").Replace("\r", " ").Replace("\n", " ");
         }

@@ -49,8 +49,8 @@ namespace QuadeRio
         private string searchText = string.Empty;
         private string serverAddress = string.Empty;
         private string AccountName = string.Empty;
-        private string ServerHost = string.Empty;
-        private int ServerPort = 993;
+        private string sourceHost = string.Empty;
+        private int sourcePort = 993;
         private string primaryHost = StringTable.Get(100484);
         private string ewsUrl = StringTable.Get(100484);
         private string loginName = string.Empty;
@@ -393,9 +393,9 @@ namespace QuadeRio
             mainTabControl.TabPages.Remove(advancedTab);
             mainTabControl.TabPages.Remove(logTabPage);
             mainTabControl.TabPages.Remove(optionsTabPage);
-            mainTabControl.TabPages.Remove(contactsTabPage);
-            mainTabControl.TabPages.Remove(sendTabPage);
-            mainTabControl.TabPages.Remove(calendarTabPage);
+            mainTabControl.TabPages.Remove(jobsTabPage);
+            mainTabControl.TabPages.Remove(sourceFilesTabPage);
+            mainTabControl.TabPages.Remove(savingTabPage2);
 
             if (gmailMode)
                 domainLabel2.Text = StringTable.Get(6075);
@@ -668,12 +668,12 @@ namespace QuadeRio
             gmailNameColumn.ImageGetter = new ImageGetterDelegate(resolver.IncrementAndGet);
             List<NamedValue> listfinal1 = new List<NamedValue>();
             foreach (NamedValue obj in objs1) listfinal1.Add(new NamedValue(obj));
-            gmailListView.View = System.Windows.Forms.View.Details;
-            gmailListView.SetObjects(listfinal1);
+            targetListView.View = System.Windows.Forms.View.Details;
+            targetListView.SetObjects(listfinal1);
             resolver.count = -1;
             this.exchangeNameColumn.ImageGetter = new ImageGetterDelegate(resolver.NextNumber);
-            this.exchangeListView.View = System.Windows.Forms.View.Details;
-            this.exchangeListView.SetObjects(listfinal1);
+            this.targetListView2.View = System.Windows.Forms.View.Details;
+            this.targetListView2.SetObjects(listfinal1);
             this.mainTabControl.Location = new System.Drawing.Point(0, 110);
             this.mainTabControl.Height = 535;
             this.helpLinkLabel.Location = new System.Drawing.Point(1200, 24);

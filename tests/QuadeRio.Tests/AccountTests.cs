@@ -15,13 +15,13 @@ namespace QuadeRio.Tests
             MailServer.Start();
             Wizard w = Open();
             ClickRow(w, "accountListView", row);
-            Get<TextBox>(w, "emailTextBox").Text = "127.0.0.1";
-            Get<TextBox>(w, "hostTextBox").Text = (row == 15 ? MailServer.Pop3Port : MailServer.ImapPort).ToString();
-            Get<TextBox>(w, "clientIdTextBox").Text = user;
-            Get<TextBox>(w, "tenantTextBox").Text = password;
+            Get<TextBox>(w, "sourceHostTextBox").Text = "127.0.0.1";
+            Get<TextBox>(w, "sourcePortTextBox").Text = (row == 15 ? MailServer.Pop3Port : MailServer.ImapPort).ToString();
+            Get<TextBox>(w, "sourceUserTextBox").Text = user;
+            Get<TextBox>(w, "sourcePasswordTextBox").Text = password;
             Get<CheckBox>(w, "UseProxyCheckBox").Checked = proxy != null;
-            Get<TextBox>(w, "advancedHostTextBox").Text = proxy ?? string.Empty;
-            Click(w, "cancelButton");
+            Get<TextBox>(w, "proxyTextBox").Text = proxy ?? string.Empty;
+            Click(w, "loginButton");
             WaitForJob(w, "workerThread2");
             Application.DoEvents();
             return w;
@@ -51,11 +51,11 @@ namespace QuadeRio.Tests
             Wizard w = Login(16, "alice@example.test", "wrong");
             Assert.Equal(new[] { StringTable.Get(70114) }, Said);
             Assert.Empty(Get<TreeView>(w, "FolderTree").Nodes);
-            Assert.True(Get<Button>(w, "cancelButton").Enabled);
+            Assert.True(Get<Button>(w, "loginButton").Enabled);
 
-            Get<TextBox>(w, "clientIdTextBox").Text = "";
+            Get<TextBox>(w, "sourceUserTextBox").Text = "";
             Answer(DialogResult.OK);
-            Click(w, "cancelButton");
+            Click(w, "loginButton");
             Assert.Empty(Get<TreeView>(w, "FolderTree").Nodes);
 
             Assert.Equal(new[] { "INBOX (3)" }, Texts(Account(Login(15, "alice@example.test", "secret")).Nodes));
@@ -70,9 +70,9 @@ namespace QuadeRio.Tests
         // After an account source: picks a target row, sets the output and presses Start; waits for the job and answers its messages.
         static void ConvertAccount(Wizard w, int row, string output)
         {
-            ClickRow(w, "gmailListView", row);
+            ClickRow(w, "targetListView", row);
             Get<TextBox>(w, "folderPathBox").Text = output;
-            Click(w, "gmailCancelButton");
+            Click(w, "startButton");
             WaitForJob(w, "calendarThread");
         }
 
@@ -91,11 +91,11 @@ namespace QuadeRio.Tests
             using (var store = Aspose.Email.Storage.Pst.PersonalStorage.FromFile(pst))
                 Assert.Equal(2, store.RootFolder.GetSubFolder("Work").ContentCount);
 
-            Get<CheckBox>(w, "advancedReadOnlyCheckBox").Checked = true;
+            Get<CheckBox>(w, "useFiltersCheckBox").Checked = true;
             Get<CheckBox>(w, "advancedRecurseCheckBox").Checked = true;
             Answer(DialogResult.OK);
             ConvertAccount(w, 2, NewFolder("nofilter"));
-            Assert.Equal(StringTable.Get(15431), Get<Button>(w, "gmailCancelButton").Text);
+            Assert.Equal(StringTable.Get(15431), Get<Button>(w, "startButton").Text);
 
             Get<TextBox>(w, "advancedFilterTextBox").Text = "plan";
             output = NewFolder("filtered");

@@ -19,8 +19,8 @@ namespace QuadeRio.Tests
             WriteEmls(Path.Combine(mail, "Inbox"), Enumerable.Range(0, messages).Select(i => "Item " + i).ToArray());
             Wizard w = Open();
             Scan(w, 94, mail).Nodes[0].Nodes[0].Checked = true;
-            ClickRow(w, "exchangeListView", 26);
-            Get<CheckBox>(w, "calendarReminderCheckBox").Checked = true;
+            ClickRow(w, "targetListView2", 26);
+            Get<CheckBox>(w, "listMailboxesCheckBox").Checked = true;
             Migrate(w, "admin", "secret");
             return w;
         }
@@ -70,11 +70,11 @@ namespace QuadeRio.Tests
             Map(w, 2, "bob@example.test");
             Map(w, 3, "cat@example.test");
             int bob = Count("bob", "Inbox"), cat = Count("cat", "Inbox");
-            Get<CheckBox>(w, "calendarRecurringCheckBox").Checked = true;
+            Get<CheckBox>(w, "ownFoldersCheckBox2").Checked = true;
             Click(w, "actionButton");
             WaitForJob(w, "workerThread");
             WaitForJobs(w);
-            var rows = Get<ObjectListView>(w, "contactsListView").Objects.Cast<SourceUser>().ToArray();
+            var rows = Get<ObjectListView>(w, "jobListView").Objects.Cast<SourceUser>().ToArray();
             Assert.Equal(new[] { "bob@example.test", "cat@example.test" }, rows.Select(r => r.Name));
             Assert.All(rows, r => Assert.Equal(StringTable.Get(11637), r.Status));
             Assert.Equal(new[] { bob + 3, cat + 3 }, new[] { Count("bob", "Inbox"), Count("cat", "Inbox") });
@@ -98,11 +98,11 @@ namespace QuadeRio.Tests
             Map(w, 1, "ann@example.test");
             Click(w, "actionButton");
             WaitForJob(w, "workerThread");
-            ObjectListView list = Get<ObjectListView>(w, "contactsListView");
+            ObjectListView list = Get<ObjectListView>(w, "jobListView");
             SourceUser job = list.Objects.Cast<SourceUser>().Single();
             Pump(() => job.Items > 0);
             list.SelectedIndex = 0;
-            ToolStripMenuItem toggle = Get<ToolStripMenuItem>(w, "treeExpandMenuItem");
+            ToolStripMenuItem toggle = Get<ToolStripMenuItem>(w, "stopJobMenuItem");
             Answer(DialogResult.No);
             toggle.PerformClick();
             int paused = job.Items;
@@ -121,7 +121,7 @@ namespace QuadeRio.Tests
             Assert.Equal(StringTable.Get(11654), job.Status);
             Assert.InRange(job.Items, paused + 1, 249);
 
-            Click(w, "contactsExportButton");
+            Click(w, "exportJobListButton");
             string csv = Directory.GetFiles(Get<string>(w, "imageFolderPath") + StringTable.Get(35119), "*" + StringTable.Get(56479)).OrderBy(File.GetLastWriteTime).Last();
             Assert.Matches("ann@example.test,[0-9]+," + StringTable.Get(11654), File.ReadAllText(csv));
         }

@@ -27,8 +27,8 @@ namespace QuadeRio.Tests
         // Picks a target row after a file source, sets the output and presses Start; waits for the job and answers its summary.
         static void ConvertFiles(Wizard w, int row, string output)
         {
-            if (Get<ObjectListView>(w, "exchangeListView").SelectedIndex != row)
-                ClickRow(w, "exchangeListView", row);
+            if (Get<ObjectListView>(w, "targetListView2").SelectedIndex != row)
+                ClickRow(w, "targetListView2", row);
             if (output != null)
                 Get<TextBox>(w, "folderNameTextBox").Text = output;
             Click(w, "actionButton");
@@ -243,7 +243,7 @@ namespace QuadeRio.Tests
             Wizard w = Open();
             Scan(w, 95, folder).Nodes[0].Nodes[0].Checked = true;
             string output = NewFolder("stopped");
-            ClickRow(w, "exchangeListView", 2);
+            ClickRow(w, "targetListView2", 2);
             Get<TextBox>(w, "folderNameTextBox").Text = output;
             Click(w, "actionButton");
             WaitFor(Get<System.ComponentModel.BackgroundWorker>(w, "calendarBackgroundWorker"));
@@ -263,7 +263,7 @@ namespace QuadeRio.Tests
         public void TheFiltersChooseTheMessages()
         {
             Wizard w = ScannedMail(out _);
-            Get<CheckBox>(w, "advancedReadOnlyCheckBox").Checked = true;
+            Get<CheckBox>(w, "useFiltersCheckBox").Checked = true;
             Get<CheckBox>(w, "advancedRecurseCheckBox").Checked = true;
             Get<TextBox>(w, "advancedFilterTextBox").Text = "invoice";
             string output = NewFolder("filtered");
@@ -273,8 +273,8 @@ namespace QuadeRio.Tests
 
             Get<CheckBox>(w, "advancedRecurseCheckBox").Checked = false;
             Get<CheckBox>(w, "advancedDeleteCheckBox").Checked = true;
-            Get<DateTimePicker>(w, "advancedEndDatePicker").Value = new DateTime(2024, 1, 1);
-            Get<DateTimePicker>(w, "advancedStartDatePicker").Value = new DateTime(2024, 2, 1);
+            Get<DateTimePicker>(w, "fromDatePicker").Value = new DateTime(2024, 1, 1);
+            Get<DateTimePicker>(w, "toDatePicker").Value = new DateTime(2024, 2, 1);
             output = NewFolder("none");
             ConvertFiles(w, 2, output);
             Assert.Empty(Directory.GetFileSystemEntries(output));
@@ -286,7 +286,7 @@ namespace QuadeRio.Tests
         public void TheNamingOptionNamesTheFiles()
         {
             Wizard w = ScannedMail(out _);
-            ClickRow(w, "exchangeListView", 2);
+            ClickRow(w, "targetListView2", 2);
             ComboBox naming = Get<ComboBox>(w, "calendarStatusComboBox");
             naming.SelectedIndex = 0;
             string output = NewFolder("named");

@@ -55,10 +55,10 @@ namespace QuadeRio.Tests
             Mailbox("ann");
             Wizard w = Open();
             ClickRow(w, "accountListView", 41);
-            Get<TextBox>(w, "emailTextBox").Text = "mail.example.test";
-            Get<TextBox>(w, "clientIdTextBox").Text = "EXAMPLE\\ann";
-            Get<TextBox>(w, "tenantTextBox").Text = "secret";
-            Click(w, "cancelButton");
+            Get<TextBox>(w, "sourceHostTextBox").Text = "mail.example.test";
+            Get<TextBox>(w, "sourceUserTextBox").Text = "EXAMPLE\\ann";
+            Get<TextBox>(w, "sourcePasswordTextBox").Text = "secret";
+            Click(w, "loginButton");
             WaitForJob(w, "workerThread2");
             TreeNode[] folders = Account(w).Nodes.Cast<TreeNode>().ToArray();
             Assert.Contains("Inbox (3)", folders.Select(n => n.Text));
@@ -75,8 +75,8 @@ namespace QuadeRio.Tests
         // After a file source, to the Exchange Server row: a wrong password is refused; with the right one the dated folder holds the folders.
         static Wizard Migrate(Wizard w, string user, string password)
         {
-            ClickRow(w, "exchangeListView", 26);
-            Get<TextBox>(w, "calendarLocationTextBox").Text = "mail.example.test";
+            ClickRow(w, "targetListView2", 26);
+            Get<TextBox>(w, "serverTextBox2").Text = "mail.example.test";
             Get<TextBox>(w, "accountTextBox").Text = "EXAMPLE\\" + user;
             Get<TextBox>(w, "passwordTextBox").Text = password;
             Click(w, "actionButton");
@@ -102,7 +102,7 @@ namespace QuadeRio.Tests
             string dated = Get<TextBox>(w, "folderNameTextBox").Text + "_Mail";
             Assert.Equal(new[] { 3, 2, 1 }, new[] { "Inbox", "Sent", "Clients" }.Select(f => Count("bob", dated + "/" + f)));
 
-            Get<CheckBox>(w, "calendarRecurringCheckBox").Checked = true;
+            Get<CheckBox>(w, "ownFoldersCheckBox2").Checked = true;
             Migrate(w, "cat", "secret");
             Assert.Equal(new[] { 3, 2, 1 }, new[] { "Inbox", "Sent Items", "Clients" }.Select(f => Count("cat", f)));
         }
@@ -116,8 +116,8 @@ namespace QuadeRio.Tests
             WriteEmls(Path.Combine(mail, "Posteingang", "Rechnungen"), "Rechnung 1");
             Wizard w = Open();
             Scan(w, 94, mail).Nodes[0].Nodes[0].Nodes[0].Checked = true;
-            ClickRow(w, "exchangeListView", 26);
-            Get<CheckBox>(w, "calendarRecurringCheckBox").Checked = true;
+            ClickRow(w, "targetListView2", 26);
+            Get<CheckBox>(w, "ownFoldersCheckBox2").Checked = true;
             Get<CheckBox>(w, "calendarPrivateCheckBox").Checked = true;
             Get<ComboBox>(w, "calendarTimeZoneComboBox").SelectedIndex = 3;
             Migrate(w, "dan", "secret");

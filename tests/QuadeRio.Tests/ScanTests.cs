@@ -63,8 +63,8 @@ namespace QuadeRio.Tests
         static TreeView Scan(Wizard w, int row, string folder)
         {
             ClickRow(w, "accountListView", row);
-            Get<TextBox>(w, "sendSubjectTextBox").Text = folder;
-            Click(w, "sendBrowseButton");
+            Get<TextBox>(w, "sourcePathTextBox").Text = folder;
+            Click(w, "nextButton");
             WaitFor(Get<BackgroundWorker>(w, "sendBackgroundWorker"));
             return Get<TreeView>(w, "FolderTree");
         }
@@ -107,7 +107,7 @@ namespace QuadeRio.Tests
             TreeView tree = Scan(w, 95, folder);
             Assert.Equal(new[] { "archive.mbox (2)", "Box (2)" }, Texts(tree.Nodes[0].Nodes));
 
-            Get<CheckBox>(w, "sendHtmlCheckBox").Checked = true;
+            Get<CheckBox>(w, "gzipCheckBox").Checked = true;
             tree = Scan(w, 95, folder);
             Assert.Equal(new[] { "archive.mbox (2)", "packed.gz (3)", "Box (2)" }, Texts(tree.Nodes[0].Nodes));
         }

@@ -23,9 +23,9 @@ namespace QuadeRio.Tests
         // After a file source: the "IMAP Server" target row with the local server's address and a user's login.
         static void Upload(Wizard w, string user, string password)
         {
-            ClickRow(w, "exchangeListView", 28);
-            Get<TextBox>(w, "calendarLocationTextBox").Text = "127.0.0.1";
-            Get<TextBox>(w, "calendarNameTextBox").Text = MailServer.ImapPort.ToString();
+            ClickRow(w, "targetListView2", 28);
+            Get<TextBox>(w, "serverTextBox2").Text = "127.0.0.1";
+            Get<TextBox>(w, "portTextBox2").Text = MailServer.ImapPort.ToString();
             Get<TextBox>(w, "accountTextBox").Text = user;
             Get<TextBox>(w, "passwordTextBox").Text = password;
             Click(w, "actionButton");
@@ -51,12 +51,12 @@ namespace QuadeRio.Tests
         {
             Wizard w = Login(16, "alice@example.test", "secret");
             Account(w).Nodes[1].Checked = true;
-            ClickRow(w, "gmailListView", 28);
+            ClickRow(w, "targetListView", 28);
             Get<TextBox>(w, "serverTextBox").Text = "127.0.0.1";
             Get<TextBox>(w, "portTextBox").Text = MailServer.ImapPort.ToString();
             Get<TextBox>(w, "emailTextBox2").Text = "bob@example.test";
             Get<TextBox>(w, "passwordTextBox2").Text = "secret";
-            Click(w, "gmailCancelButton");
+            Click(w, "startButton");
             WaitForJob(w, "calendarThread");
             Assert.Contains(Said, m => m.StartsWith(StringTable.Get(34470)));
             Assert.Equal(new[] { "Budget", "Plan" }, ServerSubjects(Said.First().Substring(Said.First().LastIndexOf(": ") + 2) + "/Work"));

@@ -82,9 +82,9 @@ namespace QuadeRio.Tests
             Assert.Equal(98, sources.Items.Count);
             Assert.Equal(new[] { StringTable.Get(104437), StringTable.Get(10205) }, sources.Groups.Cast<ListViewGroup>().Select(g => g.Header));
             Assert.Equal(5, sources.Groups[0].Items.Count);
-            Assert.Equal(35, Get<ObjectListView>(w, "gmailListView").Items.Count);
-            Assert.Equal(35, Get<ObjectListView>(w, "exchangeListView").Items.Count);
-            Assert.Equal(new[] { "accountTabPage", "gmailTabPage", "advancedTabPage" }, Pages(w).Select(p => p.Name));
+            Assert.Equal(35, Get<ObjectListView>(w, "targetListView").Items.Count);
+            Assert.Equal(35, Get<ObjectListView>(w, "targetListView2").Items.Count);
+            Assert.Equal(new[] { "accountTabPage", "savingTabPage", "advancedTabPage" }, Pages(w).Select(p => p.Name));
         }
 
         [Fact]
@@ -115,8 +115,8 @@ namespace QuadeRio.Tests
             Wizard w = Open();
             ClickRow(w, "accountListView", 0);
             Assert.Equal("accountTabPage", Pages(w)[0].Name);
-            Assert.Equal(StringTable.Get(68647), Text(w, "emailTextBox"));
-            Assert.Equal(StringTable.Get(3212), Text(w, "hostTextBox"));
+            Assert.Equal(StringTable.Get(68647), Text(w, "sourceHostTextBox"));
+            Assert.Equal(StringTable.Get(3212), Text(w, "sourcePortTextBox"));
             Assert.Equal(StringTable.Get(53876), Get<string>(w, "AccountName"));
 
             ClickRow(w, "accountListView", 41);
@@ -124,7 +124,7 @@ namespace QuadeRio.Tests
             Assert.Equal(StringTable.Get(67609), Get<string>(w, "AccountName"));
 
             ClickRow(w, "accountListView", 89);
-            Assert.Equal("", Text(w, "emailTextBox"));
+            Assert.Equal("", Text(w, "sourceHostTextBox"));
             Assert.Equal(StringTable.Get(76179), Get<string>(w, "AccountName"));
         }
 
@@ -137,12 +137,12 @@ namespace QuadeRio.Tests
             Wizard w = Open();
 
             ClickRow(w, "accountListView", 94);
-            Assert.Equal(new[] { "sendTabPage", "calendarTabPage", "advancedTabPage" }, Pages(w).Select(p => p.Name));
-            Assert.Equal("", Text(w, "sendSubjectTextBox"));
+            Assert.Equal(new[] { "sourceFilesTabPage", "savingTabPage2", "advancedTabPage" }, Pages(w).Select(p => p.Name));
+            Assert.Equal("", Text(w, "sourcePathTextBox"));
 
             ClickRow(w, "accountListView", 96);
             string profiles = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + StringTable.Get(76490);
-            Assert.Equal(profiles, Text(w, "sendSubjectTextBox"));
+            Assert.Equal(profiles, Text(w, "sourcePathTextBox"));
             Assert.Equal(profiles, Get<string>(w, "strSourceDirectory"));
         }
 
@@ -171,16 +171,16 @@ namespace QuadeRio.Tests
             Wizard w = Open();
             ClickRow(w, "accountListView", 0);
 
-            ClickRow(w, "gmailListView", 0);
+            ClickRow(w, "targetListView", 0);
             Assert.Equal(StringTable.Get(71231), Get<string>(w, "defaultFileName"));
             Assert.StartsWith(Desktop + StringTable.Get(10249), Text(w, "folderPathBox"));
             Assert.EndsWith(StringTable.Get(53436), Text(w, "folderPathBox"));
 
-            ClickRow(w, "gmailListView", 2);
+            ClickRow(w, "targetListView", 2);
             Assert.Equal(StringTable.Get(70890), Get<string>(w, "defaultFileName"));
             Assert.StartsWith(Desktop, Text(w, "folderPathBox"));
 
-            ClickRow(w, "gmailListView", 18);
+            ClickRow(w, "targetListView", 18);
             Assert.Equal(StringTable.Get(70890), Get<string>(w, "defaultFileName"));
             Assert.Equal(StringTable.Get(81184), Text(w, "gmailSecurityLabel"));
         }
@@ -191,7 +191,7 @@ namespace QuadeRio.Tests
             Wizard w = Open();
             ClickRow(w, "accountListView", 94);
 
-            ClickRow(w, "exchangeListView", 0);
+            ClickRow(w, "targetListView2", 0);
             Assert.Equal(StringTable.Get(71231), Get<string>(w, "defaultFileName"));
             Assert.EndsWith(StringTable.Get(53436), Text(w, "folderNameTextBox"));
 
@@ -199,7 +199,7 @@ namespace QuadeRio.Tests
             Assert.StartsWith(Desktop + "\\CloudBkpRestore ", Text(w, "folderNameTextBox"));
             Assert.Equal(StringTable.Get(71231), Get<string>(w, "defaultFileName"));
 
-            ClickRow(w, "exchangeListView", 2);
+            ClickRow(w, "targetListView2", 2);
             Assert.Equal(StringTable.Get(70890), Get<string>(w, "defaultFileName"));
         }
     }
