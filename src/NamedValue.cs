@@ -22,17 +22,7 @@ namespace QuadeRio
     {
         public int count = -1;
 
-        public object Increment(object row)
-        {
-            return ++count;
-        }
-
-        public object IncrementAndGet(object row)
-        {
-            return ++count;
-        }
-
-        public object NextNumber(object row)
+        public object NextImageIndex(object row)
         {
             return ++count;
         }

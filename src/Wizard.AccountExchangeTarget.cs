@@ -33,7 +33,7 @@ namespace QuadeRio
                     folderLabel2.Visible = false;
 
                     isFolderListed = false;
-                    itemCount2 = 0;
+                    pstPartNumber = 0;
                     UserConfirmed = false;
                     gmailFolderComboBox.Enabled = true;
                     useFiltersCheckBox.Enabled = true;
@@ -258,7 +258,7 @@ namespace QuadeRio
                 if (!gmailSizeLabel.InvokeRequired)
                 {
                     startButton.Enabled = true;
-                    calendarThread = new Thread(new ThreadStart(ExportToExchange));
+                    calendarThread = new Thread(new ThreadStart(ExportToOffice365));
 
                     if (calendarThread != null)
                     {
@@ -297,9 +297,9 @@ namespace QuadeRio
                 try
                 {
                     if (impersonateCheckBox.Checked && impersonateCheckBox.Visible)
-                        UpdateImpersonationStatus(0);
+                        SetMailboxMode(0);
                     else
-                        UpdateConnectionStatus(-1);
+                        SetUserStatus(-1);
 
                     int securityProtocol = (int)ServicePointManager.SecurityProtocol;
                     try
@@ -342,7 +342,7 @@ namespace QuadeRio
                         {
                             contacts = Client.GetMailboxes();
                             mailboxesLoaded = true;
-                            UpdateImpersonationStatus(1);
+                            SetMailboxMode(1);
                             return;
                         }
                         catch { }
@@ -380,7 +380,7 @@ namespace QuadeRio
                 if (!gmailSizeLabel.InvokeRequired)
                 {
                     startButton.Enabled = true;
-                    calendarThread = new Thread(new ThreadStart(ExportToExchangeVariant));
+                    calendarThread = new Thread(new ThreadStart(ExportToExchangeServer));
 
                     if (calendarThread != null)
                     {
@@ -409,7 +409,7 @@ namespace QuadeRio
         {
             try
             {
-                Office365Option();
+                StartAccountTarget();
             }
             catch { }
         }

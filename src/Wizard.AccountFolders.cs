@@ -102,7 +102,7 @@ namespace QuadeRio
                                 {
                                     try
                                     {
-                                        object ret = FolderTree.Invoke(new RenameTreeNode(RenameTreeNode1),
+                                        object ret = FolderTree.Invoke(new RenameNodeCallback(RenameNode),
                                                 new object[] { node.Nodes[i], sLastText, uri });
                                     }
                                     catch (Exception)
@@ -116,7 +116,7 @@ namespace QuadeRio
                         }
                         if (bFound == false)
                         {
-                            object ret = FolderTree.Invoke(new Add(Add1),
+                            object ret = FolderTree.Invoke(new AddTreeNodeCallback(AddTreeNode),
                                         new object[] { node, sLastText, nImageIndex, nImageIndex });
                             tn = LastAddedNode;
                             if (!bMore) tn.Tag = uri;
@@ -206,7 +206,7 @@ namespace QuadeRio
             }
         }
 
-        public void FillTreeUsingOtherMethodsUsingPOP3()
+        public void FillTreeUsingPop3()
         {
             if (MailProtocol == 1)
             {
@@ -229,12 +229,12 @@ namespace QuadeRio
                                 TreeNode tn1 = null;
                                 if (!FolderTree.Nodes.ContainsKey(Environment.MachineName))
                                 {
-                                    object ret = FolderTree.Invoke(new Add(Add1),
+                                    object ret = FolderTree.Invoke(new AddTreeNodeCallback(AddTreeNode),
                                             new object[]{null, Environment.MachineName, 24, 24});
                                     tn1 = LastAddedNode;
                                 }
                                 else tn1 = FolderTree.Nodes[Environment.MachineName];
-                                object ret1 = FolderTree.Invoke(new Add(Add1),
+                                object ret1 = FolderTree.Invoke(new AddTreeNodeCallback(AddTreeNode),
                                                     new object[] { tn1, AccountName, 0, 0 });
                                 tn1 = LastAddedNode;
                                 tn1.Tag = AccountName;
@@ -276,7 +276,7 @@ namespace QuadeRio
             }
         }
 
-        public void FillTreeUsingOtherMethods()
+        public void FillTreeUsingImap()
         {
             if (MailProtocol == 1)
             {
@@ -299,12 +299,12 @@ namespace QuadeRio
                                 TreeNode tn1 = null;
                                 if (!FolderTree.Nodes.ContainsKey(Environment.MachineName))
                                 {
-                                    object ret = FolderTree.Invoke(new Add(Add1),
+                                    object ret = FolderTree.Invoke(new AddTreeNodeCallback(AddTreeNode),
                                             new object[] { null, Environment.MachineName, 24, 24 });
                                     tn1 = LastAddedNode;
                                 }
                                 else tn1 = FolderTree.Nodes[Environment.MachineName];
-                                object ret1 = FolderTree.Invoke(new Add(Add1),
+                                object ret1 = FolderTree.Invoke(new AddTreeNodeCallback(AddTreeNode),
                                                     new object[] { tn1, AccountName, 0, 0 });
                                 tn1 = LastAddedNode;
                                 tn1.Tag = AccountName;

@@ -165,7 +165,7 @@ namespace QuadeRio
                                 bExists2 = imapobject.CreateMailbox(sFolder);
                                 if (bExists2)
                                 {
-                                    SaveDetails(sFolder);
+                                    SetTargetFolder(sFolder);
                                     mailboxCreated = true;
                                 }
                             }
@@ -190,7 +190,7 @@ namespace QuadeRio
                                         bExists2 = imapobject.CreateMailbox(sFolder);
                                         if (bExists2)
                                         {
-                                            SaveDetails(sFolder);
+                                            SetTargetFolder(sFolder);
                                             mailboxCreated = true;
                                         }
                                     }
@@ -215,7 +215,7 @@ namespace QuadeRio
                                                 bExists2 = imapobject.CreateMailbox(sFolder);
                                                 if (bExists2)
                                                 {
-                                                    SaveDetails(sFolder);
+                                                    SetTargetFolder(sFolder);
                                                     mailboxCreated = true;
                                                 }
                                             }
@@ -282,8 +282,8 @@ namespace QuadeRio
                 {
 
 
-                    Application_RunMigration(0);
-                    Application_RunMigration(1);
+                    RunMappedMailboxJobs(0);
+                    RunMappedMailboxJobs(1);
 
 
 
@@ -310,7 +310,7 @@ namespace QuadeRio
                 if (!this.useFiltersCheckBox.InvokeRequired)
                 {
                     this.loginButton.Enabled = true;
-                    calendarThread = new System.Threading.Thread(OSMMigrationProcess);
+                    calendarThread = new System.Threading.Thread(UploadAccountToImap);
                     if (calendarThread != null)
                     {
                         startButton.Text = StringTable.Get(11628);

@@ -107,18 +107,18 @@ namespace QuadeRio
                         return;
 
                 if (providerIndex != 34)
-                    RemoveFromTempFile(-1);
+                    UpdateAccountProgress(-1);
 
                 try
                 {
-                    if (File.Exists($"{imageFolderPath}{StringTable.Get(35090)}"))
+                    if (File.Exists($"{installFolderPath}{StringTable.Get(35090)}"))
                     {
                         AppendLogLineToFolder("");
                         AppendLogLineToFolder("");
                     }
 
                     var strStart = DateTime.Now.ToString(StringTable.Get(10252));
-                    destinationUserName = strStart;
+                    jobStartTime = strStart;
 
                     string strStartMsg = StringTable.Get(50812) + strStart;
                     AppendLogLineToFolder(StringTable.Get(50853));
@@ -203,8 +203,8 @@ namespace QuadeRio
                     loginButton.Enabled = false;
                     stopLoginButton.Enabled = false;
 
-                    FrmUpDown(true, StringTable.Get(79708));
-                    mainBackgroundWorker.RunWorkerAsync();
+                    ShowAccountBusy(true, StringTable.Get(79708));
+                    targetBackgroundWorker.RunWorkerAsync();
                 }
                 else
                 {
@@ -265,7 +265,7 @@ namespace QuadeRio
                                 gmailFilterComboBox.Enabled = false;
                                 folderLabel.Enabled = false;
 
-                                string strIncomingUser = destinationUserName;
+                                string strIncomingUser = jobStartTime;
                                 logFilePath = $"{sourcePstPath}{StringTable.Get(10249)}{StringTable.Get(79790)}{strIncomingUser}";
 
                                 System.IO.FileStream ioStrFile = System.IO.File.Create(logFilePath);

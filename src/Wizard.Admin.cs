@@ -21,8 +21,8 @@ namespace QuadeRio
             }
             if (reportGrid.Rows.Cast<DataGridViewRow>().Any(r => Convert.ToString(r.Cells[1].Value).Length > 0))
             {
-                Application_RunMigration(0);
-                Application_RunMigration(1);
+                RunMappedMailboxJobs(0);
+                RunMappedMailboxJobs(1);
                 return;
             }
             reportGrid.Rows.Clear();
@@ -37,7 +37,7 @@ namespace QuadeRio
                 mainTabControl.TabPages.Add(advancedTab);
             mainTabControl.SelectedTab = advancedTab;
             ResetUi();
-            ResetControls();
+            EnableControls();
         }
 
         // The grid row that its menu is opened on; a click on the Action cell opens the menu too.
@@ -51,7 +51,7 @@ namespace QuadeRio
         }
 
         // The mapped run: step 0 makes the job list (a SourceUser row a mapped mailbox), step 1 starts a thread a job.
-        private void Application_RunMigration(int step)
+        private void RunMappedMailboxJobs(int step)
         {
             if (step == 0)
             {
@@ -59,7 +59,7 @@ namespace QuadeRio
                     .DefaultIfEmpty(loginUser).Select(v => new SourceUser { Name = v, Status = string.Empty }).ToList();
                 workerThreads = new Thread[sourceUsers.Count];
                 taskIndexes = Enumerable.Range(0, sourceUsers.Count).ToList();
-                contactIndexes = new int[sourceUsers.Count].ToList();
+                jobSignals = new int[sourceUsers.Count].ToList();
                 jobListView.SetObjects(sourceUsers);
                 if (!mainTabControl.TabPages.Contains(jobsTabPage))
                     mainTabControl.TabPages.Add(jobsTabPage);
@@ -74,7 +74,7 @@ namespace QuadeRio
         }
 
         // One job of the mapped run: the checked folders into its mailbox (impersonated; an IMAP target: the upload of
-        // IMAPOption's account), one mailbox at a time, its row's status and item count kept up to date; contactIndexes 1
+        // IMAPOption's account), one mailbox at a time, its row's status and item count kept up to date; jobSignals 1
         // stops it, 2 skips its current folder.
         private void RunMailboxJob(object index)
         {
@@ -87,7 +87,7 @@ namespace QuadeRio
                 try
                 {
                     if (providerIndex != 25 && providerIndex != 26 && providerIndex != 27 && providerIndex != 34)
-                        OSMMigrationProcess();
+                        UploadAccountToImap();
                     else
                     {
                         Client.ImpersonateUser(ItemChoice.SmtpAddress, user.Name);
@@ -98,7 +98,7 @@ namespace QuadeRio
                             createdFolder = Client.CreateFolder(mailboxInfo.RootUri, folderPathPrefix);
                         ReadFolderStructure(providerIndex == 25 || providerIndex == 34 ? 11 : 23, null, null, string.Empty, user.Name, string.Empty, null, null, null);
                     }
-                    status = StringTable.GetString(contactIndexes[slot] == 1 ? 11654 : 11637);
+                    status = StringTable.GetString(jobSignals[slot] == 1 ? 11654 : 11637);
                 }
                 catch (Exception ex)
                 {
@@ -106,23 +106,23 @@ namespace QuadeRio
                 }
                 SetJobStatus(user, status);
                 AppendLogLineToFolder(user.Name + " : " + user.Items + StringTable.Get(88065) + " : " + status);
-                Directory.CreateDirectory(imageFolderPath + StringTable.GetString(35119));
-                File.AppendAllText(imageFolderPath + StringTable.GetString(35119) + StringTable.GetString(10249) + user.Name + ".txt", DateTime.Now + " : " + user.Items + StringTable.Get(88065) + " : " + status + Environment.NewLine);
+                Directory.CreateDirectory(installFolderPath + StringTable.GetString(35119));
+                File.AppendAllText(installFolderPath + StringTable.GetString(35119) + StringTable.GetString(10249) + user.Name + ".txt", DateTime.Now + " : " + user.Items + StringTable.Get(88065) + " : " + status + Environment.NewLine);
             }
             if (workerThreads.All(t => t == Thread.CurrentThread || !t.IsAlive))
             {
                 if (IsAccountSource)
                     ResetUi();
                 else
-                    ResetControls();
+                    EnableControls();
             }
         }
 
-        // The control flag of the job that runs on this thread (contactIndexes), if it is a job of the mapped run.
+        // The control flag of the job that runs on this thread (jobSignals), if it is a job of the mapped run.
         private bool JobFlag(int value)
         {
             int slot = Array.IndexOf(workerThreads, Thread.CurrentThread);
-            return slot >= 0 && contactIndexes[slot] == value;
+            return slot >= 0 && jobSignals[slot] == value;
         }
 
         private void SetJobStatus(SourceUser user, string status)

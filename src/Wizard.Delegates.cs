@@ -18,9 +18,9 @@ namespace QuadeRio
         private delegate void SetProgressCallback(int value);
         private delegate void SetStatusCallback(string text, bool value);
         private delegate void SetStatusDelegate(string text, bool value);
-        private delegate void AddNew(TreeNode parent, string text, int imageIndex, int selectedImageIndex);
-        private delegate void Add(TreeNode parent, string text, int imageIndex, int selectedImageIndex);
-        private delegate void RenameTreeNode(TreeNode node, string text, string tag);
+        private delegate void AddScanNodeCallback(TreeNode parent, string text, int imageIndex, int selectedImageIndex);
+        private delegate void AddTreeNodeCallback(TreeNode parent, string text, int imageIndex, int selectedImageIndex);
+        private delegate void RenameNodeCallback(TreeNode node, string text, string tag);
         private delegate void SetNodeImageDelegate(TreeNode node);
         private delegate void ExpandNodeDelegate(TreeNode node);
     }

@@ -128,16 +128,16 @@ namespace QuadeRio
         private void InitializeComponent()
         {
             this.componentContainer = new System.ComponentModel.Container();
-            this.gmailIconList = new System.Windows.Forms.ImageList(this.componentContainer);
-            this.exchangeIconList = new System.Windows.Forms.ImageList(this.componentContainer);
+            this.sourceIconList = new System.Windows.Forms.ImageList(this.componentContainer);
+            this.targetIconList = new System.Windows.Forms.ImageList(this.componentContainer);
             this.sendIconList = new System.Windows.Forms.ImageList(this.componentContainer);
             this.treeStateIconList = new System.Windows.Forms.ImageList(this.componentContainer);
             this.accountNameColumn = new BrightIdeasSoftware.OLVColumn();
             this.accountTypeColumn = new BrightIdeasSoftware.OLVColumn();
-            this.gmailNameColumn = new BrightIdeasSoftware.OLVColumn();
-            this.gmailSizeColumn = new BrightIdeasSoftware.OLVColumn();
-            this.exchangeNameColumn = new BrightIdeasSoftware.OLVColumn();
-            this.exchangeSizeColumn = new BrightIdeasSoftware.OLVColumn();
+            this.targetNameColumn = new BrightIdeasSoftware.OLVColumn();
+            this.targetGroupColumn = new BrightIdeasSoftware.OLVColumn();
+            this.targetNameColumn2 = new BrightIdeasSoftware.OLVColumn();
+            this.targetGroupColumn2 = new BrightIdeasSoftware.OLVColumn();
             this.jobStatusColumn = new BrightIdeasSoftware.OLVColumn();
             this.jobMailboxColumn = new BrightIdeasSoftware.OLVColumn();
             this.jobItemsColumn = new BrightIdeasSoftware.OLVColumn();
@@ -150,11 +150,11 @@ namespace QuadeRio
             this.jobListMenu = new System.Windows.Forms.ContextMenuStrip(this.componentContainer);
             this.clearMappingMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.gridMenu = new System.Windows.Forms.ContextMenuStrip(this.componentContainer);
-            this.mainBackgroundWorker = new System.ComponentModel.BackgroundWorker();
-            this.sendBackgroundWorker = new System.ComponentModel.BackgroundWorker();
-            this.calendarBackgroundWorker = new System.ComponentModel.BackgroundWorker();
+            this.targetBackgroundWorker = new System.ComponentModel.BackgroundWorker();
+            this.scanBackgroundWorker = new System.ComponentModel.BackgroundWorker();
+            this.fileJobBackgroundWorker = new System.ComponentModel.BackgroundWorker();
             this.contactBackgroundWorker = new System.ComponentModel.BackgroundWorker();
-            this.gmailBackgroundWorker = new System.ComponentModel.BackgroundWorker();
+            this.targetBackgroundWorker2 = new System.ComponentModel.BackgroundWorker();
             this.exportFolderDialog = new System.Windows.Forms.FolderBrowserDialog();
             this.importFileDialog = new System.Windows.Forms.OpenFileDialog();
             this.saveDialog = new System.Windows.Forms.SaveFileDialog();
@@ -348,17 +348,17 @@ namespace QuadeRio
             ((System.ComponentModel.ISupportInitialize)(this.reportGrid)).BeginInit();
             this.SuspendLayout();
             // 
-            // gmailIconList
+            // sourceIconList
             // 
-            this.gmailIconList.ColorDepth = System.Windows.Forms.ColorDepth.Depth32Bit;
-            this.gmailIconList.ImageSize = new System.Drawing.Size(16, 16);
-            this.gmailIconList.TransparentColor = System.Drawing.Color.Transparent;
+            this.sourceIconList.ColorDepth = System.Windows.Forms.ColorDepth.Depth32Bit;
+            this.sourceIconList.ImageSize = new System.Drawing.Size(16, 16);
+            this.sourceIconList.TransparentColor = System.Drawing.Color.Transparent;
             // 
-            // exchangeIconList
+            // targetIconList
             // 
-            this.exchangeIconList.ColorDepth = System.Windows.Forms.ColorDepth.Depth32Bit;
-            this.exchangeIconList.ImageSize = new System.Drawing.Size(16, 16);
-            this.exchangeIconList.TransparentColor = System.Drawing.Color.Transparent;
+            this.targetIconList.ColorDepth = System.Windows.Forms.ColorDepth.Depth32Bit;
+            this.targetIconList.ImageSize = new System.Drawing.Size(16, 16);
+            this.targetIconList.TransparentColor = System.Drawing.Color.Transparent;
             // 
             // sendIconList
             // 
@@ -386,33 +386,33 @@ namespace QuadeRio
             this.accountTypeColumn.Name = "accountTypeColumn";
             this.accountTypeColumn.Text = "Group";
             // 
-            // gmailNameColumn
+            // targetNameColumn
             // 
-            this.gmailNameColumn.AspectName = "Name";
-            this.gmailNameColumn.Width = 560;
-            this.gmailNameColumn.Name = "gmailNameColumn";
-            this.gmailNameColumn.Text = "Saving Option";
+            this.targetNameColumn.AspectName = "Name";
+            this.targetNameColumn.Width = 560;
+            this.targetNameColumn.Name = "targetNameColumn";
+            this.targetNameColumn.Text = "Saving Option";
             // 
-            // gmailSizeColumn
+            // targetGroupColumn
             // 
-            this.gmailSizeColumn.AspectName = "Group";
-            this.gmailSizeColumn.Width = 200;
-            this.gmailSizeColumn.Name = "gmailSizeColumn";
-            this.gmailSizeColumn.Text = "Group";
+            this.targetGroupColumn.AspectName = "Group";
+            this.targetGroupColumn.Width = 200;
+            this.targetGroupColumn.Name = "targetGroupColumn";
+            this.targetGroupColumn.Text = "Group";
             // 
-            // exchangeNameColumn
+            // targetNameColumn2
             // 
-            this.exchangeNameColumn.AspectName = "Name";
-            this.exchangeNameColumn.Width = 560;
-            this.exchangeNameColumn.Name = "exchangeNameColumn";
-            this.exchangeNameColumn.Text = "Saving Option";
+            this.targetNameColumn2.AspectName = "Name";
+            this.targetNameColumn2.Width = 560;
+            this.targetNameColumn2.Name = "targetNameColumn2";
+            this.targetNameColumn2.Text = "Saving Option";
             // 
-            // exchangeSizeColumn
+            // targetGroupColumn2
             // 
-            this.exchangeSizeColumn.AspectName = "Group";
-            this.exchangeSizeColumn.Width = 200;
-            this.exchangeSizeColumn.Name = "exchangeSizeColumn";
-            this.exchangeSizeColumn.Text = "Group";
+            this.targetGroupColumn2.AspectName = "Group";
+            this.targetGroupColumn2.Width = 200;
+            this.targetGroupColumn2.Name = "targetGroupColumn2";
+            this.targetGroupColumn2.Text = "Group";
             // 
             // jobStatusColumn
             // 
@@ -498,25 +498,25 @@ namespace QuadeRio
             this.gridMenu.Size = new System.Drawing.Size(161, 26);
             this.gridMenu.Name = "gridMenu";
             // 
-            // mainBackgroundWorker
+            // targetBackgroundWorker
             // 
-            this.mainBackgroundWorker.DoWork += new System.ComponentModel.DoWorkEventHandler(this.OnBackgroundWork);
-            this.mainBackgroundWorker.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.OnWorkerCompleted);
+            this.targetBackgroundWorker.DoWork += new System.ComponentModel.DoWorkEventHandler(this.OnBackgroundWork);
+            this.targetBackgroundWorker.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.OnWorkerCompleted);
             // 
-            // sendBackgroundWorker
+            // scanBackgroundWorker
             // 
-            this.sendBackgroundWorker.DoWork += new System.ComponentModel.DoWorkEventHandler(this.BuildTreeWorkerDoWork);
+            this.scanBackgroundWorker.DoWork += new System.ComponentModel.DoWorkEventHandler(this.BuildTreeWorkerDoWork);
             // 
-            // calendarBackgroundWorker
+            // fileJobBackgroundWorker
             // 
-            this.calendarBackgroundWorker.DoWork += new System.ComponentModel.DoWorkEventHandler(this.ScanFolders);
-            this.gmailBackgroundWorker.DoWork += new System.ComponentModel.DoWorkEventHandler(this.OnAccountTargetWork);
-            this.calendarBackgroundWorker.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.OnProcessingCompleted);
+            this.fileJobBackgroundWorker.DoWork += new System.ComponentModel.DoWorkEventHandler(this.ScanFolders);
+            this.targetBackgroundWorker2.DoWork += new System.ComponentModel.DoWorkEventHandler(this.OnAccountTargetWork);
+            this.fileJobBackgroundWorker.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.OnProcessingCompleted);
             // 
             // contactBackgroundWorker
             // 
             // 
-            // gmailBackgroundWorker
+            // targetBackgroundWorker2
             // 
             // 
             // exportFolderDialog
@@ -579,7 +579,7 @@ namespace QuadeRio
             this.accountListView.MultiSelect = false;
             this.accountListView.UseCompatibleStateImageBehavior = false;
             this.accountListView.View = System.Windows.Forms.View.Details;
-            this.accountListView.SmallImageList = this.gmailIconList;
+            this.accountListView.SmallImageList = this.sourceIconList;
             this.accountListView.Location = new System.Drawing.Point(866, 132);
             this.accountListView.Name = "accountListView";
             this.accountListView.Size = new System.Drawing.Size(404, 510);
@@ -1080,14 +1080,14 @@ namespace QuadeRio
             // targetListView
             // 
             this.targetListView.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
-            this.gmailNameColumn,
-            this.gmailSizeColumn});
+            this.targetNameColumn,
+            this.targetGroupColumn});
             this.targetListView.FullRowSelect = true;
             this.targetListView.HideSelection = false;
             this.targetListView.MultiSelect = false;
             this.targetListView.UseCompatibleStateImageBehavior = false;
             this.targetListView.View = System.Windows.Forms.View.Details;
-            this.targetListView.SmallImageList = this.exchangeIconList;
+            this.targetListView.SmallImageList = this.targetIconList;
             this.targetListView.Location = new System.Drawing.Point(16, 40);
             this.targetListView.Name = "targetListView";
             this.targetListView.Size = new System.Drawing.Size(820, 400);
@@ -1882,14 +1882,14 @@ namespace QuadeRio
             // targetListView2
             // 
             this.targetListView2.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
-            this.exchangeNameColumn,
-            this.exchangeSizeColumn});
+            this.targetNameColumn2,
+            this.targetGroupColumn2});
             this.targetListView2.FullRowSelect = true;
             this.targetListView2.HideSelection = false;
             this.targetListView2.MultiSelect = false;
             this.targetListView2.UseCompatibleStateImageBehavior = false;
             this.targetListView2.View = System.Windows.Forms.View.Details;
-            this.targetListView2.SmallImageList = this.exchangeIconList;
+            this.targetListView2.SmallImageList = this.targetIconList;
             this.targetListView2.Location = new System.Drawing.Point(16, 40);
             this.targetListView2.Name = "targetListView2";
             this.targetListView2.Size = new System.Drawing.Size(820, 400);

@@ -17,18 +17,18 @@ namespace QuadeRio
     public partial class Wizard
     {
         // The local-source scan: fills FolderTree with the source's folders and mailboxes, each node's Tag its path.
-        private void FillTreeNew()
+        private void FillTreeUsingLocalFiles()
         {
             gzipCompressor = new Chilkat.Gzip();
-            outputFolder = Path.GetTempPath().TrimEnd('\\', '/');
-            isMailSyncing = isCompressionEnabled;
+            unzipFolder = Path.GetTempPath().TrimEnd('\\', '/');
+            checkGzip = isCompressionEnabled;
             strSourceDirectory = sourcePathTextBox.Text;
             string root = strSourceDirectory.TrimEnd('\\', '/');
-            FolderTree.Invoke(new AddNew(AddNew1), new object[] { null, Path.GetFileName(root), 22, 22 });
+            FolderTree.Invoke(new AddScanNodeCallback(AddScanNode), new object[] { null, Path.GetFileName(root), 22, 22 });
             TreeNode rootNode = LastAddedNode;
             rootNode.Tag = root;
             SetNodeImageIndex(rootNode);
-            if (isCalendarSyncing)
+            if (isFileSelection)
             {
                 foreach (string file in importFileDialog.FileNames)
                     if (!IsCancelled)
@@ -53,7 +53,7 @@ namespace QuadeRio
         // A mail account (the login page), not local files, is the source.
         private bool IsAccountSource
         {
-            get { return currentUserFilter == StringTable.GetString(10205); }
+            get { return sourceGroup == StringTable.GetString(10205); }
         }
 
         // The folder path of a source entry, or for the files at the source's top the source's own name.
@@ -115,7 +115,7 @@ namespace QuadeRio
                     using (PersonalStorage pst = PersonalStorage.FromFile(file))
                     {
                         TreeNode node = AddSourceNode(rootNode, root, file, -1);
-                        MakeTreeViewMenu(pst.RootFolder, pst, node, 0, "");
+                        AddPstFolderNodes(pst.RootFolder, pst, node, 0, "");
                         TagNodes(node, file);
                     }
                 }
@@ -124,9 +124,9 @@ namespace QuadeRio
                     MessageBox.Show(ex.Message, messageCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 }
             }
-            else if (ShouldSkipFile(file))
+            else if (IsMailboxFile(file))
             {
-                string mbox = isContactSyncing ? outputFolder + StringTable.GetString(85218) : file;
+                string mbox = isGzipFile ? unzipFolder + StringTable.GetString(85218) : file;
                 int count;
                 using (MboxrdStorageReader reader = new MboxrdStorageReader(new FileStream(mbox, FileMode.Open, FileAccess.Read), false))
                     count = reader.GetTotalItemsCount();
@@ -150,14 +150,14 @@ namespace QuadeRio
                 TreeNode child = node.Nodes.Cast<TreeNode>().FirstOrDefault(n => tag.Equals(n.Tag));
                 if (child == null)
                 {
-                    FolderTree.Invoke(new AddNew(AddNew1), new object[] { node, Path.GetFileName(tag), 22, 22 });
+                    FolderTree.Invoke(new AddScanNodeCallback(AddScanNode), new object[] { node, Path.GetFileName(tag), 22, 22 });
                     child = LastAddedNode;
                     child.Tag = tag;
                 }
                 node = child;
             }
             if (count >= 0)
-                FolderTree.Invoke(new RenameTreeNode(RenameTreeNode1), new object[] { node, Path.GetFileName((string)node.Tag) + " (" + count + ")", node.Tag });
+                FolderTree.Invoke(new RenameNodeCallback(RenameNode), new object[] { node, Path.GetFileName((string)node.Tag) + " (" + count + ")", node.Tag });
             for (TreeNode parent = node.Parent; parent != null; parent = parent.Parent)
                 ExpandNodeSafely(parent);
             return node;
@@ -196,8 +196,8 @@ namespace QuadeRio
             ComboBox naming = accountSource ? gmailFilterComboBox : calendarStatusComboBox;
             FilenameOrder = Math.Max(0, naming.SelectedIndex) - (naming.Items.Count == 11 && !accountSource ? 1 : 0);
             bool split = accountSource ? enableDateCheck.Checked : calendarPrivateCheckBox.Checked;
-            progressPercent = accountSource ? dateCombo.SelectedIndex : calendarTimeZoneComboBox.SelectedIndex;
-            languageIndex = split ? progressPercent : 0;
+            splitSizeIndex = accountSource ? dateCombo.SelectedIndex : calendarTimeZoneComboBox.SelectedIndex;
+            languageIndex = split ? splitSizeIndex : 0;
             itemCount = 0;
             string[][] entries = SourceEntries();
             for (int i = 0; i < entries.Length && !UserConfirmed && !JobFlag(1); i++)
@@ -216,7 +216,7 @@ namespace QuadeRio
                             break;
                         if (JobFlag(2))
                         {
-                            contactIndexes[Array.IndexOf(workerThreads, System.Threading.Thread.CurrentThread)] = 0;
+                            jobSignals[Array.IndexOf(workerThreads, System.Threading.Thread.CurrentThread)] = 0;
                             break;
                         }
                         if (!item.Matches || (advancedCompareCheckBox.Checked && (providerIndex == 23 || providerIndex == 24) && MessageSize(item.Mail) > ToMegabytes(advancedMaxSizeTextBox.Text)))
@@ -244,7 +244,7 @@ namespace QuadeRio
                 itemCount += count;
                 AppendLogLineToFolder(" |--" + currentFolder + " : " + count + StringTable.Get(88065));
                 if (accountSource)
-                    RemoveFromTempFile(i + 1);
+                    UpdateAccountProgress(i + 1);
             }
             if (type == 1)
                 EndJob(output);
@@ -400,9 +400,9 @@ namespace QuadeRio
                 yield return ReadMessageFile(path);
                 yield break;
             }
-            if (!ShouldSkipFile(path))
+            if (!IsMailboxFile(path))
                 yield break;
-            string mbox = isContactSyncing ? outputFolder + StringTable.GetString(85218) : path;
+            string mbox = isGzipFile ? unzipFolder + StringTable.GetString(85218) : path;
             using (MboxrdStorageReader reader = new MboxrdStorageReader(new FileStream(mbox, FileMode.Open, FileAccess.Read), false))
             {
                 for (MailMessage mail = reader.ReadNextMessage(); mail != null; mail = reader.ReadNextMessage())
@@ -429,7 +429,7 @@ namespace QuadeRio
 
         // The upload of one source (a folder, an mbox file or an account folder: mboxFile) into the IMAP folder destinationPath
         // ("/" between its parts), created when it isn't there, through whichever client is given; the filters apply.
-        private void ReadFolderStructureNew(int fileIndex, int type, object source, string destinationPath, string sourcePath, string folderName, Aspose.Email.Clients.Imap.ImapClient imapClient, Chilkat.Imap chilkatImapClient, object filter, string mboxFile)
+        private void UploadFolderToImap(int fileIndex, int type, object source, string destinationPath, string sourcePath, string folderName, Aspose.Email.Clients.Imap.ImapClient imapClient, Chilkat.Imap chilkatImapClient, object filter, string mboxFile)
         {
             string target = destinationPath.Trim('/');
             if (imapClient != null)
@@ -464,8 +464,8 @@ namespace QuadeRio
             AppendLogLineToFolder(" |--" + currentFolder + " : " + count + StringTable.Get(88065));
         }
 
-        // The account targets after an account source (mainBackgroundWorker): the IMAP rows, Exchange Server / Hosted Exchange, Office 365.
-        private void Office365Option()
+        // The account targets after an account source (targetBackgroundWorker): the IMAP rows, Exchange Server / Hosted Exchange, Office 365.
+        private void StartAccountTarget()
         {
             if (providerIndex == 26 || providerIndex == 27)
                 ExchangeServerOption();
@@ -491,29 +491,29 @@ namespace QuadeRio
             }
         }
 
-        // The account targets after a file source (gmailBackgroundWorker): the IMAP rows, Exchange Server / Hosted Exchange, Office 365.
+        // The account targets after a file source (targetBackgroundWorker2): the IMAP rows, Exchange Server / Hosted Exchange, Office 365.
         private void OnAccountTargetWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
             if (providerIndex == 26 || providerIndex == 27)
-                ExchangeServerOptionNew();
+                ExchangeServerOptionForFiles();
             else if (providerIndex == 25 || providerIndex == 34)
-                Office365OptionNew();
+                Office365OptionForFiles();
             else
-                GmailOption_PST();
+                ImapOptionForFiles();
         }
 
-        // The Office 365 / Exchange threads after a file source: the migration of ExportToExchange(Variant), with this page's
-        // target folder, keep-the-tree box and login handed to the controls that it reads; the source's name stands for the user.
+        // The Office 365 / Exchange threads after a file source: ExportToOffice365 / ExportToExchangeServer, with this page's
+        // target folder, keep-the-tree box and login handed to the controls that they read; the source's name stands for the user.
         private void Office365WorkerProc()
         {
             HandOverTargetPage();
-            ExportToExchange();
+            ExportToOffice365();
         }
 
         private void ExchangeWorkerProc()
         {
             HandOverTargetPage();
-            ExportToExchangeVariant();
+            ExportToExchangeServer();
         }
 
         private void HandOverTargetPage()
@@ -542,20 +542,15 @@ namespace QuadeRio
             }
         }
 
-        private void StartImapWorker()
-        {
-            StartWorkerThreadSafe();
-        }
-
         // The upload thread after a file source: the checked folders and mbox files into the IMAP target.
-        private void processImportGmailOption()
+        private void UploadFilesToImap()
         {
             itemCount = 0;
             ExportMailboxes();
         }
 
         // The upload thread after an account source: the checked account folders into the target folder that IMAPOption made.
-        private void OSMMigrationProcess()
+        private void UploadAccountToImap()
         {
             try
             {
@@ -570,8 +565,8 @@ namespace QuadeRio
                 for (int i = 0; i < entries.Length && !UserConfirmed; i++)
                 {
                     currentFolder = entries[i][1];
-                    ReadFolderStructureNew(i, 21, null, folderPathBox.Text + StringTable.Get(35230) + entries[i][1].Replace(StringTable.GetString(10249), StringTable.Get(35230)), entries[i][0], "", null, imap, null, entries[i][0]);
-                    RemoveFromTempFile(i + 1);
+                    UploadFolderToImap(i, 21, null, folderPathBox.Text + StringTable.Get(35230) + entries[i][1].Replace(StringTable.GetString(10249), StringTable.Get(35230)), entries[i][0], "", null, imap, null, entries[i][0]);
+                    UpdateAccountProgress(i + 1);
                 }
                 imap.Disconnect();
                 string message = (UserConfirmed ? StringTable.Get(34431) : StringTable.Get(34470)) + StringTable.Get(39705) + folderPathBox.Text;

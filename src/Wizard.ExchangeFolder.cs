@@ -102,7 +102,7 @@ namespace QuadeRio
 
                             if(enableDateCheck.Checked)
                             {
-                                destFolderName = ConvertExtension(ref currentName);
+                                destFolderName = LocalizeFolderName(ref currentName);
                             }
 
                             string originalTargetFolder = currentName;
@@ -361,7 +361,7 @@ namespace QuadeRio
 
                                     string convertedSegment = string.Empty;
                                     if (enableDateCheck.Checked)
-                                        convertedSegment = ConvertExtension(ref segment);
+                                        convertedSegment = LocalizeFolderName(ref segment);
                                     if (convertedSegment.Length > 0)
                                         segment = convertedSegment;
 
@@ -379,7 +379,7 @@ namespace QuadeRio
                                 {
                                     string convertedLast = string.Empty;
                                     if (enableDateCheck.Checked)
-                                        convertedLast = ConvertExtension(ref remainingPath);
+                                        convertedLast = LocalizeFolderName(ref remainingPath);
                                     if (convertedLast.Length > 0)
                                         remainingPath = convertedLast;
 

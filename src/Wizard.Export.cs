@@ -16,7 +16,7 @@ namespace QuadeRio
 {
 	public partial class Wizard : Form
 	{
-		private void ExportToExchange()
+		private void ExportToOffice365()
 		{
 			try
 			{
@@ -115,7 +115,7 @@ namespace QuadeRio
 					}
 				}
 				ResetUi();
-				ResetControls();
+				EnableControls();
 				if ((ServerType != 0 && ServerType != 1) || exchangeSubfolderCheckBox.Checked == false)
 				{
 					DialogResult DR = TopMostMessageBox.Show(OutputMessage, messageCaption);
@@ -133,10 +133,10 @@ namespace QuadeRio
 					}
 					TopMostMessageBox.Show(Verification, messageCaption);
 				}
-				String OutputFile = imageFolderPath + StringTable.Get(35090);
+				String OutputFile = installFolderPath + StringTable.Get(35090);
 				if ((ServerType == 0 || ServerType == 1) && exchangeSubfolderCheckBox.Checked == true)
 				{
-					OutputFile = imageFolderPath + StringTable.Get(35090);
+					OutputFile = installFolderPath + StringTable.Get(35090);
 					if (Directory.Exists(OutputFile))
 					{
 						System.Diagnostics.Process.Start("explorer.exe", OutputFile);
@@ -156,7 +156,7 @@ namespace QuadeRio
 				ResetUi();
 			}
 		}
-		private void ExportToExchangeVariant()
+		private void ExportToExchangeServer()
 		{
 			try
 			{
@@ -241,7 +241,7 @@ namespace QuadeRio
 					OutputMessage = OutputMessage + " and all your accessible items are successfully exported to a folder(s) on Live.\n\n \t" + Location;
 				}
 				ResetUi();
-				ResetControls();
+				EnableControls();
 				if ((ServerType != 0 && ServerType != 1) || exchangeSubfolderCheckBox.Checked == false)
 				{
 					DialogResult DR = TopMostMessageBox.Show(OutputMessage, messageCaption);
@@ -259,10 +259,10 @@ namespace QuadeRio
 					}
 					DialogResult DR = TopMostMessageBox.Show(Verification, messageCaption);
 				}
-				String OutputFile = imageFolderPath + StringTable.Get(35090);
+				String OutputFile = installFolderPath + StringTable.Get(35090);
 				if ((ServerType == 0 || ServerType == 1) && exchangeSubfolderCheckBox.Checked == true)
 				{
-					OutputFile = imageFolderPath + StringTable.Get(35090);
+					OutputFile = installFolderPath + StringTable.Get(35090);
 					if (Directory.Exists(OutputFile))
 					{
 						Process ViewOutputFile = System.Diagnostics.Process.Start("explorer.exe", OutputFile);
@@ -298,10 +298,10 @@ namespace QuadeRio
 						{
 							archiveStorage = Aspose.Email.Storage.Pst.PersonalStorage.Create(folderPathBox.Text.Trim(), Aspose.Email.Storage.Pst.FileFormatVersion.Unicode);
 							archiveStorage.Store.ChangeDisplayName(saveDialog.FileName);
-							imapServerAddress = folderPathBox.Text;
-							currentPstPath = imapServerAddress;
+							pstBasePath = folderPathBox.Text;
+							currentPstPath = pstBasePath;
 							exportFolderPath = saveDialog.FileName;
-							itemCount2 = 0;
+							pstPartNumber = 0;
 							ReadFolderStructure(0, null, archiveStorage.RootFolder, "", "", "", null, null, null);
 						}
 					}
@@ -388,7 +388,7 @@ namespace QuadeRio
 					LocationEmail = folderPathBox.Text;
 				}
 				ResetUi();
-				ResetControls();
+				EnableControls();
 				if ((ServerType != 0 && ServerType != 1) || exchangeSubfolderCheckBox.Checked == false)
 				{
 					DialogResult DR = TopMostMessageBox.Show(OutputMessage, messageCaption);
@@ -406,10 +406,10 @@ namespace QuadeRio
 					}
 					TopMostMessageBox.Show(Verification, messageCaption);
 				}
-				String OutputFile = imageFolderPath + StringTable.Get(35090);
+				String OutputFile = installFolderPath + StringTable.Get(35090);
 				if ((ServerType == 0 || ServerType == 1) && exchangeSubfolderCheckBox.Checked == true)
 				{
-					OutputFile = imageFolderPath + StringTable.Get(35090);
+					OutputFile = installFolderPath + StringTable.Get(35090);
 					if (Directory.Exists(OutputFile))
 					{
 						Process ViewOutputFile = System.Diagnostics.Process.Start("explorer.exe", OutputFile);
@@ -431,17 +431,17 @@ namespace QuadeRio
 			{
 				DialogResult dr = MessageBox.Show(ex.Message);
 				ResetUi();
-				ResetControls();
+				EnableControls();
 			}
 		}
-		// The well-known folder names in the mailbox language (languageIndex), in the words of ConvertExtension.
+		// The well-known folder names in the mailbox language (languageIndex), in the words of LocalizeFolderName.
 		private void LoadLocalizedStrings(ref String deletedItems, ref String inbox, ref String outbox, ref String drafts, ref String sentItems, ref String calendar, ref String contacts)
 		{
 			String[] names = { deletedItems, inbox, outbox, drafts, sentItems, calendar, contacts };
 			for (int i = 0; i < names.Length; i++)
 			{
 				String english = names[i];
-				String localized = ConvertExtension(ref english);
+				String localized = LocalizeFolderName(ref english);
 				if (localized.Length > 0)
 					names[i] = localized;
 			}

@@ -6,10 +6,10 @@ namespace QuadeRio
 {
 public partial class Wizard : Form
     {
-        public void GmailOption_PST()
+        public void ImapOptionForFiles()
         {
             FolderDelimiter = "";
-            if (Requestservice())
+            if (IsOAuthSignedIn())
             {
                 processedMessages = 1;
                 StartWorkerThreadSafe();
@@ -43,7 +43,7 @@ public partial class Wizard : Form
                         MessageString_1 = "You have not specified the migration logins";
                     MessageBoxButtons MessageBoxButtons_1 = MessageBoxButtons.OK;
                     DialogResult result1 = MessageBox.Show(MessageString_1, messageCaption, MessageBoxButtons_1, MessageBoxIcon.Exclamation);
-                    exittooptions();
+                    EnableControls();
                     return;
                 }
                 string archivefolder = folderNameTextBox.Text;
@@ -131,7 +131,7 @@ public partial class Wizard : Form
                         if (!imapClient.ExistFolder(archivefolder))
                         {
                             try { imapClient.CreateFolder(archivefolder); }
-                            catch { archivefolder = "Zzz " + archivefolder; imapClient.CreateFolder(archivefolder); appendusertoarchives(archivefolder); mailboxCreated = true; }
+                            catch { archivefolder = "Zzz " + archivefolder; imapClient.CreateFolder(archivefolder); SetTargetFolder(archivefolder); mailboxCreated = true; }
                         }
                     imapClient.Dispose();
                     loginUser = originalemailname1;
@@ -158,7 +158,7 @@ public partial class Wizard : Form
                             if (!imapClient.ExistFolder(archivefolder))
                             {
                                 try { imapClient.CreateFolder(archivefolder); }
-                                catch { archivefolder = "Zzz " + archivefolder; imapClient.CreateFolder(archivefolder); appendusertoarchives(archivefolder); mailboxCreated = true; }
+                                catch { archivefolder = "Zzz " + archivefolder; imapClient.CreateFolder(archivefolder); SetTargetFolder(archivefolder); mailboxCreated = true; }
 
                             }
                         imapClient.Dispose();
@@ -180,7 +180,7 @@ public partial class Wizard : Form
                             }
                             else if (providerIndex == 21 || providerIndex == 30 || providerIndex == 31 || providerIndex == 32 || providerIndex == 28)
                                 MessageBox.Show("Oops, the specified logins are incorrectly provided, please re-enter your logins", messageCaption, MessageBoxButtons_3, MessageBoxIcon.Exclamation);
-                            exittooptions();
+                            EnableControls();
                             return;
                         }
                         serverHost = "FALLBACK_IMAP_HOST";
@@ -195,7 +195,7 @@ public partial class Wizard : Form
                                 if (!imapClient.ExistFolder(archivefolder))
                                 {
                                     try { imapClient.CreateFolder(archivefolder); }
-                                    catch { archivefolder = "Zzz " + archivefolder; imapClient.CreateFolder(archivefolder); appendusertoarchives(archivefolder); mailboxCreated = true; }
+                                    catch { archivefolder = "Zzz " + archivefolder; imapClient.CreateFolder(archivefolder); SetTargetFolder(archivefolder); mailboxCreated = true; }
                                 }
                             imapClient.Dispose();
                         }
@@ -214,7 +214,7 @@ public partial class Wizard : Form
                             }
                             else if (providerIndex == 21 || providerIndex == 30 || providerIndex == 31 || providerIndex == 32 || providerIndex == 28)
                                 MessageBox.Show("Oops, the specified logins are incorrectly provided, please re-enter your logins", messageCaption, MessageBoxButtons_4, MessageBoxIcon.Exclamation);
-                            exittooptions();
+                            EnableControls();
                             return;
                         }
                     }
@@ -227,7 +227,7 @@ public partial class Wizard : Form
                 string MessageString_4 = "Oops, please ensure you have a stable internet connection! and try again.  ";
                 MessageBoxButtons MessageBoxButtons_5 = MessageBoxButtons.OK;
                 DialogResult result6 = MessageBox.Show(MessageString_4, messageCaption, MessageBoxButtons_5, MessageBoxIcon.Exclamation);
-                exittooptions();
+                EnableControls();
             }
         }
         private void StartWorkerThread()
@@ -237,7 +237,7 @@ public partial class Wizard : Form
                 if (!this.savingTabPage2.InvokeRequired)
                 {
                     actionButton.Enabled = true;
-                    workerThread = new System.Threading.Thread(new System.Threading.ThreadStart(processImportGmailOption));
+                    workerThread = new System.Threading.Thread(new System.Threading.ThreadStart(UploadFilesToImap));
                     if (!(workerThread == null))
                     {
                         actionButton.Text = App.Resources.StringTable.Get(11628);
@@ -258,7 +258,7 @@ public partial class Wizard : Form
             }
             catch
             {
-                exittooptions();
+                EnableControls();
             }
         }
 
@@ -269,7 +269,7 @@ public partial class Wizard : Form
                 if (!this.savingTabPage2.InvokeRequired)
                 {
                     actionButton.Enabled = true;
-                    workerThread = new System.Threading.Thread(new System.Threading.ThreadStart(processImportGmailOption));
+                    workerThread = new System.Threading.Thread(new System.Threading.ThreadStart(UploadFilesToImap));
                     if (!(workerThread == null))
                     {
                         actionButton.Text = App.Resources.StringTable.Get(11628);
@@ -290,7 +290,7 @@ public partial class Wizard : Form
             }
             catch
             {
-                exittooptions();
+                EnableControls();
             }
         }
 

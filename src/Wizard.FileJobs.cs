@@ -42,14 +42,14 @@ namespace QuadeRio
 				DateTime now;
 				try
 				{
-					if (File.Exists(imageFolderPath + StringTable.GetString(35090)))
+					if (File.Exists(installFolderPath + StringTable.GetString(35090)))
 					{
 						AppendLogLineToFolder("");
 						AppendLogLineToFolder("");
 					}
 					now = DateTime.Now;
 					text = now.ToString(StringTable.GetString(10252));
-					destinationUserName = text;
+					jobStartTime = text;
 					text2 = StringTable.GetString(50812) + text;
 					AppendLogLineToFolder(StringTable.GetString(50853));
 					AppendLogLineToFolder(text2);
@@ -240,7 +240,7 @@ namespace QuadeRio
 						catch
 						{
 						}
-						gmailBackgroundWorker.RunWorkerAsync();
+						targetBackgroundWorker2.RunWorkerAsync();
 						return;
 					}
 					string text5;
@@ -306,7 +306,7 @@ namespace QuadeRio
 							else if (providerIndex == 15)
 							{
 								calendarStatusComboBox.Enabled = false;
-								text5 = destinationUserName;
+								text5 = jobStartTime;
 								logFilePath = sourcePstPath + StringTable.GetString(10249) + StringTable.GetString(79790) + text5;
 								FileStream fileStream = File.Create(logFilePath);
 								fileStream.Close();
@@ -378,7 +378,7 @@ namespace QuadeRio
 					string message = StringTable.GetString(79818);
 					buttons = MessageBoxButtons.OK;
 					DialogResult dialogResult = MessageBox.Show(message, messageCaption, buttons, MessageBoxIcon.Exclamation);
-					ResetControls();
+					EnableControls();
 					return;
 				}
 
@@ -408,7 +408,7 @@ namespace QuadeRio
 					catch
 					{
 					}
-					gmailBackgroundWorker.RunWorkerAsync();
+					targetBackgroundWorker2.RunWorkerAsync();
 				}
 				else if (!(folderNameTextBox.Text.Trim() == string.Empty))
 				{
@@ -472,7 +472,7 @@ namespace QuadeRio
 						else if (providerIndex == 15)
 						{
 							calendarStatusComboBox.Enabled = false;
-							string text5 = destinationUserName;
+							string text5 = jobStartTime;
 							logFilePath = sourcePstPath + StringTable.GetString(10249) + StringTable.GetString(79790) + text5;
 							FileStream fileStream2 = File.Create(logFilePath);
 							fileStream2.Close();
@@ -545,7 +545,7 @@ namespace QuadeRio
 					string message2 = StringTable.GetString(79818);
 					buttons = MessageBoxButtons.OK;
 					MessageBox.Show(message2, messageCaption, buttons, MessageBoxIcon.Exclamation);
-					ResetControls();
+					EnableControls();
 				}
 			}
 			catch

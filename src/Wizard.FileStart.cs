@@ -54,7 +54,7 @@ namespace QuadeRio
                         {
                         }
                     }
-                    calendarBackgroundWorker.RunWorkerAsync();
+                    fileJobBackgroundWorker.RunWorkerAsync();
 
 
                 }
@@ -143,7 +143,7 @@ namespace QuadeRio
             {
                 if (calendarAttendeeLabel.InvokeRequired)
                 {
-                    SetProgressCallback d = new SetProgressCallback(UpdateProgressText);
+                    SetProgressCallback d = new SetProgressCallback(UpdateProgress);
                     object[] paramsArray = new object[] { value };
                     object retVal = this.Invoke(d, paramsArray);
                 }
@@ -233,7 +233,7 @@ namespace QuadeRio
 
                 System.Collections.Generic.List<string> Files = new System.Collections.Generic.List<string>();
 
-                List<string> SelectedCheckBoxItems = GetSelectedCheckBoxes(FolderTree.Nodes, ref Files);
+                List<string> SelectedCheckBoxItems = GetNodes(FolderTree.Nodes, ref Files);
 
                 SetBusyState(false);
 

@@ -19,7 +19,7 @@ namespace QuadeRio
         public IEWSClient Client { get; set; }
 
 
-        public void Office365OptionNew()
+        public void Office365OptionForFiles()
         {
             try
             {
@@ -96,7 +96,7 @@ namespace QuadeRio
         }
 
         #region Exchange Option
-        public void ExchangeServerOptionNew()
+        public void ExchangeServerOptionForFiles()
         {
             try
             {
@@ -492,7 +492,7 @@ namespace QuadeRio
                     EnableControls();
                     return;
                 }
-                StartImapWorker();
+                StartWorkerThreadSafe();
             }
             catch (System.Exception)
             {

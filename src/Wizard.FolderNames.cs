@@ -12,7 +12,7 @@ namespace QuadeRio
 {
     public partial class Wizard : System.Windows.Forms.Form
     {
-        private string ConvertExtension(ref string PathURL)
+        private string LocalizeFolderName(ref string PathURL)
         {
             string functionReturnValue = String.Empty;
 

@@ -19,7 +19,7 @@ namespace QuadeRio
 
 				if (this.stopJobMenuItem.Text == StringTable.GetString(11637) || this.stopJobMenuItem.Text == StringTable.GetString(11654))
 				{
-					string folder = this.imageFolderPath + StringTable.GetString(35119);
+					string folder = this.installFolderPath + StringTable.GetString(35119);
 					if (Directory.Exists(folder))
 					{
 						Process.Start(StringTable.GetString(35136), folder);
@@ -37,7 +37,7 @@ namespace QuadeRio
 							string text = StringTable.GetString(83903);
 							if (MessageBox.Show(text, this.messageCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 							{
-								this.contactIndexes[num] = 1;
+								this.jobSignals[num] = 1;
 								return;
 							}
 							SourceUser sourceUser = this.sourceUsers[selectedIndex];
@@ -71,7 +71,7 @@ namespace QuadeRio
 
 		private void OpenSourceDirectory(object sender, EventArgs e)
 		{
-			string text = this.imageFolderPath + StringTable.GetString(35119);
+			string text = this.installFolderPath + StringTable.GetString(35119);
 			if (Directory.Exists(text))
 			{
 				Process.Start(StringTable.GetString(35136), text);
@@ -84,7 +84,7 @@ namespace QuadeRio
 			{
 				DateTime now = DateTime.Now;
 				string text = now.ToString(StringTable.GetString(10252));
-				string text2 = this.imageFolderPath + StringTable.GetString(84025) + text + StringTable.GetString(56479);
+				string text2 = this.installFolderPath + StringTable.GetString(84025) + text + StringTable.GetString(56479);
 				if (!File.Exists(text2))
 				{
 					string s = string.Empty;
@@ -129,7 +129,7 @@ namespace QuadeRio
 								MessageBoxButtons buttons = MessageBoxButtons.YesNo;
 								if (MessageBox.Show(text, this.messageCaption, buttons, MessageBoxIcon.Question) == DialogResult.Yes && MessageBox.Show(StringTable.GetString(84197), this.messageCaption, buttons, MessageBoxIcon.Asterisk) == DialogResult.Yes)
 								{
-									this.contactIndexes[num] = 2;
+									this.jobSignals[num] = 2;
 								}
 							}
 						}
@@ -231,7 +231,7 @@ namespace QuadeRio
 				if (folderSelectDialog.ShowDialog())
 				{
 					this.sourcePathTextBox.Text = folderSelectDialog.FileName;
-					this.isCalendarSyncing = false;
+					this.isFileSelection = false;
 					this.strSourceDirectory = folderSelectDialog.FileName;
 				}
 			}
@@ -268,7 +268,7 @@ namespace QuadeRio
 				}
 				if (this.importFileDialog.ShowDialog() != DialogResult.Cancel)
 				{
-					this.isCalendarSyncing = true;
+					this.isFileSelection = true;
 					string[] fileNames = this.importFileDialog.FileNames;
 					if (fileNames.Length != 0)
 					{
@@ -349,7 +349,7 @@ namespace QuadeRio
 			this.selectFilesButton.Enabled = false;
 			this.selectFolderButton.Enabled = false;
 			this.sourcePathTextBox.Text = this.sendRecipientLabel.Text;
-			this.isCalendarSyncing = false;
+			this.isFileSelection = false;
 			this.strSourceDirectory = this.sendRecipientLabel.Text;
 		}
 
@@ -414,21 +414,21 @@ namespace QuadeRio
 			this.calendarGroupBox.Visible = true;
 			this.stopScanButton.Visible = true;
 			this.FolderTree.ImageList = this.sendIconList;
-			this.sendBackgroundWorker.RunWorkerAsync();
+			this.scanBackgroundWorker.RunWorkerAsync();
 		}
 
 		private void BuildTreeWorkerDoWork(object sender, DoWorkEventArgs e)
 		{
 			try
 			{
-				this.FillTreeNew();
+				this.FillTreeUsingLocalFiles();
 			}
 			catch
 			{
 			}
 		}
 
-		private bool ShouldSkipFile(string FileToCheck)
+		private bool IsMailboxFile(string FileToCheck)
 		{
 			if (this.currentFolderFilter.IndexOf(StringTable.GetString(1082), 0, StringComparison.OrdinalIgnoreCase) == 0 || this.currentFolderFilter.IndexOf(StringTable.GetString(644), 0, StringComparison.OrdinalIgnoreCase) == 0)
 			{
@@ -441,8 +441,8 @@ namespace QuadeRio
 			bool flag;
 			try
 			{
-				this.isContactSyncing = false;
-				if (this.isMailSyncing)
+				this.isGzipFile = false;
+				if (this.checkGzip)
 				{
 					byte[] array = null;
 					FileStream fileStream = new FileStream(FileToCheck, FileMode.Open, FileAccess.Read);
@@ -452,13 +452,13 @@ namespace QuadeRio
 						array = binaryReader.ReadBytes(10);
 						if (array[0] == 31 && array[1] == 139 && array[2] == 8)
 						{
-							this.isContactSyncing = true;
+							this.isGzipFile = true;
 						}
 					}
 					fileStream.Close();
-					if (this.isContactSyncing)
+					if (this.isGzipFile)
 					{
-						string text = this.outputFolder;
+						string text = this.unzipFolder;
 						text += StringTable.GetString(85218);
 						if (File.Exists(text))
 						{
@@ -510,7 +510,7 @@ namespace QuadeRio
 			return flag;
 		}
 
-		public void AddNew1(TreeNode treeNodes, string strSource, int iImage, int yImage)
+		public void AddScanNode(TreeNode treeNodes, string strSource, int iImage, int yImage)
 		{
 			this.calendarStatusLabel.Text = strSource + StringTable.GetString(67423);
 			if (this.FolderTree.Nodes.Count == 0)

@@ -41,8 +41,8 @@ namespace QuadeRio
             stopLoginButton.Enabled = true;
             progressLabel.Visible = true;
             isCleaning = true;
-            workerThread2 = new Thread(new ThreadStart(ListAccountFolders));
-            workerThread2.Start();
+            loginThread = new Thread(new ThreadStart(ListAccountFolders));
+            loginThread.Start();
         }
 
         // The folder listing of the login: machine > account > folders (n); on failure its message and the page reset.
@@ -51,9 +51,9 @@ namespace QuadeRio
             if (IsExchangeSource)
                 FillTreeUsingExchange();
             else if (ServerType == 15)
-                FillTreeUsingOtherMethodsUsingPOP3();
+                FillTreeUsingPop3();
             else
-                FillTreeUsingOtherMethods();
+                FillTreeUsingImap();
             Invoke(new InvokeHandler(delegate
             {
                 ResetCleanupState();
@@ -92,8 +92,8 @@ namespace QuadeRio
                     ewsClient = EWSClient.GetEWSClient(StringTable.Get(71060) + sourceHost + StringTable.Get(71077), user, Password, domain);
                 ewsClient.UseSlashAsFolderSeparator = true;
                 ExchangeMailboxInfo mailbox = ewsClient.GetMailboxInfo();
-                FolderTree.Invoke(new Add(Add1), new object[] { null, Environment.MachineName, 24, 24 });
-                FolderTree.Invoke(new Add(Add1), new object[] { LastAddedNode, AccountName, 0, 0 });
+                FolderTree.Invoke(new AddTreeNodeCallback(AddTreeNode), new object[] { null, Environment.MachineName, 24, 24 });
+                FolderTree.Invoke(new AddTreeNodeCallback(AddTreeNode), new object[] { LastAddedNode, AccountName, 0, 0 });
                 LastAddedNode.Tag = AccountName;
                 AddFolderNodes(string.Empty, LastAddedNode, null, ewsClient, ewsClient.ListSubFolders(ewsClient.GetFolderInfo(mailbox.RootUri)));
             }

@@ -49,7 +49,7 @@ namespace QuadeRio
 						}
 						else if (providerIndex == 23 || providerIndex == 31 || providerIndex == 32 || providerIndex == 33 || providerIndex == 29)
 							System.Windows.Forms.MessageBox.Show(StringTable.Get(70114), messageCaption, loginButtons, System.Windows.Forms.MessageBoxIcon.Exclamation);
-						RestoreUiState();
+						EnableControls();
 						return;
 					}
 					// Create NEW Folder Base on User Input
@@ -120,7 +120,7 @@ namespace QuadeRio
 						{
 							System.Windows.Forms.DialogResult accountAnswer = System.Windows.Forms.MessageBox.Show(StringTable.Get(70114), messageCaption, loginButtons, System.Windows.Forms.MessageBoxIcon.Exclamation);
 						}
-						RestoreUiState();
+						EnableControls();
 						return;
 					}
 					// Create NEW Folder Base on User Input
@@ -177,7 +177,7 @@ namespace QuadeRio
 						int mboxCheck = CheckMboxFile(this.srcFoldersList[fileIndex].ToString());
 						if (mboxCheck == -1)
 						{
-							RestoreUiState();
+							EnableControls();
 						}
 						else if (mboxCheck == 1)
 						{
@@ -255,7 +255,7 @@ namespace QuadeRio
 								destinationPath = folderPath;
 							}
 							this.currentMboxPath = this.srcMboxFiles[fileIndex].ToString();
-							ReadFolderStructureNew(fileIndex, 21, null, destinationPath, this.srcFoldersList[fileIndex].ToString(), "", null, chilkatImap, null, this.srcMboxFiles[fileIndex].ToString());
+							UploadFolderToImap(fileIndex, 21, null, destinationPath, this.srcFoldersList[fileIndex].ToString(), "", null, chilkatImap, null, this.srcMboxFiles[fileIndex].ToString());
 						}
 						else
 						{
@@ -329,13 +329,13 @@ namespace QuadeRio
 								destinationPath = folderPath;
 							}
 							this.currentMboxPath = this.srcMboxFiles[fileIndex].ToString();
-							ReadFolderStructureNew(fileIndex, 21, null, destinationPath, this.srcFoldersList[fileIndex].ToString(), "", asposeImap, null, null, this.srcMboxFiles[fileIndex].ToString());
+							UploadFolderToImap(fileIndex, 21, null, destinationPath, this.srcFoldersList[fileIndex].ToString(), "", asposeImap, null, null, this.srcMboxFiles[fileIndex].ToString());
 						}
 					}
 					catch (System.Exception ex)
 					{
 						System.Windows.Forms.DialogResult errorAnswer = System.Windows.Forms.MessageBox.Show(ex.Message);
-						RestoreUiState();
+						EnableControls();
 						return;
 					}
 				}
@@ -452,14 +452,14 @@ namespace QuadeRio
 					else if (providerIndex == 29)
 						message = message + StringTable.Get(40407) + targetName;
 				}
-				RestoreUiState();
+				EnableControls();
 				System.Windows.Forms.DialogResult summaryAnswer = Wizard.TopMostMessageBox.Show(message, messageCaption);
 				if (this.isNodeChecked)
 				{
 					message = StringTable.Get(94899);
 					Wizard.TopMostMessageBox.Show(message, messageCaption);
 				}
-				string reportFile = this.imageFolderPath + StringTable.Get(35090);
+				string reportFile = this.installFolderPath + StringTable.Get(35090);
 				if (System.IO.File.Exists(reportFile))
 				{
 					System.Diagnostics.Process viewer = System.Diagnostics.Process.Start(StringTable.Get(35136), reportFile);
@@ -468,7 +468,7 @@ namespace QuadeRio
 			catch (System.Exception ex)
 			{
 				System.Windows.Forms.DialogResult failureAnswer = System.Windows.Forms.MessageBox.Show(ex.Message);
-				RestoreUiState();
+				EnableControls();
 			}
 		}
 

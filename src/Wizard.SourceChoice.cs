@@ -9,13 +9,13 @@ namespace QuadeRio
 		{
 			if (FolderTree.Nodes.Count > 0)
 			{
-				if (selectedDestinationIndex == accountListView.SelectedIndex)
+				if (selectedSourceIndex == accountListView.SelectedIndex)
 					return;
 				string text = StringTable.GetString(71249);
 				MessageBoxButtons buttons = MessageBoxButtons.YesNo;
 				if (MessageBox.Show(text, messageCaption, buttons, MessageBoxIcon.Question) == DialogResult.No)
 				{
-					accountListView.SelectedIndex = selectedDestinationIndex;
+					accountListView.SelectedIndex = selectedSourceIndex;
 					return;
 				}
 				try
@@ -34,10 +34,10 @@ namespace QuadeRio
 			ServerType = accountListView.SelectedIndex;
 			if (ServerType == -1)
 				return;
-			selectedDestinationIndex = ServerType;
-			currentUserFilter = accountListView.GetSubItem(ServerType, 1).Text;
+			selectedSourceIndex = ServerType;
+			sourceGroup = accountListView.GetSubItem(ServerType, 1).Text;
 
-			if (currentUserFilter == StringTable.GetString(10205))
+			if (sourceGroup == StringTable.GetString(10205))
 			{
 				try
 				{
@@ -1083,7 +1083,7 @@ namespace QuadeRio
 							sendPlainRadioButton.Enabled = true;
 							folderInfos.Clear();
 							sourcePathTextBox.Text = sendRecipientLabel.Text;
-							isCalendarSyncing = false;
+							isFileSelection = false;
 							strSourceDirectory = sendRecipientLabel.Text;
 						}
 						else
@@ -1269,7 +1269,7 @@ namespace QuadeRio
 							sendPlainRadioButton.Enabled = true;
 							folderInfos.Clear();
 							sourcePathTextBox.Text = sendRecipientLabel.Text;
-							isCalendarSyncing = false;
+							isFileSelection = false;
 							strSourceDirectory = sendRecipientLabel.Text;
 						}
 						else

@@ -15,7 +15,7 @@ namespace QuadeRio
         }
 
         // The Microsoft sign-in client that the Office 365 / Exchange code takes its tokens from.
-        private void apiSetting()
+        private void CreateSignInClient()
         {
             try
             {

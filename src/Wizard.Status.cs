@@ -7,11 +7,11 @@ namespace QuadeRio
     public partial class Wizard
     {
         // The saving page of a file source after an error or a finished job: everything a start disabled is usable again.
-        private void RestoreUiState()
+        private void EnableControls()
         {
             if (savingTabPage2.InvokeRequired)
             {
-                Invoke(new ResetUiAction(RestoreUiState));
+                Invoke(new ResetUiAction(EnableControls));
                 return;
             }
             UserConfirmed = false;
@@ -31,21 +31,6 @@ namespace QuadeRio
             calendarAttendeeLabel.Visible = false;
         }
 
-        private void ResetControls()
-        {
-            RestoreUiState();
-        }
-
-        private void EnableControls()
-        {
-            RestoreUiState();
-        }
-
-        private void exittooptions()
-        {
-            RestoreUiState();
-        }
-
         // Login state of an account target: -1 connecting, 0 loading mailboxes, 1 mailbox list loaded.
         private void SetUserStatus(int state)
         {
@@ -57,16 +42,6 @@ namespace QuadeRio
                 UpdateStatus("Mailbox list loaded", false);
         }
 
-        private void UpdateConnectionStatus(int state)
-        {
-            SetUserStatus(state);
-        }
-
-        private void UpdateImpersonationStatus(int state)
-        {
-            SetMailboxMode(state);
-        }
-
         private void SetMailboxMode(int state)
         {
             SetUserStatus(state);
@@ -74,29 +49,23 @@ namespace QuadeRio
                 ShowMailboxes();
         }
 
-        // The progress label after a file source, written on the UI thread the way UpdateProgress writes it.
-        private void UpdateProgressText(int value)
-        {
-            UpdateProgress(value);
-        }
-
         // The progress after an account source: -1 starts it again from nothing.
-        private void RemoveFromTempFile(int value)
+        private void UpdateAccountProgress(int value)
         {
             if (gmailProgressBar.InvokeRequired)
             {
-                Invoke(new SetProgressCallback(RemoveFromTempFile), new object[] { value });
+                Invoke(new SetProgressCallback(UpdateAccountProgress), new object[] { value });
                 return;
             }
             gmailProgressBar.Value = value < 0 ? 0 : Math.Min(value, gmailProgressBar.Maximum);
         }
 
         // The busy state after an account source: shows or hides the progress and its message.
-        private void FrmUpDown(bool show, string text)
+        private void ShowAccountBusy(bool show, string text)
         {
             if (gmailProgressBar.InvokeRequired)
             {
-                Invoke(new InvokeHandler(delegate { FrmUpDown(show, text); }));
+                Invoke(new InvokeHandler(delegate { ShowAccountBusy(show, text); }));
                 return;
             }
             gmailProgressBar.Visible = show;
@@ -105,11 +74,11 @@ namespace QuadeRio
         }
 
         // The target folder that was actually created (the fallback name when the wanted one failed): the upload goes there.
-        private void appendusertoarchives(string folder)
+        private void SetTargetFolder(string folder)
         {
             if (InvokeRequired)
             {
-                Invoke(new InvokeHandler(delegate { appendusertoarchives(folder); }));
+                Invoke(new InvokeHandler(delegate { SetTargetFolder(folder); }));
                 return;
             }
             archiveName = folder;
@@ -119,18 +88,8 @@ namespace QuadeRio
                 folderNameTextBox.Text = folder;
         }
 
-        private void SaveDetails(string folder)
-        {
-            appendusertoarchives(folder);
-        }
-
-        private void SetTargetFolder(string folder)
-        {
-            appendusertoarchives(folder);
-        }
-
         // A signed-in (OAuth) account needs no password check before the upload starts.
-        private bool Requestservice()
+        private bool IsOAuthSignedIn()
         {
             return oauthCredential != null;
         }
@@ -139,7 +98,7 @@ namespace QuadeRio
         {
             try
             {
-                File.AppendAllText(imageFolderPath + StringTable.Get(35090), line + Environment.NewLine);
+                File.AppendAllText(installFolderPath + StringTable.Get(35090), line + Environment.NewLine);
             }
             catch { }
         }
@@ -148,7 +107,7 @@ namespace QuadeRio
         {
             try
             {
-                using (StreamWriter writer = new StreamWriter(imageFolderPath + StringTable.Get(35090), append))
+                using (StreamWriter writer = new StreamWriter(installFolderPath + StringTable.Get(35090), append))
                     writer.Write(text);
             }
             catch { }

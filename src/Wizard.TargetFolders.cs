@@ -250,27 +250,27 @@ namespace QuadeRio
                 long length = new FileInfo(currentPstPath).Length;
                 long maxSize = 2097152L * 1024L;
 
-                if (progressPercent == 0)
+                if (splitSizeIndex == 0)
                 {
                     maxSize = 2097152L * 1024L;
                 }
-                else if (progressPercent == 1)
+                else if (splitSizeIndex == 1)
                 {
                     maxSize = 5242880L * 1024L;
                 }
-                else if (progressPercent == 2)
+                else if (splitSizeIndex == 2)
                 {
                     maxSize = 10485760L * 1024L;
                 }
-                else if (progressPercent == 3)
+                else if (splitSizeIndex == 3)
                 {
                     maxSize = 20971520L * 1024L;
                 }
-                else if (progressPercent == 4)
+                else if (splitSizeIndex == 4)
                 {
                     maxSize = 26214400L * 1024L;
                 }
-                else if (progressPercent == 5)
+                else if (splitSizeIndex == 5)
                 {
                     maxSize = 31457280L * 1024L;
                 }
@@ -278,7 +278,7 @@ namespace QuadeRio
                 if (length > maxSize)
                 {
                     isFolderListed = true;
-                    itemCount2++;
+                    pstPartNumber++;
 
                     // Dispose the current store before creating a new store.
 
@@ -286,16 +286,16 @@ namespace QuadeRio
 
                     // Construct the name of the next PST store.
 
-                    string newPstName = imapServerAddress;
+                    string newPstName = pstBasePath;
                     newPstName = newPstName.Remove(newPstName.Length - 4, 4);
-                    newPstName = newPstName + "_" + itemCount2.ToString() + ".pst";
+                    newPstName = newPstName + "_" + pstPartNumber.ToString() + ".pst";
                     currentPstPath = newPstName;
 
                     // Create the new Unicode PST file
                     archiveStorage = Aspose.Email.Storage.Pst.PersonalStorage.Create(newPstName, Aspose.Email.Storage.Pst.FileFormatVersion.Unicode);
 
                     // Set the display name
-                    string displayName = exportFolderPath + "_" + itemCount2.ToString();
+                    string displayName = exportFolderPath + "_" + pstPartNumber.ToString();
                     archiveStorage.Store.ChangeDisplayName(displayName);
 
                     folderInfo_Write = archiveStorage.RootFolder;

@@ -8,7 +8,7 @@ namespace QuadeRio
     public partial class Wizard
     {
         // Adds a folder node (a root node when parent is null); its key is its text.
-        private void Add1(TreeNode parent, string text, int imageIndex, int selectedImageIndex)
+        private void AddTreeNode(TreeNode parent, string text, int imageIndex, int selectedImageIndex)
         {
             if (parent == null)
                 LastAddedNode = FolderTree.Nodes.Add(text, text, imageIndex, selectedImageIndex);
@@ -16,7 +16,7 @@ namespace QuadeRio
                 LastAddedNode = parent.Nodes.Add(text, text, imageIndex, selectedImageIndex);
         }
 
-        private void RenameTreeNode1(TreeNode node, string text, string tag)
+        private void RenameNode(TreeNode node, string text, string tag)
         {
             node.Text = text;
             node.Name = text;
@@ -43,11 +43,6 @@ namespace QuadeRio
                 paths.AddRange(GetNodes(node.Nodes, ref tags));
             }
             return paths;
-        }
-
-        private List<string> GetSelectedCheckBoxes(TreeNodeCollection nodes, ref List<string> tags)
-        {
-            return GetNodes(nodes, ref tags);
         }
 
         // Makes a header value usable as a folder name.

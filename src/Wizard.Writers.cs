@@ -48,7 +48,7 @@ namespace QuadeRio
                 if (root == null)
                 {
                     Directory.CreateDirectory(output);
-                    currentPstPath = imapServerAddress = output + separator + (AccountName.Length > 0 ? AccountName : FolderName(string.Empty)) + StringTable.GetString(35221);
+                    currentPstPath = pstBasePath = output + separator + (AccountName.Length > 0 ? AccountName : FolderName(string.Empty)) + StringTable.GetString(35221);
                     exportFolderPath = Path.GetFileNameWithoutExtension(currentPstPath);
                     archiveStorage = PersonalStorage.Create(currentPstPath, FileFormatVersion.Unicode);
                     root = archiveStorage.RootFolder;
@@ -186,7 +186,7 @@ namespace QuadeRio
             if (IsAccountSource)
                 ResetUi();
             else
-                ResetControls();
+                EnableControls();
             TopMostMessageBox.Show(message, messageCaption);
         }
 

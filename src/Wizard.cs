@@ -14,7 +14,7 @@ namespace QuadeRio
     public partial class Wizard : Form
     {
         private bool isFirstPass = true;
-        private string outputFolder = string.Empty;
+        private string unzipFolder = string.Empty;
         private string titleText = StringTable.Get(100378);
         private string selectedFilter = StringTable.Get(100385);
         private string expectedHost = StringTable.Get(4484);
@@ -32,7 +32,7 @@ namespace QuadeRio
         private List<string> sourceAttachmentNames = new List<string>();
         private List<string> destinationAttachmentNames = new List<string>();
         private string OutputFolder = string.Empty;
-        private string destinationUserName = string.Empty;
+        private string jobStartTime = string.Empty;
         private List<string> sourceContacts2 = new List<string>();
         private List<string> destinationContacts = new List<string>();
         private List<string> sourceTasks = new List<string>();
@@ -42,9 +42,9 @@ namespace QuadeRio
         private string exportLogPath = string.Empty;
         private string importLogPath = string.Empty;
         private string currentFolderFilter = "";
-        private string currentUserFilter = "";
+        private string sourceGroup = "";
         private int ServerType = -1;
-        private int selectedDestinationIndex = -1;
+        private int selectedSourceIndex = -1;
         private List<string> collectedAddresses = new List<string>();
         private string searchText = string.Empty;
         private string serverAddress = string.Empty;
@@ -61,7 +61,7 @@ namespace QuadeRio
         private int serverPort = 993;
         private string loginUser = string.Empty;
         private string loginPassword = string.Empty;
-        private string imageFolderPath = string.Empty;
+        private string installFolderPath = string.Empty;
         private string fallbackFolderName = string.Empty;
         private string folderIconPath = string.Empty;
         private string FolderDelimiter = "";
@@ -100,7 +100,7 @@ namespace QuadeRio
         private List<SourceUser> sourceUsers = new List<SourceUser>();
         private Thread[] workerThreads = new Thread[3];
         private List<int> taskIndexes = new List<int>();
-        private List<int> contactIndexes = new List<int>();
+        private List<int> jobSignals = new List<int>();
         private string archiveName = string.Empty;
         private string lastMessage = string.Empty;
         private string lastSelectedPath = string.Empty;
@@ -127,7 +127,7 @@ namespace QuadeRio
                         var rv = src.GetValue(StringTable.Get(32236));
                         if (rv != null)
                             if (rv.ToString() != string.Empty)
-                                imageFolderPath = rv.ToString();
+                                installFolderPath = rv.ToString();
                     }
                     catch { }
                 }
@@ -137,9 +137,9 @@ namespace QuadeRio
             if (isBusy)
             {
                 if (expectedHost == StringTable.Get(32913))
-                    imageFolderPath += StringTable.Get(33174);
+                    installFolderPath += StringTable.Get(33174);
             }
-            apiSetting();
+            CreateSignInClient();
             try
             {
                 var ImageNames = new List<string>();
@@ -270,13 +270,13 @@ namespace QuadeRio
                     ImageNames.Add(StringTable.Get(102422));
                 }
 
-                gmailIconList.TransparentColor = System.Drawing.Color.Transparent;
+                sourceIconList.TransparentColor = System.Drawing.Color.Transparent;
                 for (int i = 0; i < ImageNames.Count; i++)
                 {
                     try
                     {
-                        System.Drawing.Image img = System.Drawing.Image.FromFile(imageFolderPath + StringTable.Get(102437) + ImageNames[i]);
-                        gmailIconList.Images.Add(img);
+                        System.Drawing.Image img = System.Drawing.Image.FromFile(installFolderPath + StringTable.Get(102437) + ImageNames[i]);
+                        sourceIconList.Images.Add(img);
                     }
                     catch { }
                 }
@@ -322,13 +322,13 @@ namespace QuadeRio
                 exchangeImageNames.Add(StringTable.Get(102816));
                 exchangeImageNames.Add(StringTable.Get(100681));
 
-                exchangeIconList.TransparentColor = System.Drawing.Color.Transparent;
+                targetIconList.TransparentColor = System.Drawing.Color.Transparent;
                 for (int i = 0; i < exchangeImageNames.Count; i++)
                 {
                     try
                     {
-                        System.Drawing.Image img = System.Drawing.Image.FromFile(imageFolderPath + StringTable.Get(102839) + exchangeImageNames[i]);
-                        exchangeIconList.Images.Add(img);
+                        System.Drawing.Image img = System.Drawing.Image.FromFile(installFolderPath + StringTable.Get(102839) + exchangeImageNames[i]);
+                        targetIconList.Images.Add(img);
                     }
                     catch { }
                 }
@@ -378,7 +378,7 @@ namespace QuadeRio
                 {
                     try
                     {
-                        System.Drawing.Image img = System.Drawing.Image.FromFile(imageFolderPath + StringTable.Get(102839) + treeImageNames[i]);
+                        System.Drawing.Image img = System.Drawing.Image.FromFile(installFolderPath + StringTable.Get(102839) + treeImageNames[i]);
                         treeStateIconList.Images.Add(img);
                     }
                     catch { }
@@ -586,7 +586,7 @@ namespace QuadeRio
                 objs.Add(new NamedValue(StringTable.Get(104581), StringTable.Get(104437)));
             }
 
-            accountNameColumn.ImageGetter = new ImageGetterDelegate(resolver.Increment);
+            accountNameColumn.ImageGetter = new ImageGetterDelegate(resolver.NextImageIndex);
             List<NamedValue> listfinal = new List<NamedValue>();
             foreach (NamedValue obj in objs)
                 listfinal.Add(new NamedValue(obj));
@@ -665,13 +665,13 @@ namespace QuadeRio
             objs1.Add(new NamedValue(StringTable.Get(75647), StringTable.Get(7284)));
             objs1.Add(new NamedValue(StringTable.Get(104982), StringTable.Get(7284)));
             objs1.Add(new NamedValue(StringTable.Get(103032), StringTable.Get(7284)));
-            gmailNameColumn.ImageGetter = new ImageGetterDelegate(resolver.IncrementAndGet);
+            targetNameColumn.ImageGetter = new ImageGetterDelegate(resolver.NextImageIndex);
             List<NamedValue> listfinal1 = new List<NamedValue>();
             foreach (NamedValue obj in objs1) listfinal1.Add(new NamedValue(obj));
             targetListView.View = System.Windows.Forms.View.Details;
             targetListView.SetObjects(listfinal1);
             resolver.count = -1;
-            this.exchangeNameColumn.ImageGetter = new ImageGetterDelegate(resolver.NextNumber);
+            this.targetNameColumn2.ImageGetter = new ImageGetterDelegate(resolver.NextImageIndex);
             this.targetListView2.View = System.Windows.Forms.View.Details;
             this.targetListView2.SetObjects(listfinal1);
             this.mainTabControl.Location = new System.Drawing.Point(0, 110);

@@ -22,7 +22,7 @@ namespace QuadeRio.Tests
             Get<CheckBox>(w, "UseProxyCheckBox").Checked = proxy != null;
             Get<TextBox>(w, "proxyTextBox").Text = proxy ?? string.Empty;
             Click(w, "loginButton");
-            WaitForJob(w, "workerThread2");
+            WaitForJob(w, "loginThread");
             Application.DoEvents();
             return w;
         }

@@ -122,7 +122,7 @@ namespace QuadeRio.Tests
             Assert.InRange(job.Items, paused + 1, 249);
 
             Click(w, "exportJobListButton");
-            string csv = Directory.GetFiles(Get<string>(w, "imageFolderPath") + StringTable.Get(35119), "*" + StringTable.Get(56479)).OrderBy(File.GetLastWriteTime).Last();
+            string csv = Directory.GetFiles(Get<string>(w, "installFolderPath") + StringTable.Get(35119), "*" + StringTable.Get(56479)).OrderBy(File.GetLastWriteTime).Last();
             Assert.Matches("ann@example.test,[0-9]+," + StringTable.Get(11654), File.ReadAllText(csv));
         }
     }

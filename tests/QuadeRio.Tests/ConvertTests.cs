@@ -64,7 +64,7 @@ namespace QuadeRio.Tests
                 }
             };
             answer.Start();
-            string[] workers = { "calendarBackgroundWorker", "gmailBackgroundWorker", "mainBackgroundWorker", "sendBackgroundWorker" };
+            string[] workers = { "fileJobBackgroundWorker", "targetBackgroundWorker2", "targetBackgroundWorker", "scanBackgroundWorker" };
             Func<bool> busy = () => workers.Any(n => Get<System.ComponentModel.BackgroundWorker>(w, n).IsBusy) || (Get<Thread>(w, thread) != null && Get<Thread>(w, thread).IsAlive);
             for (int idle = 0; idle < 3; idle = busy() ? 0 : idle + 1)
             {
@@ -211,7 +211,7 @@ namespace QuadeRio.Tests
 
         static string Log(Wizard w)
         {
-            return File.ReadAllText(Get<string>(w, "imageFolderPath") + StringTable.Get(35090));
+            return File.ReadAllText(Get<string>(w, "installFolderPath") + StringTable.Get(35090));
         }
 
         // Thunderbird as the target: the profile's Local Folders gets an mbox file and its .sbd folder, which the Thunderbird source reads back.
@@ -246,7 +246,7 @@ namespace QuadeRio.Tests
             ClickRow(w, "targetListView2", 2);
             Get<TextBox>(w, "folderNameTextBox").Text = output;
             Click(w, "actionButton");
-            WaitFor(Get<System.ComponentModel.BackgroundWorker>(w, "calendarBackgroundWorker"));
+            WaitFor(Get<System.ComponentModel.BackgroundWorker>(w, "fileJobBackgroundWorker"));
             while (!Directory.Exists(Path.Combine(output, "big")) || Directory.GetFiles(Path.Combine(output, "big")).Length == 0)
                 Thread.Sleep(1);
             Answer(DialogResult.Yes);
@@ -317,7 +317,7 @@ namespace QuadeRio.Tests
             var pst = Aspose.Email.Storage.Pst.PersonalStorage.Create(first, Aspose.Email.Storage.Pst.FileFormatVersion.Unicode);
             Wizard w = new Wizard();
             Set(w, "archiveStorage", pst);
-            Set(w, "imapServerAddress", first);
+            Set(w, "pstBasePath", first);
             Set(w, "currentPstPath", first);
             Set(w, "exportFolderPath", "out");
             object[] args = { pst.RootFolder.AddSubFolder("Inbox"), "", "Inbox (2)\\Old Mail (1)", pst.RootFolder };
@@ -335,7 +335,7 @@ namespace QuadeRio.Tests
                 Assert.Equal(0, again.RootFolder.GetSubFolder("Inbox").ContentCount);
 
             // The next file can't be made (its folder is gone): the writer hears of it.
-            Set(w, "imapServerAddress", Path.Combine(folder, "gone", "out.pst"));
+            Set(w, "pstBasePath", Path.Combine(folder, "gone", "out.pst"));
             Set(w, "currentPstPath", big);
             Assert.Throws<TargetInvocationException>(() => check.Invoke(w, args));
         }

@@ -59,7 +59,7 @@ namespace QuadeRio.Tests
             Get<TextBox>(w, "sourceUserTextBox").Text = "EXAMPLE\\ann";
             Get<TextBox>(w, "sourcePasswordTextBox").Text = "secret";
             Click(w, "loginButton");
-            WaitForJob(w, "workerThread2");
+            WaitForJob(w, "loginThread");
             TreeNode[] folders = Account(w).Nodes.Cast<TreeNode>().ToArray();
             Assert.Contains("Inbox (3)", folders.Select(n => n.Text));
             Assert.Contains("Sent Items (2)", folders.Select(n => n.Text));

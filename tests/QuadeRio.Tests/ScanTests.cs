@@ -65,7 +65,7 @@ namespace QuadeRio.Tests
             ClickRow(w, "accountListView", row);
             Get<TextBox>(w, "sourcePathTextBox").Text = folder;
             Click(w, "nextButton");
-            WaitFor(Get<BackgroundWorker>(w, "sendBackgroundWorker"));
+            WaitFor(Get<BackgroundWorker>(w, "scanBackgroundWorker"));
             return Get<TreeView>(w, "FolderTree");
         }
 

@@ -36,7 +36,7 @@ namespace QuadeRio.Tests
         static Wizard Open()
         {
             Wizard w = new Wizard();
-            typeof(Wizard).GetField("imageFolderPath", All).SetValue(w, Path.GetTempPath().TrimEnd('/'));
+            typeof(Wizard).GetField("installFolderPath", All).SetValue(w, Path.GetTempPath().TrimEnd('/'));
             w.Show();
             Application.DoEvents();
             return w;
@@ -97,7 +97,7 @@ namespace QuadeRio.Tests
                 key.SetValue("InstallPath", folder);
                 try
                 {
-                    Assert.Equal(folder, Get<string>(new Wizard(), "imageFolderPath"));
+                    Assert.Equal(folder, Get<string>(new Wizard(), "installFolderPath"));
                 }
                 finally
                 {
