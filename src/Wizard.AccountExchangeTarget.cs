@@ -91,7 +91,7 @@ namespace QuadeRio
                         {
                             try
                             {
-                                ((IDisposable)Client).Dispose();
+                                Client.Dispose();
                             }
                             catch { }
                             Client = null;

@@ -317,7 +317,7 @@ namespace QuadeRio
                                     try
                                     {
                                         if (IsCancelled) break;
-                                        int TotalNumberOfMessages = 0;
+                                        int depth = 0;
                                         int nMessageCount = 0;
                                         try
                                         {
@@ -330,7 +330,7 @@ namespace QuadeRio
                                         string sFolderName = Folders.Name + " (" + nMessageCount + ")";
                                         string sUri = sFolderName;
                                         sFolderName = sFolderName.Replace(@"&amp;", @"&");
-                                        AddPathToTree(sFolderName, ref tn1, ref TotalNumberOfMessages, sUri, Folders.Delimiter);
+                                        AddPathToTree(sFolderName, ref tn1, ref depth, sUri, Folders.Delimiter);
                                     }
                                     catch { }
                                 }

@@ -49,7 +49,7 @@ namespace QuadeRio
                     else if (providerIndex == 28)
                         sWarning = StringTable.GetString(68552);
                     MessageBoxButtons messageBoxButtons = MessageBoxButtons.OK;
-                    DialogResult diloagresult = MessageBox.Show(sWarning, messageCaption, messageBoxButtons, MessageBoxIcon.Exclamation);
+                    MessageBox.Show(sWarning, messageCaption, messageBoxButtons, MessageBoxIcon.Exclamation);
                     advancedTabCheck.Checked = false;
                     ResetUi();
                     return;
@@ -73,7 +73,7 @@ namespace QuadeRio
                 {
 
                     MessageBoxButtons messageBoxButtons = MessageBoxButtons.OK;
-                    DialogResult diloagresult = MessageBox.Show("Problem loading mail service", messageCaption, messageBoxButtons, MessageBoxIcon.Error);
+                    MessageBox.Show("Problem loading mail service", messageCaption, messageBoxButtons, MessageBoxIcon.Error);
                     return;
 
                 }
@@ -130,7 +130,7 @@ namespace QuadeRio
                             else
                                 str = "Please enter port number.";
                             MessageBoxButtons messageBoxButtons = MessageBoxButtons.OK;
-                            DialogResult diloagresult = MessageBox.Show(str, messageCaption, messageBoxButtons, MessageBoxIcon.Exclamation);
+                            MessageBox.Show(str, messageCaption, messageBoxButtons, MessageBoxIcon.Exclamation);
                             advancedTabCheck.Checked = false;
                             ResetUi();
                             return;
@@ -231,17 +231,17 @@ namespace QuadeRio
 
                         MessageBoxButtons messageBoxButtons = MessageBoxButtons.OK;
                         if (providerIndex == 18 || providerIndex == 29) {
-                            DialogResult diloagresult = MessageBox.Show("Unable to establish successful mailbox connection. Please check the Email Address, Password & Imap/Smtp setting. Also verify less secure app option is ON on the setting of gmail account.", messageCaption, messageBoxButtons, MessageBoxIcon.Exclamation);
+                            MessageBox.Show("Unable to establish successful mailbox connection. Please check the Email Address, Password & Imap/Smtp setting. Also verify less secure app option is ON on the setting of gmail account.", messageCaption, messageBoxButtons, MessageBoxIcon.Exclamation);
                         } else if (providerIndex == 20)
                         {
-                            DialogResult diloagresult = MessageBox.Show("Verify if IMAP are enabled in both source and target account at the moment", messageCaption, messageBoxButtons, MessageBoxIcon.Exclamation);
+                            MessageBox.Show("Verify if IMAP are enabled in both source and target account at the moment", messageCaption, messageBoxButtons, MessageBoxIcon.Exclamation);
                         } else if (providerIndex == 21
                             || providerIndex == 30
                             || providerIndex == 31
                             || providerIndex == 32
                             || providerIndex == 28)
                         {
-                            DialogResult diloagresult = MessageBox.Show("Unable to establish successful mailbox connection. Please check the Email Address, Password & Imap/Smtp setting.", messageCaption, messageBoxButtons, MessageBoxIcon.Exclamation);
+                            MessageBox.Show("Unable to establish successful mailbox connection. Please check the Email Address, Password & Imap/Smtp setting.", messageCaption, messageBoxButtons, MessageBoxIcon.Exclamation);
                         }
 
                         advancedTabCheck.Checked = false;
@@ -258,11 +258,11 @@ namespace QuadeRio
                     MessageBoxButtons messageBoxButtons = MessageBoxButtons.OK;
                     if (providerIndex == 18 || providerIndex == 29)
                     {
-                        DialogResult diloagresult = MessageBox.Show("Unable to establish successful mailbox connection. Please check the Email Address, Password & Imap/Smtp setting. Also verify less secure app option is ON on the setting of gmail account.", messageCaption, messageBoxButtons, MessageBoxIcon.Exclamation);
+                        MessageBox.Show("Unable to establish successful mailbox connection. Please check the Email Address, Password & Imap/Smtp setting. Also verify less secure app option is ON on the setting of gmail account.", messageCaption, messageBoxButtons, MessageBoxIcon.Exclamation);
                     }
                     else if (providerIndex == 20)
                     {
-                        DialogResult diloagresult = MessageBox.Show("Verify if IMAP are enabled in both source and target account at the moment", messageCaption, messageBoxButtons, MessageBoxIcon.Exclamation);
+                        MessageBox.Show("Verify if IMAP are enabled in both source and target account at the moment", messageCaption, messageBoxButtons, MessageBoxIcon.Exclamation);
                     }
                     else if (providerIndex == 21
                         || providerIndex == 30
@@ -270,7 +270,7 @@ namespace QuadeRio
                         || providerIndex == 32
                         || providerIndex == 28)
                     {
-                        DialogResult diloagresult = MessageBox.Show("Unable to establish successful mailbox connection. Please check the Email Address, Password & Imap/Smtp setting.", messageCaption, messageBoxButtons, MessageBoxIcon.Exclamation);
+                        MessageBox.Show("Unable to establish successful mailbox connection. Please check the Email Address, Password & Imap/Smtp setting.", messageCaption, messageBoxButtons, MessageBoxIcon.Exclamation);
                     }
 
                     advancedTabCheck.Checked = false;
@@ -297,7 +297,7 @@ namespace QuadeRio
             {
                 string sMessage = "Unable to proceed with the migration process, plesae verify the configuration settings";
                 MessageBoxButtons messageBoxButtons = MessageBoxButtons.OK;
-                DialogResult diloagresult = MessageBox.Show(sMessage, messageCaption, messageBoxButtons, MessageBoxIcon.Exclamation);
+                MessageBox.Show(sMessage, messageCaption, messageBoxButtons, MessageBoxIcon.Exclamation);
                 ResetUi();
             }
         }

@@ -265,13 +265,13 @@ namespace QuadeRio
                                 gmailFilterComboBox.Enabled = false;
                                 folderLabel.Enabled = false;
 
-                                string strIncomingUser = jobStartTime;
-                                logFilePath = $"{sourcePstPath}{StringTable.Get(10249)}{StringTable.Get(79790)}{strIncomingUser}";
+                                string strStart = jobStartTime;
+                                logFilePath = $"{sourcePstPath}{StringTable.Get(10249)}{StringTable.Get(79790)}{strStart}";
 
                                 System.IO.FileStream ioStrFile = System.IO.File.Create(logFilePath);
                                 ioStrFile.Close();
 
-                                logFilePath = $"{sourcePstPath}{StringTable.Get(10249)}{StringTable.Get(79790)}{strIncomingUser}{StringTable.Get(54660)}";
+                                logFilePath = $"{sourcePstPath}{StringTable.Get(10249)}{StringTable.Get(79790)}{strStart}{StringTable.Get(54660)}";
                                 Directory.CreateDirectory(logFilePath);
 
                                 folderPathBox.Text = logFilePath;

@@ -137,10 +137,10 @@ saveDialog.FileName = PSTfilename;
 		impersonateCheckBox.Visible=true;
 		gmailFilterComboBox.Visible=false;
 		folderLabel.Visible=false;		
-var dt1= DateTime.Now;string nsffilename=dt1.ToString(StringTable.Get(10252));
-saveDialog.FileName = nsffilename;
+var dt1= DateTime.Now;string pstName=dt1.ToString(StringTable.Get(10252));
+saveDialog.FileName = pstName;
 saveDialog.Filter =StringTable.Get(31784);
-		 folderPathBox.Text = folderPathBox.Text + StringTable.Get(10249) +nsffilename+StringTable.Get(53436);return;
+		 folderPathBox.Text = folderPathBox.Text + StringTable.Get(10249) +pstName+StringTable.Get(53436);return;
 }
 		var now= DateTime.Now;string pstfilename=now.ToString(StringTable.Get(10252));
 string pstPSTfilename=string.Empty;
@@ -316,19 +316,19 @@ saveDialog.FileName = PSTfilename;
 		}
 		if(mailboxesLoaded)
 		{
-		var dt1= DateTime.Now;string MSGfilename=dt1.ToString(StringTable.Get(63207));
-string MSGPSTfilename=string.Empty;
-if(isBusy) MSGPSTfilename=folderPrefix+StringTable.Get(10314)+MSGfilename; else MSGPSTfilename=MSGfilename;
-saveDialog.FileName = MSGPSTfilename;
+		var dt1= DateTime.Now;string currdatetime=dt1.ToString(StringTable.Get(63207));
+string nsfName=string.Empty;
+if(isBusy) nsfName=folderPrefix+StringTable.Get(10314)+currdatetime; else nsfName=currdatetime;
+saveDialog.FileName = nsfName;
 saveDialog.Filter =StringTable.Get(79990);
-		 folderPathBox.Text = folderPathBox.Text + StringTable.Get(10249) +MSGPSTfilename;return;
+		 folderPathBox.Text = folderPathBox.Text + StringTable.Get(10249) +nsfName;return;
 }
 		var now= DateTime.Now;string currentdatetime=now.ToString(StringTable.Get(63207));
-string msgPSTfilename=string.Empty;
-if(isBusy) msgPSTfilename=folderPrefix+StringTable.Get(10314)+currentdatetime; else msgPSTfilename=currentdatetime;
-saveDialog.FileName = msgPSTfilename;
+string nsfFileName=string.Empty;
+if(isBusy) nsfFileName=folderPrefix+StringTable.Get(10314)+currentdatetime; else nsfFileName=currentdatetime;
+saveDialog.FileName = nsfFileName;
 saveDialog.Filter =StringTable.Get(79990);
-		 folderPathBox.Text = folderPathBox.Text + StringTable.Get(10249) +msgPSTfilename +StringTable.Get(53802);return;
+		 folderPathBox.Text = folderPathBox.Text + StringTable.Get(10249) +nsfFileName +StringTable.Get(53802);return;
 }
 		
 	else 
@@ -357,25 +357,25 @@ folderLabel.Enabled=true;
 folderLabel.Visible=false;
 gmailFilterComboBox.Enabled=false;
 folderLabel.Enabled=false;
-		string notesLocation=System.Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
-		notesLocation=notesLocation + StringTable.Get(76490);
+		string profilesFolder=System.Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
+		profilesFolder=profilesFolder + StringTable.Get(76490);
 		
-		if(!Directory.Exists(notesLocation))
+		if(!Directory.Exists(profilesFolder))
 		{
-		string noLotusFound=StringTable.Get(82099);
-DialogResult dialogResult1 =MessageBox.Show(noLotusFound, messageCaption, MessageBoxButtons.OK,MessageBoxIcon.Exclamation);
+		string notInstalledMessage=StringTable.Get(82099);
+DialogResult dialogResult1 =MessageBox.Show(notInstalledMessage, messageCaption, MessageBoxButtons.OK,MessageBoxIcon.Exclamation);
 return;
 		}
 		
-		string lotusLocation=string.Empty;
+		string defaultProfile=string.Empty;
 		
 		try
 		{
 		using(System.IO.StreamReader sr = new System.IO.StreamReader(System.Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData)+StringTable.Get(82239)))
 		{
 			sr.ReadLine();  //skip  the header
-			 lotusLocation=sr.ReadLine();
-			 lotusLocation=lotusLocation.Replace(StringTable.Get(82290),"");
+			 defaultProfile=sr.ReadLine();
+			 defaultProfile=defaultProfile.Replace(StringTable.Get(82290),"");
 			 }
 				}
 		catch
@@ -385,11 +385,11 @@ return;
 		defaultFileName=StringTable.Get(70890);
 
 
-DirectoryInfo informationDir = new DirectoryInfo(notesLocation);
+DirectoryInfo informationDir = new DirectoryInfo(profilesFolder);
 string foldername=string.Empty;
-	if(Directory.Exists(notesLocation+StringTable.Get(10249)+lotusLocation) && !string.IsNullOrEmpty(lotusLocation))
+	if(Directory.Exists(profilesFolder+StringTable.Get(10249)+defaultProfile) && !string.IsNullOrEmpty(defaultProfile))
 		{
-		foldername=notesLocation+StringTable.Get(10249)+lotusLocation;
+		foldername=profilesFolder+StringTable.Get(10249)+defaultProfile;
 		}
 	else
 		{
@@ -417,8 +417,8 @@ sourcePstPath=foldername;
 		}
 		
 		
-		string inaled=StringTable.Get(82381);
-DialogResult result=MessageBox.Show(inaled,messageCaption, MessageBoxButtons.OK,MessageBoxIcon.Exclamation);
+		string noProfileMessage=StringTable.Get(82381);
+DialogResult result=MessageBox.Show(noProfileMessage,messageCaption, MessageBoxButtons.OK,MessageBoxIcon.Exclamation);
 	return;
 		}
 		

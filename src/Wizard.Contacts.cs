@@ -91,7 +91,7 @@ namespace QuadeRio
                     string WorkState = string.Empty;
                     string OtherState = string.Empty;
                     string CompanyName = string.Empty;
-                    string prefix = string.Empty;
+                    string nicknameValue = string.Empty;
                     string CompanyWeb = string.Empty;
                     string WorkWeb = string.Empty;
                     string HomeWeb = string.Empty;
@@ -168,7 +168,7 @@ namespace QuadeRio
                                     NickName = string.Empty;
                                     Notes = string.Empty;
                                     School = string.Empty;
-                                    prefix = string.Empty;
+                                    nicknameValue = string.Empty;
                                     Categories = string.Empty;
                                     Title = string.Empty;
                                     // Names
@@ -192,7 +192,7 @@ namespace QuadeRio
                                     {
                                         if (connections[i].Nicknames != null)
                                             if (connections[i].Nicknames[0].Value != null)
-                                                prefix = connections[i].Nicknames[0].Value;
+                                                nicknameValue = connections[i].Nicknames[0].Value;
                                     }
                                     catch
                                     {
@@ -569,10 +569,10 @@ namespace QuadeRio
                                             thisVcf += HomeWeb;
                                             thisVcf += StringTable.Get(50201);
                                         }
-                                        if (prefix.Length > 0)
+                                        if (nicknameValue.Length > 0)
                                         {
                                             thisVcf += StringTable.Get(50542);
-                                            thisVcf += VcfValue(prefix);
+                                            thisVcf += VcfValue(nicknameValue);
                                             thisVcf += StringTable.Get(50201);
                                         }
                                         if (HomeEmail.Length > 0)

@@ -17,27 +17,27 @@ namespace QuadeRio
         {
             if (isBusy)
             {
-                Process chilkatlog = Process.Start(defaultPath);
+                Process.Start(defaultPath);
                 return;
             }
             else if (gmailMode)
             {
-                Process chilkatlog = Process.Start(StringTable.Get(5031));
+                Process.Start(StringTable.Get(5031));
                 return;
             }
             else if (isDocsLink)
             {
-                Process chilkatlog = Process.Start(StringTable.Get(5118));
+                Process.Start(StringTable.Get(5118));
                 return;
             }
             else if (isImporting)
             {
-                Process chilkatlog = Process.Start(StringTable.Get(5201));
+                Process.Start(StringTable.Get(5201));
                 return;
             }
             else if (isCancelled)
             {
-                Process chilkatlog = Process.Start(StringTable.Get(5288));
+                Process.Start(StringTable.Get(5288));
                 return;
             }
             else
@@ -50,17 +50,17 @@ namespace QuadeRio
         {
             if (isBusy)
             {
-                Process chilkatlog = Process.Start(defaultPath);
+                Process.Start(defaultPath);
                 return;
             }
             else if (gmailMode)
             {
-                Process chilkatlog = Process.Start(StringTable.Get(5031));
+                Process.Start(StringTable.Get(5031));
                 return;
             }
             else if (isDocsLink)
             {
-                Process chilkatlog = Process.Start(StringTable.Get(5118));
+                Process.Start(StringTable.Get(5118));
                 return;
             }
             else if (isImporting)
@@ -70,7 +70,7 @@ namespace QuadeRio
             }
             else if (isCancelled)
             {
-                Process chilkatlog = Process.Start(StringTable.Get(5288));
+                Process.Start(StringTable.Get(5288));
                 return;
             }
             else
@@ -88,32 +88,32 @@ namespace QuadeRio
             }
             else if (isDocsLink)
             {
-                Process ok = Process.Start(StringTable.Get(5604));
+                Process.Start(StringTable.Get(5604));
                 return;
             }
             else if (isImporting)
             {
-                Process ok = Process.Start(StringTable.Get(5667));
+                Process.Start(StringTable.Get(5667));
                 return;
             }
             else if (isCancelled)
             {
-                Process ok = Process.Start(StringTable.Get(5732));
+                Process.Start(StringTable.Get(5732));
                 return;
             }
             else if (isConnected)
             {
-                Process ok = Process.Start(StringTable.Get(5797));
+                Process.Start(StringTable.Get(5797));
                 return;
             }
             else if (isExporting)
             {
-                Process ok = Process.Start(StringTable.Get(5854));
+                Process.Start(StringTable.Get(5854));
                 return;
             }
             else
             {
-                Process ok = Process.Start(StringTable.Get(5854));
+                Process.Start(StringTable.Get(5854));
             }
         }
 

@@ -84,7 +84,7 @@ namespace QuadeRio
                         string inboxName = "Inbox";
                         string outboxName = "Outbox";
                         string draftsName = "Drafts";
-                        string deletedDraftsName = "DeletedItems";
+                        string deletedItemsName = "DeletedItems";
                         string sentItemsName = "SentItems";
                         string calendarName = "Calendar";
                         string contactsName = "Contacts";
@@ -92,7 +92,7 @@ namespace QuadeRio
 
                         if(enableDateCheck.Checked)
                         {
-                            LoadLocalizedStrings(ref deletedDraftsName, ref inboxName, ref outboxName, ref draftsName, ref sentItemsName, ref calendarName, ref contactsName);
+                            LoadLocalizedStrings(ref deletedItemsName, ref inboxName, ref outboxName, ref draftsName, ref sentItemsName, ref calendarName, ref contactsName);
                         }
 
 
@@ -170,10 +170,10 @@ namespace QuadeRio
                                         currentFolder = Client.CreateFolder(mailboxInfo.InboxUri, destinationMailFolderName);
                                 }
                                 else if (origFolderName.IndexOf("DELETED ITEMS-", StringComparison.OrdinalIgnoreCase) != -1 ||
-                                    (origFolderName.IndexOf(deletedDraftsName + "-", StringComparison.OrdinalIgnoreCase) != -1))
+                                    (origFolderName.IndexOf(deletedItemsName + "-", StringComparison.OrdinalIgnoreCase) != -1))
                                 {
-                                    if (origFolderName.IndexOf(deletedDraftsName + "-", StringComparison.OrdinalIgnoreCase) != -1)
-                                        origFolderName = origFolderName.Replace(deletedDraftsName + "-", "");
+                                    if (origFolderName.IndexOf(deletedItemsName + "-", StringComparison.OrdinalIgnoreCase) != -1)
+                                        origFolderName = origFolderName.Replace(deletedItemsName + "-", "");
 
                                     origFolderName = origFolderName.Replace("DELETED ITEMS-", "");
 
@@ -404,12 +404,12 @@ namespace QuadeRio
                             try
                             {
                                 destinationMailFolderName = destinationMailFolderName.Replace("\\", "/");
-                                string temporder = folderPathPrefix + "/" + destinationMailFolderName;
-                                var issue = Client.FolderExists(mailboxInfo.RootUri, temporder, out currentFolder);
+                                string targetFolderPath = folderPathPrefix + "/" + destinationMailFolderName;
+                                var issue = Client.FolderExists(mailboxInfo.RootUri, targetFolderPath, out currentFolder);
                                 if (currentFolder == null)
                                 {
                                     Client.UseSlashAsFolderSeparator = false;
-                                    currentFolder = Client.CreateFolder(mailboxInfo.RootUri, temporder, ExchangeFolderType.Note);
+                                    currentFolder = Client.CreateFolder(mailboxInfo.RootUri, targetFolderPath, ExchangeFolderType.Note);
                                     Client.UseSlashAsFolderSeparator = true;
                                 }
                             }
@@ -423,12 +423,12 @@ namespace QuadeRio
                             try
                             {
                                 destinationMailFolderName = destinationMailFolderName.Replace("\\", "/");
-                                string temporder = folderPathPrefix + "/" + destinationMailFolderName;
-                                bool tempbool = Client.FolderExists(mailboxInfo.CalendarUri, temporder, out currentFolder);
+                                string targetFolderPath = folderPathPrefix + "/" + destinationMailFolderName;
+                                bool tempbool = Client.FolderExists(mailboxInfo.CalendarUri, targetFolderPath, out currentFolder);
                                 if (currentFolder == null)
                                 {
                                     Client.UseSlashAsFolderSeparator = false;
-                                    currentFolder = Client.CreateFolder(mailboxInfo.CalendarUri, temporder, ExchangeFolderType.Appointment);
+                                    currentFolder = Client.CreateFolder(mailboxInfo.CalendarUri, targetFolderPath, ExchangeFolderType.Appointment);
                                     Client.UseSlashAsFolderSeparator = true;
                                 }
                             }
@@ -440,7 +440,7 @@ namespace QuadeRio
                         else
                         {
                             destinationMailFolderName = destinationMailFolderName.Replace("\\", "/");
-                            string temporder = folderPathPrefix + "/" + destinationMailFolderName;
+                            string targetFolderPath = folderPathPrefix + "/" + destinationMailFolderName;
                             string destUri = string.Empty;
 
                             if (advancedDebugCheckBox.Checked || providerIndex == 30)
@@ -449,12 +449,12 @@ namespace QuadeRio
                                 destUri = StringTable.Get(40526);
 
 
-                            var tempbool = Client.FolderExists(destUri, temporder, out currentFolder);
+                            var tempbool = Client.FolderExists(destUri, targetFolderPath, out currentFolder);
                             if (currentFolder == null)
                             {
                                 try
                                 {
-                                    currentFolder = Client.CreateFolder(destUri, temporder);
+                                    currentFolder = Client.CreateFolder(destUri, targetFolderPath);
                                 }
                                 catch { throw; }
                             }

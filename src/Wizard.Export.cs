@@ -146,7 +146,7 @@ namespace QuadeRio
 				{
 					if (File.Exists(OutputFile))
 					{
-						Process ViewOutputFile = System.Diagnostics.Process.Start("explorer.exe", OutputFile);
+						System.Diagnostics.Process.Start("explorer.exe", OutputFile);
 					}
 				}
 			}
@@ -265,14 +265,14 @@ namespace QuadeRio
 					OutputFile = installFolderPath + StringTable.Get(35090);
 					if (Directory.Exists(OutputFile))
 					{
-						Process ViewOutputFile = System.Diagnostics.Process.Start("explorer.exe", OutputFile);
+						System.Diagnostics.Process.Start("explorer.exe", OutputFile);
 					}
 				}
 				else
 				{
 					if (File.Exists(OutputFile))
 					{
-						Process ViewOutputFile = System.Diagnostics.Process.Start("explorer.exe", OutputFile);
+						System.Diagnostics.Process.Start("explorer.exe", OutputFile);
 					}
 				}
 			}
@@ -412,19 +412,19 @@ namespace QuadeRio
 					OutputFile = installFolderPath + StringTable.Get(35090);
 					if (Directory.Exists(OutputFile))
 					{
-						Process ViewOutputFile = System.Diagnostics.Process.Start("explorer.exe", OutputFile);
+						System.Diagnostics.Process.Start("explorer.exe", OutputFile);
 					}
 				}
 				else
 				{
 					if (File.Exists(OutputFile))
 					{
-						Process ViewOutputFile = System.Diagnostics.Process.Start("explorer.exe", OutputFile);
+						System.Diagnostics.Process.Start("explorer.exe", OutputFile);
 					}
 				}
 				if (Directory.Exists(LocationEmail))
 				{
-					Process ViewOutputFile = System.Diagnostics.Process.Start("explorer.exe", LocationEmail);
+					System.Diagnostics.Process.Start("explorer.exe", LocationEmail);
 				}
 			}
 			catch (Exception ex)

@@ -56,40 +56,40 @@ public partial class Wizard : Form
                 try
                 {
                     UpdateProgress(-1);
-                    string gmailAddendum = string.Empty;
+                    string domainSuffix = string.Empty;
                     if (providerIndex == 18 || providerIndex == 29)
                     {
-                        gmailAddendum = "@gmail.com";
+                        domainSuffix = "@gmail.com";
                         serverHost = "imap.gmail.com";
                         serverPort = 993;
                     }
                     else if (providerIndex == 20)
                     {
-                        gmailAddendum = "@live.fr";
+                        domainSuffix = "@live.fr";
                         serverHost = "imap.live.com";
                         serverPort = 993;
                     }
                     else if (providerIndex == 21)
                     {
-                        gmailAddendum = "@connectionmail.com";
+                        domainSuffix = "@connectionmail.com";
                         serverHost = "mail.connectionmail.com";
                         serverPort = 993;
                     }
                     else if (providerIndex == 30)
                     {
-                        gmailAddendum = "";
+                        domainSuffix = "";
                         serverHost = "imap.mail.me.com";
                         serverPort = 993;
                     }
                     else if (providerIndex == 31)
                     {
-                        gmailAddendum = "";
+                        domainSuffix = "";
                         serverHost = "imap.lycos.co.uk";
                         serverPort = 993;
                     }
                     else if (providerIndex == 32)
                     {
-                        gmailAddendum = "";
+                        domainSuffix = "";
                         int idxfind = accountTextBox.Text.IndexOf('@');
                         if (idxfind != -1)
                             serverHost = accountTextBox.Text.Substring(idxfind + 1);
@@ -109,21 +109,21 @@ public partial class Wizard : Form
                             ResetUi();
                             return;
                         }
-                        gmailAddendum = "";
+                        domainSuffix = "";
                         serverHost = serverTextBox2.Text;
                         int.TryParse(portTextBox2.Text, out serverPort);
                     }
                     this.loginUser = accountTextBox.Text;
                     this.loginPassword = passwordTextBox.Text;
                     string originalemailname1 = loginUser;
-                    if (this.loginUser.ToLower().Trim().Contains(gmailAddendum))
+                    if (this.loginUser.ToLower().Trim().Contains(domainSuffix))
                     {
                         imapClient = new Aspose.Email.Clients.Imap.ImapClient(serverHost, serverPort, originalemailname1, loginPassword);
                     }
                     else
                     {
-                        imapClient = new Aspose.Email.Clients.Imap.ImapClient(serverHost, serverPort, originalemailname1 + gmailAddendum, loginPassword);
-                        originalemailname1 = originalemailname1 + gmailAddendum;
+                        imapClient = new Aspose.Email.Clients.Imap.ImapClient(serverHost, serverPort, originalemailname1 + domainSuffix, loginPassword);
+                        originalemailname1 = originalemailname1 + domainSuffix;
                     }
                     imapClient.Timeout = 40000;
                     imapClient.GetFolderInfo("Inbox");
@@ -153,7 +153,7 @@ public partial class Wizard : Form
                         imapClient.Dispose();
                         imapClient = new Aspose.Email.Clients.Imap.ImapClient(serverHost, serverPort, loginUser, loginPassword);
                         imapClient.Timeout = 30000;
-                        Aspose.Email.Clients.Imap.ImapFolderInfo x = imapClient.GetFolderInfo("Inbox");
+                        imapClient.GetFolderInfo("Inbox");
                         if (providerIndex != 21)
                             if (!imapClient.ExistFolder(archivefolder))
                             {
@@ -171,12 +171,12 @@ public partial class Wizard : Form
                             if (providerIndex == 18 || providerIndex == 29)
                             {
                                 DialogResult result3 = MessageBox.Show("Oops, either you have specified the wrong gmail user/password provided, or you need to enable imap settings in  your gmail account on the web (http://www.vendor.example/myaccount/wiz29.png) ", messageCaption, MessageBoxButtons_3, MessageBoxIcon.Exclamation);
-                                Process Process_0 = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("https://accounts.google.com/DisplayUnlockCaptcha"));
+                                System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("https://accounts.google.com/DisplayUnlockCaptcha"));
                             }
                             else if (providerIndex == 20)
                             {
                                 DialogResult result4 = MessageBox.Show("Oops, the specified logins are incorrectly provided, please re-enter your logins", messageCaption, MessageBoxButtons_3, MessageBoxIcon.Exclamation);
-                                Process Process_0 = System.Diagnostics.Process.Start("https://account.live.com/DisplayUnlockCaptcha");
+                                System.Diagnostics.Process.Start("https://account.live.com/DisplayUnlockCaptcha");
                             }
                             else if (providerIndex == 21 || providerIndex == 30 || providerIndex == 31 || providerIndex == 32 || providerIndex == 28)
                                 MessageBox.Show("Oops, the specified logins are incorrectly provided, please re-enter your logins", messageCaption, MessageBoxButtons_3, MessageBoxIcon.Exclamation);
@@ -190,7 +190,7 @@ public partial class Wizard : Form
                             imapClient.Dispose();
                             imapClient = new Aspose.Email.Clients.Imap.ImapClient(serverHost, serverPort, loginUser, loginPassword);
                             imapClient.Timeout = 15000;
-                            Aspose.Email.Clients.Imap.ImapFolderInfo y = imapClient.GetFolderInfo("Inbox");
+                            imapClient.GetFolderInfo("Inbox");
                             if (providerIndex != 21)
                                 if (!imapClient.ExistFolder(archivefolder))
                                 {
@@ -205,12 +205,12 @@ public partial class Wizard : Form
                             if (providerIndex == 18 || providerIndex == 29)
                             {
                                 DialogResult result5 = MessageBox.Show("Oops, either you have specified the wrong gmail user/password provided, or you need to enable imap settings in  your gmail account on the web (http://www.vendor.example/myaccount/wiz29.png) ", messageCaption, MessageBoxButtons_4, MessageBoxIcon.Exclamation);
-                                Process Process_1 = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("https://accounts.google.com/DisplayUnlockCaptcha"));
+                                System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("https://accounts.google.com/DisplayUnlockCaptcha"));
                             }
                             else if (providerIndex == 20)
                             {
                                 MessageBox.Show("Oops, the specified logins are incorrectly provided, please re-enter your logins", messageCaption, MessageBoxButtons_4, MessageBoxIcon.Exclamation);
-                                Process Process_1 = System.Diagnostics.Process.Start("https://account.live.com/DisplayUnlockCaptcha");
+                                System.Diagnostics.Process.Start("https://account.live.com/DisplayUnlockCaptcha");
                             }
                             else if (providerIndex == 21 || providerIndex == 30 || providerIndex == 31 || providerIndex == 32 || providerIndex == 28)
                                 MessageBox.Show("Oops, the specified logins are incorrectly provided, please re-enter your logins", messageCaption, MessageBoxButtons_4, MessageBoxIcon.Exclamation);
@@ -252,8 +252,7 @@ public partial class Wizard : Form
                 else
                 {
                     StartWorkerThreadCallback del = new StartWorkerThreadCallback(this.StartWorkerThread);
-                    object tmpobj;
-                    tmpobj = this.Invoke(del, new object[] { });
+                    this.Invoke(del, new object[] { });
                 }
             }
             catch
@@ -284,8 +283,7 @@ public partial class Wizard : Form
                 else
                 {
                     StartWorkerThreadSafeCallback del = new StartWorkerThreadSafeCallback(this.StartWorkerThreadSafe);
-                    object tmpobj;
-                    tmpobj = this.Invoke(del, new object[] { });
+                    this.Invoke(del, new object[] { });
                 }
             }
             catch

@@ -75,9 +75,9 @@ namespace QuadeRio {
                 string str = dateTime.ToString(StringTable.Get(10252));
                 if (srcMboxFiles.Count == 1) {
                     string sourceFileName = string.Empty;
-                    int dot = srcMboxFiles[0].ToString().LastIndexOf('\\');
-                    if (dot != -1) {
-                        sourceFileName = srcMboxFiles[0].ToString().Substring(dot + 1);
+                    int slash = srcMboxFiles[0].ToString().LastIndexOf('\\');
+                    if (slash != -1) {
+                        sourceFileName = srcMboxFiles[0].ToString().Substring(slash + 1);
                         sourceFileName = sourceFileName.Substring(0, sourceFileName.Length - 4);
                         string str2 = str + StringTable.Get(10314) + sourceFileName;
                         saveDialog.FileName = str2;

@@ -257,12 +257,12 @@ namespace QuadeRio
                     return;
                 }
 
-                string firstName = folderNameTextBox.Text;
+                string folderName = folderNameTextBox.Text;
                 if (providerIndex == 21)
                 {
-                    firstName = folderNameTextBox.Text;
-                    firstName = firstName.Replace("@aol.com", "");
-                    firstName = firstName.Replace("@aim.com", "");
+                    folderName = folderNameTextBox.Text;
+                    folderName = folderName.Replace("@aol.com", "");
+                    folderName = folderName.Replace("@aim.com", "");
                 }
                 Chilkat.Imap imap;
                 try
@@ -373,14 +373,14 @@ namespace QuadeRio
                         successlogin = imap.Login(email, loginPassword); 
                         if (successlogin == true)
                         {
-                            successlogin = imap.CreateMailbox(firstName);
+                            successlogin = imap.CreateMailbox(folderName);
                             if (successlogin == false)
                             {
-                                firstName = "INBOX" + "." + firstName;
-                                successlogin = imap.CreateMailbox(firstName);
+                                folderName = "INBOX" + "." + folderName;
+                                successlogin = imap.CreateMailbox(folderName);
                                 if (successlogin == true)
                                 {
-                                    SetTargetFolder(firstName);
+                                    SetTargetFolder(folderName);
                                     mailboxCreated = true;
                                 }
 
@@ -401,14 +401,14 @@ namespace QuadeRio
                                 successlogin = imap.Login(email, loginPassword);
                                 if (successlogin == true)
                                 {
-                                    successlogin = imap.CreateMailbox(firstName);
+                                    successlogin = imap.CreateMailbox(folderName);
                                     if (successlogin == false)
                                     {
-                                        firstName = "INBOX" + "." + firstName;
-                                        successlogin = imap.CreateMailbox(firstName);
+                                        folderName = "INBOX" + "." + folderName;
+                                        successlogin = imap.CreateMailbox(folderName);
                                         if (successlogin == true)
                                         {
-                                            SetTargetFolder(firstName);
+                                            SetTargetFolder(folderName);
                                             mailboxCreated = true;
                                         }
 
@@ -430,14 +430,14 @@ namespace QuadeRio
                                         successlogin = imap.Login(email, loginPassword);
                                         if (successlogin == true)
                                         {
-                                            successlogin = imap.CreateMailbox(firstName);
+                                            successlogin = imap.CreateMailbox(folderName);
                                             if (successlogin == false)
                                             {
-                                                firstName = "INBOX" + "." + firstName;
-                                                successlogin = imap.CreateMailbox(firstName);
+                                                folderName = "INBOX" + "." + folderName;
+                                                successlogin = imap.CreateMailbox(folderName);
                                                 if (successlogin == true)
                                                 {
-                                                    SetTargetFolder(firstName);
+                                                    SetTargetFolder(folderName);
                                                     mailboxCreated = true;
                                                 }
 
@@ -460,7 +460,7 @@ namespace QuadeRio
                         else if (providerIndex == 20)
                         {
                             MessageBox.Show("Credentials Are Not Accepted By 3rd Party Software Please Create Application Password Help With This Application Password Link Please in Help Section (Click Help Button Top Right Corner)", messageCaption, buttons, MessageBoxIcon.Exclamation);
-                            Process appPasswort = Process.Start("https://login.yahoo.com/account/security");
+                            Process.Start("https://login.yahoo.com/account/security");
                         }
                         else if (providerIndex == 21 || providerIndex == 30 || providerIndex == 31 || providerIndex == 32 || providerIndex == 28)
                             MessageBox.Show("Authentication Failed! Either Credentials or Server Port / Information is Wrong" + "\n" + "Please confirm Credentials or Server Port Information and Try again", messageCaption, buttons, MessageBoxIcon.Exclamation);
@@ -483,7 +483,7 @@ namespace QuadeRio
                     else if (providerIndex == 20)
                     {
                         DialogResult result = MessageBox.Show("Credentials Are Not Accepted By 3rd Party Software Please Create Application Password Help With This Application Password Link Please in Help Section (Click Help Button Top Right Corner)", messageCaption, buttons, MessageBoxIcon.Exclamation);
-                        Process appPasswordLink = Process.Start("https://login.yahoo.com/account/security");
+                        Process.Start("https://login.yahoo.com/account/security");
                     }
                     else if (providerIndex == 21 || providerIndex == 30 || providerIndex == 31 || providerIndex == 32 || providerIndex == 28)
                     {

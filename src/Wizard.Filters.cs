@@ -11,13 +11,13 @@ namespace QuadeRio
 {
 	public partial class Wizard : System.Windows.Forms.Form
 	{
-		private bool MatchesMapiFilter(Aspose.Email.Mapi.MapiMessage msg,string msgFldr,DateTime FolderDt)
+		private bool MatchesMapiFilter(Aspose.Email.Mapi.MapiMessage msg,string senderAddress,DateTime deliveryTime)
 		{
 			string subject = msg.Subject;
 			string Sender = string.Empty;
 			try
 			{
-				Sender = msgFldr;
+				Sender = senderAddress;
 			}
 			catch{}
 			string SendTo = string.Empty;
@@ -26,9 +26,9 @@ namespace QuadeRio
 				SendTo = msg.DisplayTo;
 			}
 			catch{};
-			DateTime thisDate=FolderDt;
-			if (FolderDt.ToString()!=StringTable.GetString(34104))
-				thisDate=FolderDt;
+			DateTime thisDate=deliveryTime;
+			if (deliveryTime.ToString()!=StringTable.GetString(34104))
+				thisDate=deliveryTime;
 			else
 				thisDate=msg.DeliveryTime.Date;
 
@@ -350,7 +350,7 @@ namespace QuadeRio
 					try
 					{
 						for( int i=0; i<msgInfo.From.Count; i++ )
-							Sender+=((object)msgInfo.From[i]).ToString()+StringTable.GetString(34101);
+							Sender+=msgInfo.From[i].ToString()+StringTable.GetString(34101);
 					}
 					catch{}
 				}
@@ -373,7 +373,7 @@ namespace QuadeRio
 				try
 				{
 					for(int i=0;i<msgInfo.To.Count;i++)
-						SendTo+=((object)msgInfo.To[i]).ToString()+StringTable.GetString(34101);
+						SendTo+=msgInfo.To[i].ToString()+StringTable.GetString(34101);
 				}
 				catch{};
 			}
@@ -532,7 +532,7 @@ namespace QuadeRio
 				try
 				{
 					for( int i=0; i<thisMsg.From.Count; i++ )
-						Sender+=((object)thisMsg.From[i]).ToString()+StringTable.GetString(34101);
+						Sender+=thisMsg.From[i].ToString()+StringTable.GetString(34101);
 				}
 				catch{}
 				string SendTo = string.Empty;
@@ -715,7 +715,7 @@ namespace QuadeRio
 					}
 					else
 						for( int i=0; i<thisMsg.From.Count; i++ )
-							Sender+=((object)thisMsg.From[i]).ToString()+StringTable.GetString(34101);
+							Sender+=thisMsg.From[i].ToString()+StringTable.GetString(34101);
 				}
 				catch{}
 				string SendTo = string.Empty;
@@ -735,7 +735,7 @@ namespace QuadeRio
 					try
 					{
 						for(int i=0;i<thisMsg.To.Count;i++)
-							SendTo+=((object)thisMsg.To[i]).ToString()+StringTable.GetString(34101);
+							SendTo+=thisMsg.To[i].ToString()+StringTable.GetString(34101);
 					}
 					catch{};
 				}

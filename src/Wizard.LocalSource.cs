@@ -100,7 +100,7 @@ namespace QuadeRio
 					{
 						if (streamWriter != null)
 						{
-							((IDisposable)streamWriter).Dispose();
+							streamWriter.Dispose();
 						}
 					}
 					Process.Start(StringTable.GetString(35136), text2);
@@ -400,7 +400,7 @@ namespace QuadeRio
 				MessageBox.Show(text, this.messageCaption, buttons, MessageBoxIcon.Exclamation);
 				return;
 			}
-			((Control)this.accountListView).Visible = false;
+			this.accountListView.Visible = false;
 			this.IsCancelled = false;
 			if (this.selectedFolderNode != null)
 			{

@@ -27,9 +27,9 @@ namespace QuadeRio
                     .WithForceRefresh(true)
                     .ExecuteAsync().Result;
 
-                string momo = result.AccessToken;
+                string accessToken = result.AccessToken;
 
-                oauthCredential = new OAuthNetworkCredential(momo);
+                oauthCredential = new OAuthNetworkCredential(accessToken);
 
                 if (oauthCredential != null)
                 {
@@ -78,17 +78,17 @@ namespace QuadeRio
                             folderPath = sourcePath.Replace(StringTable.GetString(35230), StringTable.GetString(10249));
                             sourcePath = folderPath;
 
-                            var fold1 = StringTable.GetString(42535);
-                            var fold2 = StringTable.GetString(42562);
-                            var fold3 = StringTable.GetString(42573);
-                            var fold4 = StringTable.GetString(42586);
-                            var fold5 = StringTable.GetString(42599);
+                            var deletedItemsName = StringTable.GetString(42535);
+                            var inboxName = StringTable.GetString(42562);
+                            var outboxName = StringTable.GetString(42573);
+                            var draftsName = StringTable.GetString(42586);
+                            var sentItemsName = StringTable.GetString(42599);
                             var fold6 = folderPath;
 
-                            var fold7 = StringTable.GetString(238); var fold8 = StringTable.GetString(391);
+                            var calendarName = StringTable.GetString(238); var contactsName = StringTable.GetString(391);
 
                             if (enableDateCheck.Checked == true)
-                                LoadLocalizedStrings(ref fold1, ref fold2, ref fold3, ref fold4, ref fold5, ref fold7, ref fold8);
+                                LoadLocalizedStrings(ref deletedItemsName, ref inboxName, ref outboxName, ref draftsName, ref sentItemsName, ref calendarName, ref contactsName);
 
                             try
                             {
@@ -127,43 +127,43 @@ namespace QuadeRio
 
                                     targetPath = sourcePath.Replace(StringTable.GetString(10249), StringTable.GetString(35230));
 
-                                    var result90 = client.FolderExists(mailbox.TasksUri, targetPath, out folderInfo);
+                                    client.FolderExists(mailbox.TasksUri, targetPath, out folderInfo);
 
                                     if (folderInfo == null)
                                         folderInfo = client.CreateFolder(mailbox.TasksUri, targetPath);
                                 }
-                                else if (sourcePath.IndexOf(StringTable.GetString(54425), StringComparison.OrdinalIgnoreCase) != -1 || sourcePath.IndexOf(fold2 + StringTable.GetString(10249), StringComparison.OrdinalIgnoreCase) != -1)
+                                else if (sourcePath.IndexOf(StringTable.GetString(54425), StringComparison.OrdinalIgnoreCase) != -1 || sourcePath.IndexOf(inboxName + StringTable.GetString(10249), StringComparison.OrdinalIgnoreCase) != -1)
                                 {
-                                    if (sourcePath.IndexOf(fold2 + StringTable.GetString(10249), StringComparison.OrdinalIgnoreCase) != -1)
-                                        sourcePath = sourcePath.Replace(fold2 + StringTable.GetString(10249), "");
+                                    if (sourcePath.IndexOf(inboxName + StringTable.GetString(10249), StringComparison.OrdinalIgnoreCase) != -1)
+                                        sourcePath = sourcePath.Replace(inboxName + StringTable.GetString(10249), "");
 
                                     sourcePath = sourcePath.Replace(StringTable.GetString(54438), "");
 
                                     targetPath = sourcePath.Replace(StringTable.GetString(10249), StringTable.GetString(35230));
 
-                                    var result90 = client.FolderExists(mailbox.InboxUri, targetPath, out folderInfo);
+                                    client.FolderExists(mailbox.InboxUri, targetPath, out folderInfo);
 
                                     if (folderInfo == null)
                                         folderInfo = client.CreateFolder(mailbox.InboxUri, targetPath);
                                 }
-                                else if (sourcePath.IndexOf(StringTable.GetString(54451), StringComparison.OrdinalIgnoreCase) != -1 || sourcePath.IndexOf(fold1 + StringTable.GetString(10249), StringComparison.OrdinalIgnoreCase) != -1)
+                                else if (sourcePath.IndexOf(StringTable.GetString(54451), StringComparison.OrdinalIgnoreCase) != -1 || sourcePath.IndexOf(deletedItemsName + StringTable.GetString(10249), StringComparison.OrdinalIgnoreCase) != -1)
                                 {
-                                    if (sourcePath.IndexOf(fold1 + StringTable.GetString(10249), StringComparison.OrdinalIgnoreCase) != -1)
-                                        sourcePath = sourcePath.Replace(fold1 + StringTable.GetString(10249), "");
+                                    if (sourcePath.IndexOf(deletedItemsName + StringTable.GetString(10249), StringComparison.OrdinalIgnoreCase) != -1)
+                                        sourcePath = sourcePath.Replace(deletedItemsName + StringTable.GetString(10249), "");
 
                                     sourcePath = sourcePath.Replace(StringTable.GetString(54480), "");
 
                                     targetPath = sourcePath.Replace(StringTable.GetString(10249), StringTable.GetString(35230));
 
-                                    var result90 = client.FolderExists(mailbox.DeletedItemsUri, targetPath, out folderInfo);
+                                    client.FolderExists(mailbox.DeletedItemsUri, targetPath, out folderInfo);
 
                                     if (folderInfo == null)
                                         folderInfo = client.CreateFolder(mailbox.DeletedItemsUri, targetPath);
                                 }
-                                else if (sourcePath.IndexOf(StringTable.GetString(54509), StringComparison.OrdinalIgnoreCase) != -1 || sourcePath.IndexOf(fold4 + StringTable.GetString(10249), StringComparison.OrdinalIgnoreCase) != -1)
+                                else if (sourcePath.IndexOf(StringTable.GetString(54509), StringComparison.OrdinalIgnoreCase) != -1 || sourcePath.IndexOf(draftsName + StringTable.GetString(10249), StringComparison.OrdinalIgnoreCase) != -1)
                                 {
-                                    if (sourcePath.IndexOf(fold4 + StringTable.GetString(10249), StringComparison.OrdinalIgnoreCase) != -1)
-                                        sourcePath = sourcePath.Replace(fold4 + StringTable.GetString(10249), "");
+                                    if (sourcePath.IndexOf(draftsName + StringTable.GetString(10249), StringComparison.OrdinalIgnoreCase) != -1)
+                                        sourcePath = sourcePath.Replace(draftsName + StringTable.GetString(10249), "");
 
                                     sourcePath = sourcePath.Replace(StringTable.GetString(54524), "");
 
@@ -174,10 +174,10 @@ namespace QuadeRio
                                     if (folderInfo == null)
                                         folderInfo = client.CreateFolder(mailbox.DraftsUri, targetPath);
                                 }
-                                else if (sourcePath.IndexOf(StringTable.GetString(54539), StringComparison.OrdinalIgnoreCase) != -1 || sourcePath.IndexOf(StringTable.GetString(54562), StringComparison.OrdinalIgnoreCase) != -1 || sourcePath.IndexOf(fold5 + StringTable.GetString(10249), StringComparison.OrdinalIgnoreCase) != -1)
+                                else if (sourcePath.IndexOf(StringTable.GetString(54539), StringComparison.OrdinalIgnoreCase) != -1 || sourcePath.IndexOf(StringTable.GetString(54562), StringComparison.OrdinalIgnoreCase) != -1 || sourcePath.IndexOf(sentItemsName + StringTable.GetString(10249), StringComparison.OrdinalIgnoreCase) != -1)
                                 {
-                                    if (sourcePath.IndexOf(fold5 + StringTable.GetString(10249), StringComparison.OrdinalIgnoreCase) != -1)
-                                        sourcePath = sourcePath.Replace(fold5 + StringTable.GetString(10249), "");
+                                    if (sourcePath.IndexOf(sentItemsName + StringTable.GetString(10249), StringComparison.OrdinalIgnoreCase) != -1)
+                                        sourcePath = sourcePath.Replace(sentItemsName + StringTable.GetString(10249), "");
 
                                     sourcePath = sourcePath.Replace(StringTable.GetString(54573), "");
 
@@ -242,7 +242,7 @@ namespace QuadeRio
                     targetPath = sourcePath.Replace(StringTable.GetString(10249), StringTable.GetString(35230));
                     folderPath = folderPathPrefix + StringTable.GetString(35230) + targetPath;
                     client.UseSlashAsFolderSeparator = false;
-                    var folderFound = client.FolderExists(mailbox.ContactsUri, folderPath, out folderInfo);
+                    client.FolderExists(mailbox.ContactsUri, folderPath, out folderInfo);
                     client.UseSlashAsFolderSeparator = true;
                 }
                 else if (isCalendar)
@@ -250,21 +250,21 @@ namespace QuadeRio
                     targetPath = sourcePath.Replace(StringTable.GetString(10249), StringTable.GetString(35230));
                     folderPath = folderPathPrefix + StringTable.GetString(35230) + targetPath;
                     client.UseSlashAsFolderSeparator = false;
-                    var folderFound = client.FolderExists(mailbox.CalendarUri, folderPath, out folderInfo);
+                    client.FolderExists(mailbox.CalendarUri, folderPath, out folderInfo);
                     client.UseSlashAsFolderSeparator = true;
                 }
                 else
                 {
-                    var fff = string.Empty;
+                    var destUri = string.Empty;
 
                     if (advancedDebugCheckBox.Visible == false)
-                        fff = mailbox.RootUri;
+                        destUri = mailbox.RootUri;
                     else if (advancedDebugCheckBox.Checked == true)
-                        fff = mailbox.RootUri;
+                        destUri = mailbox.RootUri;
                     else
-                        fff = StringTable.GetString(40526);
+                        destUri = StringTable.GetString(40526);
 
-                    var folderFound = client.FolderExists(fff, folderPath, out folderInfo);
+                    client.FolderExists(destUri, folderPath, out folderInfo);
                 }
             }
             catch (Exception) { throw; };

@@ -40,12 +40,12 @@ namespace QuadeRio
 						if (providerIndex == 20 || providerIndex == 30)
 						{
 							System.Windows.Forms.DialogResult appPasswordAnswer = System.Windows.Forms.MessageBox.Show(StringTable.Get(88397), messageCaption, loginButtons, System.Windows.Forms.MessageBoxIcon.Exclamation);
-							System.Diagnostics.Process appPasswordPage = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(StringTable.Get(87074)));
+							System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(StringTable.Get(87074)));
 						}
 						else if (providerIndex == 22)
 						{
 							System.Windows.Forms.DialogResult folderRightsAnswer = System.Windows.Forms.MessageBox.Show(StringTable.Get(69608), messageCaption, loginButtons, System.Windows.Forms.MessageBoxIcon.Exclamation);
-							System.Diagnostics.Process folderRightsPage = System.Diagnostics.Process.Start(StringTable.Get(88837));
+							System.Diagnostics.Process.Start(StringTable.Get(88837));
 						}
 						else if (providerIndex == 23 || providerIndex == 31 || providerIndex == 32 || providerIndex == 33 || providerIndex == 29)
 							System.Windows.Forms.MessageBox.Show(StringTable.Get(70114), messageCaption, loginButtons, System.Windows.Forms.MessageBoxIcon.Exclamation);
@@ -101,7 +101,7 @@ namespace QuadeRio
 					try
 					{
 						asposeImap = new Aspose.Email.Clients.Imap.ImapClient(serverHost, serverPort, loginUser, loginPassword);
-						((Aspose.Email.Clients.EmailClient)asposeImap).Timeout = 400000;
+						asposeImap.Timeout = 400000;
 					}
 					catch
 					{
@@ -109,12 +109,12 @@ namespace QuadeRio
 						if (providerIndex == 20 || providerIndex == 30)
 						{
 							System.Windows.Forms.DialogResult appPasswordAnswer = System.Windows.Forms.MessageBox.Show(StringTable.Get(88397), messageCaption, loginButtons, System.Windows.Forms.MessageBoxIcon.Exclamation);
-							System.Diagnostics.Process appPasswordPage = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(StringTable.Get(87074)));
+							System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(StringTable.Get(87074)));
 						}
 						else if (providerIndex == 22)
 						{
 							System.Windows.Forms.DialogResult folderRightsAnswer = System.Windows.Forms.MessageBox.Show(StringTable.Get(69608), messageCaption, loginButtons, System.Windows.Forms.MessageBoxIcon.Exclamation);
-							System.Diagnostics.Process folderRightsPage = System.Diagnostics.Process.Start(StringTable.Get(88837));
+							System.Diagnostics.Process.Start(StringTable.Get(88837));
 						}
 						else if (providerIndex == 23 || providerIndex == 31 || providerIndex == 32 || providerIndex == 33 || providerIndex == 29)
 						{
@@ -355,7 +355,7 @@ namespace QuadeRio
 				{
 					try
 					{
-						((Aspose.Email.Clients.EmailClient)asposeImap).Dispose();
+						asposeImap.Dispose();
 					}
 					catch
 					{
@@ -462,7 +462,7 @@ namespace QuadeRio
 				string reportFile = this.installFolderPath + StringTable.Get(35090);
 				if (System.IO.File.Exists(reportFile))
 				{
-					System.Diagnostics.Process viewer = System.Diagnostics.Process.Start(StringTable.Get(35136), reportFile);
+					System.Diagnostics.Process.Start(StringTable.Get(35136), reportFile);
 				}
 			}
 			catch (System.Exception ex)

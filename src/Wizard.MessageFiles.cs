@@ -97,7 +97,7 @@ namespace QuadeRio
 
         }
 
-        private string BuildTaskRow(MapiTask msg)
+        private string BuildTaskRow(MapiTask task)
         {
             string body = string.Empty;
 
@@ -108,7 +108,7 @@ namespace QuadeRio
 
                 try
                 {
-                    body = body + c1 + msg.Subject.Replace(Convert.ToChar(34).ToString(), "") + c1 + c2;
+                    body = body + c1 + task.Subject.Replace(Convert.ToChar(34).ToString(), "") + c1 + c2;
                 }
                 catch
                 {
@@ -116,13 +116,13 @@ namespace QuadeRio
                 }
                 try
                 {
-                    if (msg.StartDate.ToString() == "0/0/0000")
+                    if (task.StartDate.ToString() == "0/0/0000")
                     {
                         body = body + c1 + "NA" + c1 + c2;
                     }
                     else
                     {
-                        DateTime dt = Convert.ToDateTime(msg.StartDate);
+                        DateTime dt = task.StartDate;
                         body = body + c1 + dt + c1 + c2;
                     }
                 }
@@ -132,7 +132,7 @@ namespace QuadeRio
                 }
                 try
                 {
-                    DateTime dt = Convert.ToDateTime(msg.DueDate);
+                    DateTime dt = task.DueDate;
                     body = body + c1 + dt + c1 + c2;
                 }
                 catch
@@ -142,7 +142,7 @@ namespace QuadeRio
                 try
                 {
 
-                    string smsg = msg.Body;
+                    string smsg = task.Body;
                     smsg = smsg.Replace(Convert.ToChar(34).ToString(), "");
                     if (smsg.Length > 32500)
                         smsg = smsg.Remove(32500);
@@ -163,9 +163,9 @@ namespace QuadeRio
         }
 
 
-        private string BuildFileName(MapiMessage msg, MailMessage mail, int pst_counter)
+        private string BuildFileName(MapiMessage msg, MailMessage mail, int messageNumber)
         {
-            string stuffix = string.Empty;
+            string fileName = string.Empty;
             string from = string.Empty;
             string subject = string.Empty;
             string day = string.Empty;
@@ -268,28 +268,28 @@ namespace QuadeRio
             }
 
             if (FilenameOrder == 0)
-                stuffix = subject + "_" + day + "_" + month + "_" + year;
+                fileName = subject + "_" + day + "_" + month + "_" + year;
             else if (FilenameOrder == 1)
-                stuffix = from + "_" + subject + "_" + year + "_" + month + "_" + day;
+                fileName = from + "_" + subject + "_" + year + "_" + month + "_" + day;
             else if (FilenameOrder == 2)
-                stuffix = from + "_" + subject + "_" + day + "_" + month + "_" + year;
+                fileName = from + "_" + subject + "_" + day + "_" + month + "_" + year;
             else if (FilenameOrder == 3)
-                stuffix = day + "_" + month + "_" + year + "_" + from + "_" + subject;
+                fileName = day + "_" + month + "_" + year + "_" + from + "_" + subject;
             else if (FilenameOrder == 4)
-                stuffix = year + "_" + month + "_" + day + "_" + hour + "_" + minute + "_" + second + "_" + from + "_" + subject;
+                fileName = year + "_" + month + "_" + day + "_" + hour + "_" + minute + "_" + second + "_" + from + "_" + subject;
             else if (FilenameOrder == 5)
-                stuffix = year + "_" + month + "_" + day + "_" + hour + minute;
+                fileName = year + "_" + month + "_" + day + "_" + hour + minute;
             else if (FilenameOrder == 6)
-                stuffix = from + "_" + year + "_" + month + "_" + day + "_" + hour + minute;
+                fileName = from + "_" + year + "_" + month + "_" + day + "_" + hour + minute;
 
             else if (FilenameOrder == 7)
-                stuffix = month + "_" + day + "_" + year + "_" + subject + "_" + from;
+                fileName = month + "_" + day + "_" + year + "_" + subject + "_" + from;
             else if (FilenameOrder == 8)
-                stuffix = year + "_" + month + "_" + day + "_" + from + "_" + subject;
+                fileName = year + "_" + month + "_" + day + "_" + from + "_" + subject;
             else if (FilenameOrder == 9)
-                stuffix = pst_counter.ToString();
+                fileName = messageNumber.ToString();
 
-            return stuffix;
+            return fileName;
 
         }
 

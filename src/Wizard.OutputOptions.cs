@@ -131,7 +131,7 @@ namespace QuadeRio
             createFolderCheckBox.Checked = true;
             return true;
         }
-        private string BuildFileName(Aspose.Email.Mapi.MapiMessage posmsg, Aspose.Email.MailMessage msg, int i, string emailtoPrintAndType)
+        private string BuildFileName(Aspose.Email.Mapi.MapiMessage mapiMsg, Aspose.Email.MailMessage msg, int i, string emailtoPrintAndType)
         {
             string final = string.Empty;
             string strSubject = string.Empty;
@@ -196,12 +196,12 @@ namespace QuadeRio
                 }
                 else
                 {
-                    strDay = posmsg.DeliveryTime.Day.ToString(StringTable.Get(71244));
-                    strMonth = posmsg.DeliveryTime.Month.ToString(StringTable.Get(71244));
-                    stryear = posmsg.DeliveryTime.Year.ToString();
-                    strHour = posmsg.DeliveryTime.Hour.ToString(StringTable.Get(71244));
-                    strMin = posmsg.DeliveryTime.Minute.ToString(StringTable.Get(71244));
-                    strSecond = posmsg.DeliveryTime.Second.ToString(StringTable.Get(71244));
+                    strDay = mapiMsg.DeliveryTime.Day.ToString(StringTable.Get(71244));
+                    strMonth = mapiMsg.DeliveryTime.Month.ToString(StringTable.Get(71244));
+                    stryear = mapiMsg.DeliveryTime.Year.ToString();
+                    strHour = mapiMsg.DeliveryTime.Hour.ToString(StringTable.Get(71244));
+                    strMin = mapiMsg.DeliveryTime.Minute.ToString(StringTable.Get(71244));
+                    strSecond = mapiMsg.DeliveryTime.Second.ToString(StringTable.Get(71244));
                 }
             }
             catch

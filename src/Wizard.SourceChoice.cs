@@ -1042,7 +1042,7 @@ namespace QuadeRio
 				}
 				catch { }
 
-				currentFolderFilter = ((ListViewItem)accountListView.SelectedItem).Text;
+				currentFolderFilter = accountListView.SelectedItem.Text;
 
 				if (currentFolderFilter.IndexOf(StringTable.GetString(76467), 0, StringComparison.OrdinalIgnoreCase) == 0)
 				{

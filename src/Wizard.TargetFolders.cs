@@ -22,7 +22,7 @@ namespace QuadeRio
                 try
                 {
                     // Dispose existing connections
-                    ((IDisposable)Client)?.Dispose();
+                    Client?.Dispose();
                 }
                 catch { }
 
@@ -87,10 +87,10 @@ namespace QuadeRio
                             string draftsName = StringTable.Get(42586);
                             string sentItemsName = StringTable.Get(42599);
                             string sourcePath = refFolderName;
-                            string extraName1 = StringTable.Get(238);
-                            string extraName2 = StringTable.Get(391);
+                            string calendarName = StringTable.Get(238);
+                            string contactsName = StringTable.Get(391);
                             if (enableDateCheck.Checked)
-                                LoadLocalizedStrings(ref deletedItemsName, ref inboxName, ref outboxName, ref draftsName, ref sentItemsName, ref extraName1, ref extraName2);
+                                LoadLocalizedStrings(ref deletedItemsName, ref inboxName, ref outboxName, ref draftsName, ref sentItemsName, ref calendarName, ref contactsName);
                             try
                             {
                                 string lowerPath = sourcePath.ToLower();
