@@ -127,7 +127,7 @@ advancedEncodingComboBox.Visible=true;
 			{
  var dt1= DateTime.Now;string currdatetime=dt1.ToString(StringTable.Get(10252));
 string PSTfilename=string.Empty;
-if(isBusy) PSTfilename=folderPrefix+StringTable.Get(10314)+currdatetime; else PSTfilename=currdatetime;
+if(isBrandedEdition) PSTfilename=folderPrefix+StringTable.Get(10314)+currdatetime; else PSTfilename=currdatetime;
 saveDialog.FileName = PSTfilename;
  folderPathBox.Text = folderPathBox.Text + StringTable.Get(10249) +PSTfilename; 
 		return;
@@ -144,7 +144,7 @@ saveDialog.Filter =StringTable.Get(31784);
 }
 		var now= DateTime.Now;string pstfilename=now.ToString(StringTable.Get(10252));
 string pstPSTfilename=string.Empty;
-if(isBusy) pstPSTfilename=folderPrefix+StringTable.Get(10314)+pstfilename; else pstPSTfilename=pstfilename;
+if(isBrandedEdition) pstPSTfilename=folderPrefix+StringTable.Get(10314)+pstfilename; else pstPSTfilename=pstfilename;
 saveDialog.FileName = pstPSTfilename;
 saveDialog.Filter =StringTable.Get(31784);
 		 folderPathBox.Text = folderPathBox.Text + StringTable.Get(10249) +pstPSTfilename +StringTable.Get(53436);return;
@@ -309,7 +309,7 @@ if(KeepTreeCheckBox.Checked)
 			{
  var dt1= DateTime.Now;string currdatetime=dt1.ToString(StringTable.Get(10252));
 string PSTfilename=string.Empty;
-if(isBusy) PSTfilename=folderPrefix+StringTable.Get(10314)+currdatetime; else PSTfilename=currdatetime;
+if(isBrandedEdition) PSTfilename=folderPrefix+StringTable.Get(10314)+currdatetime; else PSTfilename=currdatetime;
 saveDialog.FileName = PSTfilename;
  folderPathBox.Text = folderPathBox.Text + StringTable.Get(10249) +PSTfilename; 
 		return;
@@ -318,14 +318,14 @@ saveDialog.FileName = PSTfilename;
 		{
 		var dt1= DateTime.Now;string currdatetime=dt1.ToString(StringTable.Get(63207));
 string nsfName=string.Empty;
-if(isBusy) nsfName=folderPrefix+StringTable.Get(10314)+currdatetime; else nsfName=currdatetime;
+if(isBrandedEdition) nsfName=folderPrefix+StringTable.Get(10314)+currdatetime; else nsfName=currdatetime;
 saveDialog.FileName = nsfName;
 saveDialog.Filter =StringTable.Get(79990);
 		 folderPathBox.Text = folderPathBox.Text + StringTable.Get(10249) +nsfName;return;
 }
 		var now= DateTime.Now;string currentdatetime=now.ToString(StringTable.Get(63207));
 string nsfFileName=string.Empty;
-if(isBusy) nsfFileName=folderPrefix+StringTable.Get(10314)+currentdatetime; else nsfFileName=currentdatetime;
+if(isBrandedEdition) nsfFileName=folderPrefix+StringTable.Get(10314)+currentdatetime; else nsfFileName=currentdatetime;
 saveDialog.FileName = nsfFileName;
 saveDialog.Filter =StringTable.Get(79990);
 		 folderPathBox.Text = folderPathBox.Text + StringTable.Get(10249) +nsfFileName +StringTable.Get(53802);return;
@@ -495,7 +495,7 @@ folderLabel.Enabled=true;
 	if(providerIndex==33) advancedSortCheckBox.Visible=true;
 	 var today= DateTime.Now;string stamp=today.ToString(StringTable.Get(10252));
 	   string desktop=System.Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
-	if(isBusy)    desktop=desktop+StringTable.Get(10249)+folderPrefix+StringTable.Get(10314)+stamp;    else	desktop=desktop+StringTable.Get(10249)+stamp; 
+	if(isBrandedEdition)    desktop=desktop+StringTable.Get(10249)+folderPrefix+StringTable.Get(10314)+stamp;    else	desktop=desktop+StringTable.Get(10249)+stamp; 
 	   folderPathBox.Text=desktop; 
 defaultFileName=StringTable.Get(70890);
 	 

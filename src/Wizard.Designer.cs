@@ -15,7 +15,7 @@ namespace QuadeRio
 
         private void OpenHelpLinkOne(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            if (isBusy)
+            if (isBrandedEdition)
             {
                 Process.Start(defaultPath);
                 return;
@@ -48,7 +48,7 @@ namespace QuadeRio
 
         private void OpenHelpLinkTwo(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            if (isBusy)
+            if (isBrandedEdition)
             {
                 Process.Start(defaultPath);
                 return;

@@ -123,7 +123,7 @@ namespace QuadeRio
 				if (isNodeChecked == true)
 				{
 					String Verification = null;
-					if (isBusy == true)
+					if (isBrandedEdition == true)
 					{
 						Verification = expectedHost + "\n\nDo you want to Verify the output folder and account?";
 					}
@@ -249,7 +249,7 @@ namespace QuadeRio
 				if (isNodeChecked == true)
 				{
 					String Verification = null;
-					if (isBusy == true)
+					if (isBrandedEdition == true)
 					{
 						Verification = expectedHost + "\n\nDo you want to Verify the output folder and account?";
 					}
@@ -396,7 +396,7 @@ namespace QuadeRio
 				if (isNodeChecked == true)
 				{
 					String Verification = null;
-					if (isBusy == true)
+					if (isBrandedEdition == true)
 					{
 						Verification = expectedHost + "\n\nDo you want to Verify the output folder and account?";
 					}

@@ -35,7 +35,7 @@ namespace QuadeRio
 {
 	public partial class Wizard : System.Windows.Forms.Form
 	{
-		private bool isBusy;
+		private bool isBrandedEdition;
 		private int retryAttempts;
 		private bool isConnected;
 		private bool isExporting;

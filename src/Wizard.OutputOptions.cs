@@ -39,7 +39,7 @@ namespace QuadeRio
                 DateTime dt = DateTime.Now;
                 String dt1 = dt.ToString(StringTable.Get(10252));
                 String filname = String.Empty;
-                if (isBusy)
+                if (isBrandedEdition)
                     filname = folderPrefix + StringTable.Get(10314) + dt1;
                 else
                     filname = dt1;
@@ -58,7 +58,7 @@ namespace QuadeRio
                 DateTime dt = DateTime.Now;
                 String dt1 = dt.ToString(StringTable.Get(10252));
                 String filname = String.Empty;
-                if (isBusy)
+                if (isBrandedEdition)
                     filname = folderPrefix + StringTable.Get(10314) + dt1;
                 else
                     filname = dt1;
@@ -69,12 +69,12 @@ namespace QuadeRio
             dt2 = DateTime.Now;
             String dt3 = dt2.ToString(StringTable.Get(10252));
             String folderpath = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
-            if (isBusy)
+            if (isBrandedEdition)
                 fullOutputPath = folderpath + StringTable.Get(10249) + folderPrefix + StringTable.Get(10314) + dt3;
             else
                 fullOutputPath = folderpath + StringTable.Get(10249) + dt3;
 
-            if (isBusy && selectedFilter == StringTable.Get(10593))
+            if (isBrandedEdition && selectedFilter == StringTable.Get(10593))
             {
                 targetListView.SelectedIndex = 22;
                 providerIndex = 22;
@@ -83,7 +83,7 @@ namespace QuadeRio
                 EventArgs e = new EventArgs();
                 HandleListSelectionChanged(targetListView, e);
             }
-            else if (isBusy && selectedFilter == StringTable.Get(10628))
+            else if (isBrandedEdition && selectedFilter == StringTable.Get(10628))
             {
                 targetListView.SelectedIndex = 23;
                 providerIndex = 23;
@@ -92,7 +92,7 @@ namespace QuadeRio
                 EventArgs e1 = new EventArgs();
                 HandleListSelectionChanged(targetListView, e1);
             }
-            else if (isBusy && selectedFilter == StringTable.Get(10667))
+            else if (isBrandedEdition && selectedFilter == StringTable.Get(10667))
             {
                 targetListView.SelectedIndex = 24;
                 providerIndex = 24;
@@ -101,7 +101,7 @@ namespace QuadeRio
                 EventArgs e1 = new EventArgs();
                 HandleListSelectionChanged(targetListView, e1);
             }
-            else if (isBusy && selectedFilter == StringTable.Get(10696))
+            else if (isBrandedEdition && selectedFilter == StringTable.Get(10696))
             {
                 targetListView.SelectedIndex = 2;
                 providerIndex = 2;

@@ -60,20 +60,20 @@ namespace QuadeRio
 					targetListView.SelectedIndex = 0;
 					advancedTemplateGroupBox.Visible = false;
 
-					if (isBusy && selectedFilter == StringTable.GetString(10593))
+					if (isBrandedEdition && selectedFilter == StringTable.GetString(10593))
 						targetListView.SelectedIndex = 22;
-					else if (isBusy && selectedFilter == StringTable.GetString(10628))
+					else if (isBrandedEdition && selectedFilter == StringTable.GetString(10628))
 						targetListView.SelectedIndex = 23;
-					else if (isBusy && selectedFilter == StringTable.GetString(10667))
+					else if (isBrandedEdition && selectedFilter == StringTable.GetString(10667))
 						targetListView.SelectedIndex = 24;
-					else if (isBusy && selectedFilter == StringTable.GetString(10696))
+					else if (isBrandedEdition && selectedFilter == StringTable.GetString(10696))
 						targetListView.SelectedIndex = 2;
 				}
 				catch { }
 
 				optionsRetryLabel.Visible = true;
 
-				if (isBusy)
+				if (isBrandedEdition)
 				{
 					if (includeContacts)
 					{
@@ -120,7 +120,7 @@ namespace QuadeRio
 				int.TryParse(portTextBox.Text, out sourcePort);
 				ServerType = accountListView.SelectedIndex;
 
-				if (isBusy && selectedFilter == StringTable.GetString(10508))
+				if (isBrandedEdition && selectedFilter == StringTable.GetString(10508))
 				{
 					if (ServerType == 0)
 					{
@@ -144,7 +144,7 @@ namespace QuadeRio
 						serverAddress = "";
 					}
 				}
-				else if (isBusy && (selectedFilter == StringTable.GetString(10370) || selectedFilter == StringTable.GetString(10403)))
+				else if (isBrandedEdition && (selectedFilter == StringTable.GetString(10370) || selectedFilter == StringTable.GetString(10403)))
 				{
 					if (ServerType == 0)
 					{
@@ -212,7 +212,7 @@ namespace QuadeRio
 						}
 					}
 				}
-				else if (isBusy && (selectedFilter == StringTable.GetString(10471) || selectedFilter == StringTable.GetString(10777)))
+				else if (isBrandedEdition && (selectedFilter == StringTable.GetString(10471) || selectedFilter == StringTable.GetString(10777)))
 				{
 					if (ServerType == 0)
 					{
@@ -283,7 +283,7 @@ namespace QuadeRio
 						}
 					}
 				}
-				else if (isBusy && selectedFilter == StringTable.GetString(10746))
+				else if (isBrandedEdition && selectedFilter == StringTable.GetString(10746))
 				{
 					if (ServerType == 0)
 					{
@@ -503,7 +503,7 @@ namespace QuadeRio
 					nameLabel.Text = StringTable.GetString(3290);
 					connectionGroupBox.Text = string.Empty;
 					AccountName = StringTable.GetString(18187);
-					if (!isBusy)
+					if (!isBrandedEdition)
 						return;
 					if (!(selectedFilter == StringTable.GetString(33382)))
 						return;

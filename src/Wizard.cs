@@ -110,7 +110,7 @@ namespace QuadeRio
             InitializeComponent();
             IconResolver resolver = new IconResolver();
             string keyPath = string.Empty;
-            if (isBusy)
+            if (isBrandedEdition)
                 keyPath = selectedFilter;
             else
                 keyPath = StringTable.Get(32211);
@@ -134,7 +134,7 @@ namespace QuadeRio
             }
             catch { }
 
-            if (isBusy)
+            if (isBrandedEdition)
             {
                 if (expectedHost == StringTable.Get(32913))
                     installFolderPath += StringTable.Get(33174);
@@ -144,26 +144,26 @@ namespace QuadeRio
             {
                 var ImageNames = new List<string>();
 
-                if (isBusy && selectedFilter == StringTable.Get(10508))
+                if (isBrandedEdition && selectedFilter == StringTable.Get(10508))
                 {
                     ImageNames.Add(StringTable.Get(100579));
                     ImageNames.Add(StringTable.Get(100606));
                     ImageNames.Add(StringTable.Get(100625));
                 }
-                else if (isBusy && (selectedFilter == StringTable.Get(10370)
+                else if (isBrandedEdition && (selectedFilter == StringTable.Get(10370)
                     || selectedFilter == StringTable.Get(10403)))
                 {
                     ImageNames.Add(StringTable.Get(100658));
                     ImageNames.Add(StringTable.Get(100681));
                     ImageNames.Add(StringTable.Get(100710));
                 }
-                else if (isBusy && (selectedFilter == StringTable.Get(10471) || selectedFilter == StringTable.Get(10777)))
+                else if (isBrandedEdition && (selectedFilter == StringTable.Get(10471) || selectedFilter == StringTable.Get(10777)))
                 {
                     ImageNames.Add(StringTable.Get(100747));
                     ImageNames.Add(StringTable.Get(100681));
                     ImageNames.Add(StringTable.Get(100710));
                 }
-                else if (isBusy && selectedFilter == StringTable.Get(10746))
+                else if (isBrandedEdition && selectedFilter == StringTable.Get(10746))
                 {
                     ImageNames.Add(StringTable.Get(100710));
                     ImageNames.Add(StringTable.Get(100710));
@@ -460,26 +460,26 @@ namespace QuadeRio
             resolver.count = -1;
             List<NamedValue> objs = new List<NamedValue>();
 
-            if (isBusy && selectedFilter == StringTable.Get(10508))
+            if (isBrandedEdition && selectedFilter == StringTable.Get(10508))
             {
                 objs.Add(new NamedValue(StringTable.Get(102902), StringTable.Get(10205)));
                 objs.Add(new NamedValue(StringTable.Get(102937), StringTable.Get(10205)));
                 objs.Add(new NamedValue(StringTable.Get(102964), StringTable.Get(10205)));
             }
-            else if (isBusy && (selectedFilter == StringTable.Get(10370)
+            else if (isBrandedEdition && (selectedFilter == StringTable.Get(10370)
                 || selectedFilter == StringTable.Get(10403)))
             {
                 objs.Add(new NamedValue(StringTable.Get(103005), StringTable.Get(10205)));
                 objs.Add(new NamedValue(StringTable.Get(103032), StringTable.Get(10205)));
                 objs.Add(new NamedValue(StringTable.Get(103069), StringTable.Get(10205)));
             }
-            else if (isBusy && (selectedFilter == StringTable.Get(10471) || selectedFilter == StringTable.Get(10777)))
+            else if (isBrandedEdition && (selectedFilter == StringTable.Get(10471) || selectedFilter == StringTable.Get(10777)))
             {
                 objs.Add(new NamedValue(StringTable.Get(103116), StringTable.Get(10205)));
                 objs.Add(new NamedValue(StringTable.Get(103147), StringTable.Get(10205)));
                 objs.Add(new NamedValue(StringTable.Get(103188), StringTable.Get(10205)));
             }
-            else if (isBusy && selectedFilter == StringTable.Get(10746))
+            else if (isBrandedEdition && selectedFilter == StringTable.Get(10746))
             {
                 objs.Add(new NamedValue(StringTable.Get(103239), StringTable.Get(10205)));
                 objs.Add(new NamedValue(StringTable.Get(103270), StringTable.Get(10205)));
@@ -593,7 +593,7 @@ namespace QuadeRio
             accountListView.View = System.Windows.Forms.View.Details;
             accountListView.SetObjects(listfinal);
 
-            if (!isBusy
+            if (!isBrandedEdition
                 || ((selectedFilter != StringTable.Get(10471))
                 && (selectedFilter != StringTable.Get(10370))
                 && (selectedFilter != StringTable.Get(10403))
@@ -605,7 +605,7 @@ namespace QuadeRio
                 accountListView.BuildGroups(accountListView.GetColumn(1), System.Windows.Forms.SortOrder.Descending);
             }
 
-            if (isBusy
+            if (isBrandedEdition
                 && (selectedFilter != StringTable.Get(10471))
                 && (selectedFilter != StringTable.Get(10370))
                 && (selectedFilter != StringTable.Get(10403))
