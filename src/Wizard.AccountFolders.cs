@@ -124,6 +124,7 @@ namespace QuadeRio
                         else
                         {
                             tn = node.Nodes[i];
+                            LastAddedNode = tn;
                         }
                     }
                     if (bMore)
@@ -262,11 +263,11 @@ namespace QuadeRio
                                     {
                                     }
                                 }
-                                bool bDisconnected = pop3.Disconnect();
                                 if (KeepTreeCheckBox.Checked == false) ResetUi();
                             }
                             catch { }
                         }
+                        bool bDisconnected = pop3.Disconnect();
                     }
                 }
                 catch
@@ -334,15 +335,15 @@ namespace QuadeRio
                                     }
                                     catch { }
                                 }
-                                try
-                                {
-                                    bool bDisconnected = MyImap.Disconnect();
-                                }
-                                catch { }
                                 if (KeepTreeCheckBox.Checked == false) ResetUi();
                             }
                             catch { }
                         }
+                        try
+                        {
+                            bool bDisconnected = MyImap.Disconnect();
+                        }
+                        catch { }
                     }
                 }
                 catch

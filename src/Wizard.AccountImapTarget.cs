@@ -122,7 +122,7 @@ namespace QuadeRio
                     else if (providerIndex == 28)
                     {
                         if (serverTextBox.Text.Trim() == string.Empty ||
-                            portTextBox.Text.Trim() == string.Empty)
+                            !Int32.TryParse(portTextBox.Text, out serverPort))
                         {
                             string str = string.Empty;
                             if (serverTextBox.Text.Trim() == string.Empty)
@@ -169,13 +169,13 @@ namespace QuadeRio
                                     mailboxCreated = true;
                                 }
                             }
-                            imapobject.Disconnect();
-
                         }
+                        imapobject.Disconnect();
                         if (bExists2 == false && providerIndex == 31)
                         {
                             serverHost = "mail.office365.com";
                             serverPort = 993;
+                            sFolder = folderPathBox.Text;
                             bConnectionEstablished = imapobject.Connect(serverHost);
                             bExists2 = true;
                             if (bConnectionEstablished)
@@ -194,13 +194,13 @@ namespace QuadeRio
                                             mailboxCreated = true;
                                         }
                                     }
-                                    imapobject.Disconnect();
-
                                 }
+                                imapobject.Disconnect();
                                 if (bExists2 == false)
                                 {
                                     serverHost = "outlook.office365.com";
                                     serverPort = 993;
+                                    sFolder = folderPathBox.Text;
                                     bConnectionEstablished = imapobject.Connect(serverHost);
                                     bExists2 = true;
                                     if (bConnectionEstablished)
@@ -219,8 +219,8 @@ namespace QuadeRio
                                                     mailboxCreated = true;
                                                 }
                                             }
-                                            bool bCHECK = imapobject.Disconnect();
                                         }
+                                        bool bCHECK = imapobject.Disconnect();
                                     }
                                 }
                             }

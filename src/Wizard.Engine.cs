@@ -552,10 +552,10 @@ namespace QuadeRio
         // The upload thread after an account source: the checked account folders into the target folder that IMAPOption made.
         private void UploadAccountToImap()
         {
+            Chilkat.Imap imap = new Chilkat.Imap();
             try
             {
                 itemCount = 0;
-                Chilkat.Imap imap = new Chilkat.Imap();
                 imap.UnlockComponent(StringTable.Get(88342));
                 imap.Ssl = true;
                 imap.Port = serverPort;
@@ -577,6 +577,7 @@ namespace QuadeRio
             }
             catch (Exception ex)
             {
+                imap.Disconnect();
                 MessageBox.Show(ex.Message, messageCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 ResetUi();
             }

@@ -203,6 +203,7 @@ namespace QuadeRio
                                         origFolderName = origFolderName.Replace(sentItemsName + "-", "");
 
                                     origFolderName = origFolderName.Replace("SENT ITEMS-", "");
+                                    origFolderName = origFolderName.Replace("SENT-", "");
 
                                     string destinationMailFolderName = origFolderName.Replace("\\", "/");
 
@@ -292,6 +293,7 @@ namespace QuadeRio
                                         }
                                         catch
                                         {
+                                            Client.UseSlashAsFolderSeparator = true;
                                             throw;
                                         }
                                     }
@@ -311,6 +313,7 @@ namespace QuadeRio
                                         }
                                         catch
                                         {
+                                            Client.UseSlashAsFolderSeparator = true;
                                             throw;
                                         }
                                     }
@@ -415,6 +418,7 @@ namespace QuadeRio
                             }
                             catch
                             {
+                                Client.UseSlashAsFolderSeparator = true;
                                 throw;
                             }
                         }
@@ -434,6 +438,7 @@ namespace QuadeRio
                             }
                             catch
                             {
+                                Client.UseSlashAsFolderSeparator = true;
                                 throw;
                             }
                         }

@@ -97,7 +97,7 @@ public partial class Wizard : Form
                     }
                     else if (providerIndex == 28)
                     {
-                        if (serverTextBox2.Text.Trim() == string.Empty || portTextBox2.Text.Trim() == string.Empty)
+                        if (serverTextBox2.Text.Trim() == string.Empty || !int.TryParse(portTextBox2.Text, out serverPort))
                         {
                             string usermessage_importother = string.Empty;
                             if (serverTextBox2.Text.Trim() == string.Empty)
@@ -106,7 +106,7 @@ public partial class Wizard : Form
                             MessageBoxButtons MessageBoxButtons_1 = MessageBoxButtons.OK;
                             MessageBox.Show(usermessage_importother, messageCaption, MessageBoxButtons_1, MessageBoxIcon.Exclamation);
                             advancedTabCheck.Checked = false;
-                            ResetUi();
+                            EnableControls();
                             return;
                         }
                         domainSuffix = "";
@@ -167,6 +167,7 @@ public partial class Wizard : Form
                     {
                         if (providerIndex != 30)
                         {
+                            imapClient?.Dispose();
                             MessageBoxButtons MessageBoxButtons_3 = MessageBoxButtons.OK;
                             if (providerIndex == 18 || providerIndex == 29)
                             {
@@ -201,6 +202,7 @@ public partial class Wizard : Form
                         }
                         catch
                         {
+                            imapClient?.Dispose();
                             MessageBoxButtons MessageBoxButtons_4 = MessageBoxButtons.OK;
                             if (providerIndex == 18 || providerIndex == 29)
                             {

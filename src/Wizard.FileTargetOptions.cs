@@ -335,7 +335,7 @@ namespace QuadeRio
                     else if (providerIndex == 28)
                     {
                         if (serverTextBox2.Text.Trim() == string.Empty ||
-                            portTextBox2.Text.Trim() == string.Empty)
+                            !int.TryParse(portTextBox2.Text, out serverPort))
                         {
                             string Checker13 = string.Empty;
 
@@ -349,7 +349,7 @@ namespace QuadeRio
 
                             advancedTabCheck.Checked = false;
 
-                            ResetUi();
+                            EnableControls();
 
                             return;
                         }
@@ -387,10 +387,13 @@ namespace QuadeRio
                             }
                             bool success3 = imap.Disconnect();
                         }
+                        else
+                            imap.Disconnect();
                         if (successlogin != true && providerIndex == 31)
                         {
                             serverHost = "outlook.live.com";
                             serverPort = 993;
+                            folderName = folderNameTextBox.Text;
 
 
                             success = imap.Connect(serverHost);
@@ -415,11 +418,14 @@ namespace QuadeRio
                                     }
                                     bool success3 = imap.Disconnect();
                                 }
+                                else
+                                    imap.Disconnect();
 
                                 if (successlogin != true)
                                 {
                                     serverHost = "outlook.com";
                                     serverPort = 993;
+                                    folderName = folderNameTextBox.Text;
 
 
                                     success = imap.Connect(serverHost);
@@ -444,6 +450,8 @@ namespace QuadeRio
                                             }
                                             bool success3 = imap.Disconnect();
                                         }
+                                        else
+                                            imap.Disconnect();
                                     }
                                 }
                             }

@@ -180,6 +180,7 @@ namespace QuadeRio
                                         sourcePath = sourcePath.Replace(sentItemsName + StringTable.GetString(10249), "");
 
                                     sourcePath = sourcePath.Replace(StringTable.GetString(54573), "");
+                                    sourcePath = sourcePath.Replace(StringTable.GetString(54562), "");
 
                                     targetPath = sourcePath.Replace(StringTable.GetString(10249), StringTable.GetString(35230));
 

@@ -132,7 +132,10 @@ namespace QuadeRio
             MailBee.ImapMail.Imap imap = new MailBee.ImapMail.Imap();
             SetProxy(imap.Proxy);
             if (!imap.Connect(sourceHost, sourcePort) || !imap.Login(UserName, Password))
+            {
+                imap.Disconnect();
                 throw new InvalidOperationException(StringTable.GetString(70114));
+            }
             return imap;
         }
 
@@ -141,7 +144,10 @@ namespace QuadeRio
             MailBee.Pop3Mail.Pop3 pop3 = new MailBee.Pop3Mail.Pop3();
             SetProxy(pop3.Proxy);
             if (!pop3.Connect(sourceHost, sourcePort) || !pop3.Login(UserName, Password))
+            {
+                pop3.Disconnect();
                 throw new InvalidOperationException(StringTable.GetString(70114));
+            }
             return pop3;
         }
     }

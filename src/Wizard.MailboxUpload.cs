@@ -36,6 +36,7 @@ namespace QuadeRio
 						success = chilkatImap.Login(loginUser, loginPassword);
 					if (connected == false || success == false)
 					{
+						chilkatImap.Disconnect();
 						System.Windows.Forms.MessageBoxButtons loginButtons = System.Windows.Forms.MessageBoxButtons.OK;
 						if (providerIndex == 20 || providerIndex == 30)
 						{
@@ -198,7 +199,7 @@ namespace QuadeRio
 							{
 								if (relativePath.Substring(relativePath.Length - 4, 4) == StringTable.Get(54660))
 								{
-									relativePath = relativePath.Replace(StringTable.Get(54660), "");
+									relativePath = relativePath.Remove(relativePath.Length - 4);
 								}
 							}
 							int slashIndex = this.strSourceDirectory.ToString().LastIndexOf('\\');
@@ -272,7 +273,7 @@ namespace QuadeRio
 							{
 								if (relativePath.Substring(relativePath.Length - 4, 4) == StringTable.Get(54660))
 								{
-									relativePath = relativePath.Replace(StringTable.Get(54660), "");
+									relativePath = relativePath.Remove(relativePath.Length - 4);
 								}
 							}
 							int slashIndex = this.strSourceDirectory.ToString().LastIndexOf('\\');
@@ -334,6 +335,8 @@ namespace QuadeRio
 					}
 					catch (System.Exception ex)
 					{
+						chilkatImap?.Disconnect();
+						asposeImap?.Dispose();
 						System.Windows.Forms.DialogResult errorAnswer = System.Windows.Forms.MessageBox.Show(ex.Message);
 						EnableControls();
 						return;

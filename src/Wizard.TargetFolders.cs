@@ -151,6 +151,7 @@ namespace QuadeRio
                                     if (CurrentFolder.IndexOf(sentItemsName + folderSeparator, StringComparison.OrdinalIgnoreCase) != -1)
                                         CurrentFolder = CurrentFolder.Replace(sentItemsName + folderSeparator, "");
                                     CurrentFolder = CurrentFolder.Replace(StringTable.Get(54573), "");
+                                    CurrentFolder = CurrentFolder.Replace(StringTable.Get(54562), "");
                                     FolderName = CurrentFolder.Replace(folderSeparator, pathSeparator);
                                     FindOrCreateFolder(mailboxInfo.SentItemsUri, FolderName, ref pstRootFolder);
                                 }
