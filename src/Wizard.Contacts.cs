@@ -651,7 +651,7 @@ namespace QuadeRio
                 }
                 catch(System.Exception)
                 {
-                    return false;
+                    throw;
                 }
             }
             catch (System.Exception)

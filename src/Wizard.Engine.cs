@@ -232,6 +232,8 @@ namespace QuadeRio
                     }
                     foreach (SourceItem item in items.OrderBy(m => m.Mail.Date))
                     {
+                        if (UserConfirmed || JobFlag(1))
+                            break;
                         WriteItem(type, output, name, targetPath, item, count, split, ref pstRoot, ref folder, ref writer);
                         count++;
                     }

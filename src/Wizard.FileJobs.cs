@@ -25,6 +25,12 @@ namespace QuadeRio
         {
 			try
 			{
+				if (e.Error != null)
+				{
+					MessageBox.Show(e.Error.Message, messageCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+					EnableControls();
+					return;
+				}
 				exportFileName = strSourceDirectory;
 				calendarSyncProgressBar.Maximum = srcMboxFiles.Count;
 
@@ -548,8 +554,10 @@ namespace QuadeRio
 					EnableControls();
 				}
 			}
-			catch
+			catch (Exception ex)
 			{
+				MessageBox.Show(ex.Message, messageCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+				EnableControls();
 			}
         }
     }

@@ -337,7 +337,7 @@ namespace QuadeRio
                         {
                             try
                             {
-                                if (path.IndexOf(folderNames[j], 0, path.Length, System.StringComparison.OrdinalIgnoreCase) == 0)
+                                if (string.Compare(path, folderNames[j], System.StringComparison.OrdinalIgnoreCase) == 0)
                                 {
                                     bExsists = true;
                                     break;
@@ -358,6 +358,7 @@ namespace QuadeRio
             catch
             {
                 ;
+                throw;
             }
         }
 

@@ -106,8 +106,9 @@ namespace QuadeRio
 					Process.Start(StringTable.GetString(35136), text2);
 				}
 			}
-			catch
+			catch (Exception ex)
 			{
+				MessageBox.Show(ex.Message, this.messageCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 			}
 		}
 
@@ -340,6 +341,7 @@ namespace QuadeRio
 			}
 			catch (Exception)
 			{
+				return false;
 			}
 			return true;
 		}
@@ -423,8 +425,9 @@ namespace QuadeRio
 			{
 				this.FillTreeUsingLocalFiles();
 			}
-			catch
+			catch (Exception ex)
 			{
+				MessageBox.Show(ex.Message, this.messageCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 			}
 		}
 

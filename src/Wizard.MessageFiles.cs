@@ -116,7 +116,7 @@ namespace QuadeRio
                 }
                 try
                 {
-                    if (task.StartDate.ToString() == "0/0/0000")
+                    if (task.StartDate == DateTime.MinValue)
                     {
                         body = body + c1 + "NA" + c1 + c2;
                     }
@@ -218,6 +218,7 @@ namespace QuadeRio
                     from = from.Replace('/', '_');
                     from = from.Replace('\t', '_');
                     from = from.Replace('\n', '_');
+                    from = from.Replace('\r', '_');
 
                 }
             }

@@ -179,6 +179,7 @@ namespace QuadeRio
                     strfrom = strfrom.Replace('/', '_');
                     strfrom = strfrom.Replace('\t', '_');
                     strfrom = strfrom.Replace('\n', '_');
+                    strfrom = strfrom.Replace('\r', '_');
                 }
             }
             catch

@@ -276,7 +276,8 @@ namespace QuadeRio
                     try
                     {
                         System.Drawing.Image img = System.Drawing.Image.FromFile(installFolderPath + StringTable.Get(102437) + ImageNames[i]);
-                        sourceIconList.Images.Add(img);
+                        sourceIconList.Images.Add(new System.Drawing.Bitmap(img));
+                        img.Dispose();
                     }
                     catch { }
                 }
@@ -328,7 +329,8 @@ namespace QuadeRio
                     try
                     {
                         System.Drawing.Image img = System.Drawing.Image.FromFile(installFolderPath + StringTable.Get(102839) + exchangeImageNames[i]);
-                        targetIconList.Images.Add(img);
+                        targetIconList.Images.Add(new System.Drawing.Bitmap(img));
+                        img.Dispose();
                     }
                     catch { }
                 }
@@ -379,7 +381,8 @@ namespace QuadeRio
                     try
                     {
                         System.Drawing.Image img = System.Drawing.Image.FromFile(installFolderPath + StringTable.Get(102839) + treeImageNames[i]);
-                        treeStateIconList.Images.Add(img);
+                        treeStateIconList.Images.Add(new System.Drawing.Bitmap(img));
+                        img.Dispose();
                     }
                     catch { }
                 }

@@ -121,6 +121,7 @@ namespace QuadeRio.Tests
             Assert.Equal(StringTable.Get(11654), job.Status);
             Assert.InRange(job.Items, paused + 1, 249);
 
+            Answer(DialogResult.OK); // the Explorer that shows the file can't be started under Mono, and the program says so
             Click(w, "exportJobListButton");
             string csv = Directory.GetFiles(Get<string>(w, "installFolderPath") + StringTable.Get(35119), "*" + StringTable.Get(56479)).OrderBy(File.GetLastWriteTime).Last();
             Assert.Matches("ann@example.test,[0-9]+," + StringTable.Get(11654), File.ReadAllText(csv));
