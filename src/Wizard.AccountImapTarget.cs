@@ -136,7 +136,6 @@ namespace QuadeRio
                             return;
                         }
                         serverHost = serverTextBox.Text;
-                        Int32.TryParse(portTextBox.Text, out serverPort);
 
                     }
                     loginUser = emailTextBox2.Text;

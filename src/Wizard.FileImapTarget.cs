@@ -111,7 +111,6 @@ public partial class Wizard : Form
                         }
                         domainSuffix = "";
                         serverHost = serverTextBox2.Text;
-                        int.TryParse(portTextBox2.Text, out serverPort);
                     }
                     this.loginUser = accountTextBox.Text;
                     this.loginPassword = passwordTextBox.Text;

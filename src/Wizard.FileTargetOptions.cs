@@ -356,8 +356,6 @@ namespace QuadeRio
 
                         serverHost = serverTextBox2.Text;
 
-                        bool testResult = int.TryParse(portTextBox2.Text, out serverPort);
-
                     }
                     loginUser = accountTextBox.Text;
                     loginPassword = passwordTextBox.Text;
